@@ -1,0 +1,70 @@
+using PELTETO.Helper.Request;
+using PELTETO.Helper.Rsp;
+using Newtonsoft.Json;
+using System;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+
+namespace PELTETO.Helper
+{
+    public class Services
+    {
+        public string GetQueryString(object obj)
+        {
+            // Only properties whose value is non-null are sent; enums go as their integer value,
+            // so SmsType Brandname_CSKH becomes "SmsType=2". Empty strings are still sent, as
+            // "RequestId=".
+            var properties = from p in obj.GetType().GetProperties()
+                             where p.GetValue(obj, null) != null
+                             select p.Name + "=" + Uri.EscapeDataString(p.PropertyType.IsEnum ? ((int)p.GetValue(obj, null)).ToString() : p.GetValue(obj, null).ToString());
+
+            // Joins the pairs with "&" in reflection order; an object with no non-null properties
+            // gives an empty string.
+            return String.Join("&", properties.ToArray()); ;
+        }
+        public GetBalanceRsp GetBalance(string Apikey, string Secretkey)
+        {
+            using (WebClient client = new WebClient())
+            {
+                // The keys go unescaped into the URL path, so they must be path-safe.
+                var url = string.Format("https://rest.pelteto.vn/MainService.svc/json/GetBalance/{0}/{1}", Apikey, Secretkey);
+                var rsp = JsonConvert.DeserializeObject<GetBalanceRsp>(client.DownloadString(url));
+                return rsp;
+            }
+        }
+        public GetListBrandnameRsp GetListBrandname(string Apikey, string Secretkey)
+        {
+            using (WebClient client = new WebClient())
+            {
+                var url = string.Format("https://rest.pelteto.vn/MainService.svc/json/GetListBrandname/{0}/{1}", Apikey, Secretkey);
+                var rsp = JsonConvert.DeserializeObject<GetListBrandnameRsp>(client.DownloadString(url));
+                return rsp;
+            }
+        }
+        public SendMessageRsp SendMessage(SendMessageRequest model)
+        {
+            using (WebClient client = new WebClient())
+            {
+                // Everything, content and keys included, travels in the GET query string.
+                var queryStr = this.GetQueryString(model);
+                var url = string.Format("https://rest.pelteto.vn/MainService.svc/json/SendMultipleMessage_V4_get?{0}"
+                    , queryStr);
+                var rsp = JsonConvert.DeserializeObject<SendMessageRsp>(client.DownloadString(url));
+                return rsp;
+            }
+        }
+        public GetSmsSentDataRsp GetSmsSentData(GetSmsSentDataRequest model)
+        {
+            using (WebClient client = new WebClient())
+            {
+                var queryStr = this.GetQueryString(model);
+                var url = string.Format("https://rest.pelteto.vn/MainService.svc/json/GetSmsSentData?{0}", queryStr);
+                // Sent as a POST with an empty body; the parameters stay in the query string.
+                var rsp2 = client.UploadString(url, "");
+                var rsp = JsonConvert.DeserializeObject<GetSmsSentDataRsp>(rsp2);
+                return rsp;
+            }
+        }
+    }
+}

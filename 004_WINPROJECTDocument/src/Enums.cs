@@ -1,0 +1,21 @@
+namespace WIN_PROJECT.Document
+{
+    /// <summary>
+    /// Issue status of a request: nothing issued, partly issued, fully issued.
+    /// </summary>
+    public enum EnumTinhTrangDeNghi
+    {
+        Chua_Xuat_Hang,
+        Xuat_1_Phan,
+        Da_Xuat_Het
+    }
+
+    /// <summary>
+    /// Fund account kind: cash or bank.
+    /// </summary>
+    public enum LoaiTaiKhoanQuy
+    {
+        TienMat,
+        TienNganHang
+    }
+}

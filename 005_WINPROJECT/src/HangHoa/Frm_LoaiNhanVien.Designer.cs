@@ -1,0 +1,541 @@
+namespace WIN_PROJECT.HangHoa
+{
+    partial class Frm_LoaiNhanVien
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Frm_LoaiNhanVien));
+            this.WList = new C1.Win.C1FlexGrid.C1FlexGrid();
+            this.panelDetails = new System.Windows.Forms.Panel();
+            this.txtDonGiaDiTre = new System.Windows.Forms.NumericUpDown();
+            this.txtHoTroTienAn = new System.Windows.Forms.NumericUpDown();
+            this.label3 = new System.Windows.Forms.Label();
+            this.label2 = new System.Windows.Forms.Label();
+            this.label10 = new System.Windows.Forms.Label();
+            this.label11 = new System.Windows.Forms.Label();
+            this.txtDonGiaTangCa3 = new System.Windows.Forms.NumericUpDown();
+            this.txtDonGiaTangCa2 = new System.Windows.Forms.NumericUpDown();
+            this.txtDonGiaTangCa = new System.Windows.Forms.NumericUpDown();
+            this.txtDonGiaTangCaChuNhat = new System.Windows.Forms.NumericUpDown();
+            this.label13 = new System.Windows.Forms.Label();
+            this.label12 = new System.Windows.Forms.Label();
+            this.txtTen = new System.Windows.Forms.TextBox();
+            this.label1 = new System.Windows.Forms.Label();
+            this.statusStrip1 = new System.Windows.Forms.StatusStrip();
+            this.toolStripMenu = new System.Windows.Forms.ToolStrip();
+            this.cmdAdd = new System.Windows.Forms.ToolStripButton();
+            this.sepAdd = new System.Windows.Forms.ToolStripSeparator();
+            this.cmdEdit = new System.Windows.Forms.ToolStripButton();
+            this.sepEdit = new System.Windows.Forms.ToolStripSeparator();
+            this.cmdSave = new System.Windows.Forms.ToolStripButton();
+            this.sepSave = new System.Windows.Forms.ToolStripSeparator();
+            this.cmdUnSave = new System.Windows.Forms.ToolStripButton();
+            this.sepUnSave = new System.Windows.Forms.ToolStripSeparator();
+            this.cmdDel = new System.Windows.Forms.ToolStripButton();
+            this.sepDel = new System.Windows.Forms.ToolStripSeparator();
+            this.cmdRefresh = new System.Windows.Forms.ToolStripButton();
+            this.sepRefresh = new System.Windows.Forms.ToolStripSeparator();
+            this.cmdPrint = new System.Windows.Forms.ToolStripButton();
+            this.cmdQuit = new System.Windows.Forms.ToolStripButton();
+            this.sepPrint = new System.Windows.Forms.ToolStripSeparator();
+            this.cmdExportExcel = new System.Windows.Forms.ToolStripButton();
+            this.sepExportExcel = new System.Windows.Forms.ToolStripSeparator();
+            this.txtTienChuyenCan = new System.Windows.Forms.NumericUpDown();
+            this.label4 = new System.Windows.Forms.Label();
+            ((System.ComponentModel.ISupportInitialize)(this.WList)).BeginInit();
+            this.panelDetails.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.txtDonGiaDiTre)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtHoTroTienAn)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtDonGiaTangCa3)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtDonGiaTangCa2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtDonGiaTangCa)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtDonGiaTangCaChuNhat)).BeginInit();
+            this.toolStripMenu.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.txtTienChuyenCan)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // WList
+            // 
+            this.WList.AllowFiltering = true;
+            this.WList.BorderStyle = C1.Win.C1FlexGrid.Util.BaseControls.BorderStyleEnum.FixedSingle;
+            this.WList.ColumnInfo = "2,0,0,35,0,95,Columns:";
+            this.WList.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.WList.ExtendLastCol = true;
+            this.WList.FocusRect = C1.Win.C1FlexGrid.FocusRectEnum.Solid;
+            this.WList.Location = new System.Drawing.Point(307, 25);
+            this.WList.Name = "WList";
+            this.WList.Rows.DefaultSize = 19;
+            this.WList.SelectionMode = C1.Win.C1FlexGrid.SelectionModeEnum.Row;
+            this.WList.Size = new System.Drawing.Size(477, 414);
+            this.WList.StyleInfo = resources.GetString("WList.StyleInfo");
+            this.WList.TabIndex = 25;
+            this.WList.RowColChange += new System.EventHandler(this.WList_RowColChange);
+            // 
+            // panelDetails
+            // 
+            this.panelDetails.Controls.Add(this.txtTienChuyenCan);
+            this.panelDetails.Controls.Add(this.label4);
+            this.panelDetails.Controls.Add(this.txtDonGiaDiTre);
+            this.panelDetails.Controls.Add(this.txtHoTroTienAn);
+            this.panelDetails.Controls.Add(this.label3);
+            this.panelDetails.Controls.Add(this.label2);
+            this.panelDetails.Controls.Add(this.label10);
+            this.panelDetails.Controls.Add(this.label11);
+            this.panelDetails.Controls.Add(this.txtDonGiaTangCa3);
+            this.panelDetails.Controls.Add(this.txtDonGiaTangCa2);
+            this.panelDetails.Controls.Add(this.txtDonGiaTangCa);
+            this.panelDetails.Controls.Add(this.txtDonGiaTangCaChuNhat);
+            this.panelDetails.Controls.Add(this.label13);
+            this.panelDetails.Controls.Add(this.label12);
+            this.panelDetails.Controls.Add(this.txtTen);
+            this.panelDetails.Controls.Add(this.label1);
+            this.panelDetails.Dock = System.Windows.Forms.DockStyle.Left;
+            this.panelDetails.Location = new System.Drawing.Point(0, 25);
+            this.panelDetails.Name = "panelDetails";
+            this.panelDetails.Size = new System.Drawing.Size(307, 414);
+            this.panelDetails.TabIndex = 7;
+            // 
+            // txtDonGiaDiTre
+            // 
+            this.txtDonGiaDiTre.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtDonGiaDiTre.Location = new System.Drawing.Point(156, 59);
+            this.txtDonGiaDiTre.Maximum = new decimal(new int[] {
+            1215752191,
+            23,
+            0,
+            0});
+            this.txtDonGiaDiTre.Name = "txtDonGiaDiTre";
+            this.txtDonGiaDiTre.Size = new System.Drawing.Size(141, 20);
+            this.txtDonGiaDiTre.TabIndex = 35;
+            this.txtDonGiaDiTre.ThousandsSeparator = true;
+            // 
+            // txtHoTroTienAn
+            // 
+            this.txtHoTroTienAn.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtHoTroTienAn.Location = new System.Drawing.Point(156, 169);
+            this.txtHoTroTienAn.Maximum = new decimal(new int[] {
+            1215752191,
+            23,
+            0,
+            0});
+            this.txtHoTroTienAn.Name = "txtHoTroTienAn";
+            this.txtHoTroTienAn.Size = new System.Drawing.Size(141, 20);
+            this.txtHoTroTienAn.TabIndex = 36;
+            this.txtHoTroTienAn.ThousandsSeparator = true;
+            // 
+            // label3
+            // 
+            this.label3.AutoSize = true;
+            this.label3.Location = new System.Drawing.Point(22, 139);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(95, 13);
+            this.label3.TabIndex = 39;
+            this.label3.Text = "Đơn giá tăng ca 3:";
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Location = new System.Drawing.Point(22, 113);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(95, 13);
+            this.label2.TabIndex = 39;
+            this.label2.Text = "Đơn giá tăng ca 2:";
+            // 
+            // label10
+            // 
+            this.label10.AutoSize = true;
+            this.label10.Location = new System.Drawing.Point(22, 87);
+            this.label10.Name = "label10";
+            this.label10.Size = new System.Drawing.Size(95, 13);
+            this.label10.TabIndex = 39;
+            this.label10.Text = "Đơn giá tăng ca 1:";
+            // 
+            // label11
+            // 
+            this.label11.AutoSize = true;
+            this.label11.Location = new System.Drawing.Point(22, 171);
+            this.label11.Name = "label11";
+            this.label11.Size = new System.Drawing.Size(100, 13);
+            this.label11.TabIndex = 40;
+            this.label11.Text = "Tiền ăn tăng ca 2h:";
+            // 
+            // txtDonGiaTangCa3
+            // 
+            this.txtDonGiaTangCa3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtDonGiaTangCa3.Location = new System.Drawing.Point(156, 137);
+            this.txtDonGiaTangCa3.Maximum = new decimal(new int[] {
+            1215752191,
+            23,
+            0,
+            0});
+            this.txtDonGiaTangCa3.Name = "txtDonGiaTangCa3";
+            this.txtDonGiaTangCa3.Size = new System.Drawing.Size(141, 20);
+            this.txtDonGiaTangCa3.TabIndex = 37;
+            this.txtDonGiaTangCa3.ThousandsSeparator = true;
+            // 
+            // txtDonGiaTangCa2
+            // 
+            this.txtDonGiaTangCa2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtDonGiaTangCa2.Location = new System.Drawing.Point(156, 111);
+            this.txtDonGiaTangCa2.Maximum = new decimal(new int[] {
+            1215752191,
+            23,
+            0,
+            0});
+            this.txtDonGiaTangCa2.Name = "txtDonGiaTangCa2";
+            this.txtDonGiaTangCa2.Size = new System.Drawing.Size(141, 20);
+            this.txtDonGiaTangCa2.TabIndex = 37;
+            this.txtDonGiaTangCa2.ThousandsSeparator = true;
+            // 
+            // txtDonGiaTangCa
+            // 
+            this.txtDonGiaTangCa.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtDonGiaTangCa.Location = new System.Drawing.Point(156, 85);
+            this.txtDonGiaTangCa.Maximum = new decimal(new int[] {
+            1215752191,
+            23,
+            0,
+            0});
+            this.txtDonGiaTangCa.Name = "txtDonGiaTangCa";
+            this.txtDonGiaTangCa.Size = new System.Drawing.Size(141, 20);
+            this.txtDonGiaTangCa.TabIndex = 37;
+            this.txtDonGiaTangCa.ThousandsSeparator = true;
+            // 
+            // txtDonGiaTangCaChuNhat
+            // 
+            this.txtDonGiaTangCaChuNhat.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtDonGiaTangCaChuNhat.Location = new System.Drawing.Point(156, 254);
+            this.txtDonGiaTangCaChuNhat.Maximum = new decimal(new int[] {
+            1215752191,
+            23,
+            0,
+            0});
+            this.txtDonGiaTangCaChuNhat.Name = "txtDonGiaTangCaChuNhat";
+            this.txtDonGiaTangCaChuNhat.Size = new System.Drawing.Size(141, 20);
+            this.txtDonGiaTangCaChuNhat.TabIndex = 38;
+            this.txtDonGiaTangCaChuNhat.ThousandsSeparator = true;
+            this.txtDonGiaTangCaChuNhat.Visible = false;
+            // 
+            // label13
+            // 
+            this.label13.AutoSize = true;
+            this.label13.Location = new System.Drawing.Point(22, 61);
+            this.label13.Name = "label13";
+            this.label13.Size = new System.Drawing.Size(74, 13);
+            this.label13.TabIndex = 41;
+            this.label13.Text = "Đơn giá đi trễ:";
+            // 
+            // label12
+            // 
+            this.label12.AutoSize = true;
+            this.label12.Location = new System.Drawing.Point(22, 256);
+            this.label12.Name = "label12";
+            this.label12.Size = new System.Drawing.Size(120, 13);
+            this.label12.TabIndex = 42;
+            this.label12.Text = "Đơn giá tăng ca C.nhật:";
+            this.label12.Visible = false;
+            // 
+            // txtTen
+            // 
+            this.txtTen.Location = new System.Drawing.Point(156, 33);
+            this.txtTen.Name = "txtTen";
+            this.txtTen.Size = new System.Drawing.Size(141, 20);
+            this.txtTen.TabIndex = 1;
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(22, 36);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(95, 13);
+            this.label1.TabIndex = 0;
+            this.label1.Text = "Tên loại nhân viên";
+            // 
+            // statusStrip1
+            // 
+            this.statusStrip1.Location = new System.Drawing.Point(0, 439);
+            this.statusStrip1.Name = "statusStrip1";
+            this.statusStrip1.Size = new System.Drawing.Size(784, 22);
+            this.statusStrip1.TabIndex = 6;
+            this.statusStrip1.Text = "statusStrip1";
+            // 
+            // toolStripMenu
+            // 
+            this.toolStripMenu.BackColor = System.Drawing.Color.Gainsboro;
+            this.toolStripMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.cmdAdd,
+            this.sepAdd,
+            this.cmdEdit,
+            this.sepEdit,
+            this.cmdSave,
+            this.sepSave,
+            this.cmdUnSave,
+            this.sepUnSave,
+            this.cmdDel,
+            this.sepDel,
+            this.cmdRefresh,
+            this.sepRefresh,
+            this.cmdPrint,
+            this.cmdQuit,
+            this.sepPrint,
+            this.cmdExportExcel,
+            this.sepExportExcel});
+            this.toolStripMenu.Location = new System.Drawing.Point(0, 0);
+            this.toolStripMenu.Name = "toolStripMenu";
+            this.toolStripMenu.Size = new System.Drawing.Size(784, 25);
+            this.toolStripMenu.TabIndex = 5;
+            this.toolStripMenu.Text = "toolStrip1";
+            // 
+            // cmdAdd
+            // 
+            this.cmdAdd.Image = ((System.Drawing.Image)(resources.GetObject("cmdAdd.Image")));
+            this.cmdAdd.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.cmdAdd.Name = "cmdAdd";
+            this.cmdAdd.Size = new System.Drawing.Size(81, 22);
+            this.cmdAdd.Text = "Thêm mới";
+            this.cmdAdd.ToolTipText = "[Ctrl+N] - Thêm mới";
+            this.cmdAdd.Click += new System.EventHandler(this.cmdAdd_Click);
+            // 
+            // sepAdd
+            // 
+            this.sepAdd.Name = "sepAdd";
+            this.sepAdd.Size = new System.Drawing.Size(6, 25);
+            // 
+            // cmdEdit
+            // 
+            this.cmdEdit.Image = ((System.Drawing.Image)(resources.GetObject("cmdEdit.Image")));
+            this.cmdEdit.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.cmdEdit.Name = "cmdEdit";
+            this.cmdEdit.Size = new System.Drawing.Size(46, 22);
+            this.cmdEdit.Text = "Sửa";
+            this.cmdEdit.ToolTipText = "[F2] - Sửa";
+            this.cmdEdit.Click += new System.EventHandler(this.cmdEdit_Click);
+            // 
+            // sepEdit
+            // 
+            this.sepEdit.Name = "sepEdit";
+            this.sepEdit.Size = new System.Drawing.Size(6, 25);
+            // 
+            // cmdSave
+            // 
+            this.cmdSave.Image = ((System.Drawing.Image)(resources.GetObject("cmdSave.Image")));
+            this.cmdSave.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.cmdSave.Name = "cmdSave";
+            this.cmdSave.Size = new System.Drawing.Size(93, 22);
+            this.cmdSave.Text = "Lưu thay đổi";
+            this.cmdSave.ToolTipText = "[Ctrl + S] - Lưu thay đổi";
+            this.cmdSave.Click += new System.EventHandler(this.cmdSave_Click);
+            // 
+            // sepSave
+            // 
+            this.sepSave.Name = "sepSave";
+            this.sepSave.Size = new System.Drawing.Size(6, 25);
+            // 
+            // cmdUnSave
+            // 
+            this.cmdUnSave.Image = ((System.Drawing.Image)(resources.GetObject("cmdUnSave.Image")));
+            this.cmdUnSave.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.cmdUnSave.Name = "cmdUnSave";
+            this.cmdUnSave.Size = new System.Drawing.Size(82, 22);
+            this.cmdUnSave.Text = "Không lưu";
+            this.cmdUnSave.Click += new System.EventHandler(this.cmdUnSave_Click);
+            // 
+            // sepUnSave
+            // 
+            this.sepUnSave.Name = "sepUnSave";
+            this.sepUnSave.Size = new System.Drawing.Size(6, 25);
+            // 
+            // cmdDel
+            // 
+            this.cmdDel.Image = ((System.Drawing.Image)(resources.GetObject("cmdDel.Image")));
+            this.cmdDel.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.cmdDel.Name = "cmdDel";
+            this.cmdDel.Size = new System.Drawing.Size(47, 22);
+            this.cmdDel.Text = "Xóa";
+            this.cmdDel.ToolTipText = "[Shift + Delete] - Xóa";
+            this.cmdDel.Click += new System.EventHandler(this.cmdDel_Click);
+            // 
+            // sepDel
+            // 
+            this.sepDel.Name = "sepDel";
+            this.sepDel.Size = new System.Drawing.Size(6, 25);
+            // 
+            // cmdRefresh
+            // 
+            this.cmdRefresh.Image = ((System.Drawing.Image)(resources.GetObject("cmdRefresh.Image")));
+            this.cmdRefresh.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.cmdRefresh.Name = "cmdRefresh";
+            this.cmdRefresh.Size = new System.Drawing.Size(74, 22);
+            this.cmdRefresh.Text = "Làm mới";
+            this.cmdRefresh.ToolTipText = "[F5] - Làm mới";
+            this.cmdRefresh.Click += new System.EventHandler(this.cmdRefresh_Click);
+            // 
+            // sepRefresh
+            // 
+            this.sepRefresh.Name = "sepRefresh";
+            this.sepRefresh.Size = new System.Drawing.Size(6, 25);
+            // 
+            // cmdPrint
+            // 
+            this.cmdPrint.Image = ((System.Drawing.Image)(resources.GetObject("cmdPrint.Image")));
+            this.cmdPrint.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.cmdPrint.Name = "cmdPrint";
+            this.cmdPrint.Size = new System.Drawing.Size(37, 22);
+            this.cmdPrint.Text = "In";
+            this.cmdPrint.ToolTipText = "[F12] - In";
+            this.cmdPrint.Visible = false;
+            this.cmdPrint.Click += new System.EventHandler(this.cmdPrint_Click);
+            // 
+            // cmdQuit
+            // 
+            this.cmdQuit.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.cmdQuit.Image = ((System.Drawing.Image)(resources.GetObject("cmdQuit.Image")));
+            this.cmdQuit.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.cmdQuit.Name = "cmdQuit";
+            this.cmdQuit.Size = new System.Drawing.Size(57, 22);
+            this.cmdQuit.Text = "Thoát";
+            this.cmdQuit.Click += new System.EventHandler(this.cmdQuit_Click);
+            // 
+            // sepPrint
+            // 
+            this.sepPrint.Name = "sepPrint";
+            this.sepPrint.Size = new System.Drawing.Size(6, 25);
+            this.sepPrint.Visible = false;
+            // 
+            // cmdExportExcel
+            // 
+            this.cmdExportExcel.Image = ((System.Drawing.Image)(resources.GetObject("cmdExportExcel.Image")));
+            this.cmdExportExcel.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.cmdExportExcel.Name = "cmdExportExcel";
+            this.cmdExportExcel.Size = new System.Drawing.Size(81, 22);
+            this.cmdExportExcel.Text = "Xuất Excel";
+            this.cmdExportExcel.Visible = false;
+            this.cmdExportExcel.Click += new System.EventHandler(this.cmdExportExcel_Click);
+            // 
+            // sepExportExcel
+            // 
+            this.sepExportExcel.Name = "sepExportExcel";
+            this.sepExportExcel.Size = new System.Drawing.Size(6, 25);
+            this.sepExportExcel.Visible = false;
+            // 
+            // txtTienChuyenCan
+            // 
+            this.txtTienChuyenCan.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtTienChuyenCan.Location = new System.Drawing.Point(156, 195);
+            this.txtTienChuyenCan.Maximum = new decimal(new int[] {
+            1215752191,
+            23,
+            0,
+            0});
+            this.txtTienChuyenCan.Name = "txtTienChuyenCan";
+            this.txtTienChuyenCan.Size = new System.Drawing.Size(141, 20);
+            this.txtTienChuyenCan.TabIndex = 43;
+            this.txtTienChuyenCan.ThousandsSeparator = true;
+            // 
+            // label4
+            // 
+            this.label4.AutoSize = true;
+            this.label4.Location = new System.Drawing.Point(22, 197);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(90, 13);
+            this.label4.TabIndex = 44;
+            this.label4.Text = "Tiền chuyên cần:";
+            // 
+            // Frm_LoaiNhanVien
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(784, 461);
+            this.Controls.Add(this.WList);
+            this.Controls.Add(this.panelDetails);
+            this.Controls.Add(this.statusStrip1);
+            this.Controls.Add(this.toolStripMenu);
+            this.KeyPreview = true;
+            this.Name = "Frm_LoaiNhanVien";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "DANH MỤC LOẠI MÁY IN";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Frm_LoaiNhanVien_FormClosing);
+            this.Load += new System.EventHandler(this.Frm_LoaiNhanVien_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Frm_LoaiNhanVien_KeyDown);
+            ((System.ComponentModel.ISupportInitialize)(this.WList)).EndInit();
+            this.panelDetails.ResumeLayout(false);
+            this.panelDetails.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.txtDonGiaDiTre)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtHoTroTienAn)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtDonGiaTangCa3)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtDonGiaTangCa2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtDonGiaTangCa)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtDonGiaTangCaChuNhat)).EndInit();
+            this.toolStripMenu.ResumeLayout(false);
+            this.toolStripMenu.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.txtTienChuyenCan)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.TextBox txtTen;
+        private System.Windows.Forms.Panel panelDetails;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.StatusStrip statusStrip1;
+        private System.Windows.Forms.ToolStripSeparator sepExportExcel;
+        private System.Windows.Forms.ToolStripButton cmdExportExcel;
+        private System.Windows.Forms.ToolStripSeparator sepPrint;
+        private System.Windows.Forms.ToolStripButton cmdQuit;
+        private System.Windows.Forms.ToolStripButton cmdPrint;
+        private System.Windows.Forms.ToolStripSeparator sepRefresh;
+        private System.Windows.Forms.ToolStripButton cmdRefresh;
+        private System.Windows.Forms.ToolStripButton cmdDel;
+        private System.Windows.Forms.ToolStripSeparator sepUnSave;
+        private System.Windows.Forms.ToolStripButton cmdUnSave;
+        private System.Windows.Forms.ToolStripSeparator sepSave;
+        private System.Windows.Forms.ToolStripButton cmdSave;
+        private System.Windows.Forms.ToolStripSeparator sepEdit;
+        private System.Windows.Forms.ToolStripButton cmdEdit;
+        private System.Windows.Forms.ToolStripSeparator sepAdd;
+        private System.Windows.Forms.ToolStripButton cmdAdd;
+        private System.Windows.Forms.ToolStripSeparator sepDel;
+        private System.Windows.Forms.ToolStrip toolStripMenu;
+        private C1.Win.C1FlexGrid.C1FlexGrid WList;
+        private System.Windows.Forms.NumericUpDown txtDonGiaDiTre;
+        private System.Windows.Forms.NumericUpDown txtHoTroTienAn;
+        private System.Windows.Forms.Label label10;
+        private System.Windows.Forms.Label label11;
+        private System.Windows.Forms.NumericUpDown txtDonGiaTangCa;
+        private System.Windows.Forms.NumericUpDown txtDonGiaTangCaChuNhat;
+        private System.Windows.Forms.Label label13;
+        private System.Windows.Forms.Label label12;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.NumericUpDown txtDonGiaTangCa3;
+        private System.Windows.Forms.NumericUpDown txtDonGiaTangCa2;
+        private System.Windows.Forms.NumericUpDown txtTienChuyenCan;
+        private System.Windows.Forms.Label label4;
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+
+namespace WIN_PROJECT.Models.Base
+{
+    /// <summary>
+    /// Ward, linked to its district by QuanHuyen_Id.
+    /// </summary>
+    public class PhuongXa
+    {
+        public int Id { get; set; }
+        public string Ten { get; set; }
+        public DateTime? NgayTao { get; set; }
+        public DateTime? NgaySua { get; set; }
+        public int QuanHuyen_Id { get; set; }
+        /// <summary>
+        /// These ids default to 0 when unset.
+        /// </summary>
+        public int NguoiTao_Id { get; set; }
+        public int NguoiSua_Id { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace WIN_PROJECT.Models.Enum {
+    /// <summary>
+    /// Sort order; starts at 1, so a default zero matches no member.
+    /// </summary>
+    public enum SapXep {
+        CongNoCuoiKy_ThapDenCao = 1,
+        CongNoCuoiKy_CaoDenThap = 2,
+    }
+}

@@ -1,0 +1,836 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using WIN_PROJECT.Models.Base;
+using WIN_PROJECT.Common.Response;
+using WIN_PROJECT.Document;
+using System.Data.Entity;
+
+
+namespace WIN_PROJECT.Services
+{
+    public class DeNghiService
+    {
+        /// <summary>
+        /// Returns the highest five-digit sequence used in SoChungTu on the given day. The maximum
+        /// comes from a string sort, so it matches the numeric maximum only while all numbers that
+        /// day share the same prefix and length.
+        /// </summary>
+        public ServiceValueResponse<int> SelectSoChungTuDeNghiMax(DateTime NgayChungTu)
+        {
+            ServiceValueResponse<int> response = new ServiceValueResponse<int>();
+            try
+            {
+                using (QUARIRELEntities context = new QUARIRELEntities())
+                {
+                    // Only requests dated on the same calendar day as NgayChungTu are considered,
+                    // so the counter restarts at 0 each day.
+                    string soChungTuMax = context.DeNghis.Where(p => p.NgayChungTu.Value.Year == NgayChungTu.Year
+                        && p.NgayChungTu.Value.Month == NgayChungTu.Month && p.NgayChungTu.Value.Day == NgayChungTu.Day)
+                        .OrderByDescending(p => p.SoChungTu)
+                        .Select(p => p.SoChungTu)
+                        .FirstOrDefault();
+                    // No request that day, or a number shorter than five characters, yields 0 so
+                    // the caller starts from the first sequence.
+                    if (soChungTuMax == null || soChungTuMax.Length < 5)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.Success;
+                        response.ObjectValue = 0;
+                    }
+                    else
+                    {
+                        // The sequence is taken as the last five characters; for "DN24051500012"
+                        // this gives "00012", so the result is 12. A non-numeric tail makes
+                        // int.Parse throw, which is reported as Error.
+                        string cv = soChungTuMax.Substring(soChungTuMax.Length - 5);
+                        int x = int.Parse(cv);
+                        response.StatusCode = ServiceResponseStatusCode.Success;
+                        response.ObjectValue = x;
+                    }
+                }
+            }
+            catch (Exception x)
+            {
+                response.Description = x.Message;
+                response.StatusCode = ServiceResponseStatusCode.Error;
+            }
+            return response;
+        }
+
+        /// <summary>
+        /// Success means at least one GiaoHangChiTiet row references this request; Error_Exists
+        /// means none do, so the status names are inverted relative to their wording.
+        /// </summary>
+        public ServiceResponse CheckGiaoHangByDeNghi(Guid DeNghi_Id)
+        {
+            ServiceResponse response = new ServiceResponse();
+            try
+            {
+                using (QUARIRELEntities context = new QUARIRELEntities())
+                {
+                    bool checkGiaoHang = context.GiaoHangChiTiets.Any(x => x.DeNghi_Id == DeNghi_Id);
+                    if (checkGiaoHang)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.Success;
+                    }
+                    else
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.Error_Exists;
+                    }
+                }
+            }
+            catch (Exception x)
+            {
+                response.Description = x.Message;
+                response.StatusCode = ServiceResponseStatusCode.Error;
+            }
+            return response;
+        }
+
+        public ServiceObjectRepsonse<DeNghi> InsertDeNghi(DeNghi q, List<DeNghiChiTiet> chitietList)
+        {
+            ServiceObjectRepsonse<DeNghi> response = new ServiceObjectRepsonse<DeNghi>();
+            try
+            {
+                using (QUARIRELEntities context = new QUARIRELEntities())
+                {
+                    // SoChungTu must be unique across all requests; a duplicate returns
+                    // Error_Exists before anything is added.
+                    bool check = context.DeNghis.Any(x => x.SoChungTu == q.SoChungTu);
+                    if (check)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.Error_Exists;
+                        response.Description = "Số chứng từ này đã tồn tại, vui lòng kiểm tra lại!";
+                        return response;
+                    }
+                    context.DeNghis.Add(q);
+                    // Line items are added as given, so each must already carry this request's
+                    // DeNghi_Id; nothing here sets it.
+                    foreach(DeNghiChiTiet i in chitietList)
+                    {
+                        context.DeNghiChiTiets.Add(i);
+                    }
+
+                    // The header and all line items are written in one SaveChanges call, so either
+                    // all are saved or the exception path reports Error.
+                    int res = context.SaveChanges();
+
+                    // If nothing was written, StatusCode keeps its default and ObjectValue stays
+                    // unset.
+                    if (res > 0)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.Success;
+                        response.ObjectValue = q;
+                    }
+                }
+            }
+            catch (Exception x)
+            {
+                response.Description = x.Message;
+                response.StatusCode = ServiceResponseStatusCode.Error;
+            }
+            return response;
+        }
+
+        public ServiceResponse UpdateDeNghiChiTiet_LoaiMayIn(Guid DeNghiChiTiet_Id , int LoaiMayIn_Id)
+        {
+            ServiceResponse response = new ServiceResponse();
+            try
+            {
+                using (QUARIRELEntities context = new QUARIRELEntities())
+                {
+                    DeNghiChiTiet q = context.DeNghiChiTiets.FirstOrDefault(x => x.Id == DeNghiChiTiet_Id);
+                    if(q == null)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.Error_NotExists;
+                        response.Description = "Chứng từ này không tồn tại!";
+                        return response;
+                    }
+
+                    // The entity is already tracked by this context, so Attach changes nothing and
+                    // the Modified state marks every column for update, not just LoaiMayIn_Id.
+                    context.DeNghiChiTiets.Attach(q);
+                    context.Entry(q).State = System.Data.Entity.EntityState.Modified;
+
+                    q.LoaiMayIn_Id = LoaiMayIn_Id;
+                    
+                    int res = context.SaveChanges();
+
+                    if (res > 0)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.Success;
+                    }
+                }
+            }
+            catch (Exception x)
+            {
+                response.Description = x.Message;
+                response.StatusCode = ServiceResponseStatusCode.Error;
+            }
+            return response;
+        }
+
+        /// <summary>
+        /// Records the inspection flag together with who set it and the local time, even when value
+        /// is false.
+        /// </summary>
+        public ServiceResponse UpdateDeNghiChiTiet_IsDaKiemHang(Guid DeNghiChiTiet_Id, bool value, int NhanVien_Id)
+        {
+            ServiceResponse response = new ServiceResponse();
+            try
+            {
+                using (QUARIRELEntities context = new QUARIRELEntities())
+                {
+                    DeNghiChiTiet q = context.DeNghiChiTiets.FirstOrDefault(x => x.Id == DeNghiChiTiet_Id);
+                    if (q == null)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.Error_NotExists;
+                        response.Description = "Chứng từ này không tồn tại!";
+                        return response;
+                    }
+
+                    context.DeNghiChiTiets.Attach(q);
+                    context.Entry(q).State = System.Data.Entity.EntityState.Modified;
+
+                    q.IsDaKiemHang = value;
+                    q.NhanVienKiemHang_Id = NhanVien_Id;
+                    q.ThoiGianKiemHang = DateTime.Now;
+
+                    int res = context.SaveChanges();
+
+                    if (res > 0)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.Success;
+                    }
+                }
+            }
+            catch (Exception x)
+            {
+                response.Description = x.Message;
+                response.StatusCode = ServiceResponseStatusCode.Error;
+            }
+            return response;
+        }
+
+        /// <summary>
+        /// Records the print-completed flag together with who set it and the local time, even when
+        /// value is false.
+        /// </summary>
+        public ServiceResponse UpdateDeNghiChiTiet_IsInHoanTat(Guid DeNghiChiTiet_Id, bool value, int NhanVien_Id)
+        {
+            ServiceResponse response = new ServiceResponse();
+            try
+            {
+                using (QUARIRELEntities context = new QUARIRELEntities())
+                {
+                    DeNghiChiTiet q = context.DeNghiChiTiets.FirstOrDefault(x => x.Id == DeNghiChiTiet_Id);
+                    if (q == null)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.Error_NotExists;
+                        response.Description = "Chứng từ này không tồn tại!";
+                        return response;
+                    }
+
+                    context.DeNghiChiTiets.Attach(q);
+                    context.Entry(q).State = System.Data.Entity.EntityState.Modified;
+
+                    q.IsInHoanTat = value;
+                    q.NhanVienHoanTat_Id = NhanVien_Id;
+                    q.ThoiGianHoanTat = DateTime.Now;
+
+                    int res = context.SaveChanges();
+
+                    if (res > 0)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.Success;
+                    }
+                }
+            }
+            catch (Exception x)
+            {
+                response.Description = x.Message;
+                response.StatusCode = ServiceResponseStatusCode.Error;
+            }
+            return response;
+        }
+
+        /// <summary>
+        /// Overwrites all three delivery fields, so passing null clears a field.
+        /// </summary>
+        public ServiceResponse UpdateDeNghi_ThongTinGiaoHang(Guid DeNghi_Id, string GioGiaoHang, string NguoiGiaoHang, string NguoiNhanHang)
+        {
+            ServiceResponse response = new ServiceResponse();
+            try
+            {
+                using (QUARIRELEntities context = new QUARIRELEntities())
+                {
+                    DeNghi q = context.DeNghis.FirstOrDefault(x => x.Id == DeNghi_Id);
+                    if (q == null)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.Error_NotExists;
+                        response.Description = "Chứng từ này không tồn tại!";
+                        return response;
+                    }
+
+                    context.DeNghis.Attach(q);
+                    context.Entry(q).State = System.Data.Entity.EntityState.Modified;
+
+                    q.GioGiaoHang = GioGiaoHang;
+                    q.NguoiGiaoHang = NguoiGiaoHang;
+                    q.NguoiNhanHang = NguoiNhanHang;
+
+                    int res = context.SaveChanges();
+
+                    if (res > 0)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.Success;
+                    }
+                }
+            }
+            catch (Exception x)
+            {
+                response.Description = x.Message;
+                response.StatusCode = ServiceResponseStatusCode.Error;
+            }
+            return response;
+        }
+
+        /// <summary>
+        /// Sets the invoice flag and its detail text together; the text is stored even when
+        /// isXuatHoaDon is false.
+        /// </summary>
+        public ServiceResponse UpdateDeNghi_ThongTinXuatHoaDon(Guid deNghiId, bool isXuatHoaDon, string thongTinXuatHoaDon)
+        {
+            ServiceResponse response = new ServiceResponse();
+            try
+            {
+                using (QUARIRELEntities context = new QUARIRELEntities())
+                {
+                    DeNghi q = context.DeNghis.FirstOrDefault(x => x.Id == deNghiId);
+                    if (q == null)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.Error_NotExists;
+                        response.Description = "Chứng từ này không tồn tại!";
+                        return response;
+                    }
+
+                    context.DeNghis.Attach(q);
+                    context.Entry(q).State = System.Data.Entity.EntityState.Modified;
+
+                    q.XuatHoaDon = isXuatHoaDon;
+                    q.ThongTinXuatHoaDon = thongTinXuatHoaDon;
+
+                    int res = context.SaveChanges();
+
+                    if (res > 0)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.Success;
+                    }
+                }
+            }
+            catch (Exception x)
+            {
+                response.Description = x.Message;
+                response.StatusCode = ServiceResponseStatusCode.Error;
+            }
+            return response;
+        }
+
+        public ServiceObjectRepsonse<DeNghi> UpdateDeNghi(DeNghi q, List<DeNghiChiTiet> chitietList)
+        {
+            ServiceObjectRepsonse<DeNghi> response = new ServiceObjectRepsonse<DeNghi>();
+            try
+            {
+                using (QUARIRELEntities context = new QUARIRELEntities())
+                {
+                    // The uniqueness check excludes the request itself, so saving it with an
+                    // unchanged SoChungTu is allowed.
+                    bool check = context.DeNghis.Any(x => x.SoChungTu == q.SoChungTu && x.Id != q.Id);
+                    if (check)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.Error_Exists;
+                        response.Description = "Số chứng từ này đã tồn tại, vui lòng kiểm tra lại!";
+                        return response;
+                    }
+
+                    DeNghi current = context.DeNghis.FirstOrDefault(x => x.Id == q.Id);
+                    if(current == null)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.Error_NotExists;
+                        response.Description = "Chứng từ này không tồn tại!";
+                        return response;
+                    }
+
+                    // A null list leaves line items untouched; an empty list deletes all of them.
+                    if (chitietList != null)
+                    {
+                        // Existing lines are removed and the supplied ones inserted, so line Ids
+                        // and any per-line fields not carried in chitietList, such as delivered
+                        // quantity or inspection flags, are replaced by what the caller sends.
+                        List<DeNghiChiTiet> ct = context.DeNghiChiTiets.Where(p => p.DeNghi_Id == q.Id).ToList();
+                        if (ct != null && ct.Count() > 0)
+                        {
+                            foreach (DeNghiChiTiet id in ct)
+                            {
+                                context.DeNghiChiTiets.Remove(id);
+                            }
+                        }
+
+                        foreach (DeNghiChiTiet i in chitietList)
+                        {
+                            context.DeNghiChiTiets.Add(i);
+                        }
+                    }
+
+                    // Copies every scalar value from q onto the tracked row, so fields left unset
+                    // on q are overwritten too.
+                    context.Entry(current).CurrentValues.SetValues(q);
+
+                    int res = context.SaveChanges();
+
+                    // Status is recalculated only after a successful save, in a separate context,
+                    // and its result is not checked. A save that changed no rows returns the
+                    // default status.
+                    if (res > 0)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.Success;
+                        response.ObjectValue = q;
+
+                        //Cập nhật tình trạng đề nghị
+                        UpdateTinhTrangDeNghi(q);
+                    }
+                }
+            }
+            catch (Exception x)
+            {
+                response.Description = x.Message;
+                response.StatusCode = ServiceResponseStatusCode.Error;
+            }
+            return response;
+        }
+
+        public ServiceResponse DeleteDeNghi(DeNghi q)
+        {
+            ServiceResponse response = new ServiceResponse();
+            try
+            {
+                using (QUARIRELEntities context = new QUARIRELEntities())
+                {
+                    // Line items are removed before the header in the same SaveChanges so the
+                    // header delete is not blocked by its children.
+                    List<DeNghiChiTiet> ct = context.DeNghiChiTiets.Where(p => p.DeNghi_Id == q.Id).ToList();
+                    if (ct != null && ct.Count() > 0)
+                    {
+                        foreach (DeNghiChiTiet i in ct)
+                        {
+                            context.DeNghiChiTiets.Remove(i);
+                        }
+                    }
+
+                    // q must not already be tracked by this context; it is attached as-is and
+                    // deleted by key.
+                    context.DeNghis.Attach(q);
+                    context.DeNghis.Remove(q);
+                    int res = context.SaveChanges();
+                    if (res > 0) response.StatusCode = ServiceResponseStatusCode.Success;
+                }
+            }
+            catch (Exception x)
+            {
+                response.Description = x.Message;
+                response.StatusCode = ServiceResponseStatusCode.Error;
+            }
+
+            return response;
+        }
+
+        /// <summary>
+        /// Recomputes TinhTrang for each request and saves them one by one. A failure partway
+        /// through leaves earlier requests updated and reports Error. Unknown Ids are skipped.
+        /// </summary>
+        public ServiceResponse UpdateTinhTrangDeNghi(List<Guid?> lstDeNghi_Id)
+        {
+            ServiceResponse result = new ServiceResponse();
+            try
+            {
+                using (QUARIRELEntities context = new QUARIRELEntities())
+                {
+                    foreach (Guid? DeNghi_Id in lstDeNghi_Id)
+                    {
+                        DeNghi dn = context.DeNghis.Where(x => x.Id == DeNghi_Id).FirstOrDefault();
+                        if (dn == null) continue;
+
+                        List<DeNghiChiTiet> lstDNChiTiet = context.DeNghiChiTiets.Where(x => x.DeNghi_Id == DeNghi_Id).ToList();
+
+                        //Tính tổng số lượng xuất kho
+                        decimal? tongSoLuongXuatKho = lstDNChiTiet.Sum(x => x.SoLuongXuatKho);
+
+                        // TinhTrang is 0 when nothing is delivered, 1 when some line's SoLuong
+                        // differs from its delivered quantity, and 2 when every line matches. For
+                        // example, lines of 10/10 and 5/3 give 1.
+                        if (tongSoLuongXuatKho == 0)
+                        {
+                            dn.TinhTrang = 0; // Chua Xuat Kho
+                        }
+                        else
+                        {
+                            //Kiểm tra số lượng đề nghị = số lượng xuất kho
+                            var xx = lstDNChiTiet.Any(x => x.SoLuong != x.SoLuongXuatKho);
+                            if (xx)
+                                dn.TinhTrang = 1; // Xuat kho 1 phan
+                            else
+                                dn.TinhTrang = 2; //Xuat Kho het
+                        }
+
+                        context.DeNghis.Attach(dn);
+                        context.Entry(dn).State = System.Data.Entity.EntityState.Modified;
+                        int res = context.SaveChanges();
+                        if (res > 0)
+                        {
+                            result.StatusCode = ServiceResponseStatusCode.Success;
+                        }
+                    }
+
+
+                }
+            }
+            catch (Exception x)
+            {
+                result.Description = x.Message;
+                result.StatusCode = ServiceResponseStatusCode.Error;
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Same rule as the list overload, applied to the passed object. Its TinhTrang is changed
+        /// in place, and all of its values are written back as Modified.
+        /// </summary>
+        public ServiceResponse UpdateTinhTrangDeNghi(DeNghi denghi)
+        {
+            ServiceResponse result = new ServiceResponse();
+            try
+            {
+                using (QUARIRELEntities context = new QUARIRELEntities())
+                {
+                    if (denghi != null)
+                    {
+                        List<DeNghiChiTiet> lstDNChiTiet = context.DeNghiChiTiets.Where(x => x.DeNghi_Id == denghi.Id).ToList();
+
+                        //Tính tổng số lượng xuất kho
+                        decimal? tongSoLuongXuatKho = lstDNChiTiet.Sum(x => x.SoLuongXuatKho);
+
+                        if (tongSoLuongXuatKho == 0)
+                        {
+                            denghi.TinhTrang = 0; // Chua Xuat Kho
+                        }
+                        else
+                        {
+                            //Kiểm tra số lượng đề nghị = số lượng xuất kho
+                            var xx = lstDNChiTiet.Any(x => x.SoLuong != x.SoLuongXuatKho);
+                            if (xx)
+                                denghi.TinhTrang = 1; // Xuat kho 1 phan
+                            else
+                                denghi.TinhTrang = 2; //Xuat Kho het
+                        }
+
+                        context.DeNghis.Attach(denghi);
+                        context.Entry(denghi).State = System.Data.Entity.EntityState.Modified;
+                        int res = context.SaveChanges();
+                        if (res > 0)
+                        {
+                            result.StatusCode = ServiceResponseStatusCode.Success;
+                        }
+                    }
+
+                }
+            }
+            catch (Exception x)
+            {
+                result.Description = x.Message;
+                result.StatusCode = ServiceResponseStatusCode.Error;
+            }
+
+            return result;
+        }
+
+        public ServiceResponse UpdateDeNghiSoLuongGiaoHang(RequestUpdateDeNghiChiTiet request)
+        {
+            ServiceResponse result = new ServiceResponse();
+            try
+            {
+                using (QUARIRELEntities context = new QUARIRELEntities())
+                {
+                    // The line must match the line Id, the request Id and the material together,
+                    // so a mismatched material is reported as Error_NotExists.
+                    DeNghiChiTiet current = context.DeNghiChiTiets.Where(x => x.Id == request.DeNghiChiTiet_Id
+                    && x.DeNghi_Id == request.DeNghi_Id && x.ChatLieu_Id == request.ChatLieu_Id)
+                        .FirstOrDefault();
+                    if(current == null)
+                    {
+                        result.Description = "";
+                        result.StatusCode = ServiceResponseStatusCode.Error_NotExists;
+                        return result;
+                    }
+                    // Type must be "+" or "-" after trimming. Any other value still saves and
+                    // reports Success without changing the quantity; a null Type throws and is
+                    // reported as Error.
+                    if (request.Type.Trim() == "+")
+                    {
+                        // If SoLuongXuatKho is null, the result stays null because nullable
+                        // arithmetic propagates null. A negative result is not prevented.
+                        current.SoLuongXuatKho = current.SoLuongXuatKho + request.SoLuongGiaoHang;
+                    }
+                    else if(request.Type.Trim()== "-")
+                    {
+                        current.SoLuongXuatKho = current.SoLuongXuatKho - request.SoLuongGiaoHang;
+                    }
+                    context.DeNghiChiTiets.Attach(current);
+                    context.Entry(current).State = System.Data.Entity.EntityState.Modified;
+                    int res = context.SaveChanges();
+                    if (res > 0)
+                    {
+                        result.StatusCode = ServiceResponseStatusCode.Success;
+                    }
+                }
+            }
+            catch (Exception x)
+            {
+                result.Description = x.Message;
+                result.StatusCode = ServiceResponseStatusCode.Error;
+            }
+
+            return result;
+        }
+
+        
+        /// <summary>
+        /// Returns Guid.Empty both when no request has this number and on any error, including more
+        /// than one match from SingleOrDefault.
+        /// </summary>
+        public Guid GetIdBySoChungTu(string SoChungTu)
+        {
+            try
+            {
+                using (QUARIRELEntities context = new QUARIRELEntities())
+                {
+                    DeNghi q = context.DeNghis.SingleOrDefault(p => p.SoChungTu == SoChungTu);
+                    if (q != null) return q.Id;
+                }
+            }
+            catch (Exception)
+            {
+
+            }
+
+            return Guid.Empty;
+        }
+
+        /// <summary>
+        /// When the Id is not found, StatusCode stays at its default and ObjectValue is null.
+        /// </summary>
+        public ServiceObjectRepsonse<DeNghi> GetDeNghiById(Guid Id)
+        {
+            ServiceObjectRepsonse<DeNghi> response = new ServiceObjectRepsonse<DeNghi>();
+            try
+            {
+                using (QUARIRELEntities context = new QUARIRELEntities())
+                {
+                    DeNghi q = context.DeNghis.SingleOrDefault(p => p.Id == Id);
+                    if (q != null)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.Success;
+                        response.ObjectValue = q;
+                    }
+                }
+            }
+            catch (Exception x)
+            {
+                response.Description = x.Message;
+                response.StatusCode = ServiceResponseStatusCode.Error;
+            }
+
+            return response;
+        }
+
+        public ServiceObjectRepsonse<DeNghiChiTiet> GetDeNghiChiTietById(Guid Id)
+        {
+            ServiceObjectRepsonse<DeNghiChiTiet> response = new ServiceObjectRepsonse<DeNghiChiTiet>();
+            try
+            {
+                using (QUARIRELEntities context = new QUARIRELEntities())
+                {
+                    DeNghiChiTiet q = context.DeNghiChiTiets.SingleOrDefault(p => p.Id == Id);
+                    if (q != null)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.Success;
+                        response.ObjectValue = q;
+                    }
+                }
+            }
+            catch (Exception x)
+            {
+                response.Description = x.Message;
+                response.StatusCode = ServiceResponseStatusCode.Error;
+            }
+
+            return response;
+        }
+
+        public ServiceObjectRepsonse<List<ViewBaoCaoHangMucDeNghi>> GetBaoCaoHangMucDeNghi(List<int> ChiNhanh_Ids, DateTime TuNgay, DateTime DenNgay)
+        {
+            // Widens the range to whole days: TuNgay from 00:00:00, DenNgay to 23:59:59. Times
+            // after 23:59:59 on the last day, such as fractional seconds, fall outside the range.
+            TuNgay = TuNgay.Date + new TimeSpan(00, 00, 00);
+            DenNgay = DenNgay.Date + new TimeSpan(23, 59, 59);
+
+            ServiceObjectRepsonse<List<ViewBaoCaoHangMucDeNghi>> response = new ServiceObjectRepsonse<List<ViewBaoCaoHangMucDeNghi>>();
+            try
+            {
+                using (QUARIRELEntities context = new QUARIRELEntities())
+                {
+                    // Lines without a branch throw when ChiNhanh_Id.Value is evaluated in memory.
+                    // On SQL the comparison just excludes them. Lines without a material are
+                    // grouped under ChatLieu_Id 0.
+                    List<ViewBaoCaoHangMucDeNghi> lst = context.DeNghiChiTiets.Where(x => x.NgayThang >= TuNgay && x.NgayThang <= DenNgay
+                    && ChiNhanh_Ids.Contains(x.ChiNhanh_Id.Value))
+                        .GroupBy(a => a.ChatLieu_Id)
+                        .Select(a => new ViewBaoCaoHangMucDeNghi()
+                        {
+                            SoM2 = a.Sum(b => b.SoM2 ?? 0),
+                            SoLuong = a.Sum(b => b.SoLuong ?? 0),
+                            ChatLieu_Id = a.Key ?? 0
+                        }).ToList();
+                    // The join runs in memory against the ChatLieus table, which is loaded from
+                    // the database. A group with no matching material gets empty code and name.
+                    var result = from t0 in lst
+                                 join t5 in context.ChatLieus on t0.ChatLieu_Id equals t5.Id into gt5
+                                 from jt5 in gt5.DefaultIfEmpty()
+                                 select new ViewBaoCaoHangMucDeNghi()
+                                 {
+                                     MaChatLieu = jt5 != null ? jt5.Ma : "",
+                                     TenChatLieu = jt5 != null ? jt5.Ten : "",
+                                     ChatLieu_Id = t0.ChatLieu_Id,
+                                     SoM2 = t0.SoM2,
+                                     SoLuong = t0.SoLuong,
+                                 };
+                    // result is a query object and never null, so this branch always runs.
+                    if(result != null)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.Success;
+                        response.ObjectValue = result.ToList();
+                    }
+                }
+            }
+            catch (Exception x)
+            {
+                response.Description = x.Message;
+                response.StatusCode = ServiceResponseStatusCode.Error;
+            }
+            return response;
+        }
+
+        public ServiceObjectRepsonse<List<ViewReportPhieuDeNghi>> GetDataPhieuDeNghi(Guid DeNghi_Id, bool IsTongHop)
+        {
+            ServiceObjectRepsonse<List<ViewReportPhieuDeNghi>> response = new ServiceObjectRepsonse<List<ViewReportPhieuDeNghi>>();
+            try
+            {
+                using (QUARIRELEntities context = new QUARIRELEntities())
+                {
+                    DeNghi donhang = context.DeNghis.FirstOrDefault(x => x.Id == DeNghi_Id);
+                    if (donhang == null)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.Error_NotExists;
+                        return response;
+                    }
+                    var ngayChungTu = donhang.NgayChungTu;
+                    var nguoilap = context.DoiTuongs.FirstOrDefault(x => x.Id == donhang.NhanVien_Id);
+                    var khachhang = context.DoiTuongs.FirstOrDefault(x => x.Id == donhang.KhachHang_Id);
+                    string nvkd = "";
+                    string nvtk = "";
+                    // A non-zero staff Id that has no DoiTuong row throws NullReferenceException,
+                    // and the whole slip fails.
+                    if ((donhang.NhanVienKinhDoanh_Id ?? 0) != 0) nvkd = context.DoiTuongs.FirstOrDefault(x => x.Id == donhang.NhanVienKinhDoanh_Id).Ten;
+                    if ((donhang.NhanVienThietKe_Id ?? 0) != 0) nvtk = context.DoiTuongs.FirstOrDefault(x => x.Id == donhang.NhanVienThietKe_Id).Ten;
+
+                    // This is an inner join, so lines whose material is missing are dropped from
+                    // the slip. The nguoilap and khachhang objects must be found, or building the
+                    // rows throws.
+                    var lst = (from x in context.DeNghiChiTiets.Where(x => x.DeNghi_Id == donhang.Id)
+                                   join y in context.ChatLieus on x.ChatLieu_Id equals y.Id
+                                   select new ViewReportPhieuDeNghi
+                                   {
+                                       SoChungTu = donhang.SoChungTu,
+                                       NgayChungTu = ngayChungTu.Value,
+                                       TenKhachHang = khachhang.Ten,
+                                       DiaChiKhachHang = donhang.DiaChiGiaoHang,
+                                       DienThoaiKhachHang = khachhang.DienThoai,
+                                       DienGiai = donhang.DienGiai,
+                                       NguoiDatHang = donhang.NguoiDatHang,
+                                       MaCT = donhang.MaCT,
+                                       ThoiGianGiaoHang = donhang.ThoiGianGiaoHang,
+                                       NguoiLap = nguoilap.Ten,
+                                       DienThoaiNguoiLap = nguoilap.DienThoai,
+                                       TenNVKD = nvkd,
+                                       TenNVTK = nvtk,
+                                       LineNo = x.LineNo,
+                                       TenChatLieu = y.Ten,
+                                       KhoIn = x.KhoIn ?? 0,
+                                       ChieuDai = x.ChieuDai ?? 0,
+                                       SoLuong = x.SoLuong ?? 0,
+                                       SoM2 = x.SoM2 ?? 0,
+                                       DonGia = x.DonGia ?? 0,
+                                       ThanhTien = x.ThanhTien ?? 0,
+                                       NoiDungIn = x.NoiDungIn,
+                                       GiaCong = x.GiaCong
+                                   }).OrderBy(p => p.LineNo).ToList();
+                    // The summary view merges lines with the same material, length, print width
+                    // and unit price. It sums quantity, area and amount, and blanks LineNo, print
+                    // content and finishing, so the per-line detail is lost.
+                    if (IsTongHop)
+                    {
+                        lst = lst.GroupBy(x => new { x.TenChatLieu, x.ChieuDai, x.KhoIn, x.DonGia })
+                            .Select(g => new ViewReportPhieuDeNghi()
+                            {
+                                SoChungTu = donhang.SoChungTu,
+                                NgayChungTu = ngayChungTu.Value,
+                                TenKhachHang = khachhang.Ten,
+                                DiaChiKhachHang = donhang.DiaChiGiaoHang,
+                                DienThoaiKhachHang = khachhang.DienThoai,
+                                DienGiai = donhang.DienGiai,
+                                NguoiDatHang = donhang.NguoiDatHang,
+                                MaCT = donhang.MaCT,
+                                ThoiGianGiaoHang = donhang.ThoiGianGiaoHang,
+                                NguoiLap = nguoilap.Ten,
+                                DienThoaiNguoiLap = nguoilap.DienThoai,
+                                TenNVKD = nvkd,
+                                TenNVTK = nvtk,
+                                LineNo = 0,
+
+                                TenChatLieu = g.Key.TenChatLieu,
+                                KhoIn = g.Key.KhoIn,
+                                ChieuDai = g.Key.ChieuDai,
+                                SoLuong = g.Sum(x => x.SoLuong),
+                                SoM2 = g.Sum(x => x.SoM2),
+                                DonGia = g.Key.DonGia,
+                                ThanhTien = g.Sum(x => x.ThanhTien),
+                                NoiDungIn = "",
+                                GiaCong = "",
+                            }).ToList();
+                    }
+                    response.ObjectValue = lst;
+                    response.StatusCode = ServiceResponseStatusCode.Success;
+                }
+            }
+            catch (Exception x)
+            {
+                // The stack trace is appended so the caller sees where the report build failed.
+                response.Description = x.Message + x.StackTrace;
+                response.StatusCode = ServiceResponseStatusCode.Error;
+            }
+
+            return response;
+        }
+    }
+}

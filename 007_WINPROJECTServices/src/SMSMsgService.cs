@@ -1,0 +1,174 @@
+namespace WIN_PROJECT.Services
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Linq.Expressions;
+    using WIN_PROJECT.Common.Response;
+    using WIN_PROJECT.Models.Base;
+    /// <summary>
+    /// Each method opens its own QUARIRELEntities context, so nothing is tracked between calls and
+    /// every call commits in one SaveChanges.
+    /// </summary>
+    public class SMSMsgService
+    {
+        public ServiceObjectRepsonse<SMSMsg> Insert(SMSMsg q,List<SMSMsgChiTiet> chitietList)
+        {
+            var response = new ServiceObjectRepsonse<SMSMsg>();
+            try
+            {
+                using(var db = new QUARIRELEntities())
+                {
+                    db.SMSMsgs.Add(q);
+                    foreach(var ct in chitietList)
+                    {
+                        db.SMSMsgChiTiets.Add(ct);
+                    }
+                    var Count = db.SaveChanges();
+                    // Count includes the detail rows, so one message with 3 lines gives 4.
+                    if(Count > 0)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.OK;
+                        response.ObjectValue = q;
+                    }
+                    
+                }
+
+            }
+            catch(Exception ex)
+            {
+                response.Description = ex.Message;
+                response.StatusCode = ServiceResponseStatusCode.Exception;
+            }
+            return response;
+        }
+        public ServiceObjectRepsonse<SMSMsg> UpdateSMSMsg(SMSMsg q,List<SMSMsgChiTiet> chitietList)
+        {
+            var response = new ServiceObjectRepsonse<SMSMsg>();
+            try
+            {
+                using(var db = new QUARIRELEntities())
+                {
+               
+                    // An ESMSID may belong to only one message; the record's own Id is excluded so
+                    // it can keep its current value on update.
+                    var isChecked = db.SMSMsgs.Any(x => x.ESMSID == q.ESMSID && x.Id != q.Id);
+                    if(isChecked)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.Error;
+                        response.Description = "ESMSID này đã tồn tại, vui lòng kiểm tra lại!";
+                        return response;
+                    }
+                    var item = db.SMSMsgs.FirstOrDefault(x => x.Id == q.Id);
+
+                    if (item == null)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.NotFound;
+                        response.Description = "Chứng từ này không tồn tại!";
+                        return response;
+                    }
+                    // A null list leaves the stored detail lines untouched; an empty list deletes
+                    // them all, because the old lines are removed before the new ones are added.
+                    if(chitietList!=null)
+                    {
+                        var ct = db.SMSMsgChiTiets.Where(p => p.SMSMsg_Id == q.Id).ToList();
+                        if (ct != null && ct.Count() > 0)
+                        {
+
+                            foreach (var i in ct)
+                            {
+                                db.SMSMsgChiTiets.Remove(i);
+                            }
+                        }
+                        foreach(var ct2 in chitietList)
+                        {
+                            db.SMSMsgChiTiets.Add(ct2);
+                        }
+                    }
+                    
+                    // Only scalar properties of q are copied onto the tracked row, and SaveChanges
+                    // writes only the changed columns.
+                    db.Entry(item).CurrentValues.SetValues(q);
+                    var Count = db.SaveChanges();
+                    // If q matches the stored row and no lines changed, Count is 0 and the status
+                    // keeps its default even though nothing failed.
+                    if(Count >0)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.OK;
+                        response.ObjectValue = q;
+                    }
+
+
+                }
+            }
+            catch(Exception ex)
+            {
+                response.Description = ex.Message;
+                response.StatusCode = ServiceResponseStatusCode.Exception;
+            }
+            return response;
+        }
+        public ServiceObjectRepsonse<SMSMsg> GetSMSMsgById(Guid Id)
+        {
+            var response = new ServiceObjectRepsonse<SMSMsg>();
+            try
+            {
+                using(var db = new QUARIRELEntities())
+                {
+                    var item = db.SMSMsgs.SingleOrDefault(p => p.Id == Id);
+                    if(item != null)
+                    {
+                        response.StatusCode = ServiceResponseStatusCode.OK;
+                        response.ObjectValue = item;
+                    }
+                }
+
+            }
+            catch(Exception ex)
+            {
+                response.Description = ex.Message;
+                response.StatusCode = ServiceResponseStatusCode.Exception;
+            }
+            return response;
+        }
+        /// <summary>
+        /// Only q.Id needs to be real, because q is attached as a stub rather than loaded from the
+        /// database.
+        /// </summary>
+        public ServiceResponse DeleteSMSMsg(SMSMsg q)
+        {
+            var response = new ServiceResponse();
+            try
+            {
+                using(var db = new QUARIRELEntities())
+                {
+                    // The detail lines are marked for removal in the same SaveChanges as the
+                    // parent, so both are removed in one commit.
+                    var ct = db.SMSMsgChiTiets.Where(p => p.SMSMsg_Id == q.Id).ToList();
+                    if (ct != null && ct.Count() > 0)
+                    {
+
+                        foreach (var i in ct)
+                        {
+                            db.SMSMsgChiTiets.Remove(i);
+                        }
+                    }
+                    // If the Id does not exist, SaveChanges throws a concurrency exception, which
+                    // is returned with the Exception status.
+                    db.SMSMsgs.Attach(q);
+                    db.SMSMsgs.Remove(q);
+
+                    var Count = db.SaveChanges();
+                    if(Count > 0)
+                        response.StatusCode = ServiceResponseStatusCode.OK;
+                }
+            }
+            catch(Exception ex)
+            {
+                response.Description = ex.Message;
+                response.StatusCode = ServiceResponseStatusCode.Exception;
+            }
+            return response;
+        }
+    }
+}
