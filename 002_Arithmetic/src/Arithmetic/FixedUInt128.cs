@@ -110,8 +110,7 @@ namespace Arithmetic
                 int i;
                 for (i = 0; i < digits.Length; i++)
                 {
-                    bigNum = mul(bigNum, bigNum10);
-                    bigNum.words[WordCount - 1] += digits[i] - '0';
+                    bigNum = add(mul(bigNum, bigNum10), new FixedUInt128(digits[i] - '0'));
                 }
                 for (i = 0; i < WordCount; i++)
                 {
@@ -271,7 +270,8 @@ namespace Arithmetic
         }
 
         /// <summary>
-        /// The product of words i and j lands in word i + j - 7.
+        /// The product of words i and j lands in word i + j - 7. What lies above bit 127 is
+        /// dropped, so the product wraps modulo 2^128 like add and sub.
         /// </summary>
         public static FixedUInt128 mul(FixedUInt128 num1, FixedUInt128 num2)
         {
@@ -283,22 +283,19 @@ namespace Arithmetic
                     {
                         if (num2.words[j] != 0)
                         {
-                            // When i + j < 7 the term lies above bit 127, and zero is returned
-                            // instead of a wrapped product.
                             if (i + j < WordCount - 1)
                             {
-                                return new FixedUInt128();
+                                continue;
                             }
                             else
                             {
                                 FixedUInt128 tmp = new FixedUInt128();
                                 long val = num1.words[i] * num2.words[j];
                                 tmp.words[i + j - (WordCount - 1)] = val & 0xFFFF;
-                                if (i + j < WordCount && val > 0xFFFF)
+                                if (i + j >= WordCount)
                                 {
-                                    return new FixedUInt128();
+                                    tmp.words[i + j - (WordCount)] = (val >> 16) & 0xFFFF;
                                 }
-                                tmp.words[i + j - (WordCount)] = (val >> 16) & 0xFFFF;
                                 num = add(num, tmp);
                             }
                         }
@@ -310,18 +307,17 @@ namespace Arithmetic
 
         /// <summary>
         /// Long division from the most significant word, with the remainder carried in as the high
-        /// 16 bits. num2 must be nonzero, and tmp stays within int only while num2 is at most
-        /// 32768.
+        /// 16 bits. num2 must be nonzero.
         /// </summary>
         public static FixedUInt128 div(FixedUInt128 num1, int num2)
         {
             FixedUInt128 num = new FixedUInt128();
             
-            int rem = 0;
+            long rem = 0;
 
             for (int i = 0; i < WordCount; i++)
             {
-                int tmp = ((int)(num1.words[i] & 0xFFFF)) + (rem << 16);
+                long tmp = (num1.words[i] & 0xFFFF) + (rem << 16);
                 num.words[i] = tmp / num2;
                 rem = tmp % num2;
             }
@@ -336,15 +332,15 @@ namespace Arithmetic
         {
             FixedUInt128 num = new FixedUInt128();
 
-            int rem = 0;
+            long rem = 0;
 
             for (int i = 0; i < WordCount; i++)
             {
-                int tmp = ((int)(num1.words[i] & 0xFFFF)) + (rem << 16);
+                long tmp = (num1.words[i] & 0xFFFF) + (rem << 16);
                 num.words[i] = tmp / num2;
                 rem = tmp % num2;
             }
-            return rem;
+            return (int)rem;
         }
 
         /// <summary>
