@@ -10,6 +10,10 @@ namespace WIN_PROJECT.Models.Base
         public int Id { get; set; }
         public string Ma { get; set; }
         public string Ten { get; set; }
+        /// <summary>
+        /// The branch name under another spelling; not a column.
+        /// </summary>
+        public string Name { get { return Ten; } }
         public string DiaChi { get; set; }
         public string DienThoai { get; set; }
         public string Fax { get; set; }

@@ -16,5 +16,12 @@ namespace WIN_PROJECT.Models.Base
         /// </summary>
         public int NguoiTao_Id { get; set; }
         public int NguoiSua_Id { get; set; }
+
+        /// <summary>
+        /// Ids of the three customer types that the debt report lets the user pick.
+        /// </summary>
+        public const int KhachLe = 1;
+        public const int KhachCongNo = 2;
+        public const int KhachNoXau = 3;
     }
 }

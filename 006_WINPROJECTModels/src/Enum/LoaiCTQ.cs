@@ -11,5 +11,9 @@ namespace WIN_PROJECT.Models.Enum {
 
         BaoCo = 2,
         BaoNo = 3,
+
+        // Paying out an advance: a cash payment voucher or a bank debit note.
+        Chi_ThanhToanTamUng_TienMat = PhieuChi,
+        Chi_ThanhToanTamUng_NganHang = BaoNo,
     }
 }

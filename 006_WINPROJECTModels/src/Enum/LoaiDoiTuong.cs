@@ -10,6 +10,15 @@ namespace WIN_PROJECT.Models.Enum {
         NhanVien = 3,
         NganHang = 4,
 
+        KHACH_HANG = KhachHang,
+        KHACHHANG = KhachHang,
+        NHAN_VIEN = NhanVien,
+        NHANVIEN = NhanVien,
+        LDT_KhachHang = KhachHang,
+        LDT_NhaCungCap = NhaCungCap,
+        LDT_NhanVien = NhanVien,
+        LDT_NganHang = NganHang,
+
 
     }
 }

@@ -7,5 +7,7 @@ namespace WIN_PROJECT.Models.Enum {
     public enum SapXep {
         CongNoCuoiKy_ThapDenCao = 1,
         CongNoCuoiKy_CaoDenThap = 2,
+        ConNoCuoiKy_Asc = CongNoCuoiKy_ThapDenCao,
+        ConNoCuoiKy_Desc = CongNoCuoiKy_CaoDenThap,
     }
 }
