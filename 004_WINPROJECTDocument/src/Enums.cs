@@ -11,11 +11,12 @@ namespace WIN_PROJECT.Document
     }
 
     /// <summary>
-    /// Fund account kind: cash or bank.
+    /// Fund account kind: cash or bank (TienGui, bank deposits, is the name TonQuyService uses).
     /// </summary>
     public enum LoaiTaiKhoanQuy
     {
         TienMat,
-        TienNganHang
+        TienNganHang,
+        TienGui = TienNganHang
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using WIN_PROJECT.Models.Base;
 
@@ -23,7 +24,7 @@ namespace WIN_PROJECT.Document
         public string MaHangHoa { get; set; }
         [DisplayName("Tên hàng")]
         public string TenHangHoa { get; set; }
-        public int DonViTinh_Id { get; set; }
+        public int? DonViTinh_Id { get; set; }
         [DisplayName("ĐVT")]
         public string TenDonViTinh { get; set; }
         [DisplayName("Khổ in")]
@@ -51,11 +52,31 @@ namespace WIN_PROJECT.Document
         [DisplayName("TG tồn cuối")]
         public decimal TriGiaTonCuoi { get; set; }
         [DisplayName("Giá vốn")]
-        public decimal GiaVon { get; set; }
+        public decimal? GiaVon { get; set; }
         /// <summary>
         /// The heading "..." makes the notes column narrow in the grid.
         /// </summary>
         [DisplayName("...")]
         public string GhiChu { get; set; }
+
+        /// <summary>
+        /// Columns of the balance by pack size that TonKhoService.GetAll/GetAllV2 build from the
+        /// stock views.
+        /// </summary>
+        public DateTime ThoiGian { get; set; }
+        public DateTime? Ngay { get; set; }
+        public int ChiNhanh_Id { get; set; }
+        public string Ten_ChiNhanh { get; set; }
+        public string Ma_HangHoa { get; set; }
+        public string Ten_HangHoa { get; set; }
+        public string Ten_DonViTinh { get; set; }
+        public string Ten_KhoHang { get; set; }
+        public int QuyCach { get; set; }
+        public decimal? DinhMuc { get; set; }
+        public decimal? GiaBan { get; set; }
+        public decimal? GiaMua { get; set; }
+        public decimal? GiaBan_TonCuoi { get; set; }
+        public decimal TonCuoiNgay { get; set; }
+        public decimal? TonLuyKe { get; set; }
     }
 }

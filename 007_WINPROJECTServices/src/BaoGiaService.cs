@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using WIN_PROJECT.Models.Base;
 using WIN_PROJECT.Common.Response;
-using WIN_PROJECT.Common.CustomExceptions;
 using WIN_PROJECT.Document;
 
 namespace WIN_PROJECT.Services
@@ -241,6 +240,51 @@ namespace WIN_PROJECT.Services
                 // The stack trace is appended here, unlike the other methods, so the description
                 // can be long.
                 result.Description = Ex.Message+Ex.StackTrace;
+                result.StatusCode = ServiceResponseStatusCode.Exception;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The lines of a quote in LineNo order; a line whose material is missing keeps empty
+        /// material code and name.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewBaoGiaChiTiet>> GetListBaoGiaChiTiet(Guid BaoGia_Id)
+        {
+            ServiceObjectRepsonse<List<ViewBaoGiaChiTiet>> result = new ServiceObjectRepsonse<List<ViewBaoGiaChiTiet>>();
+            try
+            {
+                using (QUARIRELEntities db = new QUARIRELEntities())
+                {
+                    var data = (from x in db.BaoGiaChiTiets.Where(x => x.BaoGia_Id == BaoGia_Id)
+                                join jy in db.ChatLieus on x.ChatLieu_Id equals jy.Id into gy
+                                from y in gy.DefaultIfEmpty()
+                                select new ViewBaoGiaChiTiet
+                                {
+                                    LineNo = x.LineNo,
+                                    Id = x.Id ?? Guid.Empty,
+                                    NoiDungIn = x.NoiDungIn,
+                                    GiaCong = x.GiaCong,
+                                    ChatLieu_Id = x.ChatLieu_Id ?? 0,
+                                    MaChatLieu = y.Ma,
+                                    TenChatLieu = y.Ten,
+                                    KhoIn = x.KhoIn ?? 0,
+                                    ChieuDai = x.ChieuDai ?? 0,
+                                    SoLuong = x.SoLuong ?? 0,
+                                    TinhDonGiaTheoM2 = x.TinhDonGiaTheoM2 ?? false,
+                                    SoM2 = x.SoM2 ?? 0,
+                                    DonGia = x.DonGia ?? 0,
+                                    TienHang = x.TienHang ?? 0,
+                                    ThanhTien = x.ThanhTien ?? 0,
+                                    GhiChu = x.Ghichu
+                                }).OrderBy(p => p.LineNo).ToList();
+                    result.ObjectValue = data;
+                    result.StatusCode = ServiceResponseStatusCode.Success;
+                }
+            }
+            catch (Exception Ex)
+            {
+                result.Description = Ex.Message;
                 result.StatusCode = ServiceResponseStatusCode.Exception;
             }
             return result;

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using WIN_PROJECT.Models.Base;
-using WIN_PROJECT.Common.GridQuery;
 using WIN_PROJECT.Document;
 using WIN_PROJECT.Common.Response;
-using WIN_PROJECT.Document.Extends;
 using System.Data.Entity;
-using WIN_PROJECT.Services.Utility;
 
 namespace WIN_PROJECT.Services
 {

@@ -414,6 +414,53 @@ namespace WIN_PROJECT.Services
         }        
 
         /// <summary>
+        /// The cash voucher lines that reference the given document (ThamChieu_Id), in date
+        /// order. Type, object and note-type names are empty when their row is missing.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewChungTuQuyChiTiet>> GetListChungTuQuyChiTiet_ChungTuThamChieu_Id(Guid ChungTuThamChieu_Id)
+        {
+            ServiceObjectRepsonse<List<ViewChungTuQuyChiTiet>> response = new ServiceObjectRepsonse<List<ViewChungTuQuyChiTiet>>();
+            try
+            {
+                using (QUARIRELEntities _db = new QUARIRELEntities())
+                {
+                    var data = (from x in _db.ChungTuQuyChiTiets
+                                where x.ThamChieu_Id == ChungTuThamChieu_Id
+                                join jl in _db.LoaiThuChis on x.LoaiThuChi_Id equals jl.Id into gl
+                                from l in gl.DefaultIfEmpty()
+                                join jd in _db.DoiTuongs on x.DoiTuong_Id equals jd.Id into gd
+                                from d in gd.DefaultIfEmpty()
+                                join jg in _db.LoaiGhiChuThuChis on x.LoaiGhiChuThuChi_Id equals jg.Id into gg
+                                from g in gg.DefaultIfEmpty()
+                                orderby x.NgayThang
+                                select new ViewChungTuQuyChiTiet
+                                {
+                                    Id = x.Id,
+                                    ChungTuQuy_Id = x.ChungTuQuy_Id,
+                                    LoaiThuChi_Id = x.LoaiThuChi_Id,
+                                    TenLoaiThuChi = l.Ten,
+                                    DoiTuong_Id = x.DoiTuong_Id,
+                                    MaDoiTuong = d.MaDoiTuong,
+                                    TenDoiTuong = d.Ten,
+                                    ThamChieu_Id = x.ThamChieu_Id,
+                                    SoTien = x.SoTien,
+                                    LoaiGhiChuThuChi_Id = x.LoaiGhiChuThuChi_Id,
+                                    TenLoaiGhiChuThuChi = g.Ten,
+                                    DienGiai = x.DienGiai
+                                }).ToList();
+                    response.StatusCode = ServiceResponseStatusCode.Success;
+                    response.ObjectValue = data;
+                }
+            }
+            catch (Exception ex)
+            {
+                response.Description = ex.Message;
+                response.StatusCode = ServiceResponseStatusCode.Exception;
+            }
+            return response;
+        }
+
+        /// <summary>
         /// GetChungTuQuyById
         /// </summary>
         /// <param name="Id"></param>

@@ -678,6 +678,269 @@ namespace WIN_PROJECT.Services
             return response;
         }
 
+        /// <summary>
+        /// Requests of the given branches dated in the whole-day range, newest first. A customer
+        /// or staff filter of 0 means no filter on it. IsSendSMS tells whether an SMS line points
+        /// at the request.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewDeNghi>> GetListDeNghi(List<int> ChiNhanh_Ids, DateTime TuNgay, DateTime DenNgay, int KhachHang_Id, int NhanVien_Id, int NhanVienTK_Id, int NhanVienKD_Id)
+        {
+            TuNgay = TuNgay.Date + new TimeSpan(00, 00, 00);
+            DenNgay = DenNgay.Date + new TimeSpan(23, 59, 59);
+
+            ServiceObjectRepsonse<List<ViewDeNghi>> response = new ServiceObjectRepsonse<List<ViewDeNghi>>();
+            try
+            {
+                using (QUARIRELEntities context = new QUARIRELEntities())
+                {
+                    var lst = (from p in context.DeNghis
+                               where p.NgayChungTu >= TuNgay && p.NgayChungTu <= DenNgay && ChiNhanh_Ids.Contains(p.ChiNhanh_Id.Value)
+                               && (KhachHang_Id == 0 || p.KhachHang_Id == KhachHang_Id) && (NhanVien_Id == 0 || p.NhanVien_Id == NhanVien_Id)
+                               && (NhanVienTK_Id == 0 || p.NhanVienThietKe_Id == NhanVienTK_Id) && (NhanVienKD_Id == 0 || p.NhanVienKinhDoanh_Id == NhanVienKD_Id)
+                               join jcn in context.ChiNhanhs on p.ChiNhanh_Id equals jcn.Id into gcn
+                               from cn in gcn.DefaultIfEmpty()
+                               join jkh in context.DoiTuongs on p.KhachHang_Id equals jkh.Id into gkh
+                               from kh in gkh.DefaultIfEmpty()
+                               join jlkh in context.LoaiKhachHangs on kh.LoaiKhachHang equals jlkh.Id into glkh
+                               from lkh in glkh.DefaultIfEmpty()
+                               join jnv in context.DoiTuongs on p.NhanVien_Id equals jnv.Id into gnv
+                               from nv in gnv.DefaultIfEmpty()
+                               orderby p.NgayChungTu descending, p.SoChungTu descending
+                               select new ViewDeNghi
+                               {
+                                   Id = p.Id,
+                                   MaChiNhanh = cn.Ma,
+                                   KhachHang_Id = p.KhachHang_Id ?? 0,
+                                   IsSendSMS = context.SMSMsgChiTiets.Any(x => x.DeNghi_Id == p.Id),
+                                   SoChungTu = p.SoChungTu,
+                                   NgayChungTu = p.NgayChungTu,
+                                   LoaiKhachHang = lkh.Ten,
+                                   TenKhachHang = kh.Ten,
+                                   TenNhanVien = nv.Ten,
+                                   TienHang = p.TienHang ?? 0,
+                                   TienThue = p.TienThue ?? 0,
+                                   ThanhTien = p.ThanhTien ?? 0,
+                                   DatCoc = p.DatCoc ?? 0,
+                                   DatCocTMCK = p.DatCocTMCK,
+                                   XuatHoaDon = p.XuatHoaDon ?? false,
+                                   TinhTrang = p.TinhTrang,
+                                   NguoiDatHang = p.NguoiDatHang,
+                                   ThoiGianGiaoHang = p.ThoiGianGiaoHang,
+                                   DienGiai = p.DienGiai
+                               }).ToList();
+                    response.StatusCode = ServiceResponseStatusCode.Success;
+                    response.ObjectValue = lst;
+                }
+            }
+            catch (Exception x)
+            {
+                response.Description = x.Message;
+                response.StatusCode = ServiceResponseStatusCode.Error;
+            }
+            return response;
+        }
+
+        /// <summary>
+        /// As GetListDeNghi, keeping only requests not yet fully delivered (TinhTrang other than 2).
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewDeNghi>> GetListDeNghiOpen(List<int> ChiNhanh_Ids, DateTime TuNgay, DateTime DenNgay, int KhachHang_Id, int NhanVien_Id, int NhanVienTK_Id, int NhanVienKD_Id)
+        {
+            ServiceObjectRepsonse<List<ViewDeNghi>> response = GetListDeNghi(ChiNhanh_Ids, TuNgay, DenNgay, KhachHang_Id, NhanVien_Id, NhanVienTK_Id, NhanVienKD_Id);
+            if (response.ObjectValue != null)
+                response.ObjectValue = response.ObjectValue.Where(x => x.TinhTrang != 2).ToList();
+            return response;
+        }
+
+        /// <summary>
+        /// The lines of a request in LineNo order, with material, printer and staff names; a
+        /// missing row leaves its name empty. SoLuongConLai is SoLuong less SoLuongXuatKho.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewDeNghiChiTiet>> GetListDeNghiChiTiet(Guid DeNghi_Id)
+        {
+            ServiceObjectRepsonse<List<ViewDeNghiChiTiet>> response = new ServiceObjectRepsonse<List<ViewDeNghiChiTiet>>();
+            try
+            {
+                using (QUARIRELEntities context = new QUARIRELEntities())
+                {
+                    var lst = (from x in context.DeNghiChiTiets
+                               where x.DeNghi_Id == DeNghi_Id
+                               join jcl in context.ChatLieus on x.ChatLieu_Id equals jcl.Id into gcl
+                               from cl in gcl.DefaultIfEmpty()
+                               join jmi in context.LoaiMayIns on x.LoaiMayIn_Id equals jmi.Id into gmi
+                               from mi in gmi.DefaultIfEmpty()
+                               join jht in context.DoiTuongs on x.NhanVienHoanTat_Id equals jht.Id into ght
+                               from ht in ght.DefaultIfEmpty()
+                               join jkh in context.DoiTuongs on x.NhanVienKiemHang_Id equals jkh.Id into gkh
+                               from kh in gkh.DefaultIfEmpty()
+                               orderby x.LineNo
+                               select new ViewDeNghiChiTiet
+                               {
+                                   LineNo = x.LineNo,
+                                   Id = x.Id,
+                                   NoiDungIn = x.NoiDungIn,
+                                   GiaCong = x.GiaCong,
+                                   ChatLieu_Id = x.ChatLieu_Id ?? 0,
+                                   MaChatLieu = cl.Ma,
+                                   TenChatLieu = cl.Ten,
+                                   KhoIn = x.KhoIn ?? 0,
+                                   ChieuDai = x.ChieuDai ?? 0,
+                                   SoLuong = x.SoLuong ?? 0,
+                                   TinhDonGiaTheoM2 = x.TinhDonGiaTheoM2,
+                                   SoM2 = x.SoM2 ?? 0,
+                                   DonGia = x.DonGia ?? 0,
+                                   TienHang = x.TienHang,
+                                   TyLeThue = x.TyLeThue,
+                                   TienThue = x.TienThue,
+                                   ThanhTien = x.ThanhTien ?? 0,
+                                   SoLuongXuatKho = x.SoLuongXuatKho,
+                                   SoLuongConLai = (x.SoLuong ?? 0) - x.SoLuongXuatKho,
+                                   LoaiMayIn_Id = x.LoaiMayIn_Id,
+                                   TenLoaiMayIn = mi.Ten,
+                                   IsInHoanTat = x.IsInHoanTat,
+                                   NhanVienHoanTat_Id = x.NhanVienHoanTat_Id,
+                                   TenNhanVienHoanTat = ht.Ten,
+                                   ThoiGianHoanTat = x.ThoiGianHoanTat,
+                                   IsDaKiemHang = x.IsDaKiemHang,
+                                   NhanVienKiemHang_Id = x.NhanVienKiemHang_Id,
+                                   TenNhanVienKiemHang = kh.Ten,
+                                   ThoiGianKiemHang = x.ThoiGianKiemHang,
+                                   GhiChu = x.Ghichu,
+                                   LSX_SoLuong = x.LSX_SoLuong,
+                                   LSX_BuHao = x.LSX_BuHao,
+                                   LSX_KhoIn = x.LSX_KhoIn,
+                                   LSX_LoaiGiay = x.LSX_LoaiGiay,
+                                   LSX_TuTro = x.LSX_TuTro,
+                                   LSX_TroNhip = x.LSX_TroNhip,
+                                   LSX_InAB = x.LSX_InAB,
+                                   LSX_SoMau = x.LSX_SoMau,
+                                   LSX_CMYK = x.LSX_CMYK,
+                                   LSX_MauFa = x.LSX_MauFa,
+                                   LSX_TheoMau = x.LSX_TheoMau,
+                                   LSX_DuMuc = x.LSX_DuMuc,
+                                   LSX_XemBai = x.LSX_XemBai,
+                                   LSX_KemGhi = x.LSX_KemGhi,
+                                   LSX_KemPhoi = x.LSX_KemPhoi,
+                                   LSX_MangBong = x.LSX_MangBong,
+                                   LSX_MangMo = x.LSX_MangMo,
+                                   LSX_CanKeo = x.LSX_CanKeo,
+                                   LSX_BeDoMi = x.LSX_BeDoMi,
+                                   LSX_Cat = x.LSX_Cat,
+                                   LSX_Be = x.LSX_Be,
+                                   LSX_Can = x.LSX_Can,
+                                   LSX_Dan = x.LSX_Dan,
+                                   LSX_KH_CoSan = x.LSX_KH_CoSan,
+                                   LSX_KH_CuaKhach = x.LSX_KH_CuaKhach,
+                                   LSX_KH_Moi = x.LSX_KH_Moi,
+                                   LSX_GhiChu = x.LSX_GhiChu
+                               }).ToList();
+                    response.StatusCode = ServiceResponseStatusCode.Success;
+                    response.ObjectValue = lst;
+                }
+            }
+            catch (Exception x)
+            {
+                response.Description = x.Message;
+                response.StatusCode = ServiceResponseStatusCode.Error;
+            }
+            return response;
+        }
+
+        /// <summary>
+        /// As GetListDeNghiChiTiet, keeping only the lines not yet fully delivered (SoLuongConLai
+        /// above 0).
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewDeNghiChiTiet>> GetListDeNghiChiTietOpen(Guid DeNghi_Id)
+        {
+            ServiceObjectRepsonse<List<ViewDeNghiChiTiet>> response = GetListDeNghiChiTiet(DeNghi_Id);
+            if (response.ObjectValue != null)
+                response.ObjectValue = response.ObjectValue.Where(x => x.SoLuongConLai > 0).ToList();
+            return response;
+        }
+
+        /// <summary>
+        /// Request lines not yet printed (IsInHoanTat false) whose printer is in LoaiMayIn_Ids, for
+        /// the production desk. A customer or address Id of 0 means no filter on it.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewXuLyDeNghi>> GetListDeNghiChiTiet_ChuaHoanTat(List<int> LoaiMayIn_Ids, int KhachHang_Id, int DiaChiGiaoHang_Id)
+        {
+            return GetListXuLyDeNghi(LoaiMayIn_Ids, false, null, null, KhachHang_Id, DiaChiGiaoHang_Id);
+        }
+
+        /// <summary>
+        /// Request lines already printed (IsInHoanTat true) and completed in the whole-day range,
+        /// with the same filters as GetListDeNghiChiTiet_ChuaHoanTat.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewXuLyDeNghi>> GetListDeNghiChiTiet_DaHoanTat(List<int> LoaiMayIn_Ids, DateTime TuNgay, DateTime DenNgay, int KhachHang_Id, int DiaChiGiaoHang_Id)
+        {
+            return GetListXuLyDeNghi(LoaiMayIn_Ids, true, TuNgay.Date, DenNgay.Date + new TimeSpan(23, 59, 59), KhachHang_Id, DiaChiGiaoHang_Id);
+        }
+
+        /// <summary>
+        /// Shared query of the two lists above. Not-completed lines ignore the dates; completed lines
+        /// are filtered on ThoiGianHoanTat. Rows come oldest request first, then by line.
+        /// </summary>
+        private ServiceObjectRepsonse<List<ViewXuLyDeNghi>> GetListXuLyDeNghi(List<int> LoaiMayIn_Ids, bool IsInHoanTat, DateTime? TuNgay, DateTime? DenNgay, int KhachHang_Id, int DiaChiGiaoHang_Id)
+        {
+            ServiceObjectRepsonse<List<ViewXuLyDeNghi>> response = new ServiceObjectRepsonse<List<ViewXuLyDeNghi>>();
+            try
+            {
+                using (QUARIRELEntities context = new QUARIRELEntities())
+                {
+                    var lst = (from x in context.DeNghiChiTiets
+                               where x.IsInHoanTat == IsInHoanTat && LoaiMayIn_Ids.Contains(x.LoaiMayIn_Id)
+                               && (!IsInHoanTat || (x.ThoiGianHoanTat >= TuNgay && x.ThoiGianHoanTat <= DenNgay))
+                               join p in context.DeNghis on x.DeNghi_Id equals p.Id
+                               where (KhachHang_Id == 0 || p.KhachHang_Id == KhachHang_Id) && (DiaChiGiaoHang_Id == 0 || p.DiaChiGiaoHang_Id == DiaChiGiaoHang_Id)
+                               join jcn in context.ChiNhanhs on p.ChiNhanh_Id equals jcn.Id into gcn
+                               from cn in gcn.DefaultIfEmpty()
+                               join jkh in context.DoiTuongs on p.KhachHang_Id equals jkh.Id into gkh
+                               from kh in gkh.DefaultIfEmpty()
+                               join jnv in context.DoiTuongs on p.NhanVien_Id equals jnv.Id into gnv
+                               from nv in gnv.DefaultIfEmpty()
+                               join jcl in context.ChatLieus on x.ChatLieu_Id equals jcl.Id into gcl
+                               from cl in gcl.DefaultIfEmpty()
+                               join jmi in context.LoaiMayIns on x.LoaiMayIn_Id equals jmi.Id into gmi
+                               from mi in gmi.DefaultIfEmpty()
+                               orderby p.NgayChungTu, p.SoChungTu, x.LineNo
+                               select new ViewXuLyDeNghi
+                               {
+                                   Chon = false,
+                                   Id = p.Id,
+                                   MaChiNhanh = cn.Ma,
+                                   LineNo = x.LineNo,
+                                   IdDetails = x.Id,
+                                   ChatLieu_Id = x.ChatLieu_Id ?? 0,
+                                   SoChungTu = p.SoChungTu,
+                                   NgayChungTu = p.NgayChungTu,
+                                   TenKhachHang = kh.Ten,
+                                   DiaChiGiaoHang = p.DiaChiGiaoHang,
+                                   TenNhanVienLap = nv.Ten,
+                                   NoiDungIn = x.NoiDungIn,
+                                   GiaCong = x.GiaCong,
+                                   MaChatLieu = cl.Ma,
+                                   TenChatLieu = cl.Ten,
+                                   KhoIn = x.KhoIn ?? 0,
+                                   ChieuDai = x.ChieuDai ?? 0,
+                                   SoLuong = x.SoLuong ?? 0,
+                                   SoM2 = x.SoM2 ?? 0,
+                                   TenLoaiMayIn = mi.Ten,
+                                   NguoiDatHang = p.NguoiDatHang,
+                                   ThoiGianGiaoHang = p.ThoiGianGiaoHang,
+                                   GhiChu = x.Ghichu,
+                                   DuongDanThuMuc = p.DuongDanThuMuc
+                               }).ToList();
+                    response.StatusCode = ServiceResponseStatusCode.Success;
+                    response.ObjectValue = lst;
+                }
+            }
+            catch (Exception x)
+            {
+                response.Description = x.Message;
+                response.StatusCode = ServiceResponseStatusCode.Error;
+            }
+            return response;
+        }
+
         public ServiceObjectRepsonse<List<ViewBaoCaoHangMucDeNghi>> GetBaoCaoHangMucDeNghi(List<int> ChiNhanh_Ids, DateTime TuNgay, DateTime DenNgay)
         {
             // Widens the range to whole days: TuNgay from 00:00:00, DenNgay to 23:59:59. Times

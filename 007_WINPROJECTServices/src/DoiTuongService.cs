@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using WIN_PROJECT.Models.Base;
+using WIN_PROJECT.Models.Enum;
 using WIN_PROJECT.Common.Response;
 using WIN_PROJECT.Document;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using WIN_PROJECT.Models.Base;
 using WIN_PROJECT.Common.Response;
-using WIN_PROJECT.Document.Model;
 
 namespace WIN_PROJECT.Services
 {

@@ -645,6 +645,174 @@ namespace WIN_PROJECT.Services
         }
 
         /// <summary>
+        /// The unit price of the most recent delivery line of this material to this customer.
+        /// ObjectValue stays null, with Success, when there is none.
+        /// </summary>
+        public ServiceObjectRepsonse<ViewGiaBanGanNhat> GetGiaGanNhat(int KhachHang_Id, int ChatLieu_Id)
+        {
+            ServiceObjectRepsonse<ViewGiaBanGanNhat> ServiceObject = new ServiceObjectRepsonse<ViewGiaBanGanNhat>();
+            try
+            {
+                using (QUARIRELEntities _db = new QUARIRELEntities())
+                {
+                    var data = (from x in _db.GiaoHangChiTiets
+                                where x.ChatLieu_Id == ChatLieu_Id
+                                join p in _db.GiaoHangs on x.GiaoHang_Id equals p.Id
+                                where p.KhachHang_Id == KhachHang_Id
+                                orderby p.NgayChungTu descending, p.SoChungTu descending, x.LineNo descending
+                                select new ViewGiaBanGanNhat
+                                {
+                                    KhachHangId = KhachHang_Id,
+                                    ChatLieuId = ChatLieu_Id,
+                                    DonGia = x.DonGia ?? 0
+                                }).FirstOrDefault();
+                    ServiceObject.StatusCode = ServiceResponseStatusCode.Success;
+                    ServiceObject.ObjectValue = data;
+                }
+            }
+            catch (Exception ex)
+            {
+                ServiceObject.Description = ex.Message;
+                ServiceObject.StatusCode = ServiceResponseStatusCode.Error;
+            }
+            return ServiceObject;
+        }
+        /// <summary>
+        /// The lines of a delivery note in LineNo order, with the material and the number of the
+        /// request each line came from; a missing row leaves its fields empty.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewGiaoHangChiTiet>> GetListGiaoHangChiTiet(Guid GiaoHang_Id)
+        {
+            ServiceObjectRepsonse<List<ViewGiaoHangChiTiet>> ServiceObject = new ServiceObjectRepsonse<List<ViewGiaoHangChiTiet>>();
+            try
+            {
+                using (QUARIRELEntities _db = new QUARIRELEntities())
+                {
+                    var data = (from x in _db.GiaoHangChiTiets
+                                where x.GiaoHang_Id == GiaoHang_Id
+                                join jy in _db.ChatLieus on x.ChatLieu_Id equals jy.Id into gy
+                                from y in gy.DefaultIfEmpty()
+                                join jdn in _db.DeNghis on x.DeNghi_Id equals jdn.Id into gdn
+                                from dn in gdn.DefaultIfEmpty()
+                                orderby x.LineNo
+                                select new ViewGiaoHangChiTiet
+                                {
+                                    LineNo = x.LineNo,
+                                    Id = x.Id,
+                                    SoDeNghi = dn.SoChungTu,
+                                    NoiDungIn = x.NoiDungIn,
+                                    GiaCong = x.GiaCong,
+                                    ChatLieu_Id = x.ChatLieu_Id ?? 0,
+                                    MaChatLieu = y.Ma,
+                                    TenChatLieu = y.Ten,
+                                    KhoIn = x.KhoIn ?? 0,
+                                    ChieuDai = x.ChieuDai ?? 0,
+                                    SoLuong = x.SoLuong ?? 0,
+                                    TinhDonGiaTheoM2 = x.TinhDonGiaTheoM2 ?? false,
+                                    SoM2 = x.SoM2 ?? 0,
+                                    SoLuongDaTraLai = x.SoLuongDaTraLai ?? 0,
+                                    DonGia = x.DonGia ?? 0,
+                                    TienHang = x.TienHang ?? 0,
+                                    TyLeThue = x.TyLeThue ?? 0,
+                                    TienThue = x.TienThue ?? 0,
+                                    ThanhTien = x.ThanhTien ?? 0,
+                                    TyLeHoaHong = x.TyLeHoaHong,
+                                    TienHoaHong = x.TienHoaHong,
+                                    GhiChu = x.GhiChu,
+                                    DeNghi_Id = x.DeNghi_Id ?? Guid.Empty,
+                                    DeNghiChiTiet_Id = x.DeNghiChiTiet_Id ?? Guid.Empty
+                                }).ToList();
+                    ServiceObject.StatusCode = ServiceResponseStatusCode.Success;
+                    ServiceObject.ObjectValue = data;
+                }
+            }
+            catch (Exception ex)
+            {
+                ServiceObject.Description = ex.Message;
+                ServiceObject.StatusCode = ServiceResponseStatusCode.Error;
+            }
+            return ServiceObject;
+        }
+        /// <summary>
+        /// One row per delivery line of the given branches in the whole-day range, newest note
+        /// first. A customer, staff or material filter of 0 means no filter on it.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewGiaoHangChiTietAll>> GetListGiaoHangChiTietAll(List<int> ChiNhanh_Ids, DateTime TuNgay, DateTime DenNgay, int KhachHang_Id, int NhanVien_Id, int ChatLieu_Id)
+        {
+            TuNgay = TuNgay.Date + new TimeSpan(0, 0, 0);
+            DenNgay = DenNgay.Date + new TimeSpan(23, 59, 59);
+            ServiceObjectRepsonse<List<ViewGiaoHangChiTietAll>> ServiceObject = new ServiceObjectRepsonse<List<ViewGiaoHangChiTietAll>>();
+            try
+            {
+                using (QUARIRELEntities _db = new QUARIRELEntities())
+                {
+                    var data = (from p in _db.GiaoHangs
+                                where p.NgayChungTu >= TuNgay && p.NgayChungTu <= DenNgay && ChiNhanh_Ids.Contains(p.ChiNhanh_Id.Value)
+                                && (KhachHang_Id == 0 || p.KhachHang_Id == KhachHang_Id) && (NhanVien_Id == 0 || p.NhanVien_Id == NhanVien_Id)
+                                join x in _db.GiaoHangChiTiets on p.Id equals x.GiaoHang_Id
+                                where ChatLieu_Id == 0 || x.ChatLieu_Id == ChatLieu_Id
+                                join jcn in _db.ChiNhanhs on p.ChiNhanh_Id equals jcn.Id into gcn
+                                from cn in gcn.DefaultIfEmpty()
+                                join jkh in _db.DoiTuongs on p.KhachHang_Id equals jkh.Id into gkh
+                                from kh in gkh.DefaultIfEmpty()
+                                join jlkh in _db.LoaiKhachHangs on kh.LoaiKhachHang equals jlkh.Id into glkh
+                                from lkh in glkh.DefaultIfEmpty()
+                                join jnv in _db.DoiTuongs on p.NhanVien_Id equals jnv.Id into gnv
+                                from nv in gnv.DefaultIfEmpty()
+                                join jxn in _db.DoiTuongs on p.NguoiXacNhanDaGiaoHang equals jxn.Id into gxn
+                                from xn in gxn.DefaultIfEmpty()
+                                join jdn in _db.DeNghis on x.DeNghi_Id equals jdn.Id into gdn
+                                from dn in gdn.DefaultIfEmpty()
+                                join jy in _db.ChatLieus on x.ChatLieu_Id equals jy.Id into gy
+                                from y in gy.DefaultIfEmpty()
+                                orderby p.NgayChungTu descending, p.SoChungTu descending, x.LineNo
+                                select new ViewGiaoHangChiTietAll
+                                {
+                                    Id = p.Id,
+                                    MaChiNhanh = cn.Ma,
+                                    SoChungTu = p.SoChungTu,
+                                    NgayChungTu = p.NgayChungTu,
+                                    LoaiKhachHang = lkh.Ten,
+                                    MaKhachHang = kh.MaDoiTuong,
+                                    TenKhachHang = kh.Ten,
+                                    TenNhanVien = nv.Ten,
+                                    DienGiai = p.DienGiai,
+                                    NguoiDatHang = p.NguoiDatHang,
+                                    ThoiGianGiaoHang = p.ThoiGianGiaoHang,
+                                    IsDaGiaoHang = p.IsDaGiaoHang ?? false,
+                                    TenNguoiXacNhanDaGiaoHang = xn.Ten,
+                                    ThoiGianXacNhanGiaoHang = p.ThoiGianXacNhanGiaoHang,
+                                    ThanhTien = p.ThanhTien ?? 0,
+                                    LineNo = x.LineNo,
+                                    IdDetails = x.Id,
+                                    SoDeNghi = dn.SoChungTu,
+                                    DeNghi_Id = x.DeNghi_Id,
+                                    ChatLieu_Id = x.ChatLieu_Id ?? 0,
+                                    NoiDungIn = x.NoiDungIn,
+                                    GiaCong = x.GiaCong,
+                                    MaChatLieu = y.Ma,
+                                    TenChatLieu = y.Ten,
+                                    KhoIn = x.KhoIn ?? 0,
+                                    ChieuDai = x.ChieuDai ?? 0,
+                                    TinhDonGiaTheoM2 = x.TinhDonGiaTheoM2 ?? false,
+                                    SoM2 = x.SoM2 ?? 0,
+                                    SoLuong = x.SoLuong ?? 0,
+                                    DonGia = x.DonGia ?? 0,
+                                    ThanhTienDetails = x.ThanhTien ?? 0,
+                                    GhiChu = x.GhiChu
+                                }).ToList();
+                    ServiceObject.StatusCode = ServiceResponseStatusCode.Success;
+                    ServiceObject.ObjectValue = data;
+                }
+            }
+            catch (Exception ex)
+            {
+                ServiceObject.Description = ex.Message;
+                ServiceObject.StatusCode = ServiceResponseStatusCode.Error;
+            }
+            return ServiceObject;
+        }
+        /// <summary>
         /// Sum of TienHang over the range and branches. A staff filter of 0 means no filter on that
         /// role. Any failure returns 0, which looks the same as "no sales".
         /// </summary>

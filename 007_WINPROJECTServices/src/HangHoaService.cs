@@ -346,6 +346,50 @@ namespace WIN_PROJECT.Services
             return serviceResult;
         }
 
+        /// <summary>
+        /// Goods of one group ordered by code, or of every group when NhomHangHoa_Id is 0, with
+        /// unit and group names (empty when missing).
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewHangHoa>> GetListHangHoa(int NhomHangHoa_Id)
+        {
+            var serviceResult = new ServiceObjectRepsonse<List<ViewHangHoa>>();
+            try
+            {
+                using (var db = new QUARIRELEntities())
+                {
+                    var q = (from x in db.HangHoas
+                             where NhomHangHoa_Id == 0 || x.NhomHangHoa_Id == NhomHangHoa_Id
+                             join jd in db.DonViTinhs on x.DonViTinh_Id equals jd.Id into gd
+                             from d in gd.DefaultIfEmpty()
+                             join jn in db.NhomHangHoas on x.NhomHangHoa_Id equals jn.Id into gn
+                             from n in gn.DefaultIfEmpty()
+                             orderby x.Ma
+                             select new ViewHangHoa
+                             {
+                                 Id = x.Id,
+                                 Ma = x.Ma,
+                                 Ten = x.Ten,
+                                 DonViTinh_Id = x.DonViTinh_Id ?? 0,
+                                 TenDonViTinh = d.Ten,
+                                 NhomHangHoa_Id = x.NhomHangHoa_Id ?? 0,
+                                 TenNhomHangHoa = n.Ten,
+                                 TinhDonGiaTheoM2 = x.TinhDonGiaTheoM2 ?? false,
+                                 IsTinhTonKho = x.IsTinhTonKho ?? false,
+                                 TonDinhMuc = x.TonDinhMuc ?? 0,
+                                 HienThi = x.HienThi
+                             }).ToList();
+                    serviceResult.StatusCode = ServiceResponseStatusCode.OK;
+                    serviceResult.ObjectValue = q;
+                }
+            }
+            catch (Exception ex)
+            {
+                serviceResult.Description = ex.Message;
+                serviceResult.StatusCode = ServiceResponseStatusCode.EXCEPTION_ERROR;
+            }
+            return serviceResult;
+        }
+
         public ServiceObjectRepsonse<List<HangHoa>> GetHangHoaByNhomHangHoaId(int NhomHangHoa_Id)
         {
             var serviceResult = new ServiceObjectRepsonse<List<HangHoa>>();

@@ -6,7 +6,6 @@ using WIN_PROJECT.Common;
 using WIN_PROJECT.Common.Response;
 using WIN_PROJECT.Document;
 using System.Data.Entity;
-using WIN_PROJECT.Common.Common;
 
 namespace WIN_PROJECT.Services
 {

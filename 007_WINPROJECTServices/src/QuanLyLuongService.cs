@@ -4,8 +4,8 @@ using System.Linq;
 using WIN_PROJECT.Models.Base;
 using System.Data.Entity;
 using WIN_PROJECT.Common.Response;
-using WIN_PROJECT.Common.Functions;
 using WIN_PROJECT.Common.Constants;
+using WIN_PROJECT.Document;
 
 namespace WIN_PROJECT.Services
 {
@@ -338,6 +338,827 @@ namespace WIN_PROJECT.Services
             }
             return result;
         }
+        /// <summary>
+        /// Payroll sheets of the given branches dated in the whole-day range, newest first. ConNo
+        /// is take-home pay still unpaid (TongThucLinh less TongDaChiLuong).
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewBangLuong>> GetListBangLuong(List<int> ChiNhanh_Ids, DateTime TuNgay, DateTime DenNgay)
+        {
+            TuNgay = TuNgay.Date + new TimeSpan(0, 0, 0);
+            DenNgay = DenNgay.Date + new TimeSpan(23, 59, 59);
+            var result = new ServiceObjectRepsonse<List<ViewBangLuong>>();
+            try
+            {
+                using (var db = new QUARIRELEntities())
+                {
+                    var data = (from x in db.BangLuongs
+                                where x.NgayChungTu >= TuNgay && x.NgayChungTu <= DenNgay && ChiNhanh_Ids.Contains(x.ChiNhanh_Id.Value)
+                                join jcn in db.ChiNhanhs on x.ChiNhanh_Id equals jcn.Id into gcn
+                                from cn in gcn.DefaultIfEmpty()
+                                join jnv in db.DoiTuongs on x.NhanVienLap_Id equals jnv.Id into gnv
+                                from nv in gnv.DefaultIfEmpty()
+                                orderby x.NgayChungTu descending, x.SoChungTu descending
+                                select new ViewBangLuong
+                                {
+                                    Id = x.Id,
+                                    MaChiNhanh = cn.Ma,
+                                    SoChungTu = x.SoChungTu,
+                                    NgayChungTu = x.NgayChungTu,
+                                    TenNhanVien = nv.Ten,
+                                    SoNgayCongTieuChuan = x.SoNgayCongTieuChuan ?? 0,
+                                    SoNgayCongDatChuyenCan = x.SoNgayCongDatChuyenCan ?? 0,
+                                    HeSoCongChuNhat = x.HeSoCongChuNhat ?? 0,
+                                    TongThuNhap = x.TongThuNhap ?? 0,
+                                    TongTamUng = x.TongTamUng ?? 0,
+                                    TongThucLinh = x.TongThucLinh ?? 0,
+                                    TongDaChiLuong = x.TongDaChiLuong ?? 0,
+                                    ConNo = (x.TongThucLinh ?? 0) - (x.TongDaChiLuong ?? 0),
+                                    DienGiai = x.DienGiai
+                                }).ToList();
+                    result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SUCCESS;
+                    result.ObjectValue = data;
+                }
+            }
+            catch (Exception ex)
+            {
+                result.Description = ex.Message;
+                result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SERVER_ERROR;
+            }
+            return result;
+        }
+        /// <summary>
+        /// The lines of one payroll sheet in LineNo order, each with its stored advance, allowance
+        /// and absence detail lines, so that saving the sheet again keeps them.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewBangLuongChiTiet>> GetListBangLuongChiTiet(Guid BangLuong_Id)
+        {
+            var result = new ServiceObjectRepsonse<List<ViewBangLuongChiTiet>>();
+            try
+            {
+                using (var db = new QUARIRELEntities())
+                {
+                    var data = (from x in db.BangLuongChiTiets
+                                where x.BangLuong_Id == BangLuong_Id
+                                join jnv in db.DoiTuongs on x.NhanVien_Id equals jnv.Id into gnv
+                                from nv in gnv.DefaultIfEmpty()
+                                orderby x.LineNo
+                                select new ViewBangLuongChiTiet
+                                {
+                                    LineNo = x.LineNo,
+                                    Id = x.Id,
+                                    BangLuong_Id = x.BangLuong_Id,
+                                    NhanVien_Id = x.NhanVien_Id ?? 0,
+                                    MaNhanVien = nv.MaDoiTuong,
+                                    TenNhanVien = nv.Ten,
+                                    LuongCoBan = x.LuongCoBan ?? 0,
+                                    PhuCap = x.PhuCap ?? 0,
+                                    TongLuong = x.TongLuong ?? 0,
+                                    DonGiaCong = x.DonGiaCong ?? 0,
+                                    SoNgayNghi = x.SoNgayNghi ?? 0,
+                                    SoNgayNghiCoPhep = x.SoNgayNghiCoPhep ?? 0,
+                                    SoPhutVaoTreRaSom = x.SoPhutVaoTreRaSom ?? 0,
+                                    SoCongVaoTreRaSom = x.SoCongVaoTreRaSom ?? 0,
+                                    NgayCong = x.NgayCong ?? 0,
+                                    TienLuongThucTe = x.TienLuongThucTe ?? 0,
+                                    CongChuNhat = x.CongChuNhat ?? 0,
+                                    TienCongChuNhat = x.TienCongChuNhat ?? 0,
+                                    TienChuyenCan = x.TienChuyenCan ?? 0,
+                                    PhuCapTangLuong = x.PhuCapTangLuong ?? 0,
+                                    GiamTru = x.GiamTru ?? 0,
+                                    GhiChuGiamTru = x.GhiChuGiamTru,
+                                    TongDoanhSo = x.TongDoanhSo ?? 0,
+                                    TyLeThuong = x.TyLeThuong ?? 0,
+                                    ThuongDoanhSo = x.ThuongDoanhSo ?? 0,
+                                    TienBaoHiem = x.TienBaoHiem ?? 0,
+                                    TienBaoHiem_NhanVien = x.TienBaoHiem_NhanVien ?? 0,
+                                    TongThuNhap = x.TongThuNhap ?? 0,
+                                    TamUng = x.TamUng ?? 0,
+                                    ThucLinh = x.ThucLinh ?? 0,
+                                    DaChiLuong = x.DaChiLuong ?? 0
+                                }).ToList();
+                    var tamUngs = (from t in db.BangLuongChiTietTamUngs
+                                   where t.BangLuong_Id == BangLuong_Id
+                                   join jc in db.ChungTuQuys on t.ChungTuQuy_Id equals jc.Id into gc
+                                   from c in gc.DefaultIfEmpty()
+                                   join jnv in db.DoiTuongs on t.NhanVien_Id equals jnv.Id into gnv
+                                   from nv in gnv.DefaultIfEmpty()
+                                   orderby t.LineNo
+                                   select new ViewBangLuongChiTietTamUng
+                                   {
+                                       LineNo = t.LineNo,
+                                       Id = t.Id,
+                                       BangLuong_Id = t.BangLuong_Id,
+                                       BangLuongChiTiet_Id = t.BangLuongChiTiet_Id,
+                                       ChungTuQuy_Id = t.ChungTuQuy_Id,
+                                       ChungTuQuyChiTiet_Id = t.ChungTuQuyChiTiet_Id,
+                                       SoChungTu = c.SoChungTu,
+                                       NgayChungTu = c.NgayChungTu,
+                                       NhanVien_Id = t.NhanVien_Id ?? 0,
+                                       MaNhanVien = nv.MaDoiTuong,
+                                       TenNhanVien = nv.Ten,
+                                       SoTien = t.SoTien ?? 0,
+                                       DienGiai = t.DienGiai
+                                   }).ToList();
+                    var phuCaps = (from t in db.BangLuongChiTietPhuCapTangLuongs
+                                   where t.BangLuong_Id == BangLuong_Id
+                                   join jp in db.PhuCapTangLuongs on t.PhuCapTangLuong_Id equals jp.Id into gp
+                                   from p in gp.DefaultIfEmpty()
+                                   join jl in db.LoaiPhuCaps on t.LoaiPhuCap_Id equals jl.Id into gl
+                                   from l in gl.DefaultIfEmpty()
+                                   join jnv in db.DoiTuongs on t.NhanVien_Id equals jnv.Id into gnv
+                                   from nv in gnv.DefaultIfEmpty()
+                                   orderby t.LineNo
+                                   select new ViewBangLuongChiTietPhuCapTangLuong
+                                   {
+                                       LineNo = t.LineNo,
+                                       Id = t.Id,
+                                       BangLuong_Id = t.BangLuong_Id,
+                                       BangLuongChiTiet_Id = t.BangLuongChiTiet_Id,
+                                       PhuCapTangLuong_Id = t.PhuCapTangLuong_Id,
+                                       SoChungTu = p.SoChungTu,
+                                       NgayChungTu = p.NgayChungTu,
+                                       Thu = p.Thu,
+                                       NhanVien_Id = t.NhanVien_Id ?? 0,
+                                       MaNhanVien = nv.MaDoiTuong,
+                                       TenNhanVien = nv.Ten,
+                                       GioVao = p.GioVao,
+                                       GioRa = p.GioRa,
+                                       CongChuNhat = p.CongHanhChinhChuNhat ?? 0,
+                                       LoaiPhuCap = t.LoaiPhuCap_Id ?? 0,
+                                       TenLoaiPhuCap = l.Ten,
+                                       SoGioTangCa = p.SoGioTangCa ?? 0,
+                                       TienTangCa = p.TienTangCa ?? 0,
+                                       TienAn = p.TienAn ?? 0,
+                                       SoPhutTre = p.SoPhutTre ?? 0,
+                                       TienTre = p.TienTre ?? 0,
+                                       SoPhutVeSom = p.SoPhutVeSom ?? 0,
+                                       SoTien = t.SoTien ?? 0,
+                                       DienGiai = t.DienGiai
+                                   }).ToList();
+                    var nghis = (from t in db.BangLuongChiTietNghiKhongPheps
+                                 where t.BangLuong_Id == BangLuong_Id
+                                 join jn in db.NghiKhongPheps on t.NghiKhongPhep_Id equals jn.Id into gn
+                                 from n in gn.DefaultIfEmpty()
+                                 join jnv in db.DoiTuongs on t.NhanVien_Id equals jnv.Id into gnv
+                                 from nv in gnv.DefaultIfEmpty()
+                                 orderby t.LineNo
+                                 select new ViewBangLuongChiTietNghiKhongPhep
+                                 {
+                                     LineNo = t.LineNo,
+                                     Id = t.Id,
+                                     BangLuong_Id = t.BangLuong_Id,
+                                     BangLuongChiTiet_Id = t.BangLuongChiTiet_Id,
+                                     NghiKhongPhep_Id = t.NghiKhongPhep_Id,
+                                     SoChungTu = n.SoChungTu,
+                                     NgayChungTu = n.NgayChungTu,
+                                     NhanVien_Id = t.NhanVien_Id ?? 0,
+                                     MaNhanVien = nv.MaDoiTuong,
+                                     TenNhanVien = nv.Ten,
+                                     SoNgayNghi = t.SoNgayNghi ?? 0,
+                                     IsCoPhep = t.IsCoPhep ?? false,
+                                     GhiChu = t.GhiChu
+                                 }).ToList();
+                    foreach (var item in data)
+                    {
+                        item.lstChiTietTamUng = tamUngs.Where(t => t.BangLuongChiTiet_Id == item.Id).ToList();
+                        item.lstChiTietPhuCapTangLuong = phuCaps.Where(t => t.BangLuongChiTiet_Id == item.Id).ToList();
+                        item.lstChiTietNghiKhongPhep = nghis.Where(t => t.BangLuongChiTiet_Id == item.Id).ToList();
+                    }
+                    result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SUCCESS;
+                    result.ObjectValue = data;
+                }
+            }
+            catch (Exception ex)
+            {
+                result.Description = ex.Message;
+                result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SERVER_ERROR;
+            }
+            return result;
+        }
+        /// <summary>
+        /// Payroll lines of sheets of the given branches dated in the whole-day range, newest sheet
+        /// first. An employee Id of 0 means every employee.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewBangLuongChiTietAll>> GetListBangLuongChiTiet(List<int> ChiNhanh_Ids, DateTime TuNgay, DateTime DenNgay, int NhanVien_Id)
+        {
+            TuNgay = TuNgay.Date + new TimeSpan(0, 0, 0);
+            DenNgay = DenNgay.Date + new TimeSpan(23, 59, 59);
+            var result = new ServiceObjectRepsonse<List<ViewBangLuongChiTietAll>>();
+            try
+            {
+                using (var db = new QUARIRELEntities())
+                {
+                    var data = (from b in db.BangLuongs
+                                where b.NgayChungTu >= TuNgay && b.NgayChungTu <= DenNgay && ChiNhanh_Ids.Contains(b.ChiNhanh_Id.Value)
+                                join x in db.BangLuongChiTiets on b.Id equals x.BangLuong_Id
+                                where NhanVien_Id == 0 || x.NhanVien_Id == NhanVien_Id
+                                join jcn in db.ChiNhanhs on b.ChiNhanh_Id equals jcn.Id into gcn
+                                from cn in gcn.DefaultIfEmpty()
+                                join jnv in db.DoiTuongs on x.NhanVien_Id equals jnv.Id into gnv
+                                from nv in gnv.DefaultIfEmpty()
+                                orderby b.NgayChungTu descending, b.SoChungTu descending, x.LineNo
+                                select new ViewBangLuongChiTietAll
+                                {
+                                    BangLuong_Id = x.BangLuong_Id,
+                                    MaChiNhanh = cn.Ma,
+                                    SoChungTu = b.SoChungTu,
+                                    NgayChungTu = b.NgayChungTu,
+                                    Id = x.Id,
+                                    LineNo = x.LineNo,
+                                    NhanVien_Id = x.NhanVien_Id ?? 0,
+                                    MaNhanVien = nv.MaDoiTuong,
+                                    TenNhanVien = nv.Ten,
+                                    LuongCoBan = x.LuongCoBan ?? 0,
+                                    PhuCap = x.PhuCap ?? 0,
+                                    TongLuong = x.TongLuong ?? 0,
+                                    DonGiaCong = x.DonGiaCong ?? 0,
+                                    SoNgayNghi = x.SoNgayNghi ?? 0,
+                                    SoNgayNghiCoPhep = x.SoNgayNghiCoPhep ?? 0,
+                                    SoPhutVaoTreRaSom = x.SoPhutVaoTreRaSom ?? 0,
+                                    SoCongVaoTreRaSom = x.SoCongVaoTreRaSom ?? 0,
+                                    NgayCong = x.NgayCong ?? 0,
+                                    TienLuongThucTe = x.TienLuongThucTe ?? 0,
+                                    CongChuNhat = x.CongChuNhat ?? 0,
+                                    TienCongChuNhat = x.TienCongChuNhat ?? 0,
+                                    TienChuyenCan = x.TienChuyenCan ?? 0,
+                                    PhuCapTangLuong = x.PhuCapTangLuong ?? 0,
+                                    GiamTru = x.GiamTru ?? 0,
+                                    GhiChuGiamTru = x.GhiChuGiamTru,
+                                    TongDoanhSo = x.TongDoanhSo ?? 0,
+                                    TyLeThuong = x.TyLeThuong ?? 0,
+                                    ThuongDoanhSo = x.ThuongDoanhSo ?? 0,
+                                    TienBaoHiem = x.TienBaoHiem ?? 0,
+                                    TienBaoHiem_NhanVien = x.TienBaoHiem_NhanVien ?? 0,
+                                    TongThuNhap = x.TongThuNhap ?? 0,
+                                    TamUng = x.TamUng ?? 0,
+                                    ThucLinh = x.ThucLinh ?? 0,
+                                    DaChiLuong = x.DaChiLuong ?? 0
+                                }).ToList();
+                    result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SUCCESS;
+                    result.ObjectValue = data;
+                }
+            }
+            catch (Exception ex)
+            {
+                result.Description = ex.Message;
+                result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SERVER_ERROR;
+            }
+            return result;
+        }
+        /// <summary>
+        /// Payroll lines of the given branches whose take-home pay is not yet fully paid (ThucLinh
+        /// above DaChiLuong), oldest sheet first. An employee Id of 0 means every employee.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewBangLuongChiTietChuaChiLuong>> GetListBangLuongChiTiet_ChuaChiLuong(List<int> ChiNhanh_Ids, int NhanVien_Id)
+        {
+            var result = new ServiceObjectRepsonse<List<ViewBangLuongChiTietChuaChiLuong>>();
+            try
+            {
+                using (var db = new QUARIRELEntities())
+                {
+                    var data = (from x in db.BangLuongChiTiets
+                                where (x.ThucLinh ?? 0) - (x.DaChiLuong ?? 0) > 0 && (NhanVien_Id == 0 || x.NhanVien_Id == NhanVien_Id)
+                                join b in db.BangLuongs on x.BangLuong_Id equals b.Id
+                                where ChiNhanh_Ids.Contains(b.ChiNhanh_Id.Value)
+                                join jnv in db.DoiTuongs on x.NhanVien_Id equals jnv.Id into gnv
+                                from nv in gnv.DefaultIfEmpty()
+                                orderby b.NgayChungTu, b.SoChungTu, x.LineNo
+                                select new ViewBangLuongChiTietChuaChiLuong
+                                {
+                                    Chon = false,
+                                    LineNo = x.LineNo,
+                                    Id = x.Id,
+                                    BangLuong_Id = x.BangLuong_Id,
+                                    SoChungTu = b.SoChungTu,
+                                    NgayChungTu = b.NgayChungTu,
+                                    NhanVien_Id = x.NhanVien_Id ?? 0,
+                                    MaNhanVien = nv.MaDoiTuong,
+                                    TenNhanVien = nv.Ten,
+                                    LuongCoBan = x.LuongCoBan ?? 0,
+                                    PhuCap = x.PhuCap ?? 0,
+                                    TongLuong = x.TongLuong ?? 0,
+                                    NgayCong = x.NgayCong ?? 0,
+                                    TienLuongThucTe = x.TienLuongThucTe ?? 0,
+                                    GiamTru = x.GiamTru ?? 0,
+                                    GhiChuGiamTru = x.GhiChuGiamTru,
+                                    TongThuNhap = x.TongThuNhap ?? 0,
+                                    TamUng = x.TamUng ?? 0,
+                                    ThucLinh = x.ThucLinh ?? 0,
+                                    DaChiLuong = x.DaChiLuong ?? 0,
+                                    ConNo = (x.ThucLinh ?? 0) - (x.DaChiLuong ?? 0)
+                                }).ToList();
+                    result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SUCCESS;
+                    result.ObjectValue = data;
+                }
+            }
+            catch (Exception ex)
+            {
+                result.Description = ex.Message;
+                result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SERVER_ERROR;
+            }
+            return result;
+        }
+        /// <summary>
+        /// Base salaries of the employees of the given branches; the row Id is the employee Id.
+        /// TongLuong is base salary plus allowance.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewLuongCoBan>> GetListLuongCoBan(List<int> ChiNhanh_Ids)
+        {
+            var result = new ServiceObjectRepsonse<List<ViewLuongCoBan>>();
+            try
+            {
+                using (var db = new QUARIRELEntities())
+                {
+                    var data = (from x in db.LuongCoBans
+                                join nv in db.DoiTuongs on x.Id equals nv.Id
+                                where ChiNhanh_Ids.Contains(nv.ChiNhanh_Id.Value)
+                                join jcn in db.ChiNhanhs on nv.ChiNhanh_Id equals jcn.Id into gcn
+                                from cn in gcn.DefaultIfEmpty()
+                                join jns in db.DoiTuongs on x.NguoiSua_Id equals jns.Id into gns
+                                from ns in gns.DefaultIfEmpty()
+                                orderby nv.MaDoiTuong
+                                select new ViewLuongCoBan
+                                {
+                                    Id = x.Id,
+                                    MaChiNhanh = cn.Ma,
+                                    MaNhanVien = nv.MaDoiTuong,
+                                    TenNhanVien = nv.Ten,
+                                    LuongCoBan = x.Luong ?? 0,
+                                    PhuCap = x.PhuCap ?? 0,
+                                    TongLuong = (x.Luong ?? 0) + (x.PhuCap ?? 0),
+                                    TienBaoHiem = x.TienBaoHiem ?? 0,
+                                    NgayCapNhat = x.NgaySua,
+                                    NguoiCapNhat = x.NguoiSua_Id ?? 0,
+                                    TenNguoiCapNhat = ns.Ten,
+                                    GhiChu = x.GhiChu
+                                }).ToList();
+                    result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SUCCESS;
+                    result.ObjectValue = data;
+                }
+            }
+            catch (Exception ex)
+            {
+                result.Description = ex.Message;
+                result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SERVER_ERROR;
+            }
+            return result;
+        }
+        /// <summary>
+        /// The base salary of one employee (Id is the employee Id), without names. When there is no
+        /// record, the status keeps its default and ObjectValue stays null.
+        /// </summary>
+        public ServiceObjectRepsonse<ViewLuongCoBan> GetLuongCoBanById(int Id)
+        {
+            var result = new ServiceObjectRepsonse<ViewLuongCoBan>();
+            try
+            {
+                using (var db = new QUARIRELEntities())
+                {
+                    var data = db.LuongCoBans.Where(p => p.Id == Id).Select(x => new ViewLuongCoBan
+                    {
+                        Id = x.Id,
+                        LuongCoBan = x.Luong ?? 0,
+                        PhuCap = x.PhuCap ?? 0,
+                        TongLuong = (x.Luong ?? 0) + (x.PhuCap ?? 0),
+                        TienBaoHiem = x.TienBaoHiem ?? 0,
+                        NgayCapNhat = x.NgaySua,
+                        NguoiCapNhat = x.NguoiSua_Id ?? 0,
+                        GhiChu = x.GhiChu
+                    }).SingleOrDefault();
+                    if (data != null)
+                    {
+                        result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SUCCESS;
+                        result.ObjectValue = data;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                result.Description = ex.Message;
+                result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SERVER_ERROR;
+            }
+            return result;
+        }
+        /// <summary>
+        /// Sales-bonus settings of the employees of the given branches; the row Id is the employee
+        /// Id.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewCauHinhThuongDoanhSo>> GetListCauHinhThuongDoanhSo(List<int> ChiNhanh_Ids)
+        {
+            var result = new ServiceObjectRepsonse<List<ViewCauHinhThuongDoanhSo>>();
+            try
+            {
+                using (var db = new QUARIRELEntities())
+                {
+                    var data = (from x in db.CauHinhThuongDoanhSoes
+                                join nv in db.DoiTuongs on x.Id equals nv.Id
+                                where ChiNhanh_Ids.Contains(nv.ChiNhanh_Id.Value)
+                                join jcn in db.ChiNhanhs on nv.ChiNhanh_Id equals jcn.Id into gcn
+                                from cn in gcn.DefaultIfEmpty()
+                                join jns in db.DoiTuongs on x.NguoiSua_Id equals jns.Id into gns
+                                from ns in gns.DefaultIfEmpty()
+                                orderby nv.MaDoiTuong
+                                select new ViewCauHinhThuongDoanhSo
+                                {
+                                    Id = x.Id,
+                                    MaChiNhanh = cn.Ma,
+                                    MaNhanVien = nv.MaDoiTuong,
+                                    TenNhanVien = nv.Ten,
+                                    MucDoanhSo = x.MucDoanhSo,
+                                    TyLeThuong = x.TyLeThuong,
+                                    NgayCapNhat = x.NgaySua,
+                                    NguoiCapNhat = x.NguoiSua_Id,
+                                    TenNguoiCapNhat = ns.Ten,
+                                    GhiChu = x.GhiChu
+                                }).ToList();
+                    result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SUCCESS;
+                    result.ObjectValue = data;
+                }
+            }
+            catch (Exception ex)
+            {
+                result.Description = ex.Message;
+                result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SERVER_ERROR;
+            }
+            return result;
+        }
+        /// <summary>
+        /// The sales-bonus setting of one employee (Id is the employee Id). When there is no
+        /// record, the status keeps its default and ObjectValue stays null.
+        /// </summary>
+        public ServiceObjectRepsonse<CauHinhThuongDoanhSo> GetCauHinhThuongDoanhSoById(int Id)
+        {
+            var result = new ServiceObjectRepsonse<CauHinhThuongDoanhSo>();
+            try
+            {
+                using (var db = new QUARIRELEntities())
+                {
+                    var data = db.CauHinhThuongDoanhSoes.SingleOrDefault(p => p.Id == Id);
+                    if (data != null)
+                    {
+                        result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SUCCESS;
+                        result.ObjectValue = data;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                result.Description = ex.Message;
+                result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SERVER_ERROR;
+            }
+            return result;
+        }
+        /// <summary>
+        /// Unpaid and paid absences of the given branches dated in the whole-day range, with the
+        /// number of the payroll sheet that took them, if any. An employee Id of 0 means every
+        /// employee.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewNghiKhongPhep>> GetListNghiKhongPhep(List<int> ChiNhanh_Ids, DateTime TuNgay, DateTime DenNgay, int NhanVien_Id)
+        {
+            TuNgay = TuNgay.Date + new TimeSpan(0, 0, 0);
+            DenNgay = DenNgay.Date + new TimeSpan(23, 59, 59);
+            var result = new ServiceObjectRepsonse<List<ViewNghiKhongPhep>>();
+            try
+            {
+                using (var db = new QUARIRELEntities())
+                {
+                    var data = (from x in db.NghiKhongPheps
+                                where x.NgayChungTu >= TuNgay && x.NgayChungTu <= DenNgay && ChiNhanh_Ids.Contains(x.ChiNhanh_Id.Value)
+                                && (NhanVien_Id == 0 || x.NhanVien_Id == NhanVien_Id)
+                                join jcn in db.ChiNhanhs on x.ChiNhanh_Id equals jcn.Id into gcn
+                                from cn in gcn.DefaultIfEmpty()
+                                join jnv in db.DoiTuongs on x.NhanVien_Id equals jnv.Id into gnv
+                                from nv in gnv.DefaultIfEmpty()
+                                join jt in db.BangLuongChiTietNghiKhongPheps on x.Id equals jt.NghiKhongPhep_Id into gt
+                                from t in gt.DefaultIfEmpty()
+                                join jb in db.BangLuongs on t.BangLuong_Id equals jb.Id into gb
+                                from b in gb.DefaultIfEmpty()
+                                orderby x.NgayChungTu descending, x.SoChungTu descending
+                                select new ViewNghiKhongPhep
+                                {
+                                    Id = x.Id,
+                                    MaChiNhanh = cn.Ma,
+                                    SoChungTu = x.SoChungTu,
+                                    NgayChungTu = x.NgayChungTu,
+                                    NhanVien_Id = x.NhanVien_Id ?? 0,
+                                    MaNhanVien = nv.MaDoiTuong,
+                                    TenNhanVien = nv.Ten,
+                                    SoNgayNghi = x.SoNgayNghi ?? 0,
+                                    IsCoPhep = x.IsCoPhep,
+                                    SoBangLuong = b.SoChungTu,
+                                    GhiChu = x.GhiChu
+                                }).ToList();
+                    result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SUCCESS;
+                    result.ObjectValue = data;
+                }
+            }
+            catch (Exception ex)
+            {
+                result.Description = ex.Message;
+                result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SERVER_ERROR;
+            }
+            return result;
+        }
+        /// <summary>
+        /// Allowance, overtime and lateness vouchers of the given branches dated in the whole-day
+        /// range, with the number of the payroll sheet that took them, if any. An employee or
+        /// allowance type of 0 means no filter on it.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewPhuCapTangLuong>> GetListPhuCapTangLuong(List<int> ChiNhanh_Ids, DateTime TuNgay, DateTime DenNgay, int NhanVien_Id, int LoaiPhuCap_Id)
+        {
+            TuNgay = TuNgay.Date + new TimeSpan(0, 0, 0);
+            DenNgay = DenNgay.Date + new TimeSpan(23, 59, 59);
+            var result = new ServiceObjectRepsonse<List<ViewPhuCapTangLuong>>();
+            try
+            {
+                using (var db = new QUARIRELEntities())
+                {
+                    var data = (from x in db.PhuCapTangLuongs
+                                where x.NgayChungTu >= TuNgay && x.NgayChungTu <= DenNgay && ChiNhanh_Ids.Contains(x.ChiNhanh_Id.Value)
+                                && (NhanVien_Id == 0 || x.NhanVien_Id == NhanVien_Id) && (LoaiPhuCap_Id == 0 || x.LoaiPhuCap == LoaiPhuCap_Id)
+                                join jcn in db.ChiNhanhs on x.ChiNhanh_Id equals jcn.Id into gcn
+                                from cn in gcn.DefaultIfEmpty()
+                                join jnv in db.DoiTuongs on x.NhanVien_Id equals jnv.Id into gnv
+                                from nv in gnv.DefaultIfEmpty()
+                                join jl in db.LoaiPhuCaps on x.LoaiPhuCap equals jl.Id into gl
+                                from l in gl.DefaultIfEmpty()
+                                join jt in db.BangLuongChiTietPhuCapTangLuongs on x.Id equals jt.PhuCapTangLuong_Id into gt
+                                from t in gt.DefaultIfEmpty()
+                                join jb in db.BangLuongs on t.BangLuong_Id equals jb.Id into gb
+                                from b in gb.DefaultIfEmpty()
+                                orderby x.NgayChungTu descending, x.SoChungTu descending
+                                select new ViewPhuCapTangLuong
+                                {
+                                    Id = x.Id,
+                                    Chon = false,
+                                    MaChiNhanh = cn.Ma,
+                                    SoChungTu = x.SoChungTu,
+                                    NgayChungTu = x.NgayChungTu,
+                                    Thu = x.Thu,
+                                    NhanVien_Id = x.NhanVien_Id ?? 0,
+                                    MaNhanVien = nv.MaDoiTuong,
+                                    TenNhanVien = nv.Ten,
+                                    LoaiPhuCap = x.LoaiPhuCap ?? 0,
+                                    TenLoaiPhuCap = l.Ten,
+                                    GioVao = x.GioVao,
+                                    GioRa = x.GioRa,
+                                    CongHanhChinh = x.CongHanhChinh ?? 0,
+                                    CongHanhChinhChuNhat = x.CongHanhChinhChuNhat ?? 0,
+                                    HeSoTangCa = x.HeSoTangCa ?? 0,
+                                    SoPhutTre = x.SoPhutTre ?? 0,
+                                    SoPhutVeSom = x.SoPhutVeSom ?? 0,
+                                    DonGiaTre = x.DonGiaTre ?? 0,
+                                    TienTre = x.TienTre ?? 0,
+                                    SoGioTangCa = x.SoGioTangCa ?? 0,
+                                    DonGiaTangCa = x.DonGiaTangCa ?? 0,
+                                    TienTangCa = x.TienTangCa ?? 0,
+                                    SoGioTangCa2 = x.SoGioTangCa2 ?? 0,
+                                    DonGiaTangCa2 = x.DonGiaTangCa2 ?? 0,
+                                    TienTangCa2 = x.TienTangCa2 ?? 0,
+                                    SoGioTangCa3 = x.SoGioTangCa3 ?? 0,
+                                    DonGiaTangCa3 = x.DonGiaTangCa3 ?? 0,
+                                    TienTangCa3 = x.TienTangCa3 ?? 0,
+                                    HoTroTienAn = x.HoTroTienAn ?? 0,
+                                    TienAn = x.TienAn ?? 0,
+                                    SoTien = x.SoTien ?? 0,
+                                    SoBangLuong = b.SoChungTu,
+                                    DienGiai = x.DienGiai
+                                }).ToList();
+                    result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SUCCESS;
+                    result.ObjectValue = data;
+                }
+            }
+            catch (Exception ex)
+            {
+                result.Description = ex.Message;
+                result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SERVER_ERROR;
+            }
+            return result;
+        }
+        /// <summary>
+        /// The lines of one salary-advance voucher in LineNo order.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewTamUngChiTiet>> GetListTamUngChiTiet(Guid TamUng_Id)
+        {
+            var result = new ServiceObjectRepsonse<List<ViewTamUngChiTiet>>();
+            try
+            {
+                using (var db = new QUARIRELEntities())
+                {
+                    var data = (from x in db.TamUngChiTiets
+                                where x.TamUng_Id == TamUng_Id
+                                join jnv in db.DoiTuongs on x.NhanVien_Id equals jnv.Id into gnv
+                                from nv in gnv.DefaultIfEmpty()
+                                orderby x.LineNo
+                                select new ViewTamUngChiTiet
+                                {
+                                    LineNo = x.LineNo,
+                                    Id = x.Id,
+                                    TamUng_Id = x.TamUng_Id,
+                                    NhanVien_Id = x.NhanVien_Id ?? 0,
+                                    MaNhanVien = nv.MaDoiTuong,
+                                    TenNhanVien = nv.Ten,
+                                    SoTien = x.SoTien ?? 0,
+                                    DaChi = x.DaChi ?? 0
+                                }).ToList();
+                    result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SUCCESS;
+                    result.ObjectValue = data;
+                }
+            }
+            catch (Exception ex)
+            {
+                result.Description = ex.Message;
+                result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SERVER_ERROR;
+            }
+            return result;
+        }
+        /// <summary>
+        /// Absences of one employee in the branch that no payroll line has taken yet, as new
+        /// payroll detail lines (each with a fresh Id).
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewBangLuongChiTietNghiKhongPhep>> GetNghiKhongPhepChuaThamChieuByNhanVien(int ChiNhanh_Id, int NhanVien_Id)
+        {
+            var result = new ServiceObjectRepsonse<List<ViewBangLuongChiTietNghiKhongPhep>>();
+            try
+            {
+                using (var db = new QUARIRELEntities())
+                {
+                    var data = (from x in db.NghiKhongPheps
+                                where x.ChiNhanh_Id == ChiNhanh_Id && x.NhanVien_Id == NhanVien_Id
+                                && !db.BangLuongChiTietNghiKhongPheps.Any(t => t.NghiKhongPhep_Id == x.Id)
+                                join jnv in db.DoiTuongs on x.NhanVien_Id equals jnv.Id into gnv
+                                from nv in gnv.DefaultIfEmpty()
+                                orderby x.NgayChungTu, x.SoChungTu
+                                select new ViewBangLuongChiTietNghiKhongPhep
+                                {
+                                    NghiKhongPhep_Id = x.Id,
+                                    SoChungTu = x.SoChungTu,
+                                    NgayChungTu = x.NgayChungTu,
+                                    NhanVien_Id = x.NhanVien_Id ?? 0,
+                                    MaNhanVien = nv.MaDoiTuong,
+                                    TenNhanVien = nv.Ten,
+                                    SoNgayNghi = x.SoNgayNghi ?? 0,
+                                    IsCoPhep = x.IsCoPhep,
+                                    GhiChu = x.GhiChu
+                                }).ToList();
+                    data.ForEach(p => p.Id = Guid.NewGuid());
+                    result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SUCCESS;
+                    result.ObjectValue = data;
+                }
+            }
+            catch (Exception ex)
+            {
+                result.Description = ex.Message;
+                result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SERVER_ERROR;
+            }
+            return result;
+        }
+        /// <summary>
+        /// Allowance vouchers of the given branches dated in the whole-day range that no payroll
+        /// line has taken yet. An employee Id of 0 means every employee.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewPhuCapTangLuongChuaThamChieu>> GetPhuCapTangLuongChuaThamChieu(List<int> ChiNhanh_Ids, int NhanVien_Id, DateTime TuNgay, DateTime DenNgay)
+        {
+            TuNgay = TuNgay.Date + new TimeSpan(0, 0, 0);
+            DenNgay = DenNgay.Date + new TimeSpan(23, 59, 59);
+            var result = new ServiceObjectRepsonse<List<ViewPhuCapTangLuongChuaThamChieu>>();
+            try
+            {
+                using (var db = new QUARIRELEntities())
+                {
+                    var data = (from x in db.PhuCapTangLuongs
+                                where x.NgayChungTu >= TuNgay && x.NgayChungTu <= DenNgay && ChiNhanh_Ids.Contains(x.ChiNhanh_Id.Value)
+                                && (NhanVien_Id == 0 || x.NhanVien_Id == NhanVien_Id)
+                                && !db.BangLuongChiTietPhuCapTangLuongs.Any(t => t.PhuCapTangLuong_Id == x.Id)
+                                join jcn in db.ChiNhanhs on x.ChiNhanh_Id equals jcn.Id into gcn
+                                from cn in gcn.DefaultIfEmpty()
+                                join jnv in db.DoiTuongs on x.NhanVien_Id equals jnv.Id into gnv
+                                from nv in gnv.DefaultIfEmpty()
+                                join jl in db.LoaiPhuCaps on x.LoaiPhuCap equals jl.Id into gl
+                                from l in gl.DefaultIfEmpty()
+                                orderby x.NgayChungTu, x.SoChungTu
+                                select new ViewPhuCapTangLuongChuaThamChieu
+                                {
+                                    Chon = false,
+                                    PhuCapTangLuong_Id = x.Id,
+                                    MaChiNhanh = cn.Ma,
+                                    SoChungTu = x.SoChungTu,
+                                    NgayChungTu = x.NgayChungTu,
+                                    NhanVien_Id = x.NhanVien_Id ?? 0,
+                                    MaNhanVien = nv.MaDoiTuong,
+                                    TenNhanVien = nv.Ten,
+                                    LoaiPhuCap = x.LoaiPhuCap ?? 0,
+                                    TenLoaiPhuCap = l.Ten,
+                                    SoTien = x.SoTien ?? 0,
+                                    DienGiai = x.DienGiai
+                                }).ToList();
+                    result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SUCCESS;
+                    result.ObjectValue = data;
+                }
+            }
+            catch (Exception ex)
+            {
+                result.Description = ex.Message;
+                result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SERVER_ERROR;
+            }
+            return result;
+        }
+        /// <summary>
+        /// Allowance vouchers of one employee in the branch that no payroll line has taken yet, as
+        /// new payroll detail lines (each with a fresh Id).
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewBangLuongChiTietPhuCapTangLuong>> GetPhuCapTangLuongChuaThamChieuByNhanVien(int ChiNhanh_Id, int NhanVien_Id)
+        {
+            var result = new ServiceObjectRepsonse<List<ViewBangLuongChiTietPhuCapTangLuong>>();
+            try
+            {
+                using (var db = new QUARIRELEntities())
+                {
+                    var data = (from x in db.PhuCapTangLuongs
+                                where x.ChiNhanh_Id == ChiNhanh_Id && x.NhanVien_Id == NhanVien_Id
+                                && !db.BangLuongChiTietPhuCapTangLuongs.Any(t => t.PhuCapTangLuong_Id == x.Id)
+                                join jnv in db.DoiTuongs on x.NhanVien_Id equals jnv.Id into gnv
+                                from nv in gnv.DefaultIfEmpty()
+                                join jl in db.LoaiPhuCaps on x.LoaiPhuCap equals jl.Id into gl
+                                from l in gl.DefaultIfEmpty()
+                                orderby x.NgayChungTu, x.SoChungTu
+                                select new ViewBangLuongChiTietPhuCapTangLuong
+                                {
+                                    PhuCapTangLuong_Id = x.Id,
+                                    SoChungTu = x.SoChungTu,
+                                    NgayChungTu = x.NgayChungTu,
+                                    Thu = x.Thu,
+                                    NhanVien_Id = x.NhanVien_Id ?? 0,
+                                    MaNhanVien = nv.MaDoiTuong,
+                                    TenNhanVien = nv.Ten,
+                                    GioVao = x.GioVao,
+                                    GioRa = x.GioRa,
+                                    CongChuNhat = x.CongHanhChinhChuNhat ?? 0,
+                                    LoaiPhuCap = x.LoaiPhuCap ?? 0,
+                                    TenLoaiPhuCap = l.Ten,
+                                    SoGioTangCa = x.SoGioTangCa ?? 0,
+                                    TienTangCa = x.TienTangCa ?? 0,
+                                    TienAn = x.TienAn ?? 0,
+                                    SoPhutTre = x.SoPhutTre ?? 0,
+                                    TienTre = x.TienTre ?? 0,
+                                    SoPhutVeSom = x.SoPhutVeSom ?? 0,
+                                    SoTien = x.SoTien ?? 0,
+                                    DienGiai = x.DienGiai
+                                }).ToList();
+                    data.ForEach(p => p.Id = Guid.NewGuid());
+                    result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SUCCESS;
+                    result.ObjectValue = data;
+                }
+            }
+            catch (Exception ex)
+            {
+                result.Description = ex.Message;
+                result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SERVER_ERROR;
+            }
+            return result;
+        }
+        /// <summary>
+        /// Advance payouts (cash lines of type CHI_TAMUNG) to one employee in the branch that no
+        /// payroll line has taken yet, as new payroll detail lines (each with a fresh Id).
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewBangLuongChiTietTamUng>> GetTamUngChuaThamChieuByNhanVien(int ChiNhanh_Id, int NhanVien_Id)
+        {
+            var result = new ServiceObjectRepsonse<List<ViewBangLuongChiTietTamUng>>();
+            try
+            {
+                using (var db = new QUARIRELEntities())
+                {
+                    var data = (from x in db.ChungTuQuyChiTiets
+                                where x.LoaiThuChi_Id == "CHI_TAMUNG" && x.ChiNhanh_Id == ChiNhanh_Id && x.DoiTuong_Id == NhanVien_Id
+                                && !db.BangLuongChiTietTamUngs.Any(t => t.ChungTuQuyChiTiet_Id == x.Id)
+                                join c in db.ChungTuQuys on x.ChungTuQuy_Id equals c.Id
+                                join jnv in db.DoiTuongs on x.DoiTuong_Id equals jnv.Id into gnv
+                                from nv in gnv.DefaultIfEmpty()
+                                orderby x.NgayThang
+                                select new ViewBangLuongChiTietTamUng
+                                {
+                                    ChungTuQuy_Id = x.ChungTuQuy_Id,
+                                    ChungTuQuyChiTiet_Id = x.Id,
+                                    SoChungTu = c.SoChungTu,
+                                    NgayChungTu = c.NgayChungTu,
+                                    NhanVien_Id = x.DoiTuong_Id,
+                                    MaNhanVien = nv.MaDoiTuong,
+                                    TenNhanVien = nv.Ten,
+                                    SoTien = x.SoTien,
+                                    DienGiai = c.DienGiai
+                                }).ToList();
+                    data.ForEach(p => p.Id = Guid.NewGuid());
+                    result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SUCCESS;
+                    result.ObjectValue = data;
+                }
+            }
+            catch (Exception ex)
+            {
+                result.Description = ex.Message;
+                result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SERVER_ERROR;
+            }
+            return result;
+        }
         #endregion
         #region INSERT
         /// <summary>
@@ -502,6 +1323,91 @@ namespace WIN_PROJECT.Services
                         result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SUCCESS;
                         result.ObjectValue = q;
                     }
+                }
+            }
+            catch (Exception ex)
+            {
+                result.Description = ex.Message;
+                result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SERVER_ERROR;
+            }
+            return result;
+        }
+        /// <summary>
+        /// Saves the base-salary list of one branch: rows of the branch's employees left out of the
+        /// list are deleted, the others inserted or updated by employee Id, in one SaveChanges.
+        /// An unchanged list saves nothing and still gives SUCCESS.
+        /// </summary>
+        public ServiceResponse UpdateLuongCoBan(int ChiNhanh_Id, List<ViewLuongCoBan> list)
+        {
+            var result = new ServiceResponse();
+            try
+            {
+                using (var db = new QUARIRELEntities())
+                {
+                    var ids = list.Select(p => p.Id).ToList();
+                    var removed = db.LuongCoBans.Where(p => !ids.Contains(p.Id) && db.DoiTuongs.Any(d => d.Id == p.Id && d.ChiNhanh_Id == ChiNhanh_Id)).ToList();
+                    foreach (var row in removed)
+                    {
+                        db.LuongCoBans.Remove(row);
+                    }
+                    foreach (var item in list)
+                    {
+                        var row = db.LuongCoBans.SingleOrDefault(p => p.Id == item.Id);
+                        if (row == null)
+                        {
+                            row = new LuongCoBan { Id = item.Id };
+                            db.LuongCoBans.Add(row);
+                        }
+                        row.Luong = item.LuongCoBan;
+                        row.PhuCap = item.PhuCap;
+                        row.TienBaoHiem = item.TienBaoHiem;
+                        row.GhiChu = item.GhiChu;
+                        row.NgaySua = item.NgayCapNhat;
+                        row.NguoiSua_Id = item.NguoiCapNhat;
+                    }
+                    db.SaveChanges();
+                    result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SUCCESS;
+                }
+            }
+            catch (Exception ex)
+            {
+                result.Description = ex.Message;
+                result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SERVER_ERROR;
+            }
+            return result;
+        }
+        /// <summary>
+        /// Saves the sales-bonus list of one branch the same way as UpdateLuongCoBan.
+        /// </summary>
+        public ServiceResponse UpdateCauHinhThuongDoanhSo(int ChiNhanh_Id, List<ViewCauHinhThuongDoanhSo> list)
+        {
+            var result = new ServiceResponse();
+            try
+            {
+                using (var db = new QUARIRELEntities())
+                {
+                    var ids = list.Select(p => p.Id).ToList();
+                    var removed = db.CauHinhThuongDoanhSoes.Where(p => !ids.Contains(p.Id) && db.DoiTuongs.Any(d => d.Id == p.Id && d.ChiNhanh_Id == ChiNhanh_Id)).ToList();
+                    foreach (var row in removed)
+                    {
+                        db.CauHinhThuongDoanhSoes.Remove(row);
+                    }
+                    foreach (var item in list)
+                    {
+                        var row = db.CauHinhThuongDoanhSoes.SingleOrDefault(p => p.Id == item.Id);
+                        if (row == null)
+                        {
+                            row = new CauHinhThuongDoanhSo { Id = item.Id };
+                            db.CauHinhThuongDoanhSoes.Add(row);
+                        }
+                        row.MucDoanhSo = item.MucDoanhSo;
+                        row.TyLeThuong = item.TyLeThuong;
+                        row.GhiChu = item.GhiChu;
+                        row.NgaySua = item.NgayCapNhat;
+                        row.NguoiSua_Id = item.NguoiCapNhat;
+                    }
+                    db.SaveChanges();
+                    result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SUCCESS;
                 }
             }
             catch (Exception ex)

@@ -6,6 +6,7 @@ namespace WIN_PROJECT.Services
     using System.Linq.Expressions;
     using WIN_PROJECT.Common.Response;
     using WIN_PROJECT.Models.Base;
+    using WIN_PROJECT.Document;
     /// <summary>
     /// Each method opens its own QUARIRELEntities context, so nothing is tracked between calls and
     /// every call commits in one SaveChanges.
@@ -123,6 +124,63 @@ namespace WIN_PROJECT.Services
                     }
                 }
 
+            }
+            catch(Exception ex)
+            {
+                response.Description = ex.Message;
+                response.StatusCode = ServiceResponseStatusCode.Exception;
+            }
+            return response;
+        }
+        /// <summary>
+        /// The messages sent for a request, newest first: one row per recipient line.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewSMSMsg>> GetListSMSMsgByDeNghiId(Guid DeNghi_Id)
+        {
+            return GetListSMSMsg(ct => ct.DeNghi_Id == DeNghi_Id);
+        }
+        /// <summary>
+        /// The messages sent for a delivery note, newest first: one row per recipient line.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewSMSMsg>> GetListSMSMsgByGiaoHangId(Guid GiaoHang_Id)
+        {
+            return GetListSMSMsg(ct => ct.GiaoHang_Id == GiaoHang_Id);
+        }
+        private ServiceObjectRepsonse<List<ViewSMSMsg>> GetListSMSMsg(Expression<Func<SMSMsgChiTiet, bool>> filter)
+        {
+            var response = new ServiceObjectRepsonse<List<ViewSMSMsg>>();
+            try
+            {
+                using(var db = new QUARIRELEntities())
+                {
+                    var list = (from ct in db.SMSMsgChiTiets.Where(filter)
+                                join m in db.SMSMsgs on ct.SMSMsg_Id equals m.Id
+                                join jcn in db.ChiNhanhs on m.ChiNhanh_Id equals jcn.Id into gcn
+                                from cn in gcn.DefaultIfEmpty()
+                                join jdn in db.DeNghis on ct.DeNghi_Id equals jdn.Id into gdn
+                                from dn in gdn.DefaultIfEmpty()
+                                join jgh in db.GiaoHangs on ct.GiaoHang_Id equals jgh.Id into ggh
+                                from gh in ggh.DefaultIfEmpty()
+                                orderby m.NgayGui descending
+                                select new ViewSMSMsg
+                                {
+                                    Id = m.Id,
+                                    MaChiNhanh = cn.Ma,
+                                    Type = m.Type,
+                                    BrandName = m.BrandName,
+                                    NgayGui = m.NgayGui,
+                                    Phone = ct.Phone,
+                                    NoiDungChiTiet = ct.NoiDungChiTiet,
+                                    ESMSID = m.ESMSID,
+                                    ThongBaoLoi = m.ThongBaoLoi,
+                                    NgayTao = m.NgayTao,
+                                    NguoiTao_Id = m.NguoiTao_Id,
+                                    PhieuGiaoHang = gh.SoChungTu,
+                                    PhieuDeNghi = dn.SoChungTu
+                                }).ToList();
+                    response.StatusCode = ServiceResponseStatusCode.OK;
+                    response.ObjectValue = list;
+                }
             }
             catch(Exception ex)
             {

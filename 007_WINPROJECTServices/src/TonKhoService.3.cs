@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using WIN_PROJECT.Common.Response;
-using WIN_PROJECT.Common.Utilities;
 using WIN_PROJECT.Document;
 using WIN_PROJECT.Models.Base;
 namespace WIN_PROJECT.Services

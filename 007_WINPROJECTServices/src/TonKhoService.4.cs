@@ -19,7 +19,7 @@ namespace WIN_PROJECT.Services
         /// <returns></returns>
         public List<ViewBaoCaoTonKho> GetListTonKho(string ngayChungTu, string tuNgay, string denNgay)
         {
-            using (var context = new WIN_PROJECTEntities())
+            using (var context = new QUARIRELEntities())
             {
                 CultureInfo vi = new CultureInfo("vi-VN");
                 DateTimeFormatInfo dfi = vi.DateTimeFormat;
@@ -32,7 +32,7 @@ namespace WIN_PROJECT.Services
                 DateTime toi = DateTimeHelper.StandardNgayChungTu(denNgay);
                 // ToList runs the stored function once, for this range and region, before the
                 // joins.
-                List<ViewTonKho> hanghoaquery = context.vFN_TonKhoChiTiet(tngay, toi, model.Id).ToList();
+                var hanghoaquery = context.vFN_TonKhoChiTiet(tngay, toi, model.Id).ToList();
 
                 // The stored function's rows are already loaded into a list, so these joins run in
                 // memory against the HangHoa, KhoHang, DonViTinh and ChiNhanh tables. Closing
@@ -41,13 +41,13 @@ namespace WIN_PROJECT.Services
                 // issues. For example, opening 0, received 0 and issued 4 is left out. Only items
                 // marked IsTinhTonKho == true are kept.
                 List<ViewBaoCaoTonKho> listkho = (from p in hanghoaquery
-                                                  join jp1 in context.HangHoa on p.HangHoa_Id equals jp1.Id into gp1
+                                                  join jp1 in context.HangHoas on p.HangHoa_Id equals jp1.Id into gp1
                                                   from p1 in gp1.DefaultIfEmpty()
-                                                  join jp2 in context.KhoHang on p.KhoHang_Id equals jp2.Id into gp2
+                                                  join jp2 in context.KhoHangs on p.KhoHang_Id equals jp2.Id into gp2
                                                   from p2 in gp2.DefaultIfEmpty()
-                                                  join jp3 in context.DonViTinh on p1.DonViTinh_Id equals (int?)jp3.Id into gp3
+                                                  join jp3 in context.DonViTinhs on p1.DonViTinh_Id equals (int?)jp3.Id into gp3
                                                   from p3 in gp3.DefaultIfEmpty()
-                                                  join jp6 in context.ChiNhanh on p.ChiNhanh_Id equals jp6.Id into gp6
+                                                  join jp6 in context.ChiNhanhs on p.ChiNhanh_Id equals jp6.Id into gp6
                                                   from p6 in gp6.DefaultIfEmpty()
                                                   where p1.IsTinhTonKho == true
                                                   select new ViewBaoCaoTonKho()

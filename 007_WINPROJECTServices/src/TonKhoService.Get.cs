@@ -8,9 +8,14 @@ namespace WIN_PROJECT.Services
     using WIN_PROJECT.Models.Base;
     using WIN_PROJECT.Document;
     using WIN_PROJECT.Common;
+    using ViewTonKhoChiTiet = WIN_PROJECT.Models.View.ViewTonKhoChiTiet;
 
     public partial class TonKhoService
     {
+        // Each use opens a new context, as the other services do per call, so a service kept by a
+        // form never serves stock figures cached by an earlier report.
+        private QUARIRELEntities _context { get { return new QUARIRELEntities(); } }
+
         public IEnumerable<ViewBaoCaoTonKho> GetAll(Employee nv, DateTime tuNgay, DateTime denNgay, bool xemGiaVon, IEnumerable<DonViTinh> dvtList, IEnumerable<ChiNhanh> cnList, IEnumerable<WIN_PROJECT.Models.Base.KhoHang> khList, IEnumerable<HangHoa> hangHoaList)
         {
             // Only rows before tuNgay with a positive pack size and a non-zero opening or closing
@@ -402,7 +407,7 @@ namespace WIN_PROJECT.Services
                                  Ma_HangHoa = p.Key.Ma_HangHoa,
                                  HangHoa_Id = p.Key.HangHoa_Id.GetValueOrDefault(),
                                  Ten_HangHoa = p.Key.Ten_HangHoa,
-                                 DonViTinh_Id = p.Key.DonViTinh_Id.GetValueOrDefault(),
+                                 DonViTinh_Id = p.Key.DonViTinh_Id,
                                  Ten_DonViTinh = p.Key.Ten_DonViTinh,
                                  KhoHang_Id = p.Key.KhoHang_Id,
                                  Ten_KhoHang = p.Key.Ten_KhoHang,

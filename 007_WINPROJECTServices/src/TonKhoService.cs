@@ -1,5 +1,4 @@
 using System;
-using WIN_PROJECT.Common.Function;
 using WIN_PROJECT.Document;
 using WIN_PROJECT.Models.Base;
 

@@ -180,6 +180,51 @@ namespace WIN_PROJECT.Services
             }
             return retVal;
         }
+        /// <summary>
+        /// Invoices of the given branches dated in the whole-day range, newest first.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewXuatHoaDon>> GetListXuatHoaDon(List<int> ChiNhanh_Ids, DateTime TuNgay, DateTime DenNgay)
+        {
+            TuNgay = TuNgay.Date + new TimeSpan(0, 0, 0);
+            DenNgay = DenNgay.Date + new TimeSpan(23, 59, 59);
+            ServiceObjectRepsonse<List<ViewXuatHoaDon>> retVal = new ServiceObjectRepsonse<List<ViewXuatHoaDon>>();
+            try
+            {
+                using (QUARIRELEntities db = new QUARIRELEntities())
+                {
+                    retVal.ObjectValue = (from p in db.XuatHoaDons
+                                          where p.NgayChungTu >= TuNgay && p.NgayChungTu <= DenNgay && ChiNhanh_Ids.Contains(p.ChiNhanh_Id.Value)
+                                          join jcn in db.ChiNhanhs on p.ChiNhanh_Id equals jcn.Id into gcn
+                                          from cn in gcn.DefaultIfEmpty()
+                                          orderby p.NgayChungTu descending, p.SoChungTu descending
+                                          select new ViewXuatHoaDon
+                                          {
+                                              Id = p.Id,
+                                              MaChiNhanh = cn.Ma,
+                                              SoChungTu = p.SoChungTu,
+                                              NgayChungTu = p.NgayChungTu,
+                                              SoHoaDon = p.SoHoaDon,
+                                              SoSeri = p.SoSeri,
+                                              NgayHoaDon = p.NgayHoaDon,
+                                              NguoiMuaHang = p.NguoiMuaHang,
+                                              TenDoiTuong = p.TenDoiTuong,
+                                              TienHang = p.TienHang ?? 0,
+                                              TienThue = p.TienThue ?? 0,
+                                              TongCong = p.TongCong ?? 0,
+                                              ThangCongNo = p.ThangCongNo,
+                                              NgayThanhToan = p.NgayThanhToan,
+                                              GhiChu = p.GhiChu
+                                          }).ToList();
+                    retVal.StatusCode = ServiceResponseStatusCode.Successful;
+                }
+            }
+            catch (Exception ex)
+            {
+                retVal.Description = ex.Message;
+                retVal.StatusCode = ServiceResponseStatusCode.Error;
+            }
+            return retVal;
+        }
         public ServiceObjectRepsonse<List<ViewXuatHoaDonChiTiet>> GetListXuatHoaDonChiTiet(Guid XuatHoaDonId)
         {
             ServiceObjectRepsonse<List<ViewXuatHoaDonChiTiet>> retVal = new ServiceObjectRepsonse<List<ViewXuatHoaDonChiTiet>>();

@@ -12,6 +12,7 @@ namespace WIN_PROJECT.Models.Base
         public int LoaiGhiChuThuChi_Id { get; set; }
         public decimal SoTien { get; set; }
         public Guid? ThamChieu_Id { get; set; }
+        public string DienGiai { get; set; }
         public int? ChiNhanh_Id { get; set; }
     }
 }
