@@ -25,6 +25,15 @@ INSERT INTO "NguoiDung" ("Id", "TenDangNhap", "MatKhau", "NhomNguoiDung_Id", "Do
                          "ChiNhanhDangNhap")
 VALUES (1, 'admin', '21232f297a57a5a743894a0e4a801fc3', 1, 1, 1, 1, '1|');
 
+-- One ordinary user (password 'nhanvien') in group 2 with its staff record: the user lists leave out user 1, so the
+-- rights forms need another user to work on, and no form of the program creates users.
+INSERT INTO "DoiTuong" ("Id", "LoaiDoiTuong", "MaDoiTuong", "Ten", "IsGioiTinh", "IsKhachHangSanXuat", "HienThi", "ChiNhanh_Id",
+                        "NguoiTao_Id", "NguoiSua_Id")
+VALUES (2, 3, 'NV0001', 'Nhân viên', 0, FALSE, TRUE, 1, 1, 1);
+INSERT INTO "NguoiDung" ("Id", "TenDangNhap", "MatKhau", "NhomNguoiDung_Id", "DoiTuong_Id", "NguoiTao_Id", "NguoiSua_Id",
+                         "ChiNhanhDangNhap")
+VALUES (2, 'nhanvien', '2a2fa4fe2fa737f129ef2d127b861b7e', 2, 2, 1, 1, '1|');
+
 -- Customer types (the constants of LoaiKhachHang).
 INSERT INTO "LoaiKhachHang" ("Id", "Ten", "NguoiTao_Id", "NguoiSua_Id") VALUES
     (1, 'Khách lẻ', 1, 1),
@@ -86,8 +95,8 @@ INSERT INTO "ChucNang" ("Id", "Ma", "Ten", "NhomChucNang_Id", "ThuTu", "HienThi"
 ALTER TABLE "DonVi" ALTER COLUMN "Id" RESTART WITH 2;
 ALTER TABLE "ChiNhanh" ALTER COLUMN "Id" RESTART WITH 2;
 ALTER TABLE "NhomNguoiDung" ALTER COLUMN "Id" RESTART WITH 3;
-ALTER TABLE "DoiTuong" ALTER COLUMN "Id" RESTART WITH 2;
-ALTER TABLE "NguoiDung" ALTER COLUMN "Id" RESTART WITH 2;
+ALTER TABLE "DoiTuong" ALTER COLUMN "Id" RESTART WITH 3;
+ALTER TABLE "NguoiDung" ALTER COLUMN "Id" RESTART WITH 3;
 ALTER TABLE "LoaiKhachHang" ALTER COLUMN "Id" RESTART WITH 4;
 ALTER TABLE "PhanHe" ALTER COLUMN "Id" RESTART WITH 7;
 ALTER TABLE "NhomChucNang" ALTER COLUMN "Id" RESTART WITH 7;

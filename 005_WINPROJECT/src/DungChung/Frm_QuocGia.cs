@@ -8,9 +8,7 @@ using WIN_PROJECT.Models.Base;
 using WIN_PROJECT.Models;
 using WIN_PROJECT.Services;
 using WIN_PROJECT.Untils;
-using WIN_PROJECT.DungChung.BatDau;
 using WIN_PROJECT.Common;
-using WIN_PROJECT.DungChung.HeThong;
 using C1.Win.C1FlexGrid;
 using WIN_PROJECT.Common.List;
 

@@ -9,7 +9,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using WIN_PROJECT.Common.Language;
-using WIN_PROJECT.Common.API;
 using WIN_PROJECT.Untils;
 using CommandLink = C1.Win.C1Command.CommandLink;
 

@@ -42,7 +42,7 @@ namespace WIN_PROJECT.HangHoa
             // the rest of Load from touching the disposed controls.
             if (!isXem)
             {
-                ShowWarning(GetLanguage(Language.LangConfigType.KhongCoQuyenTruyCap));
+                ShowWarning(GetLanguage(Common.Language.LangConfigType.KhongCoQuyenTruyCap));
                 this.Dispose();
                 return;
             }
@@ -155,7 +155,7 @@ namespace WIN_PROJECT.HangHoa
                 return;
 
             cFrm_OldId = cFrm_Id;
-            if (!ShowConfirm(GetLanguage(Language.LangConfigType.DoYouWantToDeleteThisRecord))) return;
+            if (!ShowConfirm(GetLanguage(Common.Language.LangConfigType.DoYouWantToDeleteThisRecord))) return;
 
             var serviceOut = _LookupService.DeleteKetQuaXuLy(KetQuaXuLyModel);
             if (!CheckResultIsSuccess(serviceOut))
@@ -181,7 +181,7 @@ namespace WIN_PROJECT.HangHoa
         {
             // EnableControl is false only while editing, so closing asks for confirmation only
             // when changes may be lost.
-            if (!EnableControl && !ShowConfirm(GetLanguage(Language.LangConfigType.DoYouWantToLeaveThisPage)))
+            if (!EnableControl && !ShowConfirm(GetLanguage(Common.Language.LangConfigType.DoYouWantToLeaveThisPage)))
                 e.Cancel = true;
         }
 
@@ -225,7 +225,7 @@ namespace WIN_PROJECT.HangHoa
                     // Quit is disabled while editing. So in edit mode, declining the cancel prompt
                     // does nothing. In browse mode, Escape closes the form.
                     case Keys.Escape:
-                        if (cmdUnSave.Enabled && ShowConfirm(GetLanguage(Language.LangConfigType.DoYouWantToCancelInputData))) cmdUnSave_Click(sender, e);
+                        if (cmdUnSave.Enabled && ShowConfirm(GetLanguage(Common.Language.LangConfigType.DoYouWantToCancelInputData))) cmdUnSave_Click(sender, e);
                         else if (cmdQuit.Enabled) cmdQuit_Click(sender, e);
                         break;
                 }

@@ -13,7 +13,6 @@ using WIN_PROJECT.Document;
 using WIN_PROJECT.Common;
 using WIN_PROJECT.Common.Sercuritys;
 using WIN_PROJECT.Common.Language;
-using WIN_PROJECT.Common.Constant;
 using WIN_PROJECT.Services.HETHONG;
 
 namespace WIN_PROJECT.HangHoa
@@ -25,7 +24,7 @@ namespace WIN_PROJECT.HangHoa
         ChucNangService _ChucNangService;
         private BindingList<ViewKhoHang> dataSource = new SortableBindingList<ViewKhoHang>();
         private Random rand = new Random((int)DateTime.Now.Ticks);
-        private KhoHang KhoHangModel;
+        private Models.Base.KhoHang KhoHangModel;
         private bool _EnableControl;
 
         public Frm_KhoHang()
@@ -248,7 +247,7 @@ namespace WIN_PROJECT.HangHoa
             try
             {
                 var ChiNhanhIds = GetValueComboChiNhanh(cboChiNhanh);
-                ServiceObjectRepsonse<List<KhoHang>> response = _LookupService.GetListKhoHang(ChiNhanhIds);
+                ServiceObjectRepsonse<List<Models.Base.KhoHang>> response = _LookupService.GetListKhoHang(ChiNhanhIds);
                 if (!CheckResultIsSuccess(response))
                 {
                     ShowWarning(response.Description);
@@ -258,7 +257,7 @@ namespace WIN_PROJECT.HangHoa
                 dataSource = new SortableBindingList<ViewKhoHang>();
                 ClientService _ClientService = new ClientService();
 
-                foreach (KhoHang detail in response.ObjectValue)
+                foreach (Models.Base.KhoHang detail in response.ObjectValue)
                 {
                     dataSource.Add(new ViewKhoHang()
                     {
@@ -282,7 +281,7 @@ namespace WIN_PROJECT.HangHoa
 
         private void ShowData(int KhoHangId)
         {
-            ServiceObjectRepsonse<KhoHang> response = _LookupService.GetKhoHangById(KhoHangId);
+            ServiceObjectRepsonse<Models.Base.KhoHang> response = _LookupService.GetKhoHangById(KhoHangId);
             if (!CheckResultIsSuccess(response))
             {
                 ShowWarning(response.Description);
@@ -314,7 +313,7 @@ namespace WIN_PROJECT.HangHoa
             try
             {
                 if (!CheckValid()) return;
-                KhoHang m = new KhoHang()
+                Models.Base.KhoHang m = new Models.Base.KhoHang()
                 {
                     Ten = txtTen.Text.Trim(),
                     ChiNhanh_Id = Session.currentChiNhanh.Id,
@@ -324,7 +323,7 @@ namespace WIN_PROJECT.HangHoa
                     NguoiSua_Id = currentNguoiDungId
                 };
 
-                ServiceObjectRepsonse<KhoHang> response = _LookupService.InsertKhoHang(m);
+                ServiceObjectRepsonse<Models.Base.KhoHang> response = _LookupService.InsertKhoHang(m);
                 if (!CheckResultIsSuccess(response))
                 {
                     ShowWarning(response.Description);
@@ -352,7 +351,7 @@ namespace WIN_PROJECT.HangHoa
                 KhoHangModel.NgaySua = DateTime.Now;
                 KhoHangModel.NguoiSua_Id = currentNguoiDungId;
 
-                ServiceObjectRepsonse<KhoHang> response = _LookupService.UpdateKhoHang(KhoHangModel);
+                ServiceObjectRepsonse<Models.Base.KhoHang> response = _LookupService.UpdateKhoHang(KhoHangModel);
                 if (!CheckResultIsSuccess(response))
                 {
                     ShowWarning(response.Description);

@@ -221,7 +221,7 @@ namespace WIN_PROJECT.HoaHong
         {
             // The whole list is sent for the selected branch.
             var Rep = _QuanLyLuongService.UpdateCauHinhThuongDoanhSo(int.Parse(cboChiNhanh.SelectedValue.ToString()), dataSource.ToList());
-            if (Rep.StatusCode != Common.ResponseStatusCode.Success)
+            if (Rep.StatusCode != ServiceResponseStatusCode.Success)
             {
                 ShowWarning("Lỗi: " + Rep.Description);
                 return;

@@ -9,11 +9,7 @@ using WIN_PROJECT.Untils;
 using WIN_PROJECT.Services;
 using WIN_PROJECT.Models.Base;
 using WIN_PROJECT.Common.Response;
-using WIN_PROJECT.Common.Request;
 using WIN_PROJECT.Common;
-using WIN_PROJECT.Models.Config;
-using WIN_PROJECT.Models.ChamCong;
-using WIN_PROJECT.Models.KeToan;
 using WIN_PROJECT.Document;
 
 namespace WIN_PROJECT.QuanLyLuong

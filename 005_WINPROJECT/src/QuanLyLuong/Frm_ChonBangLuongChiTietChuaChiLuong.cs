@@ -7,7 +7,6 @@ using WIN_PROJECT.Common.Response;
 using WIN_PROJECT.Common.List;
 using WIN_PROJECT.Document;
 using WIN_PROJECT.Models.Base;
-using WIN_PROJECT.Models.Entity_Model;
 using WIN_PROJECT.Services;
 using WIN_PROJECT.Untils;
 using WIN_PROJECT.DoiTuongs;

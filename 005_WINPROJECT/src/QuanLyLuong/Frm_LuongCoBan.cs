@@ -246,7 +246,7 @@ namespace WIN_PROJECT.QuanLyLuong
             // Sends the whole list for the selected branch. On failure the form stays in edit mode
             // with the edits kept. On success it reloads and returns to view mode.
             ServiceResponse response = this._QuanLyLuongService.UpdateLuongCoBan(int.Parse(cboChiNhanh.SelectedValue.ToString()), this.dataSource.ToList());
-            if (response.StatusCode != StatusCode.OK)
+            if (response.StatusCode != ServiceResponseStatusCode.OK)
             {
                 this.ShowWarning("Lỗi: " + response.Description);
                 return;

@@ -9,19 +9,11 @@ using WIN_PROJECT.Services;
 using C1.Win.C1FlexGrid;
 using WIN_PROJECT.Models.Enum;
 using WIN_PROJECT.Models.View;
-using WIN_PROJECT.ReportDesign;
-using WIN_PROJECT.Models.Dynamic;
 using WIN_PROJECT.Common;
 using WIN_PROJECT.Models;
 using WIN_PROJECT.Models.Base;
 using CrystalDecisions.Shared;
-using WIN_PROJECT.ThuChis;
 using WIN_PROJECT.DoiTuongs;
-using WIN_PROJECT.HangHoas;
-using WIN_PROJECT.Models.Notify;
-using WIN_PROJECT.Models.Taxes;
-using WIN_PROJECT.Models.VAS;
-using WIN_PROJECT.HoaDonDienTu;
 using CrystalDecisions.CrystalReports.Engine;
 namespace WIN_PROJECT.QuanLyLuong
 {

@@ -6,7 +6,6 @@ using WIN_PROJECT.Models.Base;
 using WIN_PROJECT.Common;
 using WIN_PROJECT.Document;
 using WIN_PROJECT.Services;
-using WIN_PROJECT.Untils.Reports;
 using System.IO;
 using Aspose.Cells;
 using System.Diagnostics;

@@ -53,7 +53,7 @@ namespace WIN_PROJECT.ThuChi
             cFrm_MaChucNang = !string.IsNullOrEmpty(cFrm_MaChucNang) ? cFrm_MaChucNang : cFrm_BaseMaChucNang;
             GetQuyenNguoiDung();
             // Without view permission the form closes before any data is bound.
-            if (!isXem) { ShowWarning(GetLanguage(Language.LangConfigType.NOT_ENOUGH_PERMISSION)); base.Dispose(); return; }
+            if (!isXem) { ShowWarning(GetLanguage(Common.Language.LangConfigType.NOT_ENOUGH_PERMISSION)); base.Dispose(); return; }
             EnableControl = true;
             List<ViewSoDuDauKyCongNo> tmp = new List<ViewSoDuDauKyCongNo>();
             dataSource = new SortableBindingList<ViewSoDuDauKyCongNo>(tmp);

@@ -1,0 +1,176 @@
+namespace WIN_PROJECT.DoiTuongs
+{
+    partial class Frm_ChonDoiTuong
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.panelTop = new System.Windows.Forms.Panel();
+            this.txtTimKiem = new System.Windows.Forms.TextBox();
+            this.lblTimKiem = new System.Windows.Forms.Label();
+            this.cboChiNhanh = new System.Windows.Forms.ComboBox();
+            this.lblChiNhanh = new System.Windows.Forms.Label();
+            this.panelBottom = new System.Windows.Forms.Panel();
+            this.cmdThoat = new System.Windows.Forms.Button();
+            this.cmdChon = new System.Windows.Forms.Button();
+            this.WList = new C1.Win.C1FlexGrid.C1FlexGrid();
+            this.panelTop.SuspendLayout();
+            this.panelBottom.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.WList)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // panelTop
+            // 
+            this.panelTop.Controls.Add(this.txtTimKiem);
+            this.panelTop.Controls.Add(this.lblTimKiem);
+            this.panelTop.Controls.Add(this.cboChiNhanh);
+            this.panelTop.Controls.Add(this.lblChiNhanh);
+            this.panelTop.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panelTop.Location = new System.Drawing.Point(0, 0);
+            this.panelTop.Name = "panelTop";
+            this.panelTop.Size = new System.Drawing.Size(684, 36);
+            this.panelTop.TabIndex = 0;
+            // 
+            // txtTimKiem
+            // 
+            this.txtTimKiem.Location = new System.Drawing.Point(283, 8);
+            this.txtTimKiem.Name = "txtTimKiem";
+            this.txtTimKiem.Size = new System.Drawing.Size(250, 20);
+            this.txtTimKiem.TabIndex = 0;
+            this.txtTimKiem.TextChanged += new System.EventHandler(this.txtTimKiem_TextChanged);
+            // 
+            // lblTimKiem
+            // 
+            this.lblTimKiem.AutoSize = true;
+            this.lblTimKiem.Location = new System.Drawing.Point(200, 11);
+            this.lblTimKiem.Name = "lblTimKiem";
+            this.lblTimKiem.Size = new System.Drawing.Size(77, 13);
+            this.lblTimKiem.TabIndex = 0;
+            this.lblTimKiem.Text = "Tìm mã / tên:";
+            // 
+            // cboChiNhanh
+            // 
+            this.cboChiNhanh.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboChiNhanh.FormattingEnabled = true;
+            this.cboChiNhanh.Location = new System.Drawing.Point(77, 8);
+            this.cboChiNhanh.Name = "cboChiNhanh";
+            this.cboChiNhanh.Size = new System.Drawing.Size(100, 21);
+            this.cboChiNhanh.TabIndex = 1;
+            this.cboChiNhanh.SelectedIndexChanged += new System.EventHandler(this.cboChiNhanh_SelectedIndexChanged);
+            // 
+            // lblChiNhanh
+            // 
+            this.lblChiNhanh.AutoSize = true;
+            this.lblChiNhanh.Location = new System.Drawing.Point(12, 11);
+            this.lblChiNhanh.Name = "lblChiNhanh";
+            this.lblChiNhanh.Size = new System.Drawing.Size(59, 13);
+            this.lblChiNhanh.TabIndex = 0;
+            this.lblChiNhanh.Text = "Chi nhánh:";
+            // 
+            // panelBottom
+            // 
+            this.panelBottom.Controls.Add(this.cmdThoat);
+            this.panelBottom.Controls.Add(this.cmdChon);
+            this.panelBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panelBottom.Location = new System.Drawing.Point(0, 421);
+            this.panelBottom.Name = "panelBottom";
+            this.panelBottom.Size = new System.Drawing.Size(684, 40);
+            this.panelBottom.TabIndex = 2;
+            // 
+            // cmdThoat
+            // 
+            this.cmdThoat.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.cmdThoat.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.cmdThoat.Location = new System.Drawing.Point(597, 8);
+            this.cmdThoat.Name = "cmdThoat";
+            this.cmdThoat.Size = new System.Drawing.Size(75, 25);
+            this.cmdThoat.TabIndex = 1;
+            this.cmdThoat.Text = "Thoát";
+            this.cmdThoat.UseVisualStyleBackColor = true;
+            // 
+            // cmdChon
+            // 
+            this.cmdChon.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.cmdChon.Location = new System.Drawing.Point(516, 8);
+            this.cmdChon.Name = "cmdChon";
+            this.cmdChon.Size = new System.Drawing.Size(75, 25);
+            this.cmdChon.TabIndex = 0;
+            this.cmdChon.Text = "Chọn";
+            this.cmdChon.UseVisualStyleBackColor = true;
+            this.cmdChon.Click += new System.EventHandler(this.cmdChon_Click);
+            // 
+            // WList
+            // 
+            this.WList.AllowEditing = false;
+            this.WList.BorderStyle = C1.Win.C1FlexGrid.Util.BaseControls.BorderStyleEnum.FixedSingle;
+            this.WList.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.WList.ExtendLastCol = true;
+            this.WList.FocusRect = C1.Win.C1FlexGrid.FocusRectEnum.Solid;
+            this.WList.Location = new System.Drawing.Point(0, 36);
+            this.WList.Name = "WList";
+            this.WList.Rows.DefaultSize = 19;
+            this.WList.SelectionMode = C1.Win.C1FlexGrid.SelectionModeEnum.Row;
+            this.WList.Size = new System.Drawing.Size(684, 385);
+            this.WList.TabIndex = 1;
+            this.WList.DoubleClick += new System.EventHandler(this.WList_DoubleClick);
+            // 
+            // Frm_ChonDoiTuong
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.CancelButton = this.cmdThoat;
+            this.ClientSize = new System.Drawing.Size(684, 461);
+            this.Controls.Add(this.WList);
+            this.Controls.Add(this.panelBottom);
+            this.Controls.Add(this.panelTop);
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "Frm_ChonDoiTuong";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "CHỌN ĐỐI TƯỢNG";
+            this.Load += new System.EventHandler(this.Frm_ChonDoiTuong_Load);
+            this.panelTop.ResumeLayout(false);
+            this.panelTop.PerformLayout();
+            this.panelBottom.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.WList)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Panel panelTop;
+        private System.Windows.Forms.TextBox txtTimKiem;
+        private System.Windows.Forms.Label lblTimKiem;
+        private System.Windows.Forms.ComboBox cboChiNhanh;
+        private System.Windows.Forms.Label lblChiNhanh;
+        private System.Windows.Forms.Panel panelBottom;
+        private System.Windows.Forms.Button cmdThoat;
+        private System.Windows.Forms.Button cmdChon;
+        private C1.Win.C1FlexGrid.C1FlexGrid WList;
+    }
+}

@@ -1,0 +1,142 @@
+using System;
+using System.Windows.Forms;
+using WIN_PROJECT.Common.Sercuritys;
+using WIN_PROJECT.DoiTuongs;
+using WIN_PROJECT.DungChung;
+using WIN_PROJECT.HangHoa;
+using WIN_PROJECT.HeThong;
+using WIN_PROJECT.HoaHong;
+using WIN_PROJECT.QuanLyLuong;
+using WIN_PROJECT.QuanLyLuongNew;
+using WIN_PROJECT.ThuChi;
+
+namespace WIN_PROJECT
+{
+    /// <summary>
+    /// The main window: a menu, grouped like the folders, that opens each form the user works
+    /// from. Each form checks the user's rights in its own Load.
+    /// </summary>
+    public class Frm_Main : Form
+    {
+        public Frm_Main()
+        {
+            InitializeComponent();
+            this.Text = "WIN_PROJECT - " + Session.currentNguoiDung.TenDangNhap + " - " + Session.currentChiNhanh.Ten;
+
+            mnuDanhMuc.DropDownItems.Add("Quốc gia", null, (s, e) => Open(new Frm_QuocGia()));
+            mnuDanhMuc.DropDownItems.Add("Ngân hàng", null, (s, e) => Open(new Frm_NganHang()));
+
+            mnuHangHoa.DropDownItems.Add("Hàng hóa", null, (s, e) => Open(new Frm_HangHoa()));
+            mnuHangHoa.DropDownItems.Add("Nhóm chất liệu", null, (s, e) => Open(new Frm_NhomHangHoa()));
+            mnuHangHoa.DropDownItems.Add("Đơn vị tính", null, (s, e) => Open(new Frm_DonViTinh()));
+            mnuHangHoa.DropDownItems.Add("Kho hàng", null, (s, e) => Open(new Frm_KhoHang()));
+            mnuHangHoa.DropDownItems.Add("Kết quả xử lý", null, (s, e) => Open(new Frm_KetQuaXuLy()));
+            mnuHangHoa.DropDownItems.Add("Loại ghi chú công việc", null, (s, e) => Open(new Frm_LoaiGhiChuCongViec()));
+            mnuHangHoa.DropDownItems.Add("Loại ghi chú thu chi", null, (s, e) => Open(new Frm_LoaiGhiChuThuChi()));
+            mnuHangHoa.DropDownItems.Add("Loại máy in", null, (s, e) => Open(new Frm_LoaiMayIn()));
+            mnuHangHoa.DropDownItems.Add("Loại nhân viên", null, (s, e) => Open(new Frm_LoaiNhanVien()));
+
+            mnuThuChi.DropDownItems.Add("Số dư đầu kỳ công nợ khách hàng", null, (s, e) => Open(new Frm_SoDuDauKyCongNoKhachHang()));
+            mnuThuChi.DropDownItems.Add("Số dư đầu kỳ công nợ nhà cung cấp", null, (s, e) => Open(new Frm_SoDuDauKyCongNoNhaCungCap()));
+            mnuThuChi.DropDownItems.Add("Số dư đầu kỳ nợ lương nhân viên", null, (s, e) => Open(new Frm_SoDuDauKyCongNoNhanVien()));
+
+            mnuLuong.DropDownItems.Add("Loại tăng giảm lương", null, (s, e) => Open(new Frm_LoaiTangGiamLuong()));
+            mnuLuong.DropDownItems.Add("Lương cơ bản", null, (s, e) => Open(new Frm_LuongCoBan()));
+            mnuLuong.DropDownItems.Add("Nghỉ, vắng", null, (s, e) => Open(new Frm_NghiKhongPhep()));
+
+            mnuHoaHong.DropDownItems.Add("Cấu hình doanh số thưởng", null, (s, e) => Open(new Frm_CauHinhDoanhSo()));
+
+            mnuHeThong.DropDownItems.Add("Nhóm người dùng", null, (s, e) => Open(new Frm_NhomNguoiDung()));
+            mnuHeThong.DropDownItems.Add("Phân quyền người dùng", null, (s, e) => Open(new Frm_PhanQuyenNguoiDung()));
+            mnuHeThong.DropDownItems.Add("Phân quyền nhóm người dùng", null, (s, e) => Open(new Frm_PhanQuyenNhomNguoiDung()));
+            mnuHeThong.DropDownItems.Add("Thoát", null, (s, e) => Close());
+        }
+
+        /// <summary>
+        /// Shows the form. A form the user has no view right on warns and disposes itself in its Load;
+        /// Mono's Show then throws ObjectDisposedException for a form that starts maximised.
+        /// </summary>
+        private static void Open(Form frm)
+        {
+            try { frm.Show(); }
+            catch (ObjectDisposedException) when (frm.IsDisposed) { }
+        }
+
+        private System.Windows.Forms.MenuStrip menuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem mnuDanhMuc;
+        private System.Windows.Forms.ToolStripMenuItem mnuHangHoa;
+        private System.Windows.Forms.ToolStripMenuItem mnuThuChi;
+        private System.Windows.Forms.ToolStripMenuItem mnuLuong;
+        private System.Windows.Forms.ToolStripMenuItem mnuHoaHong;
+        private System.Windows.Forms.ToolStripMenuItem mnuHeThong;
+
+        private void InitializeComponent()
+        {
+            this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.mnuDanhMuc = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuHangHoa = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuThuChi = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuLuong = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuHoaHong = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuHeThong = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuStrip1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // menuStrip1
+            // 
+            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.mnuDanhMuc,
+                this.mnuHangHoa,
+                this.mnuThuChi,
+                this.mnuLuong,
+                this.mnuHoaHong,
+                this.mnuHeThong});
+            this.menuStrip1.Location = new System.Drawing.Point(0, 0);
+            this.menuStrip1.Name = "menuStrip1";
+            this.menuStrip1.Size = new System.Drawing.Size(800, 24);
+            // 
+            // mnuDanhMuc
+            // 
+            this.mnuDanhMuc.Name = "mnuDanhMuc";
+            this.mnuDanhMuc.Text = "Danh mục";
+            // 
+            // mnuHangHoa
+            // 
+            this.mnuHangHoa.Name = "mnuHangHoa";
+            this.mnuHangHoa.Text = "Hàng hóa";
+            // 
+            // mnuThuChi
+            // 
+            this.mnuThuChi.Name = "mnuThuChi";
+            this.mnuThuChi.Text = "Thu chi";
+            // 
+            // mnuLuong
+            // 
+            this.mnuLuong.Name = "mnuLuong";
+            this.mnuLuong.Text = "Lương";
+            // 
+            // mnuHoaHong
+            // 
+            this.mnuHoaHong.Name = "mnuHoaHong";
+            this.mnuHoaHong.Text = "Hoa hồng";
+            // 
+            // mnuHeThong
+            // 
+            this.mnuHeThong.Name = "mnuHeThong";
+            this.mnuHeThong.Text = "Hệ thống";
+            // 
+            // Frm_Main
+            // 
+            this.ClientSize = new System.Drawing.Size(800, 500);
+            this.Controls.Add(this.menuStrip1);
+            this.MainMenuStrip = this.menuStrip1;
+            this.Name = "Frm_Main";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.menuStrip1.ResumeLayout(false);
+            this.menuStrip1.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}
