@@ -425,6 +425,8 @@ namespace WIN_PROJECT.DoiTuongs
                     DienThoai = response.ObjectValue.DienThoai,
                     Fax = response.ObjectValue.Fax,
                 });
+                // Loads the saved record into DoiTuongModel, which a following Edit or Delete uses.
+                this.ShowData(cFrm_Id);
                
             }
             catch (Exception ex)

@@ -635,6 +635,7 @@ namespace WIN_PROJECT.HangHoa
                     TinhDonGiaTheoM2 = rs.ObjectValue.TinhDonGiaTheoM2 ?? false,
                     IsTinhTonKho = rs.ObjectValue.IsTinhTonKho ?? false,
                     TonDinhMuc = rs.ObjectValue.TonDinhMuc ?? 0,
+                    HienThi = rs.ObjectValue.HienThi,
                     TenNhomHangHoa = cboNhomHangHoa.Text,
                     TenDonViTinh = cboDonViTinh.Text
                 });
