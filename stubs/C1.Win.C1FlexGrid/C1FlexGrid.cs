@@ -68,6 +68,8 @@ namespace C1.Win.C1FlexGrid
             // A check box commits at once, as a click on it is the whole edit.
             View.CurrentCellDirtyStateChanged += (s, e) => { if (View.IsCurrentCellDirty) CommitCheckBox(); };
             View.CellContentClick += (s, e) => CommitCheckBox();
+            // Enter ends the edit (Mono's DataGridView leaves the cell editing).
+            View.EditingControlShowing += (s, e) => { e.Control.KeyDown -= OnEditorKeyDown; e.Control.KeyDown += OnEditorKeyDown; };
             View.CurrentCellChanged += (s, e) =>
             {
                 if (!_sync && View.CurrentCell != null) MoveTo(View.CurrentCell.RowIndex + FixedRows.Count, View.CurrentCell.ColumnIndex + 1, false);
@@ -258,6 +260,28 @@ namespace C1.Win.C1FlexGrid
         }
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); View.Focus(); }
 
+        /// <summary>
+        /// The form's autoscaling (a font other than the designer's, as under Mono) scales the widths and heights
+        /// that the code gives in pixels too, so that they stay in step with the controls the designer put beside them.
+        /// </summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified);
+            PixelScale = new SizeF(PixelScale.Width * factor.Width, PixelScale.Height * factor.Height);
+            View.RowTemplate.Height = (int)Math.Round(View.RowTemplate.Height * factor.Height);
+            LayoutFixedRows();
+        }
+        internal SizeF PixelScale = new SizeF(1f, 1f);
+
+        /// <summary>Fixed rows after the caption row are an empty band under the captions, DefaultSize high each.</summary>
+        internal void LayoutFixedRows()
+        {
+            if (FixedRows.Count < 2) return;
+            int h = View.RowTemplate.Height;
+            View.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+            View.ColumnHeadersHeight = h * FixedRows.Count;
+        }
+
         // ---- cells ----
 
         private Column ColOf(int viewColumn) => Cols[viewColumn + 1];
@@ -348,6 +372,11 @@ namespace C1.Win.C1FlexGrid
             _pushed = false;
             if (a.Cancel) e.Cancel = true;
             else if (c.Editor != null) { e.Cancel = true; OpenEditor(a.Row, c); }
+        }
+
+        private void OnEditorKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter && View.IsCurrentCellInEditMode) { View.EndEdit(); e.Handled = true; }
         }
 
         private void CommitCheckBox()
@@ -497,7 +526,8 @@ namespace C1.Win.C1FlexGrid
                 DataGridViewCell cell = null;
                 if (i >= 0 && i < View.RowCount && DataRows[i].Visible)
                 {
-                    var c = _col >= 1 && Cols[_col].View.Visible ? Cols[_col].View : View.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+                    // Not Columns.GetFirstColumn(Visible): Mono's always gives null.
+                    var c = _col >= 1 && Cols[_col].View.Visible ? Cols[_col].View : View.Columns.Cast<DataGridViewColumn>().Where(v => v.Visible).OrderBy(v => v.DisplayIndex).FirstOrDefault();
                     if (c != null) cell = View[c.Index, i];
                 }
                 if (View.CurrentCell != cell) View.CurrentCell = cell;

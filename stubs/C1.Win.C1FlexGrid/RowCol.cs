@@ -70,8 +70,12 @@ namespace C1.Win.C1FlexGrid
         public string Caption { get => View?.HeaderText ?? ""; set { if (View != null) View.HeaderText = value; } }
         public int Width
         {
-            get => View?.Width ?? Grid.View.RowHeadersWidth;
-            set { if (View != null) View.Width = Math.Max(value, View.MinimumWidth); else Grid.View.RowHeadersWidth = Math.Max(value, 4); }
+            get => (int)Math.Round((View?.Width ?? Grid.View.RowHeadersWidth) / Grid.PixelScale.Width);
+            set
+            {
+                value = (int)Math.Round(value * Grid.PixelScale.Width);
+                if (View != null) View.Width = Math.Max(value, View.MinimumWidth); else Grid.View.RowHeadersWidth = Math.Max(value, 4);
+            }
         }
         public override bool Visible
         {
@@ -136,10 +140,15 @@ namespace C1.Win.C1FlexGrid
             {
                 while (Grid.FixedRows.Count < value) Grid.FixedRows.Add(new Row(Grid));
                 while (Grid.FixedRows.Count > Math.Max(value, 0)) Grid.FixedRows.RemoveAt(Grid.FixedRows.Count - 1);
+                Grid.LayoutFixedRows();
             }
         }
         public override int Frozen { get; set; }
-        public int DefaultSize { get => Grid.View.RowTemplate.Height; set => Grid.View.RowTemplate.Height = value; }
+        public int DefaultSize
+        {
+            get => (int)Math.Round(Grid.View.RowTemplate.Height / Grid.PixelScale.Height);
+            set { Grid.View.RowTemplate.Height = (int)Math.Round(value * Grid.PixelScale.Height); Grid.LayoutFixedRows(); }
+        }
         /// <summary>The selected data rows, in grid order (several where SelectionMode allows it).</summary>
         public RowCollection Selected => new RowCollection(Grid, Grid.DataRows.FindAll(r => r.IsSelected));
 
