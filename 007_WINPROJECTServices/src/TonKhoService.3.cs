@@ -18,7 +18,7 @@ namespace WIN_PROJECT.Services
         {
             var tuNgay = TuNgay;
             var denNgay = DenNgay;
-            // A KhoHang_Id of 0 means every warehouse.
+            // A KhoHang_Id of 0 means every warehouse, a NhomHangHoa_Id of 0 every goods group.
             int khoHang_Id = KhoHang_Id;
             List<int> chiNhanh_Ids = ChiNhanh_Ids;
             int nhomHangHoa_Id = NhomHangHoa_Id;
@@ -36,7 +36,7 @@ namespace WIN_PROJECT.Services
                     // Quantities are multiplied by HeSo so that lines entered in different units
                     // add up in one unit. Only movements dated before the start of the period
                     // count here, and they form the opening balance.
-                    var nhapKhoDauKi = db.NhapKhoChiTiets.Where(p => (khoHang_Id == 0 || p.KhoHang_Id == KhoHang_Id) && chiNhanh_Ids.Contains(p.ChiNhanh_Id.Value) && p.SoLuong != 0 && p.NgayThang < tuNgay).GroupBy(a => new { a.HangHoa_Id, a.ChiNhanh_Id, a.KhoHang_Id, a.KhoIn, a.ChieuDai }).Select(a => new { a.Key.HangHoa_Id,a.Key.ChiNhanh_Id,a.Key.KhoHang_Id,a.Key.KhoIn,a.Key.ChieuDai, SoLuong = a.Sum(b => b.SoLuong * Convert.ToDecimal(b.HeSo)), TienHang = a.Sum(b => b.TienHang) }).ToList();
+                    var nhapKhoDauKi = db.NhapKhoChiTiets.Where(p => (khoHang_Id == 0 || p.KhoHang_Id == KhoHang_Id) && chiNhanh_Ids.Contains(p.ChiNhanh_Id.Value) && p.SoLuong != 0 && p.NgayThang < tuNgay).GroupBy(a => new { a.HangHoa_Id, a.ChiNhanh_Id, a.KhoHang_Id, a.KhoIn, a.ChieuDai }).Select(a => new { a.Key.HangHoa_Id,a.Key.ChiNhanh_Id,a.Key.KhoHang_Id,a.Key.KhoIn,a.Key.ChieuDai, SoLuong = a.Sum(b => b.SoLuong * (decimal)b.HeSo), TienHang = a.Sum(b => b.TienHang) }).ToList();
                     foreach (var item in nhapKhoDauKi)
                     {
                         // The five-field key must stay unique in viewTonKho, because
@@ -54,7 +54,7 @@ namespace WIN_PROJECT.Services
                     }
                         // XuatKhoChiTiets lines with SoLuongNhap bring stock in, so before the
                         // period they raise the opening quantity and value at TienVon.
-                        var xuatKhoDauKi1 = db.XuatKhoChiTiets.Where(p =>( khoHang_Id==0||p.KhoHang_Id==KhoHang_Id)&&chiNhanh_Ids.Contains(p.ChiNhanh_Id.Value) && p.SoLuongNhap != 0 &&p.NgayThang<tuNgay).GroupBy(a => new { a.HangHoa_Id,a.ChiNhanh_Id,a.KhoHang_Id,a.KhoIn,a.ChieuDai }).Select(a => new { a.Key.HangHoa_Id, a.Key.ChiNhanh_Id, a.Key.KhoHang_Id, a.Key.KhoIn, a.Key.ChieuDai, SoLuong = a.Sum(b => b.SoLuongNhap * Convert.ToDecimal(b.HeSo)), TienVon = a.Sum(b => b.TienVon) }).ToList();
+                        var xuatKhoDauKi1 = db.XuatKhoChiTiets.Where(p =>( khoHang_Id==0||p.KhoHang_Id==KhoHang_Id)&&chiNhanh_Ids.Contains(p.ChiNhanh_Id.Value) && p.SoLuongNhap != 0 &&p.NgayThang<tuNgay).GroupBy(a => new { a.HangHoa_Id,a.ChiNhanh_Id,a.KhoHang_Id,a.KhoIn,a.ChieuDai }).Select(a => new { a.Key.HangHoa_Id, a.Key.ChiNhanh_Id, a.Key.KhoHang_Id, a.Key.KhoIn, a.Key.ChieuDai, SoLuong = a.Sum(b => b.SoLuongNhap * (decimal)b.HeSo), TienVon = a.Sum(b => b.TienVon) }).ToList();
                     foreach (var item in xuatKhoDauKi1)
                     {
                         var a = viewTonKho.SingleOrDefault(p => p.ChiNhanh_Id == item.ChiNhanh_Id && p.HangHoa_Id == item.HangHoa_Id && p.KhoHang_Id == item.KhoHang_Id&& p.KhoIn == item.KhoIn && p.ChieuDai == item.ChieuDai);
@@ -69,7 +69,7 @@ namespace WIN_PROJECT.Services
                     }
                         // Issues before the period lower the opening balance. A key seen for the
                         // first time here starts at a negative opening.
-                        var xuatKhoDauKi2 = db.XuatKhoChiTiets.Where(p => (khoHang_Id == 0 || p.KhoHang_Id == KhoHang_Id) && chiNhanh_Ids.Contains(p.ChiNhanh_Id.Value) && p.SoLuongXuat != 0 && p.NgayThang < tuNgay).GroupBy(a => new { a.HangHoa_Id, a.ChiNhanh_Id, a.KhoHang_Id, a.KhoIn, a.ChieuDai }).Select(a => new { a.Key.HangHoa_Id, a.Key.ChiNhanh_Id, a.Key.KhoHang_Id, a.Key.KhoIn, a.Key.ChieuDai, SoLuong = a.Sum(b => b.SoLuongXuat * Convert.ToDecimal(b.HeSo)), TienVon = a.Sum(b => b.TienVon) }).ToList();
+                        var xuatKhoDauKi2 = db.XuatKhoChiTiets.Where(p => (khoHang_Id == 0 || p.KhoHang_Id == KhoHang_Id) && chiNhanh_Ids.Contains(p.ChiNhanh_Id.Value) && p.SoLuongXuat != 0 && p.NgayThang < tuNgay).GroupBy(a => new { a.HangHoa_Id, a.ChiNhanh_Id, a.KhoHang_Id, a.KhoIn, a.ChieuDai }).Select(a => new { a.Key.HangHoa_Id, a.Key.ChiNhanh_Id, a.Key.KhoHang_Id, a.Key.KhoIn, a.Key.ChieuDai, SoLuong = a.Sum(b => b.SoLuongXuat * (decimal)b.HeSo), TienVon = a.Sum(b => b.TienVon) }).ToList();
                     foreach (var item in xuatKhoDauKi2)
                     {
                         var a = viewTonKho.SingleOrDefault(p => p.ChiNhanh_Id == item.ChiNhanh_Id && p.HangHoa_Id == item.HangHoa_Id && p.KhoHang_Id == item.KhoHang_Id && p.KhoIn == item.KhoIn && p.ChieuDai == item.ChieuDai);
@@ -84,7 +84,7 @@ namespace WIN_PROJECT.Services
                     }
                         // Both ends of the period are inclusive. It runs from 00:00:00 on the
                         // first day to 23:59:59 on the last day.
-                        var nhapKho = db.NhapKhoChiTiets.Where(p => (khoHang_Id == 0 || p.KhoHang_Id == KhoHang_Id) && chiNhanh_Ids.Contains(p.ChiNhanh_Id.Value) && p.SoLuong != 0 &&p.NgayThang>=tuNgay && p.NgayThang<=denNgay).GroupBy(a => new { a.HangHoa_Id,a.ChiNhanh_Id,a.KhoHang_Id,a.KhoIn,a.ChieuDai }).Select(a => new { a.Key.HangHoa_Id, a.Key.ChiNhanh_Id, a.Key.KhoHang_Id, a.Key.KhoIn, a.Key.ChieuDai, SoLuong = a.Sum(b => b.SoLuong * Convert.ToDecimal(b.HeSo)), TienHang = a.Sum(b => b.TienHang) }).ToList();
+                        var nhapKho = db.NhapKhoChiTiets.Where(p => (khoHang_Id == 0 || p.KhoHang_Id == KhoHang_Id) && chiNhanh_Ids.Contains(p.ChiNhanh_Id.Value) && p.SoLuong != 0 &&p.NgayThang>=tuNgay && p.NgayThang<=denNgay).GroupBy(a => new { a.HangHoa_Id,a.ChiNhanh_Id,a.KhoHang_Id,a.KhoIn,a.ChieuDai }).Select(a => new { a.Key.HangHoa_Id, a.Key.ChiNhanh_Id, a.Key.KhoHang_Id, a.Key.KhoIn, a.Key.ChieuDai, SoLuong = a.Sum(b => b.SoLuong * (decimal)b.HeSo), TienHang = a.Sum(b => b.TienHang) }).ToList();
                     foreach (var item in nhapKho)
                     {
                         var a = viewTonKho.SingleOrDefault(p => p.ChiNhanh_Id == item.ChiNhanh_Id && p.HangHoa_Id == item.HangHoa_Id && p.KhoHang_Id == item.KhoHang_Id&&p.KhoIn==item.KhoIn&&p.ChieuDai==item.ChieuDai);
@@ -98,7 +98,7 @@ namespace WIN_PROJECT.Services
                     }
                         // In-period XuatKhoChiTiets lines with SoLuongNhap count as receipts and
                         // are valued at TienVon, not TienHang.
-                        var xuatKho = db.XuatKhoChiTiets.Where(p => (khoHang_Id == 0 || p.KhoHang_Id == KhoHang_Id) && chiNhanh_Ids.Contains(p.ChiNhanh_Id.Value) && p.SoLuongNhap != 0 && p.NgayThang >= tuNgay && p.NgayThang <= denNgay).GroupBy(a => new { a.HangHoa_Id,a.ChiNhanh_Id,a.KhoHang_Id,a.KhoIn,a.ChieuDai }).Select(a => new { a.Key.HangHoa_Id, a.Key.ChiNhanh_Id, a.Key.KhoHang_Id, a.Key.KhoIn, a.Key.ChieuDai, SoLuong = a.Sum(b => b.SoLuongNhap * Convert.ToDecimal(b.HeSo)), TienVon = a.Sum(b => b.TienVon) }).ToList();
+                        var xuatKho = db.XuatKhoChiTiets.Where(p => (khoHang_Id == 0 || p.KhoHang_Id == KhoHang_Id) && chiNhanh_Ids.Contains(p.ChiNhanh_Id.Value) && p.SoLuongNhap != 0 && p.NgayThang >= tuNgay && p.NgayThang <= denNgay).GroupBy(a => new { a.HangHoa_Id,a.ChiNhanh_Id,a.KhoHang_Id,a.KhoIn,a.ChieuDai }).Select(a => new { a.Key.HangHoa_Id, a.Key.ChiNhanh_Id, a.Key.KhoHang_Id, a.Key.KhoIn, a.Key.ChieuDai, SoLuong = a.Sum(b => b.SoLuongNhap * (decimal)b.HeSo), TienVon = a.Sum(b => b.TienVon) }).ToList();
                     foreach (var item in xuatKho)
                     {
                         var a = viewTonKho.SingleOrDefault(p => p.ChiNhanh_Id == item.ChiNhanh_Id && p.HangHoa_Id == item.HangHoa_Id && p.KhoHang_Id == item.KhoHang_Id && p.KhoIn == item.KhoIn && p.ChieuDai == item.ChieuDai);
@@ -112,7 +112,7 @@ namespace WIN_PROJECT.Services
                     }
                         // In-period issues go into SoLuongXuat and TriGiaXuat. Closing is worked
                         // out later from these totals.
-                        var xuatKho1 = db.XuatKhoChiTiets.Where(p => (khoHang_Id==0||p.KhoHang_Id==KhoHang_Id)&&chiNhanh_Ids.Contains(p.ChiNhanh_Id.Value) && p.SoLuongXuat != 0 && p.NgayThang >= tuNgay && p.NgayThang <= denNgay).GroupBy(a => new {a.HangHoa_Id,a.ChiNhanh_Id,a.KhoHang_Id,a.KhoIn,a.ChieuDai }).Select(a => new { a.Key.HangHoa_Id, a.Key.ChiNhanh_Id, a.Key.KhoHang_Id, a.Key.KhoIn, a.Key.ChieuDai, SoLuong = a.Sum(b => b.SoLuongXuat * Convert.ToDecimal(b.HeSo)), TienVon = a.Sum(b => b.TienVon) }).ToList();
+                        var xuatKho1 = db.XuatKhoChiTiets.Where(p => (khoHang_Id==0||p.KhoHang_Id==KhoHang_Id)&&chiNhanh_Ids.Contains(p.ChiNhanh_Id.Value) && p.SoLuongXuat != 0 && p.NgayThang >= tuNgay && p.NgayThang <= denNgay).GroupBy(a => new {a.HangHoa_Id,a.ChiNhanh_Id,a.KhoHang_Id,a.KhoIn,a.ChieuDai }).Select(a => new { a.Key.HangHoa_Id, a.Key.ChiNhanh_Id, a.Key.KhoHang_Id, a.Key.KhoIn, a.Key.ChieuDai, SoLuong = a.Sum(b => b.SoLuongXuat * (decimal)b.HeSo), TienVon = a.Sum(b => b.TienVon) }).ToList();
                     foreach (var item in xuatKho1)
                     {
                         var a = viewTonKho.SingleOrDefault(p => p.ChiNhanh_Id == item.ChiNhanh_Id && p.HangHoa_Id == item.HangHoa_Id && p.KhoHang_Id == item.KhoHang_Id&& p.KhoIn == item.KhoIn && p.ChieuDai == item.ChieuDai);
@@ -128,7 +128,7 @@ namespace WIN_PROJECT.Services
                         // over the entity sets rather than as one SQL query. Each join is a left
                         // join built from GroupJoin with DefaultIfEmpty, and the nested a.a...
                         // chains reach back to the original row p.
-                        var result = viewTonKho.GroupJoin(db.HangHoas, p => p.HangHoa_Id, p1 => p1.Id, (p, gp1) => new { p = p, gp1 = gp1 }).SelectMany(a => a.gp1.DefaultIfEmpty(), (a, p1) => new { a = a, p1 = p1 }).GroupJoin(db.KhoHangs, a => a.a.p.KhoHang_Id, p2 => p2.Id, (a, gp2) => new { a = a, gp2 = gp2 }).SelectMany(a => a.gp2.DefaultIfEmpty(), (a, p2) => new { a = a, p2 = p2 }).GroupJoin(db.DonViTinhs, a => a.a.a.p1.DonViTinh_Id, p3 => (int?)p3.Id, (a, gp3) => new { a = a, gp3 = gp3 }).SelectMany(a => a.gp3.DefaultIfEmpty(), (a, p3) => new { a = a, p3 = p3 }).GroupJoin(db.ChiNhanhs, a => a.a.a.a.a.a.p.ChiNhanh_Id, p6 => p6.Id, (a, gp6) => new { a = a, gp6 = gp6 }).SelectMany(a => a.gp6.DefaultIfEmpty(), (a, p6) => new { a = a, p6 = p6 }).Where(d=>d.p6.Id==nhomHangHoa_Id).Select(a => new ViewBaoCaoTonKho()
+                        var result = viewTonKho.GroupJoin(db.HangHoas, p => p.HangHoa_Id, p1 => p1.Id, (p, gp1) => new { p = p, gp1 = gp1 }).SelectMany(a => a.gp1.DefaultIfEmpty(), (a, p1) => new { a = a, p1 = p1 }).GroupJoin(db.KhoHangs, a => a.a.p.KhoHang_Id, p2 => p2.Id, (a, gp2) => new { a = a, gp2 = gp2 }).SelectMany(a => a.gp2.DefaultIfEmpty(), (a, p2) => new { a = a, p2 = p2 }).GroupJoin(db.DonViTinhs, a => a.a.a.p1.DonViTinh_Id, p3 => (int?)p3.Id, (a, gp3) => new { a = a, gp3 = gp3 }).SelectMany(a => a.gp3.DefaultIfEmpty(), (a, p3) => new { a = a, p3 = p3 }).GroupJoin(db.ChiNhanhs, a => a.a.a.a.a.a.p.ChiNhanh_Id, p6 => p6.Id, (a, gp6) => new { a = a, gp6 = gp6 }).SelectMany(a => a.gp6.DefaultIfEmpty(), (a, p6) => new { a = a, p6 = p6 }).Where(d=>nhomHangHoa_Id==0||d.a.a.a.a.a.a.p1.NhomHangHoa_Id==nhomHangHoa_Id).Select(a => new ViewBaoCaoTonKho()
                         {
                             MaChiNhanh = a.p6.Ma,
                             KhoHang_Id = a.a.a.a.a.a.a.a.p.KhoHang_Id,
@@ -137,7 +137,7 @@ namespace WIN_PROJECT.Services
                             TenHangHoa = a.a.a.a.a.a.a.p1.Ten ?? "",
                             MaHangHoa = a.a.a.a.a.a.a.p1.Ma ?? "",
                             DonViTinh_Id = a.a.a.a.a.a.a.p1.DonViTinh_Id ?? 0,
-                            TenDonViTinh = a.a.a.p3.Ten ?? "",
+                            TenDonViTinh = a.a.a.p3?.Ten ?? "",
                             KhoIn = a.a.a.a.a.a.a.a.p.KhoIn,
                             ChieuDai = a.a.a.a.a.a.a.a.p.ChieuDai,
                             SoLuongTonDau = a.a.a.a.a.a.a.a.p.SoLuongTonDau,

@@ -61,7 +61,7 @@ namespace WIN_PROJECT.Services
                                                       TenHangHoa = p1.Ten ?? "",
                                                       MaHangHoa = p1.Ma ?? "",
                                                       DonViTinh_Id = p1.DonViTinh_Id ?? 0,
-                                                      TenDonViTinh = p3.Ten ?? "",
+                                                      TenDonViTinh = p3?.Ten ?? "",
                                                       KhoIn = p.KhoIn,
                                                       ChieuDai = p.ChieuDai,
                                                       SoLuongTonDau = p.SoLuongTonDau,

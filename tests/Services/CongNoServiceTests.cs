@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using WIN_PROJECT.Models.Base;
+using WIN_PROJECT.Models.Enum;
+using WIN_PROJECT.Services;
+using Xunit;
+
+namespace WIN_PROJECT.Tests.Services
+{
+    // The customer debt reports (Frm_BaoCaoCongNoKhachHangChiTiet / TongHop) over documents that each test saves
+    // through the services for a customer of its own, for the period 10-20 May 2031 in branch 1.
+    [Collection("Database")]
+    public class CongNoServiceTests
+    {
+        static readonly List<int> ChiNhanh = new List<int> { 1 };
+        static readonly DateTime TuNgay = new DateTime(2031, 5, 10), DenNgay = new DateTime(2031, 5, 20);
+
+        static string So() => Guid.NewGuid().ToString("N").Substring(0, 16);
+
+        static GiaoHang GiaoHang(int khachHang, DateTime ngay, decimal thanhTien)
+        {
+            var gh = new GiaoHang { Id = Guid.NewGuid(), SoChungTu = So(), NgayChungTu = ngay, KhachHang_Id = khachHang, ThanhTien = thanhTien, DaThanhToan = 0, DaTraHang = 0, ChiNhanh_Id = 1 };
+            ServiceAssert.Ok(new GiaoHangService().InsertGiaoHang(gh, new List<GiaoHangChiTiet>()));
+            return gh;
+        }
+
+        // A customer with: an opening balance of 100, a delivery of 50 on the last evening before the period; in
+        // the period a delivery of 300 in its first minute, a debt receipt of 30 against it in a fund voucher and
+        // a payment of 120 in its last hour; and a delivery of 999 in the first minute after the period.
+        static int CustomerWithDebts()
+        {
+            var kh = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + So(), Ten = "Khách " + So(), LoaiKhachHang = 2, HienThi = true, ChiNhanh_Id = 1 };
+            ServiceAssert.Ok(new DoiTuongService().InsertKhachHang(kh));
+            using (var db = new QUARIRELEntities())
+            {
+                db.SoDuDauKyCongNoes.Add(new SoDuDauKyCongNo { NamThang = "2031-01", DoiTuong_Id = kh.Id, SoTien = 100, ChiNhanh_Id = 1 });
+                db.SaveChanges();
+            }
+            GiaoHang(kh.Id, TuNgay.AddMinutes(-1), 50);
+            var gh = GiaoHang(kh.Id, TuNgay, 300);
+
+            var ctq = new ChungTuQuy { Id = Guid.NewGuid(), LoaiChungTuQuy = 0, NganHang_Id = 0, SoChungTu = So(), NgayChungTu = TuNgay.AddDays(3), ChiNhanh_Id = 1, SoTien = 30 };
+            var thu = new ChungTuQuyChiTiet { Id = Guid.NewGuid(), ChungTuQuy_Id = ctq.Id, NgayThang = TuNgay.AddDays(3), DoiTuong_Id = kh.Id, LoaiThuChi_Id = "THU_CONGNO", SoTien = 30, ThamChieu_Id = gh.Id, ChiNhanh_Id = 1 };
+            ServiceAssert.Ok(new ChungTuQuyService().InsertChungTuQuy(ctq, new List<ChungTuQuyChiTiet> { thu }));
+
+            var ktt = new KhachThanhToan { Id = Guid.NewGuid(), SoChungTu = So(), NgayChungTu = DenNgay.AddHours(23), KhachHang_Id = kh.Id, NhanVien_Id = 1, TongThanhToan = 120, ChiNhanh_Id = 1 };
+            ServiceAssert.Ok(new KhachThanhToanService().InsertKhachThanhToan(ktt, new List<KhachThanhToanChiTiet>()));
+
+            GiaoHang(kh.Id, DenNgay.AddDays(1), 999);
+            return kh.Id;
+        }
+
+        [Fact]
+        public void GetBaoCaoCongNoKhachHangChiTiet_CarriesTheBalanceFromTheOpeningThroughEachDocument()
+        {
+            int kh = CustomerWithDebts();
+
+            var report = new CongNoService().GetBaoCaoCongNoKhachHangChiTiet(ChiNhanh, TuNgay, DenNgay, kh);
+
+            ServiceAssert.Ok(report);
+            var rows = report.ObjectValue;
+            Assert.Equal(new[] { "", "PGH", "CTQ", "KTT" }, rows.Select(r => r.LoaiChungTu));
+            Assert.Equal(150m, rows[0].TonCuoiKy);
+            Assert.Equal(300m, rows[1].MuaHang);
+            Assert.Equal(270m, rows[1].PGH_ConNo);   // the receipt against the delivery counts as paid on it
+            Assert.Equal(30m, rows[2].ThanhToan);
+            Assert.Equal(120m, rows[3].ThanhToan);
+            Assert.Equal(new[] { 150m, 450m, 420m, 300m }, rows.Select(r => r.TonCuoiKy));
+        }
+
+        [Fact]
+        public void GetBaoCaoCongNoKhachHangTongHop_NEW_SumsTheCustomersMovements()
+        {
+            int kh = CustomerWithDebts();
+
+            var report = new CongNoService().GetBaoCaoCongNoKhachHangTongHop_NEW(ChiNhanh, TuNgay, DenNgay, new List<int> { 2 }, SapXep.ConNoCuoiKy_Desc);
+
+            ServiceAssert.Ok(report);
+            var row = Assert.Single(report.ObjectValue, r => r.DoiTuong_Id == kh);
+            Assert.Equal(150m, row.CongNoDauKy);
+            Assert.Equal(300m, row.MuaHang);
+            Assert.Equal(150m, row.ThanhToan);
+            Assert.Equal(300m, row.CongNoCuoiKy);
+            Assert.Equal("Khách công nợ", row.LoaiKhachHang);
+        }
+    }
+}
