@@ -1,6 +1,9 @@
 using WIN_PROJECT.Common.Response;
 using Xunit;
 
+// Test classes run one after another (see below), the form tests' static Session included.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace WIN_PROJECT.Tests.Services
 {
     // The database tests share the collection "Database", so they run one after another: under Mono, the first

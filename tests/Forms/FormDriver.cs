@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using WIN_PROJECT.HeThong;
+
+namespace WIN_PROJECT.Tests.Forms
+{
+    // Drives the program's forms as a user does (under Xvfb): logs in through Frm_DangNhap, opens forms from
+    // Frm_Main's menu, clicks toolbar buttons, and answers the message boxes of BaseForm.ShowWarning / ShowConfirm
+    // from a WinForms timer, which ticks inside the box's modal loop. Dispose closes every form and the timer.
+    // The form tests share the collection "Forms": Session is static and each test drives forms on its own thread.
+    sealed class FormDriver : IDisposable
+    {
+        readonly Timer _timer = new Timer { Interval = 50 };
+        Form _answered, _main;
+        public readonly List<string> Messages = new List<string>();
+
+        public FormDriver()
+        {
+            _timer.Tick += (s, e) =>
+            {
+                // Mono's message box is a MessageBoxForm that paints its text itself (field msgbox_text). Every box is
+                // answered Yes: ShowConfirm's question is accepted, ShowWarning ignores the answer.
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f != _answered);
+                if (box == null) return;
+                _answered = box;
+                Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                box.DialogResult = DialogResult.Yes;
+            };
+            _timer.Start();
+        }
+
+        public static Control Find(Control parent, string name) => parent.Controls.Find(name, true).Single();
+
+        // The login form with the first branch picked, as it opens; on success the main window, as Program.Main.
+        public bool Login(string user, string password)
+        {
+            using (var login = new Frm_DangNhap())
+            {
+                Find(login, "txtTenDangNhap").Text = user;
+                Find(login, "txtMatKhau").Text = password;
+                if (!login.DangNhap()) return false;
+            }
+            _main?.Dispose();
+            _main = new Frm_Main();
+            return true;
+        }
+
+        // The main window opens the form from its menu. (Mono keeps a form that disposed itself in its Load in
+        // OpenForms, so the new form is the one that was not there before.)
+        public T Open<T>(string menu, string item) where T : Form
+        {
+            var before = Application.OpenForms.OfType<T>().ToList();
+            var top = (ToolStripMenuItem)_main.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == menu);
+            top.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
+            return Application.OpenForms.OfType<T>().Except(before).Single();
+        }
+
+        public static ToolStripItem Button(Form form, string name) => ((ToolStrip)Find(form, "toolStripMenu")).Items[name];
+
+        public void Dispose()
+        {
+            _timer.Dispose();
+            foreach (var f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            _main?.Dispose();
+        }
+    }
+}
