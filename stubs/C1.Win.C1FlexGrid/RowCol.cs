@@ -35,7 +35,6 @@ namespace C1.Win.C1FlexGrid
         internal int DataIndex => Grid.DataRows.IndexOf(this);
         public override int Index => IsFixed ? Grid.FixedRows.IndexOf(this) : Grid.FixedRows.Count + DataIndex;
         public override bool Visible { get => Shown; set { Shown = value; if (!IsFixed) Grid.ShowRow(DataIndex, value); } }
-        public bool Selected { get => IsSelected; set { IsSelected = value; Grid.PushView(); } }
 
         /// <summary>The cell of column <paramref name="colName"/>: the bound item's property (the caption on row 0).</summary>
         public object this[string colName]
