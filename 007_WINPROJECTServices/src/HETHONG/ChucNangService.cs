@@ -231,30 +231,11 @@ namespace WIN_PROJECT.Services.HETHONG
         }
 
         /// <summary>
-        /// Same as ClientService.GetChiNhanhById: no branch with this Id leaves StatusCode at its
-        /// default and ObjectValue null.
+        /// The branch, as ClientService gives it.
         /// </summary>
         public ServiceObjectRepsonse<ChiNhanh> GetChiNhanhById(int Id)
         {
-            var res = new ServiceObjectRepsonse<ChiNhanh>();
-            try
-            {
-                using (var db = new QUARIRELEntities())
-                {
-                    var data = db.ChiNhanhs.SingleOrDefault(p => p.Id == Id);
-                    if (data != null)
-                    {
-                        res.StatusCode = ServiceResponseStatusCode.Success;
-                        res.ObjectValue = data;
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                res.Description = ex.Message;
-                res.StatusCode = ServiceResponseStatusCode.Exception;
-            }
-            return res;
+            return new ClientService().GetChiNhanhById(Id);
         }
     }
 }
