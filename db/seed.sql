@@ -101,3 +101,21 @@ ALTER TABLE "LoaiKhachHang" ALTER COLUMN "Id" RESTART WITH 4;
 ALTER TABLE "PhanHe" ALTER COLUMN "Id" RESTART WITH 7;
 ALTER TABLE "NhomChucNang" ALTER COLUMN "Id" RESTART WITH 7;
 ALTER TABLE "ChucNang" ALTER COLUMN "Id" RESTART WITH 33;
+
+-- The cash and bank voucher (Frm_ChungTuQuy); its Id follows the rows above.
+INSERT INTO "ChucNang" ("Ma", "Ten", "NhomChucNang_Id", "ThuTu", "HienThi") VALUES
+    ('CHUNG_TU_QUY', 'Phiếu thu, chi, báo có, báo nợ', 3, 4, TRUE);
+
+-- The types of voucher lines (LoaiThuChi): the first three letters say whether the line collects (THU) or pays (CHI);
+-- the Ids are the codes that the services settle the referenced documents by.
+INSERT INTO "LoaiThuChi" ("Id", "Ten", "ThuTu", "Active") VALUES
+    ('THU_CONGNO', 'Thu tiền công nợ', 1, TRUE),
+    ('CHI_CONGNO', 'Chi tiền công nợ', 1, TRUE),
+    ('CHI_HOAHONG', 'Chi hoa hồng', 2, TRUE),
+    ('CHI_LUONG', 'Chi lương', 3, TRUE),
+    ('CHI_TAMUNG', 'Chi tạm ứng', 4, TRUE),
+    ('CHI_KHAC', 'Chi khác', 5, TRUE);
+
+-- The signatures printed on vouchers (PrintReport reads them from the branch).
+UPDATE "ChiNhanh" SET "DiaChi" = '1 Đường Chính', "GiamDoc" = 'Giám đốc', "KeToanTruong" = 'Kế toán trưởng', "ThuQuy" = 'Thủ quỹ'
+WHERE "Id" = 1;

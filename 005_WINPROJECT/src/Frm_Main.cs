@@ -36,6 +36,7 @@ namespace WIN_PROJECT
             mnuHangHoa.DropDownItems.Add("Loại máy in", null, (s, e) => Open(new Frm_LoaiMayIn()));
             mnuHangHoa.DropDownItems.Add("Loại nhân viên", null, (s, e) => Open(new Frm_LoaiNhanVien()));
 
+            mnuThuChi.DropDownItems.Add("Phiếu thu, chi, báo có, báo nợ", null, (s, e) => Open(new Frm_ChungTuQuy()));
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ công nợ khách hàng", null, (s, e) => Open(new Frm_SoDuDauKyCongNoKhachHang()));
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ công nợ nhà cung cấp", null, (s, e) => Open(new Frm_SoDuDauKyCongNoNhaCungCap()));
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ nợ lương nhân viên", null, (s, e) => Open(new Frm_SoDuDauKyCongNoNhanVien()));

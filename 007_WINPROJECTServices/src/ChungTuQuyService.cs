@@ -424,30 +424,69 @@ namespace WIN_PROJECT.Services
             {
                 using (QUARIRELEntities _db = new QUARIRELEntities())
                 {
-                    var data = (from x in _db.ChungTuQuyChiTiets
-                                where x.ThamChieu_Id == ChungTuThamChieu_Id
-                                join jl in _db.LoaiThuChis on x.LoaiThuChi_Id equals jl.Id into gl
-                                from l in gl.DefaultIfEmpty()
-                                join jd in _db.DoiTuongs on x.DoiTuong_Id equals jd.Id into gd
-                                from d in gd.DefaultIfEmpty()
-                                join jg in _db.LoaiGhiChuThuChis on x.LoaiGhiChuThuChi_Id equals jg.Id into gg
-                                from g in gg.DefaultIfEmpty()
-                                orderby x.NgayThang
-                                select new ViewChungTuQuyChiTiet
-                                {
-                                    Id = x.Id,
-                                    ChungTuQuy_Id = x.ChungTuQuy_Id,
-                                    LoaiThuChi_Id = x.LoaiThuChi_Id,
-                                    TenLoaiThuChi = l.Ten,
-                                    DoiTuong_Id = x.DoiTuong_Id,
-                                    MaDoiTuong = d.MaDoiTuong,
-                                    TenDoiTuong = d.Ten,
-                                    ThamChieu_Id = x.ThamChieu_Id,
-                                    SoTien = x.SoTien,
-                                    LoaiGhiChuThuChi_Id = x.LoaiGhiChuThuChi_Id,
-                                    TenLoaiGhiChuThuChi = g.Ten,
-                                    DienGiai = x.DienGiai
-                                }).ToList();
+                    response.ObjectValue = ListChiTiet(_db, _db.ChungTuQuyChiTiets.Where(x => x.ThamChieu_Id == ChungTuThamChieu_Id));
+                    response.StatusCode = ServiceResponseStatusCode.Success;
+                }
+            }
+            catch (Exception ex)
+            {
+                response.Description = ex.Message;
+                response.StatusCode = ServiceResponseStatusCode.Exception;
+            }
+            return response;
+        }
+
+        /// <summary>
+        /// The lines of one voucher, each with the number, date and what is still owed of the
+        /// document it references: a delivery note (its commission for CHI_HOAHONG), a goods
+        /// receipt, an advance line or a payroll line.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewChungTuQuyChiTiet>> GetListChungTuQuyChiTiet(Guid ChungTuQuy_Id)
+        {
+            ServiceObjectRepsonse<List<ViewChungTuQuyChiTiet>> response = new ServiceObjectRepsonse<List<ViewChungTuQuyChiTiet>>();
+            try
+            {
+                using (QUARIRELEntities _db = new QUARIRELEntities())
+                {
+                    var data = ListChiTiet(_db, _db.ChungTuQuyChiTiets.Where(x => x.ChungTuQuy_Id == ChungTuQuy_Id));
+                    foreach (var item in data.Where(x => x.ThamChieu_Id.HasValue))
+                    {
+                        Guid id = item.ThamChieu_Id.Value;
+                        var gh = _db.GiaoHangs.FirstOrDefault(x => x.Id == id);
+                        var nk = gh == null ? _db.NhapKhoes.FirstOrDefault(x => x.Id == id) : null;
+                        var tu = (from ct in _db.TamUngChiTiets
+                                  where ct.Id == id
+                                  join t in _db.TamUngs on ct.TamUng_Id equals t.Id
+                                  select new { t.SoChungTu, t.NgayChungTu, ConNo = (ct.SoTien ?? 0) - (ct.DaChi ?? 0) }).FirstOrDefault();
+                        var bl = (from ct in _db.BangLuongChiTiets
+                                  where ct.Id == id
+                                  join b in _db.BangLuongs on ct.BangLuong_Id equals b.Id
+                                  select new { b.SoChungTu, b.NgayChungTu, ConNo = (ct.ThucLinh ?? 0) - (ct.DaChiLuong ?? 0) }).FirstOrDefault();
+                        if (gh != null)
+                        {
+                            item.SoChungTuThamChieu = gh.SoChungTu;
+                            item.NgayThamChieu = gh.NgayChungTu;
+                            item.ThamChieuConNo = item.LoaiThuChi_Id == "CHI_HOAHONG" ? (gh.TienHoaHong ?? 0) - (gh.TienHoaHongDaChi ?? 0) : (gh.ThanhTien ?? 0) - (gh.DaThanhToan ?? 0);
+                        }
+                        else if (nk != null)
+                        {
+                            item.SoChungTuThamChieu = nk.SoChungTu;
+                            item.NgayThamChieu = nk.NgayChungTu;
+                            item.ThamChieuConNo = nk.ThanhTien - nk.DaThanhToan;
+                        }
+                        else if (tu != null)
+                        {
+                            item.SoChungTuThamChieu = tu.SoChungTu;
+                            item.NgayThamChieu = tu.NgayChungTu;
+                            item.ThamChieuConNo = tu.ConNo;
+                        }
+                        else if (bl != null)
+                        {
+                            item.SoChungTuThamChieu = bl.SoChungTu;
+                            item.NgayThamChieu = bl.NgayChungTu;
+                            item.ThamChieuConNo = bl.ConNo;
+                        }
+                    }
                     response.StatusCode = ServiceResponseStatusCode.Success;
                     response.ObjectValue = data;
                 }
@@ -458,6 +497,71 @@ namespace WIN_PROJECT.Services
                 response.StatusCode = ServiceResponseStatusCode.Exception;
             }
             return response;
+        }
+
+        /// <summary>
+        /// The customer's receipt lines (THU_CONGNO) of the given branch that reference no
+        /// document yet, oldest first, for linking to a delivery note.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewChungTuQuyChiTietChuaThamChieu>> GetListChungTuQuyChiTietChuaThamChieu(int ChiNhanh_Id, int KhachHang_Id)
+        {
+            ServiceObjectRepsonse<List<ViewChungTuQuyChiTietChuaThamChieu>> response = new ServiceObjectRepsonse<List<ViewChungTuQuyChiTietChuaThamChieu>>();
+            try
+            {
+                using (QUARIRELEntities _db = new QUARIRELEntities())
+                {
+                    response.ObjectValue = (from x in _db.ChungTuQuyChiTiets
+                                            where x.LoaiThuChi_Id == "THU_CONGNO" && x.DoiTuong_Id == KhachHang_Id && x.ChiNhanh_Id == ChiNhanh_Id && x.ThamChieu_Id == null
+                                            join c in _db.ChungTuQuys on x.ChungTuQuy_Id equals c.Id
+                                            join jcn in _db.ChiNhanhs on x.ChiNhanh_Id equals jcn.Id into gcn
+                                            from cn in gcn.DefaultIfEmpty()
+                                            orderby c.NgayChungTu
+                                            select new ViewChungTuQuyChiTietChuaThamChieu
+                                            {
+                                                ChungTuQuy_Id = c.Id,
+                                                ChungTuQuyChiTiet_Id = x.Id,
+                                                MaChiNhanh = cn.Ma,
+                                                SoChungTu = c.SoChungTu,
+                                                NgayChungTu = c.NgayChungTu,
+                                                SoTien = x.SoTien,
+                                                DienGiai = x.DienGiai
+                                            }).ToList();
+                    response.StatusCode = ServiceResponseStatusCode.Success;
+                }
+            }
+            catch (Exception ex)
+            {
+                response.Description = ex.Message;
+                response.StatusCode = ServiceResponseStatusCode.Exception;
+            }
+            return response;
+        }
+
+        private static List<ViewChungTuQuyChiTiet> ListChiTiet(QUARIRELEntities _db, IQueryable<ChungTuQuyChiTiet> lines)
+        {
+            return (from x in lines
+                    join jl in _db.LoaiThuChis on x.LoaiThuChi_Id equals jl.Id into gl
+                    from l in gl.DefaultIfEmpty()
+                    join jd in _db.DoiTuongs on x.DoiTuong_Id equals jd.Id into gd
+                    from d in gd.DefaultIfEmpty()
+                    join jg in _db.LoaiGhiChuThuChis on x.LoaiGhiChuThuChi_Id equals jg.Id into gg
+                    from g in gg.DefaultIfEmpty()
+                    orderby x.NgayThang
+                    select new ViewChungTuQuyChiTiet
+                    {
+                        Id = x.Id,
+                        ChungTuQuy_Id = x.ChungTuQuy_Id,
+                        LoaiThuChi_Id = x.LoaiThuChi_Id,
+                        TenLoaiThuChi = l.Ten,
+                        DoiTuong_Id = x.DoiTuong_Id,
+                        MaDoiTuong = d.MaDoiTuong,
+                        TenDoiTuong = d.Ten,
+                        ThamChieu_Id = x.ThamChieu_Id,
+                        SoTien = x.SoTien,
+                        LoaiGhiChuThuChi_Id = x.LoaiGhiChuThuChi_Id,
+                        TenLoaiGhiChuThuChi = g.Ten,
+                        DienGiai = x.DienGiai
+                    }).ToList();
         }
 
         /// <summary>

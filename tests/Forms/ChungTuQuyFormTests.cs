@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using WIN_PROJECT.Models.Base;
+using WIN_PROJECT.Models.Enum;
+using WIN_PROJECT.Services;
+using WIN_PROJECT.Tests.Services;
+using WIN_PROJECT.ThuChi;
+using Xunit;
+
+namespace WIN_PROJECT.Tests.Forms
+{
+    // The cash and bank voucher Frm_ChungTuQuy, opened from the main window's menu (Thu chi) and driven through its
+    // toolbar and line buttons; its lines are written into WList as the forms that open it write them.
+    [Collection("Forms")]
+    public class ChungTuQuyFormTests
+    {
+        internal static int KhachHang()
+        {
+            string so = Guid.NewGuid().ToString("N").Substring(0, 12);
+            var kh = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + so, Ten = "Khách " + so, LoaiKhachHang = 2, HienThi = true, ChiNhanh_Id = 1 };
+            ServiceAssert.Ok(new DoiTuongService().InsertKhachHang(kh));
+            return kh.Id;
+        }
+
+        static GiaoHang GiaoHang(Guid id)
+        {
+            using (var db = new QUARIRELEntities()) return db.GiaoHangs.Single(x => x.Id == id);
+        }
+
+        static void Line(C1FlexGrid grid, int khachHang, Guid? thamChieu, decimal soTien)
+        {
+            var row = grid.Rows[grid.Rows.Count - 1];
+            row["LoaiThuChi_Id"] = "THU_CONGNO";
+            row["TenLoaiThuChi"] = "Thu tiền công nợ";
+            row["DoiTuong_Id"] = khachHang;
+            row["ThamChieu_Id"] = thamChieu;
+            row["SoTien"] = soTien;
+        }
+
+        [Fact]
+        public void PhieuThu_TwoLinesSavedWithTheirTotal_SettleTheLinkedDeliveryNote_UntilDeleted()
+        {
+            int kh = KhachHang();
+            var gh = new GiaoHang { Id = Guid.NewGuid(), SoChungTu = Guid.NewGuid().ToString("N").Substring(0, 16), NgayChungTu = DateTime.Today, KhachHang_Id = kh, ThanhTien = 500, DaThanhToan = 0, DaTraHang = 0, ChiNhanh_Id = 1 };
+            ServiceAssert.Ok(new GiaoHangService().InsertGiaoHang(gh, new List<GiaoHangChiTiet>()));
+
+            using (var d = new FormDriver())
+            {
+                Assert.True(d.Login("admin", "admin"));
+                var f = d.Open<Frm_ChungTuQuy>("Thu chi", "Phiếu thu, chi, báo có, báo nợ");
+                ((ToolStripDropDownButton)FormDriver.Button(f, "cmdAdd")).DropDownItems["cmdAdd_PhieuThu"].PerformClick();
+                var cmdAddRow = (Button)FormDriver.Find(f, "cmdAddRow");
+                cmdAddRow.PerformClick();
+                Line(f.WList, kh, gh.Id, 200);
+                cmdAddRow.PerformClick();
+                Line(f.WList, kh, null, 50);
+                f.txtDienGiai.Text = "Thu tiền";
+                FormDriver.Button(f, "cmdSave").PerformClick();
+                Assert.Empty(d.Messages);
+
+                var service = new ChungTuQuyService();
+                var ctq = service.GetChungTuQuyById(f.cFrm_Guid).ObjectValue;
+                Assert.Equal(0, ctq.LoaiChungTuQuy);
+                Assert.StartsWith("PT-" + DateTime.Now.ToString("yyMMdd") + "-", ctq.SoChungTu);
+                Assert.Equal(250, ctq.SoTien);
+                Assert.Equal(new[] { 50m, 200m }, service.GetListChungTuQuyChiTiet(ctq.Id).ObjectValue.Select(x => x.SoTien).OrderBy(x => x));
+                Assert.Equal(200, GiaoHang(gh.Id).DaThanhToan);
+                Assert.Equal(new[] { 200m }, service.GetListChungTuQuyChiTiet_ChungTuThamChieu_Id(gh.Id).ObjectValue.Select(x => x.SoTien));
+
+                FormDriver.Button(f, "cmdEdit").PerformClick();
+                f.WList.Rows.Cast<Row>().Skip(1).Single(r => (decimal)r["SoTien"] == 200)["SoTien"] = 300m;
+                FormDriver.Button(f, "cmdSave").PerformClick();
+                Assert.Empty(d.Messages);
+                Assert.Equal(350, service.GetChungTuQuyById(ctq.Id).ObjectValue.SoTien);
+                Assert.Equal(300, GiaoHang(gh.Id).DaThanhToan);
+
+                FormDriver.Button(f, "cmdDel").PerformClick();
+                Assert.Single(d.Messages);
+                Assert.Null(service.GetChungTuQuyById(ctq.Id).ObjectValue);
+                Assert.Equal(0, GiaoHang(gh.Id).DaThanhToan);
+            }
+        }
+    }
+}
