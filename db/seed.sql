@@ -102,8 +102,11 @@ ALTER TABLE "PhanHe" ALTER COLUMN "Id" RESTART WITH 7;
 ALTER TABLE "NhomChucNang" ALTER COLUMN "Id" RESTART WITH 7;
 ALTER TABLE "ChucNang" ALTER COLUMN "Id" RESTART WITH 33;
 
--- The cash and bank voucher (Frm_ChungTuQuy); its Id follows the rows above.
+-- The delivery notes (Frm_GiaoHang, Frm_GiaoHangList), the customer returns (Frm_KhachTraHang) and the cash and bank
+-- voucher (Frm_ChungTuQuy); their Ids follow the rows above.
 INSERT INTO "ChucNang" ("Ma", "Ten", "NhomChucNang_Id", "ThuTu", "HienThi") VALUES
+    ('GIAO_HANG', 'Giao hàng', 2, 4, TRUE),
+    ('KHACH_TRA_HANG', 'Khách trả hàng', 2, 5, TRUE),
     ('CHUNG_TU_QUY', 'Phiếu thu, chi, báo có, báo nợ', 3, 4, TRUE);
 
 -- The types of voucher lines (LoaiThuChi): the first three letters say whether the line collects (THU) or pays (CHI);

@@ -840,6 +840,87 @@ namespace WIN_PROJECT.Services
             }
         }
         /// <summary>
+        /// Delivery notes of the given branches dated in the whole-day range, newest first; a
+        /// customer of 0 means every customer. ConNo is ThanhTien less what was returned and paid;
+        /// SoNgayConHanThanhToan counts the days from today to the due date. IsSendSMS tells
+        /// whether an SMS line points at the note.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewGiaoHang>> GetListGiaoHang(List<int> ChiNhanh_Ids, DateTime TuNgay, DateTime DenNgay, int KhachHang_Id)
+        {
+            TuNgay = TuNgay.Date + new TimeSpan(00, 00, 00);
+            DenNgay = DenNgay.Date + new TimeSpan(23, 59, 59);
+            ServiceObjectRepsonse<List<ViewGiaoHang>> ServiceObject = new ServiceObjectRepsonse<List<ViewGiaoHang>>();
+            try
+            {
+                using (QUARIRELEntities _db = new QUARIRELEntities())
+                {
+                    var data = (from p in _db.GiaoHangs
+                                where p.NgayChungTu >= TuNgay && p.NgayChungTu <= DenNgay && ChiNhanh_Ids.Contains(p.ChiNhanh_Id.Value)
+                                && (KhachHang_Id == 0 || p.KhachHang_Id == KhachHang_Id)
+                                join jcn in _db.ChiNhanhs on p.ChiNhanh_Id equals jcn.Id into gcn
+                                from cn in gcn.DefaultIfEmpty()
+                                join jkh in _db.DoiTuongs on p.KhachHang_Id equals jkh.Id into gkh
+                                from kh in gkh.DefaultIfEmpty()
+                                join jlkh in _db.LoaiKhachHangs on kh.LoaiKhachHang equals jlkh.Id into glkh
+                                from lkh in glkh.DefaultIfEmpty()
+                                join jnv in _db.DoiTuongs on p.NhanVien_Id equals jnv.Id into gnv
+                                from nv in gnv.DefaultIfEmpty()
+                                join jgh in _db.DoiTuongs on p.NguoiXacNhanDaGiaoHang equals jgh.Id into ggh
+                                from xngh in ggh.DefaultIfEmpty()
+                                join jhd in _db.DoiTuongs on p.NguoiXacNhanDaXuatHoaDon equals jhd.Id into ghd
+                                from xnhd in ghd.DefaultIfEmpty()
+                                join jth in _db.DoiTuongs on p.ThuHuongHoaHong_Id equals jth.Id into gth
+                                from th in gth.DefaultIfEmpty()
+                                orderby p.NgayChungTu descending, p.SoChungTu descending
+                                select new ViewGiaoHang
+                                {
+                                    Id = p.Id,
+                                    KhachHangId = p.KhachHang_Id ?? 0,
+                                    ChiNhanhId = p.ChiNhanh_Id ?? 0,
+                                    MaChiNhanh = cn.Ma,
+                                    IsSendSMS = _db.SMSMsgChiTiets.Any(x => x.GiaoHang_Id == p.Id),
+                                    SoChungTu = p.SoChungTu,
+                                    NgayChungTu = p.NgayChungTu,
+                                    LoaiKhachHang = lkh.Ten,
+                                    TenKhachHang = kh.Ten,
+                                    DienThoai = kh.DienThoai,
+                                    DienThoai2 = kh.DienThoai2,
+                                    TenNhanVien = nv.Ten,
+                                    ThoiGianGiaoHang = p.ThoiGianGiaoHang,
+                                    NguoiDatHang = p.NguoiDatHang,
+                                    XuatHoaDon = p.XuatHoaDon ?? false,
+                                    IsDaXuatHoaDon = p.IsDaXuatHoaDon ?? false,
+                                    TenNguoiXacNhanDaXuatHoaDon = xnhd.Ten,
+                                    ThoiGianXacNhanXuatHoaDon = p.ThoiGianXacNhanXuatHoaDon,
+                                    IsDaGiaoHang = p.IsDaGiaoHang ?? false,
+                                    TenNguoiXacNhanDaGiaoHang = xngh.Ten,
+                                    ThoiGianXacNhanGiaoHang = p.ThoiGianXacNhanGiaoHang,
+                                    TienHang = p.TienHang ?? 0,
+                                    TienThue = p.TienThue ?? 0,
+                                    ThanhTien = p.ThanhTien ?? 0,
+                                    DaTraHang = p.DaTraHang ?? 0,
+                                    DaThanhToan = p.DaThanhToan ?? 0,
+                                    ConNo = (p.ThanhTien ?? 0) - (p.DaTraHang ?? 0) - (p.DaThanhToan ?? 0),
+                                    SoNgayCongNo = p.SoNgayCongNo ?? 0,
+                                    HanThanhToan = p.HanThanhToan,
+                                    TenThuHuongHoaHong = th.Ten,
+                                    TienHoaHong = p.TienHoaHong ?? 0,
+                                    TienHoaHongDaChi = p.TienHoaHongDaChi ?? 0,
+                                    DienGiai = p.DienGiai
+                                }).ToList();
+                    data.ForEach(x => x.SoNgayConHanThanhToan = x.HanThanhToan.HasValue ? (int?)(x.HanThanhToan.Value.Date - DateTime.Today).Days : null);
+                    ServiceObject.StatusCode = ServiceResponseStatusCode.Success;
+                    ServiceObject.ObjectValue = data;
+                }
+            }
+            catch (Exception ex)
+            {
+                ServiceObject.Description = ex.Message;
+                ServiceObject.StatusCode = ServiceResponseStatusCode.Error;
+            }
+            return ServiceObject;
+        }
+        /// <summary>
         /// Notes that have at least one line taken from the given request. One note with several
         /// such lines appears once.
         /// </summary>

@@ -165,11 +165,12 @@ namespace C1.Win.C1FlexGrid
 
         public override int Count => List.Count;
         public Column this[int index] => List[index];
+        /// <summary>A column by name, whatever its case (the program reads "Ghichu" from the column GhiChu).</summary>
         public Column this[string name]
         {
             get
             {
-                var c = List.Find(x => x.Prop != null && x.Name == name);
+                var c = List.Find(x => x.Prop != null && string.Equals(x.Name, name, StringComparison.OrdinalIgnoreCase));
                 if (c == null) throw new ArgumentException("No column named '" + name + "' in the grid.", nameof(name));
                 return c;
             }

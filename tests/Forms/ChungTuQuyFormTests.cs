@@ -44,7 +44,7 @@ namespace WIN_PROJECT.Tests.Forms
         public void PhieuThu_TwoLinesSavedWithTheirTotal_SettleTheLinkedDeliveryNote_UntilDeleted()
         {
             int kh = KhachHang();
-            var gh = new GiaoHang { Id = Guid.NewGuid(), SoChungTu = Guid.NewGuid().ToString("N").Substring(0, 16), NgayChungTu = DateTime.Today, KhachHang_Id = kh, ThanhTien = 500, DaThanhToan = 0, DaTraHang = 0, ChiNhanh_Id = 1 };
+            var gh = new GiaoHang { Id = Guid.NewGuid(), SoChungTu = Guid.NewGuid().ToString("N").Substring(0, 16), NgayChungTu = new DateTime(2032, 6, 15), KhachHang_Id = kh, ThanhTien = 500, DaThanhToan = 0, DaTraHang = 0, ChiNhanh_Id = 1 };
             ServiceAssert.Ok(new GiaoHangService().InsertGiaoHang(gh, new List<GiaoHangChiTiet>()));
 
             using (var d = new FormDriver())

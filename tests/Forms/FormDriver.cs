@@ -29,8 +29,25 @@ namespace WIN_PROJECT.Tests.Forms
                 Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
                 box.DialogResult = DialogResult.Yes;
             };
+            _timer.Tick += (s, e) =>
+            {
+                // A dialog that a test waits for: its action runs once, from the dialog's own loop.
+                if (_when.Count == 0) return;
+                var w = _when[0];
+                var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType() == w.Key && x.Visible && !_handled.Contains(x));
+                if (f == null) return;
+                _when.RemoveAt(0);
+                _handled.Add(f);
+                f.BeginInvoke(w.Value, f);
+            };
             _timer.Start();
         }
+
+        readonly List<KeyValuePair<Type, Action<Form>>> _when = new List<KeyValuePair<Type, Action<Form>>>();
+        readonly HashSet<Form> _handled = new HashSet<Form>();
+
+        // Drives the next dialog of type T that a form opens (a picker, the report viewer), in the order of the calls.
+        public void When<T>(Action<T> act) where T : Form => _when.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => act((T)f)));
 
         public static Control Find(Control parent, string name) => parent.Controls.Find(name, true).Single();
 

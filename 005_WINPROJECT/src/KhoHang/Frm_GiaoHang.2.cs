@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using WIN_PROJECT.Common.ExceptionLogger;
-using WIN_PROJECT.Common.Interfaces;
 using WIN_PROJECT.Common.Response;
 using WIN_PROJECT.Document;
 using WIN_PROJECT.DoiTuongs;

@@ -14,7 +14,6 @@ using WIN_PROJECT.Common.Response;
 using WIN_PROJECT.Common.Sercuritys;
 using WIN_PROJECT.Models.Enum;
 using WIN_PROJECT.Models.Base;
-using WIN_PROJECT.Models.Extend;
 using WIN_PROJECT.Common;
 using C1.Win.C1FlexGrid;
 using WIN_PROJECT.Services;
@@ -25,10 +24,7 @@ using WIN_PROJECT.KhoHang;
 using Aspose.Cells;
 using WIN_PROJECT.XuatHD;
 using WIN_PROJECT.BaoCao;
-using WIN_PROJECT.Common.Logs;
 
-using WIN_PROJECT.KiemKho;
-using WIN_PROJECT.Common.Extensions;
 using C1.Win.C1Command;
 using WIN_PROJECT.ThuChi;
 
@@ -51,15 +47,15 @@ namespace WIN_PROJECT.KhoHang
             {
                 Frm_DeNghiList frmList = new Frm_DeNghiList();
                 frmList.cFrm_FormTask = FormTask.INPUT_GIAONHANG;
-                frmList.cFrm_KhachHangId = (Guid)txtMaKH.Tag;
+                frmList.cFrm_KhachHangId = (int)txtMaKH.Tag;
                 frmList.ShowDialog();
 
-                // The list form returns a value whose Id is Guid.Empty when nothing was picked.
-                // That case is treated as a cancel.
+                // The list form leaves its value null when nothing was picked, which is treated
+                // as a cancel.
                 ViewDeNghi deNghi = frmList.cFrm_ValueReturn;
                 try
                 {
-                    if (deNghi.Id == Guid.Empty)
+                    if (deNghi == null || deNghi.Id == Guid.Empty)
                         return;
 
                     ServiceObjectRepsonse<DeNghi> response = _DeNghiService.GetDeNghiById(deNghi.Id);
@@ -72,8 +68,8 @@ namespace WIN_PROJECT.KhoHang
 
                     // The employee, customer and open detail lines are all read from the loaded
                     // request, not from the list row, so the form shows what is currently stored.
-                    ServiceObjectRepsonse<DoiTuong> rNhanVienDeNghi = _DoiTuongService.GetNhanVienById((Guid)DeNghiModel.NhanVien_Id);
-                    ServiceObjectRepsonse<DoiTuong> rKhachHang = _DoiTuongService.GetKhachHangById((Guid)DeNghiModel.KhachHang_Id);
+                    ServiceObjectRepsonse<DoiTuong> rNhanVienDeNghi = _DoiTuongService.GetNhanVienById((int)DeNghiModel.NhanVien_Id);
+                    ServiceObjectRepsonse<DoiTuong> rKhachHang = _DoiTuongService.GetKhachHangById((int)DeNghiModel.KhachHang_Id);
                     ServiceObjectRepsonse<List<ViewDeNghiChiTiet>> rCT = _DeNghiService.GetListDeNghiChiTietOpen(deNghi.Id);
 
                     txtDienGiai.Text = DeNghiModel.DienGiai;
@@ -104,7 +100,7 @@ namespace WIN_PROJECT.KhoHang
 
                     if (DeNghiModel.NhanVienThietKe_Id.HasValue)
                     {
-                        ServiceObjectRepsonse<DoiTuong> rNhanVienThietKe_Id = _DoiTuongService.GetNhanVienById((Guid)DeNghiModel.NhanVienThietKe_Id);
+                        ServiceObjectRepsonse<DoiTuong> rNhanVienThietKe_Id = _DoiTuongService.GetNhanVienById((int)DeNghiModel.NhanVienThietKe_Id);
                         if (rNhanVienThietKe_Id != null && rNhanVienThietKe_Id.ObjectValue != null)
                         {
                             txtMaNVTK.Text = rNhanVienThietKe_Id.ObjectValue.MaDoiTuong;
@@ -118,7 +114,7 @@ namespace WIN_PROJECT.KhoHang
                     // held.
                     if (DeNghiModel.NhanVienKinhDoanh_Id.HasValue)
                     {
-                        ServiceObjectRepsonse<DoiTuong> rNhanVienKinhDoanh_Id = _DoiTuongService.GetNhanVienById((Guid)DeNghiModel.NhanVienKinhDoanh_Id);
+                        ServiceObjectRepsonse<DoiTuong> rNhanVienKinhDoanh_Id = _DoiTuongService.GetNhanVienById((int)DeNghiModel.NhanVienKinhDoanh_Id);
                         if (rNhanVienKinhDoanh_Id != null && rNhanVienKinhDoanh_Id.ObjectValue != null)
                         {
                             txtMaNVKD.Text = rNhanVienKinhDoanh_Id.ObjectValue.MaDoiTuong;
@@ -403,7 +399,7 @@ namespace WIN_PROJECT.KhoHang
             // branch check then stops users from acting on another branch's note.
             if (this.cFrm_Guid == Guid.Empty || GiaoHangModel == null)
                 return;
-            if (!CheckAllowChiNhanh((Guid)this.GiaoHangModel.ChiNhanh_Id))
+            if (!CheckAllowChiNhanh((int)this.GiaoHangModel.ChiNhanh_Id))
                 return;
 
             Frm_XuatHoaDon frmDialog = new Frm_XuatHoaDon();
@@ -505,7 +501,7 @@ namespace WIN_PROJECT.KhoHang
         {
             if (this.cFrm_Guid == Guid.Empty || GiaoHangModel == null)
                 return;
-            if (!CheckAllowChiNhanh((Guid)this.GiaoHangModel.ChiNhanh_Id))
+            if (!CheckAllowChiNhanh((int)this.GiaoHangModel.ChiNhanh_Id))
                 return;
 
             Frm_ChungTuQuy frm = new Frm_ChungTuQuy();
@@ -551,7 +547,7 @@ namespace WIN_PROJECT.KhoHang
         {
             if (this.cFrm_Guid == Guid.Empty || GiaoHangModel == null)
                 return;
-            if (!CheckAllowChiNhanh((Guid)this.GiaoHangModel.ChiNhanh_Id))
+            if (!CheckAllowChiNhanh((int)this.GiaoHangModel.ChiNhanh_Id))
                 return;
 
             Frm_ChungTuQuy frm = new Frm_ChungTuQuy();
@@ -603,7 +599,7 @@ namespace WIN_PROJECT.KhoHang
                 // The wait cursor is set, and later reset, only when the data loads successfully.
                 this.Cursor = Cursors.WaitCursor;
                 PrintReport printReport = new PrintReport();
-                var pFile = printReport.PrintPhieuGiaoHang<ViewReportPhieuGiaoHang>((Guid)GiaoHangModel.ChiNhanh_Id, r.ObjectValue, false);
+                var pFile = printReport.PrintPhieuGiaoHang<ViewReportPhieuGiaoHang>((int)GiaoHangModel.ChiNhanh_Id, r.ObjectValue, false);
                 if (!CheckResultIsSuccess(pFile))
                 {
                     ShowWarning(string.IsNullOrEmpty(pFile.Description) ? "Có lỗi xảy ra!" : pFile.Description);

@@ -6,26 +6,12 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using WIN_PROJECT.Common.Response;
 using WIN_PROJECT.Document;
-using WIN_PROJECT.Document.KhoHang;
 using WIN_PROJECT.Models.Base;
 using WIN_PROJECT.Models.Enum;
-using WIN_PROJECT.Report;
 using WIN_PROJECT.Services;
 using WIN_PROJECT.Services.HETHONG;
-using WIN_PROJECT.Services.KhoHang;
 using WIN_PROJECT.Untils;
-using WIN_PROJECT.Services.BaoHanh;
-using WIN_PROJECT.Commons;
-using WIN_PROJECT.Document.BanHang;
-using WIN_PROJECT.Document.THUCHI;
 using WIN_PROJECT.ThuChi;
-using WIN_PROJECT.Document.TienIch.SMS;
-using WIN_PROJECT.Document.BanHang.GiaoViec;
-using WIN_PROJECT.Df;
-using BE.Helper;
-using WIN_PROJECT.DatHangHCM;
-using WIN_PROJECT.Config;
-using WIN_PROJECT.Models.Entityframework;
 
 namespace WIN_PROJECT.KhoHang
 {

@@ -1,5 +1,4 @@
 using PELTETO.Helper;
-using PELTETO.Helper.Lib;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,39 +6,285 @@ using System.Windows.Forms;
 using WIN_PROJECT.Common;
 using WIN_PROJECT.Common.List;
 using WIN_PROJECT.Common.Response;
-using WIN_PROJECT.KhachHang;
 using WIN_PROJECT.HangHoa;
-using WIN_PROJECT.PhanQuyen;
-using WIN_PROJECT.Reports;
-using WIN_PROJECT.Reports.DataSource;
 using WIN_PROJECT.Untils;
 using C1.Win.C1FlexGrid;
-using WIN_PROJECT.Common.Constant;
 using WIN_PROJECT.Common.Language;
-using WIN_PROJECT.FilterLike;
 using Aspose.Cells;
-using Aspose.Cells.Drawing;
 using System.Data;
 using System.Data.OleDb;
 using WIN_PROJECT.Services;
 using WIN_PROJECT.Models.Base;
 using WIN_PROJECT.Models.Enum;
 using WIN_PROJECT.Document;
-using WIN_PROJECT.DoiTuong;
 using WIN_PROJECT.Common.Sercuritys;
 using Microsoft.Win32;
 using CrystalDecisions.Shared;
-using WIN_PROJECT.Common.Enums;
-using PELTETO.Helper.Extensions;
 
 namespace WIN_PROJECT.KhoHang
 {
     public partial class Frm_GiaoHang : BaseForm
     {
+        private readonly string cFrm_BaseMaChucNang = "GIAO_HANG";
+
+        private GiaoHang GiaoHangModel;
+        private DeNghi DeNghiModel;
+        private SortableBindingList<ViewGiaoHangChiTiet> dataSource = new SortableBindingList<ViewGiaoHangChiTiet>();
+        private bool _EnableControl;
+        // The picker's filters, handed back to it the next time it opens.
+        private string strFilterCode = "", strFilterName = "";
+        private OleDbConnection _conOledb;
+        private OleDbCommand _cmdOledb;
+        private OleDbDataAdapter _daOledb;
+
+        private readonly GiaoHangService _GiaoHangService = new GiaoHangService();
+        private readonly DeNghiService _DeNghiService = new DeNghiService();
+        private readonly DoiTuongService _DoiTuongService = new DoiTuongService();
+        private readonly ChatLieuService _HangHoaService = new ChatLieuService();
+        private readonly ChungTuQuyService _ChungTuQuyService = new ChungTuQuyService();
+        private readonly KhachThanhToanService _KhachThanhToanService = new KhachThanhToanService();
+
+        public Frm_GiaoHang()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Opens on the note in cFrm_Guid (for editing when asked), on a new note copied from the
+        /// requests in cFrm_GuidDH_List (ADD or COPY), or on a new empty note (ADD).
+        /// </summary>
+        private void Frm_GiaoHang_Load(object sender, EventArgs e)
+        {
+            cFrm_MaChucNang = !string.IsNullOrEmpty(cFrm_MaChucNang) ? cFrm_MaChucNang : cFrm_BaseMaChucNang;
+            GetQuyenNguoiDung();
+            if (!isXem)
+            {
+                ShowWarning(GetLanguage(LangConfigType.NOT_HAVE_ACCESS));
+                Dispose();
+                return;
+            }
+            isLoaded = false;
+            dataSource = new SortableBindingList<ViewGiaoHangChiTiet>();
+            WList.DataSource = dataSource;
+            FormatGrid();
+            EnableControl = true;
+            isLoaded = true;
+
+            if (cFrm_Guid != Guid.Empty)
+            {
+                if (ShowData(cFrm_Guid) && cFrm_Task == FormTask.EDIT) cmdEdit_Click(sender, e);
+            }
+            else if (cFrm_Task == FormTask.ADD || cFrm_Task == FormTask.COPY)
+            {
+                cmdAdd_Click(sender, e);
+                if (cFrm_GuidDH_List.Count > 0) ShowCopyTo(cFrm_GuidDH_List);
+            }
+        }
+
+        private void FormatGrid()
+        {
+            foreach (string col in new[] { "LineNo", "Id", "ChatLieu_Id", "DeNghi_Id", "DeNghiChiTiet_Id" })
+                WList.Cols[col].Visible = false;
+            foreach (string col in new[] { "SoDeNghi", "TenChatLieu", "SoM2", "SoLuongDaTraLai", "TienHang", "ThanhTien", "TienHoaHong" })
+                WList.Cols[col].AllowEditing = false;
+            WList.Cols["SoDeNghi"].Width = 110;
+            WList.Cols["NoiDungIn"].Width = 150;
+            WList.Cols["GiaCong"].Width = 100;
+            WList.Cols["MaChatLieu"].Width = 80;
+            // The ellipsis picks the material of a line that was not copied from a request.
+            WList.Cols["MaChatLieu"].ComboList = "...";
+            WList.Cols["TenChatLieu"].Width = 220;
+            WList.Cols["TinhDonGiaTheoM2"].Width = 50;
+            foreach (string col in new[] { "KhoIn", "ChieuDai", "SoLuong", "SoM2", "SoLuongDaTraLai" })
+            {
+                WList.Cols[col].Width = 70;
+                WList.Cols[col].Format = "###,###,##0.###";
+            }
+            foreach (string col in new[] { "DonGia", "TienHang", "TienThue", "ThanhTien", "TienHoaHong" })
+            {
+                WList.Cols[col].Width = 90;
+                WList.Cols[col].Format = "###,###,##0";
+            }
+            WList.Cols["TyLeThue"].Width = 50;
+            WList.Cols["TyLeHoaHong"].Width = 50;
+            WList.Cols["GhiChu"].Width = 200;
+        }
+
+        /// <summary>
+        /// True is view mode and false is edit mode. Add, edit, delete and Excel export also need
+        /// their rights; the actions on a saved note (payments, confirmations, invoice details)
+        /// are offered in view mode only, the inputs in edit mode only.
+        /// </summary>
+        private bool EnableControl
+        {
+            get
+            {
+                return _EnableControl;
+            }
+            set
+            {
+                _EnableControl = value;
+                cmdAdd.Enabled = value && isThem;
+                cmdEdit.Enabled = value && isSua;
+                cmdDel.Enabled = value && isXoa;
+                cmdRefresh.Enabled = value;
+                cmdPrint.Enabled = value;
+                cmdExportExcel.Enabled = value && isXuatExcel;
+                cmdQuit.Enabled = value;
+                cmdSave.Enabled = !value;
+                cmdUnSave.Enabled = !value;
+                cmdUpdateDaThanhToan.Enabled = value;
+                cmdXHD.Enabled = value;
+                cmdXNDaGiaoHang.Enabled = value;
+                cmdXNChuaGiaoHang.Enabled = value;
+                cmdXNDaXuatHoaDon.Enabled = value;
+                cmdXNChuaXuatHoaDon.Enabled = value;
+                toolStripButton1.Enabled = value;
+                toolStripDropDownButton1.Enabled = value;
+                cmdCopyFr.Enabled = !value;
+                cmdChonKH.Enabled = !value;
+                cmdXoaKH.Enabled = !value;
+                cmdChonNVKD.Enabled = !value;
+                cmdXoaNVKD.Enabled = !value;
+                cmdChonNVTK.Enabled = !value;
+                cmdXoaNVTK.Enabled = !value;
+                cmdChonTHHH.Enabled = !value;
+                cmdXoaTHHH.Enabled = !value;
+                cmdAddHangHoa.Enabled = !value;
+                cmdDelHangHoa.Enabled = !value;
+                cmdBrowser.Enabled = !value;
+                cmdImport.Enabled = !value;
+                cmdTemplate.Enabled = !value;
+                cboSheet.Enabled = !value;
+                WList.AllowEditing = !value;
+                txtSoChungTu.ReadOnly = value;
+                txtNgayChungTu.Enabled = !value;
+                txtNgayCongNo.Enabled = !value;
+                txtHanThanhToan.Enabled = !value;
+                txtDienGiai.ReadOnly = value;
+                txtNguoiDat.ReadOnly = value;
+                txtThoiGianGH.ReadOnly = value;
+                chkXuatHoaDon.Enabled = !value;
+                txtThongTinXHD.ReadOnly = value;
+                cboTyLeThue.Enabled = !value;
+                cboDiaChiGiaoHang.Enabled = !value;
+                cboBoPhanGiaoHang.Enabled = !value;
+                cmdRefreshSoCT.Enabled = !value && cFrm_Guid == Guid.Empty;
+                lblEditInfoXHD.Visible = value;
+            }
+        }
 
         #region ----- NGUOI DUNG -----
 
+        /// <summary>
+        /// Starts a new note, numbered for today, made by the user's staff record (also its sales
+        /// staff when the user sells); the note on screen is remembered for Không lưu.
+        /// </summary>
+        private void cmdAdd_Click(object sender, EventArgs e)
+        {
+            if (cFrm_Guid != Guid.Empty) cFrm_OldGuid = cFrm_Guid;
+            cFrm_Guid = Guid.Empty;
+            GiaoHangModel = null;
+            DeNghiModel = null;
+            ClearControls(panelInfo);
+            dataSource.Clear();
+            LoadDiaChiKhachHang(0);
+            LoadBoPhanKhachHang("");
+            GetCongNoKhachHang(0);
+            cboTyLeThue.Text = "0";
+            lblTinhTrangGiaoHang.Text = "..........";
+            lblTinhTrangXHD.Text = "..........";
 
+            EnableControl = false;
+            txtNgayChungTu.Value = DateTime.Now;
+            string ID = TaoSoChungTu();
+            if (ID.Trim() == "")
+            {
+                ShowWarning("Có lỗi khi tạo mới số chứng từ, vui lòng kiểm tra lại hoặc liên hệ người quản trị");
+                return;
+            }
+            txtSoChungTu.Text = ID;
+            txtMaNhanVien.Text = Session.currentNhanVien.MaDoiTuong.Trim();
+            txtMaNhanVien.Tag = Session.currentNhanVien.Id;
+            txtTenNhanVien.Text = Session.currentNhanVien.Ten.Trim();
+            if (Session.currentNhanVien.IsNVKD ?? false)
+            {
+                txtMaNVKD.Text = Session.currentNhanVien.MaDoiTuong.Trim();
+                txtMaNVKD.Tag = Session.currentNhanVien.Id;
+                txtTenNVKD.Text = Session.currentNhanVien.Ten.Trim();
+            }
+            lblMaChiNhanh.Text = Session.currentChiNhanh.Ma;
+            cmdRefreshSoCT.Enabled = true;
+            txtSoChungTu.Focus();
+            // Set last: the date set above renumbers only once the note is in APPEND.
+            cFrm_Task = FormTask.APPEND;
+        }
+
+        private void cmdEdit_Click(object sender, EventArgs e)
+        {
+            if (cFrm_Guid == Guid.Empty || GiaoHangModel == null) return;
+            if (!CheckAllowChiNhanh(GiaoHangModel.ChiNhanh_Id.Value)) return;
+            if (IsKhoaSo(GiaoHangModel.ChiNhanh_Id.Value, GiaoHangModel.NgayChungTu.Value)) return;
+            cFrm_OldGuid = cFrm_Guid;
+            EnableControl = false;
+            cFrm_Task = FormTask.EDIT;
+        }
+
+        private bool CheckValid()
+        {
+            if (IsKhoaSo(Session.currentChiNhanh.Id, txtNgayChungTu.Value)) return false;
+            if (txtSoChungTu.Text.Trim() == "")
+            {
+                ShowWarning("Chưa nhập số chứng từ. Vui lòng kiểm tra lại.");
+                txtSoChungTu.Focus();
+                return false;
+            }
+            if (txtMaNhanVien.Tag == null || txtMaNhanVien.Tag.ToString().Trim() == "")
+            {
+                ShowWarning("Chưa chọn nhân viên lập phiếu. Vui lòng kiểm tra lại.");
+                txtMaNhanVien.Focus();
+                return false;
+            }
+            if (txtMaKH.Tag == null || txtMaKH.Tag.ToString().Trim() == "")
+            {
+                ShowWarning("Chưa chọn khách hàng để lập phiếu giao hàng. Vui lòng kiểm tra lại.");
+                cmdChonKH.Focus();
+                return false;
+            }
+            // Row 0 is the grid's header row, so a count of 1 means there are no lines.
+            if (WList.Rows.Count == 1)
+            {
+                ShowWarning("Chưa chọn chất liệu nào để giao. Vui lòng kiểm tra lại.");
+                cmdAddHangHoa.Focus();
+                return false;
+            }
+            for (int i = 1; i <= WList.Rows.Count - 1; i++)
+            {
+                if (double.Parse(WList.Rows[i]["SoLuong"].ToString()) <= 0)
+                {
+                    ShowWarning("Chất liệu [" + WList.Rows[i]["TenChatLieu"].ToString() + "] phải có số lượng > 0.");
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// An empty cFrm_Guid means a note never saved, which is created; otherwise it is updated.
+        /// The saved note is shown again as the service stored it.
+        /// </summary>
+        private void cmdSave_Click(object sender, EventArgs e)
+        {
+            if (!CheckValid()) return;
+            if (cFrm_Guid == Guid.Empty ? !CreateNewData() : !UpdateData())
+            {
+                ShowWarning("Có lỗi! Không lưu được chứng từ. Vui lòng thử lại hoặc liên hệ người quản trị.");
+                return;
+            }
+            cFrm_Task = FormTask.NONE;
+            ShowData(cFrm_Guid);
+            EnableControl = true;
+        }
 
         /// <summary>
         /// Undo clears the panel and grid, then reloads the note that was shown before editing, if
