@@ -13,7 +13,6 @@ using WIN_PROJECT.Document;
 using WIN_PROJECT.Models;
 using WIN_PROJECT.Models.Base;
 using WIN_PROJECT.Models.Enum;
-using WIN_PROJECT.Repositories;
 using WIN_PROJECT.Services;
 
 namespace WIN_PROJECT.BaoCao
