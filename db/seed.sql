@@ -40,6 +40,10 @@ INSERT INTO "LoaiKhachHang" ("Id", "Ten", "NguoiTao_Id", "NguoiSua_Id") VALUES
     (2, 'Khách công nợ', 1, 1),
     (3, 'Khách nợ xấu', 1, 1);
 
+-- The SMS gateway account the SMS dialog sends with: the one in stubs/PeltetoGateway/accounts.json (the local
+-- stand-in of the gateway).
+INSERT INTO "PELTETOConfig" ("ApiKey", "SecretKey") VALUES ('WINPROJECTKEY', 'WINPROJECTSECRET');
+
 -- Modules, each with one function group of the same name.
 INSERT INTO "PhanHe" ("Id", "Ten", "ThuTu", "HienThi", "ImgToolStripIndex", "ImgMenuIndex", "NguoiTao_Id", "NguoiSua_Id") VALUES
     (1, 'Danh mục', 1, TRUE, 0, 0, 1, 1),

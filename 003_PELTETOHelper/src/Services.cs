@@ -2,6 +2,7 @@ using PELTETO.Helper.Request;
 using PELTETO.Helper.Rsp;
 using Newtonsoft.Json;
 using System;
+using System.Configuration;
 using System.Linq;
 using System.Net;
 using System.Reflection;
@@ -10,6 +11,8 @@ namespace PELTETO.Helper
 {
     public class Services
     {
+        // The gateway's address: the appSettings key PELTETO.BaseUrl, else the gateway's own.
+        static readonly string BaseUrl = ConfigurationManager.AppSettings["PELTETO.BaseUrl"] ?? "https://rest.pelteto.vn/MainService.svc/json/";
         public string GetQueryString(object obj)
         {
             // Only properties whose value is non-null are sent; enums go as their integer value,
@@ -28,7 +31,7 @@ namespace PELTETO.Helper
             using (WebClient client = new WebClient())
             {
                 // The keys go unescaped into the URL path, so they must be path-safe.
-                var url = string.Format("https://rest.pelteto.vn/MainService.svc/json/GetBalance/{0}/{1}", Apikey, Secretkey);
+                var url = string.Format(BaseUrl + "GetBalance/{0}/{1}", Apikey, Secretkey);
                 var rsp = JsonConvert.DeserializeObject<GetBalanceRsp>(client.DownloadString(url));
                 return rsp;
             }
@@ -37,7 +40,7 @@ namespace PELTETO.Helper
         {
             using (WebClient client = new WebClient())
             {
-                var url = string.Format("https://rest.pelteto.vn/MainService.svc/json/GetListBrandname/{0}/{1}", Apikey, Secretkey);
+                var url = string.Format(BaseUrl + "GetListBrandname/{0}/{1}", Apikey, Secretkey);
                 var rsp = JsonConvert.DeserializeObject<GetListBrandnameRsp>(client.DownloadString(url));
                 return rsp;
             }
@@ -48,7 +51,7 @@ namespace PELTETO.Helper
             {
                 // Everything, content and keys included, travels in the GET query string.
                 var queryStr = this.GetQueryString(model);
-                var url = string.Format("https://rest.pelteto.vn/MainService.svc/json/SendMultipleMessage_V4_get?{0}"
+                var url = string.Format(BaseUrl + "SendMultipleMessage_V4_get?{0}"
                     , queryStr);
                 var rsp = JsonConvert.DeserializeObject<SendMessageRsp>(client.DownloadString(url));
                 return rsp;
@@ -59,7 +62,7 @@ namespace PELTETO.Helper
             using (WebClient client = new WebClient())
             {
                 var queryStr = this.GetQueryString(model);
-                var url = string.Format("https://rest.pelteto.vn/MainService.svc/json/GetSmsSentData?{0}", queryStr);
+                var url = string.Format(BaseUrl + "GetSmsSentData?{0}", queryStr);
                 // Sent as a POST with an empty body; the parameters stay in the query string.
                 var rsp2 = client.UploadString(url, "");
                 var rsp = JsonConvert.DeserializeObject<GetSmsSentDataRsp>(rsp2);

@@ -133,6 +133,63 @@ namespace WIN_PROJECT.Services
             return response;
         }
         /// <summary>
+        /// The recipient lines of a message, in LineIndex order, with the request and delivery note numbers.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewSMSMsgChiTiet>> GetListSMSMsgChiTiet(Guid SMSMsg_Id)
+        {
+            var response = new ServiceObjectRepsonse<List<ViewSMSMsgChiTiet>>();
+            try
+            {
+                using(var db = new QUARIRELEntities())
+                {
+                    response.ObjectValue = (from ct in db.SMSMsgChiTiets.Where(p => p.SMSMsg_Id == SMSMsg_Id)
+                                            join jdn in db.DeNghis on ct.DeNghi_Id equals jdn.Id into gdn
+                                            from dn in gdn.DefaultIfEmpty()
+                                            join jgh in db.GiaoHangs on ct.GiaoHang_Id equals jgh.Id into ggh
+                                            from gh in ggh.DefaultIfEmpty()
+                                            orderby ct.LineIndex
+                                            select new ViewSMSMsgChiTiet
+                                            {
+                                                Id = ct.Id, LineIndex = ct.LineIndex, SMSMsg_Id = ct.SMSMsg_Id,
+                                                GiaoHang_Id = ct.GiaoHang_Id, DeNghi_Id = ct.DeNghi_Id, Phone = ct.Phone,
+                                                NoiDungTemplate = ct.NoiDungTemplate, NoiDungChiTiet = ct.NoiDungChiTiet,
+                                                ThamSo1 = ct.ThamSo1, ThamSo2 = ct.ThamSo2, ThamSo3 = ct.ThamSo3,
+                                                ThamSo4 = ct.ThamSo4, ThamSo5 = ct.ThamSo5,
+                                                PhieuGiaoHang = gh.SoChungTu, PhieuDeNghi = dn.SoChungTu
+                                            }).ToList();
+                    response.StatusCode = ServiceResponseStatusCode.OK;
+                }
+            }
+            catch(Exception ex)
+            {
+                response.Description = ex.Message;
+                response.StatusCode = ServiceResponseStatusCode.Exception;
+            }
+            return response;
+        }
+        /// <summary>
+        /// The SMS gateway account (PELTETOConfig); an error when none is set up.
+        /// </summary>
+        public ServiceObjectRepsonse<PELTETOConfig> GetPELTETOConfig()
+        {
+            var response = new ServiceObjectRepsonse<PELTETOConfig>();
+            try
+            {
+                using(var db = new QUARIRELEntities())
+                {
+                    response.ObjectValue = db.PELTETOConfigs.OrderBy(p => p.Id).FirstOrDefault();
+                    response.StatusCode = response.ObjectValue != null ? ServiceResponseStatusCode.OK : ServiceResponseStatusCode.Error;
+                    if (response.ObjectValue == null) response.Description = "Chưa cấu hình tài khoản gửi SMS (PELTETOConfig)!";
+                }
+            }
+            catch(Exception ex)
+            {
+                response.Description = ex.Message;
+                response.StatusCode = ServiceResponseStatusCode.Exception;
+            }
+            return response;
+        }
+        /// <summary>
         /// The messages sent for a request, newest first: one row per recipient line.
         /// </summary>
         public ServiceObjectRepsonse<List<ViewSMSMsg>> GetListSMSMsgByDeNghiId(Guid DeNghi_Id)
