@@ -380,8 +380,9 @@ namespace WIN_PROJECT.Services
         }
 
         /// <summary>
-        /// Replaces the whole opening-balance table with the given list. The removals and inserts
-        /// are saved in one SaveChanges, so a failure keeps the old rows.
+        /// Replaces the opening balances of the branches and the kinds of partner (customers or
+        /// suppliers) in the given list, as the forms show them, with the list. The removals and
+        /// inserts are saved in one SaveChanges, so a failure keeps the old rows.
         /// </summary>
         public ServiceResponse UpdateSoDuDauKyCongNo(List<SoDuDauKyCongNo> chitietList)
         {
@@ -391,9 +392,14 @@ namespace WIN_PROJECT.Services
                 using (var context = new QUARIRELEntities())
                 {
                     //Xoa du lieu
-                    List<SoDuDauKyCongNo> chitiet = context.SoDuDauKyCongNoes.ToList();
-                    // Every existing row is deleted, not only the branches or objects present in
-                    // the list. An empty list therefore clears the table.
+                    var chiNhanh_Ids = chitietList.Select(p => p.ChiNhanh_Id).Distinct().ToList();
+                    var doiTuong_Ids = chitietList.Select(p => p.DoiTuong_Id).Distinct().ToList();
+                    var loaiDoiTuongs = context.DoiTuongs.Where(p => doiTuong_Ids.Contains(p.Id)).Select(p => p.LoaiDoiTuong).Distinct().ToList();
+                    List<SoDuDauKyCongNo> chitiet = (from p in context.SoDuDauKyCongNoes
+                                                     join d in context.DoiTuongs on p.DoiTuong_Id equals d.Id
+                                                     where chiNhanh_Ids.Contains(p.ChiNhanh_Id) && loaiDoiTuongs.Contains(d.LoaiDoiTuong)
+                                                     select p).ToList();
+                    // Only those rows go; an empty list names no branch and removes nothing.
                     foreach (var item in chitiet)
                     {
                         context.SoDuDauKyCongNoes.Remove(item);
@@ -423,8 +429,8 @@ namespace WIN_PROJECT.Services
         }
 
         /// <summary>
-        /// Same replace-all rule as above, applied to the employee salary opening balances that
-        /// GetBaoCaoCongNoNhanVienTongHop reads as DauKy.
+        /// Same rule as above for the branches in the list, applied to the employee salary opening
+        /// balances that GetBaoCaoCongNoNhanVienTongHop reads as DauKy.
         /// </summary>
         public ServiceResponse UpdateSoDuDauKyCongNoLuongNhanVien(List<SoDuDauKyLuongNhanVien> chitietList)
         {
@@ -434,7 +440,8 @@ namespace WIN_PROJECT.Services
                 using (var context = new QUARIRELEntities())
                 {
                     //Xoa du lieu
-                    List<SoDuDauKyLuongNhanVien> chitiet = context.SoDuDauKyLuongNhanViens.ToList();
+                    var chiNhanh_Ids = chitietList.Select(p => p.ChiNhanh_Id).Distinct().ToList();
+                    List<SoDuDauKyLuongNhanVien> chitiet = context.SoDuDauKyLuongNhanViens.Where(p => chiNhanh_Ids.Contains(p.ChiNhanh_Id)).ToList();
                     foreach (var item in chitiet)
                     {
                         context.SoDuDauKyLuongNhanViens.Remove(item);

@@ -84,5 +84,40 @@ namespace WIN_PROJECT.Tests.Services
             Assert.Equal(300m, row.CongNoCuoiKy);
             Assert.Equal("Khách công nợ", row.LoaiKhachHang);
         }
+
+        // The opening-balance forms save the rows of one branch and one kind of partner, as they list them
+        // (GetSoDuDauKyCongNo), less the partner the user removed and with the rows the user added.
+        static void SaveSoDuDauKy(int chiNhanh, LoaiDoiTuong loai, int removed, params SoDuDauKyCongNo[] added)
+        {
+            var rows = new CongNoService().GetSoDuDauKyCongNo(chiNhanh, loai).ObjectValue.Where(p => p.DoiTuong_Id != removed)
+                .Select(p => new SoDuDauKyCongNo { NamThang = "201803", ChiNhanh_Id = chiNhanh, DoiTuong_Id = p.DoiTuong_Id, SoTien = p.SoTien });
+            ServiceAssert.Ok(new CongNoService().UpdateSoDuDauKyCongNo(rows.Concat(added).ToList()));
+        }
+
+        static decimal? SoDuDauKy(int chiNhanh, LoaiDoiTuong loai, int doiTuong) =>
+            new CongNoService().GetSoDuDauKyCongNo(chiNhanh, loai).ObjectValue.SingleOrDefault(p => p.DoiTuong_Id == doiTuong)?.SoTien;
+
+        [Fact]
+        public void UpdateSoDuDauKyCongNo_ReplacesTheSavedBranchsRowsOfThatKindOfPartnerOnly()
+        {
+            var kh = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + So(), Ten = "Khách " + So(), HienThi = true, ChiNhanh_Id = 1 };
+            ServiceAssert.Ok(new DoiTuongService().InsertKhachHang(kh));
+            var ncc = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.NhaCungCap, MaDoiTuong = "NCC" + So(), Ten = "NCC " + So(), HienThi = true, ChiNhanh_Id = 1 };
+            ServiceAssert.Ok(new DoiTuongService().InsertNhaCungCap(ncc));
+
+            SaveSoDuDauKy(2, LoaiDoiTuong.KhachHang, 0, new SoDuDauKyCongNo { NamThang = "201803", ChiNhanh_Id = 2, DoiTuong_Id = kh.Id, SoTien = 70 });
+            SaveSoDuDauKy(1, LoaiDoiTuong.NhaCungCap, 0, new SoDuDauKyCongNo { NamThang = "201803", ChiNhanh_Id = 1, DoiTuong_Id = ncc.Id, SoTien = 40 });
+            SaveSoDuDauKy(1, LoaiDoiTuong.KhachHang, 0, new SoDuDauKyCongNo { NamThang = "201803", ChiNhanh_Id = 1, DoiTuong_Id = kh.Id, SoTien = 100 });
+            Assert.Equal(new decimal?[] { 100, 70, 40 }, new[] { SoDuDauKy(1, LoaiDoiTuong.KhachHang, kh.Id), SoDuDauKy(2, LoaiDoiTuong.KhachHang, kh.Id), SoDuDauKy(1, LoaiDoiTuong.NhaCungCap, ncc.Id) });
+
+            SaveSoDuDauKy(1, LoaiDoiTuong.KhachHang, kh.Id);
+            Assert.Equal(new decimal?[] { null, 70, 40 }, new[] { SoDuDauKy(1, LoaiDoiTuong.KhachHang, kh.Id), SoDuDauKy(2, LoaiDoiTuong.KhachHang, kh.Id), SoDuDauKy(1, LoaiDoiTuong.NhaCungCap, ncc.Id) });
+
+            // The staff's salary balances: saving branch 1's keeps branch 2's.
+            var service = new CongNoService();
+            ServiceAssert.Ok(service.UpdateSoDuDauKyCongNoLuongNhanVien(new List<SoDuDauKyLuongNhanVien> { new SoDuDauKyLuongNhanVien { NamThang = "201803", ChiNhanh_Id = 2, DoiTuong_Id = 1, SoTien = 5 } }));
+            ServiceAssert.Ok(service.UpdateSoDuDauKyCongNoLuongNhanVien(new List<SoDuDauKyLuongNhanVien> { new SoDuDauKyLuongNhanVien { NamThang = "201803", ChiNhanh_Id = 1, DoiTuong_Id = 1, SoTien = 6 } }));
+            Assert.Equal(5m, Assert.Single(service.GetSoDuDauKyCongNoLuongNhanVien(2).ObjectValue).SoTien);
+        }
     }
 }

@@ -5,11 +5,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using WIN_PROJECT.Common.List;
-using WIN_PROJECT.Common.Models;
 using WIN_PROJECT.Common.Response;
 using WIN_PROJECT.Document;
 using WIN_PROJECT.Models;
 using WIN_PROJECT.Models.Base;
+using WIN_PROJECT.Models.Enum;
 using WIN_PROJECT.Services;
 using WIN_PROJECT.Untils;
 

@@ -42,7 +42,7 @@ namespace WIN_PROJECT.BaoCao
             // Without view rights the form disposes itself inside Load and never queries data.
             if (!isXem)
             {
-                ShowWarning(GetLanguage(Language.LangConfigType.BanKhongCoQuyenXemFormNay));
+                ShowWarning(GetLanguage(Common.Language.LangConfigType.BanKhongCoQuyenXemFormNay));
                 Dispose();
                 return;
             }

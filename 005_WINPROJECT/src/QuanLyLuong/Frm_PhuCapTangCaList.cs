@@ -37,7 +37,7 @@ namespace WIN_PROJECT.QuanLyLuong
             GetQuyenNguoiDung();
             if (isXem == false)
             {
-                ShowWarning(GetLanguage(Language.LangConfigType.NotPermission));
+                ShowWarning(GetLanguage(Common.Language.LangConfigType.NotPermission));
                 // Without permission the form is disposed before any data loads.
                 Dispose();
                 return;

@@ -779,7 +779,7 @@ namespace WIN_PROJECT.XuatHD
         private void cmdChonKH_Click(object sender, EventArgs e)
         {
             WIN_PROJECT.DoiTuongs.Frm_ChonDoiTuong _Frm = new DoiTuongs.Frm_ChonDoiTuong();
-            _Frm.pLoaiDoiTuong = Models.Enum.LoaiDoiTuong.NhaCungCap;
+            _Frm.pLoaiDoiTuong = Models.Enum.LoaiDoiTuong.KhachHang;
             System.Windows.Forms.DialogResult _Result = _Frm.ShowDialog();
             if (_Result == System.Windows.Forms.DialogResult.OK)
             {
