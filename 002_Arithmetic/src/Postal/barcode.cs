@@ -108,7 +108,7 @@ namespace Postal
                 int data1 = trimCodewordSeq[i] - '0';
                 int data2 = trimCodewordSeq[i + 1] - '0';
 
-                if (data1 >= 0 | data1 <= 9 && data2 >= 0 | data2 <= 9)
+                if (data1 >= 0 && data1 <= 9 && data2 >= 0 && data2 <= 9)
                 {
                     int[] data = new int[BarsPerDigit * 2];
                     for (int k = 0; k < BarsPerDigit; k++)
@@ -155,7 +155,7 @@ namespace Postal
                     barmap[l].setType(WhiteBar);
                 }
                 barmap[l].setModuleWidth(widths[m]);
-                barmap[l].setInterval(false);
+                barmap[l].setInterval(interval);
                 l++;
             }
             return l;
