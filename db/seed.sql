@@ -101,3 +101,8 @@ ALTER TABLE "LoaiKhachHang" ALTER COLUMN "Id" RESTART WITH 4;
 ALTER TABLE "PhanHe" ALTER COLUMN "Id" RESTART WITH 7;
 ALTER TABLE "NhomChucNang" ALTER COLUMN "Id" RESTART WITH 7;
 ALTER TABLE "ChucNang" ALTER COLUMN "Id" RESTART WITH 33;
+
+-- The stock receipt and issue forms (opened from the supplier debt report); Ids follow on from the identity.
+INSERT INTO "ChucNang" ("Ma", "Ten", "NhomChucNang_Id", "ThuTu", "HienThi") VALUES
+    ('NHAP_KHO', 'Nhập kho', 2, 4, TRUE),
+    ('XUAT_KHO', 'Xuất kho', 2, 5, TRUE);

@@ -348,6 +348,45 @@ namespace WIN_PROJECT.Services
 
         }
 
+        /// <summary>
+        /// The lines of a goods receipt in their order, with the names of the warehouse, the goods
+        /// and the unit (empty where the catalogue has none) and the square metres they make.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewNhapKhoChiTiet>> GetListNhapKhoChiTiet(Guid NhapKho_Id)
+        {
+            var response = new ServiceObjectRepsonse<List<ViewNhapKhoChiTiet>>();
+            try
+            {
+                using (var dbContext = new QUARIRELEntities())
+                {
+                    response.ObjectValue = (from p in dbContext.NhapKhoChiTiets
+                                            join jk in dbContext.KhoHangs on p.KhoHang_Id equals jk.Id into gk
+                                            from k in gk.DefaultIfEmpty()
+                                            join jh in dbContext.HangHoas on p.HangHoa_Id equals jh.Id into gh
+                                            from h in gh.DefaultIfEmpty()
+                                            join jd in dbContext.DonViTinhs on p.DonViTinh_Id equals jd.Id into gd
+                                            from d in gd.DefaultIfEmpty()
+                                            where p.NhapKho_Id == NhapKho_Id
+                                            orderby p.RowIndex
+                                            select new ViewNhapKhoChiTiet
+                                            {
+                                                Id = p.Id, KhoHang_Id = p.KhoHang_Id, TenKhoHang = k != null ? k.Ten : "",
+                                                HangHoa_Id = p.HangHoa_Id, MaHangHoa = h != null ? h.Ma : "", TenHangHoa = h != null ? h.Ten : "",
+                                                DonViTinh_Id = p.DonViTinh_Id, TenDonViTinh = d != null ? d.Ten : "", HeSo = p.HeSo,
+                                                TinhDonGiaTheoM2 = p.TinhDonGiaTheoM2, KhoIn = p.KhoIn, ChieuDai = p.ChieuDai, SoM2 = p.KhoIn * p.ChieuDai * p.SoLuong,
+                                                SoLuong = p.SoLuong, SoLuongDaTraLai = p.SoLuongDaTraLai, DonGia = p.DonGia, TienHang = p.TienHang, ThanhTien = p.ThanhTien, GhiChu = p.GhiChu
+                                            }).ToList();
+                    response.StatusCode = ServiceResponseStatusCode.Success;
+                }
+            }
+            catch (Exception ex)
+            {
+                response.Description = ex.Message;
+                response.StatusCode = ServiceResponseStatusCode.Exception;
+            }
+            return response;
+        }
+
         #endregion
 
         

@@ -247,6 +247,50 @@ namespace WIN_PROJECT.Services
             return response;
         }
 
+        /// <summary>
+        /// The lines of a stock issue in their order, with the names of the warehouse, the goods
+        /// and the unit (empty where the catalogue has none), the number of the receipt a line
+        /// returns goods from, and the square metres issued.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewXuatKhoChiTiet>> GetListXuatKhoChiTiet(System.Guid XuatKho_Id)
+        {
+            var response = new ServiceObjectRepsonse<List<ViewXuatKhoChiTiet>>();
+            try
+            {
+                using (var context = new QUARIRELEntities())
+                {
+                    response.ObjectValue = (from p in context.XuatKhoChiTiets
+                                            join jk in context.KhoHangs on p.KhoHang_Id equals jk.Id into gk
+                                            from k in gk.DefaultIfEmpty()
+                                            join jh in context.HangHoas on p.HangHoa_Id equals jh.Id into gh
+                                            from h in gh.DefaultIfEmpty()
+                                            join jd in context.DonViTinhs on p.DonViTinh_Id equals jd.Id into gd
+                                            from d in gd.DefaultIfEmpty()
+                                            join jn in context.NhapKhoes on p.NhapKho_Id equals (System.Guid?)jn.Id into gn
+                                            from n in gn.DefaultIfEmpty()
+                                            where p.XuatKho_Id == XuatKho_Id
+                                            orderby p.RowIndex
+                                            select new ViewXuatKhoChiTiet
+                                            {
+                                                Id = p.Id, NhapKho_Id = p.NhapKho_Id, NhapKhoChiTiet_Id = p.NhapKhoChiTiet_Id, SoChungTuNhapKho = n != null ? n.SoChungTu : "",
+                                                KhoHang_Id = p.KhoHang_Id, TenKhoHang = k != null ? k.Ten : "",
+                                                HangHoa_Id = p.HangHoa_Id, MaHangHoa = h != null ? h.Ma : "", TenHangHoa = h != null ? h.Ten : "",
+                                                DonViTinh_Id = p.DonViTinh_Id, TenDonViTinh = d != null ? d.Ten : "", HeSo = p.HeSo,
+                                                TinhDonGiaTheoM2 = p.TinhDonGiaTheoM2, KhoIn = p.KhoIn, ChieuDai = p.ChieuDai, SoM2 = p.KhoIn * p.ChieuDai * p.SoLuongXuat,
+                                                SoLuongNhap = p.SoLuongNhap, SoLuongXuat = p.SoLuongXuat, DonGia = p.DonGia, TienHang = p.TienHang, ThanhTien = p.ThanhTien,
+                                                GiaVon = p.GiaVon, TienVon = p.TienVon, GhiChu = p.GhiChu
+                                            }).ToList();
+                    response.StatusCode = ServiceResponseStatusCode.Success;
+                }
+            }
+            catch (System.Exception ex)
+            {
+                response.Description = ex.Message;
+                response.StatusCode = ServiceResponseStatusCode.DbException;
+            }
+            return response;
+        }
+
         public ServiceObjectRepsonse<XuatKho> GetXuatKhoById(System.Guid Id)
         {
             var response = new ServiceObjectRepsonse<XuatKho>();

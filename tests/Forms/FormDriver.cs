@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using WIN_PROJECT.HeThong;
+using Xunit;
 
 namespace WIN_PROJECT.Tests.Forms
 {
@@ -59,6 +60,16 @@ namespace WIN_PROJECT.Tests.Forms
         }
 
         public static ToolStripItem Button(Form form, string name) => ((ToolStrip)Find(form, "toolStripMenu")).Items[name];
+
+        // Types text into a grid cell as a user does: the cell is made current, its editor opened, filled and closed.
+        public static void EditCell(C1.Win.C1FlexGrid.C1FlexGrid grid, int row, string col, string text)
+        {
+            grid.Select(row, grid.Cols[col].Index);
+            var view = grid.Controls.OfType<DataGridView>().Single();
+            Assert.True(view.BeginEdit(true), "the cell " + col + " takes no input");
+            view.EditingControl.Text = text;
+            view.EndEdit();
+        }
 
         public void Dispose()
         {

@@ -1,0 +1,177 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using WIN_PROJECT.Common.List;
+using WIN_PROJECT.Document;
+using WIN_PROJECT.Models.Base;
+using WIN_PROJECT.Models.Enum;
+using WIN_PROJECT.Services;
+using WIN_PROJECT.Untils;
+
+namespace WIN_PROJECT.KhoHang
+{
+    /// <summary>
+    /// A stock receipt (phiếu nhập kho) opened by cFrm_Guid, in edit mode when cFrm_Task is EDIT:
+    /// its header and lines. The date, the description, and the lines' quantities, prices and notes
+    /// can be changed and saved, or the receipt deleted, through NhapKhoService.
+    /// </summary>
+    public partial class Frm_NhapKho : BaseForm
+    {
+        private readonly string cFrm_BaseMaChucNang = "NHAP_KHO";
+        private readonly NhapKhoService _NhapKhoService;
+        private NhapKho NhapKhoModel;
+        private SortableBindingList<ViewNhapKhoChiTiet> dataSource = new SortableBindingList<ViewNhapKhoChiTiet>();
+        private bool _EnableControl;
+
+        public Frm_NhapKho()
+        {
+            InitializeComponent();
+            _NhapKhoService = new NhapKhoService();
+        }
+
+        private void Frm_NhapKho_Load(object sender, EventArgs e)
+        {
+            cFrm_MaChucNang = !string.IsNullOrEmpty(cFrm_MaChucNang) ? cFrm_MaChucNang : cFrm_BaseMaChucNang;
+            GetQuyenNguoiDung();
+            if (!isXem)
+            {
+                ShowWarning(GetLanguage(Common.Language.LangConfigType.KhongCoQuyenTruyCap));
+                Dispose();
+                return;
+            }
+            WList.DataSource = dataSource;
+            foreach (string col in new[] { "Id", "KhoHang_Id", "HangHoa_Id", "DonViTinh_Id" }) WList.Cols[col].Visible = false;
+            foreach (Column col in WList.Cols) col.AllowEditing = col.Name == "SoLuong" || col.Name == "DonGia" || col.Name == "GhiChu";
+            WList.Cols["TenHangHoa"].Width = 250;
+            WList.Cols["TinhDonGiaTheoM2"].DataType = typeof(bool);
+            foreach (string col in new[] { "KhoIn", "ChieuDai", "SoM2", "SoLuong", "SoLuongDaTraLai" }) WList.Cols[col].Format = "###,###,##0.###";
+            foreach (string col in new[] { "DonGia", "TienHang", "ThanhTien" }) WList.Cols[col].Format = "###,###,##0";
+            EnableControl = true;
+            if (!ShowData()) return;
+            if (cFrm_Task == FormTask.EDIT) cmdEdit_Click(sender, e);
+        }
+
+        /// <summary>
+        /// True is view mode; false is edit mode, where only the date, the description and the
+        /// editable line columns take input.
+        /// </summary>
+        private bool EnableControl
+        {
+            get { return _EnableControl; }
+            set
+            {
+                _EnableControl = value;
+                cmdEdit.Enabled = value && isSua;
+                cmdDel.Enabled = value && isXoa;
+                cmdRefresh.Enabled = cmdQuit.Enabled = value;
+                cmdSave.Enabled = cmdUnSave.Enabled = !value;
+                txtNgayChungTu.Enabled = !value;
+                txtDienGiai.ReadOnly = value;
+                WList.AllowEditing = !value;
+            }
+        }
+
+        /// <summary>
+        /// Loads the receipt cFrm_Guid, its supplier and its lines; a receipt that is not found
+        /// leaves the form empty and returns false.
+        /// </summary>
+        private bool ShowData()
+        {
+            var result = _NhapKhoService.GetNhapKhoById(cFrm_Guid);
+            var lines = _NhapKhoService.GetListNhapKhoChiTiet(cFrm_Guid);
+            if (!CheckResultIsSuccess(result) || !CheckResultIsSuccess(lines))
+            {
+                ShowWarning(string.IsNullOrEmpty(result.Description + lines.Description) ? "Chứng từ này không tồn tại!" : result.Description + lines.Description);
+                return false;
+            }
+            NhapKhoModel = result.ObjectValue;
+            var nhaCungCap = new DoiTuongService().GetNhaCungCapById(NhapKhoModel.NhaCungCap_Id).ObjectValue;
+            txtSoChungTu.Text = NhapKhoModel.SoChungTu;
+            txtNgayChungTu.Value = NhapKhoModel.NgayChungTu ?? DateTime.Now;
+            txtMaDoiTuong.Text = nhaCungCap?.MaDoiTuong;
+            txtTenDoiTuong.Text = nhaCungCap?.Ten;
+            txtDienGiai.Text = NhapKhoModel.DienGiai;
+            dataSource.Clear();
+            foreach (var item in lines.ObjectValue) dataSource.Add(item);
+            txtTongThanhTien.Value = dataSource.Sum(p => p.ThanhTien);
+            return true;
+        }
+
+        private void WList_AfterEdit(object sender, RowColEventArgs e)
+        {
+            // A line's square metres are width x length x quantity; its amount is quantity x
+            // price, or the price per m2 x the square metres rounded to whole units, as on a
+            // delivery note.
+            var item = dataSource[e.Row - WList.Rows.Fixed];
+            item.SoM2 = item.KhoIn * item.ChieuDai * item.SoLuong;
+            item.TienHang = item.TinhDonGiaTheoM2 ? Math.Round(item.DonGia * item.SoM2, 0) : item.SoLuong * item.DonGia;
+            item.ThanhTien = item.TienHang;
+            WList.Refresh();
+            txtTongThanhTien.Value = dataSource.Sum(p => p.ThanhTien);
+        }
+
+        private void cmdEdit_Click(object sender, EventArgs e)
+        {
+            if (NhapKhoModel == null || !CheckAllowChiNhanh(NhapKhoModel.ChiNhanh_Id ?? 0) || IsKhoaSo(NhapKhoModel.ChiNhanh_Id ?? 0, NhapKhoModel.NgayChungTu ?? DateTime.Now)) return;
+            EnableControl = false;
+            cFrm_Task = FormTask.EDIT;
+        }
+
+        private void cmdSave_Click(object sender, EventArgs e)
+        {
+            NhapKhoModel.NgayChungTu = txtNgayChungTu.Value;
+            NhapKhoModel.DienGiai = txtDienGiai.Text.Trim();
+            NhapKhoModel.TienHang = dataSource.Sum(p => p.TienHang);
+            NhapKhoModel.ThanhTien = dataSource.Sum(p => p.ThanhTien);
+            NhapKhoModel.NgaySua = DateTime.Now;
+            NhapKhoModel.NguoiSua_Id = currentNguoiDungId;
+            var chiTiets = dataSource.Select((p, i) => new NhapKhoChiTiet
+            {
+                Id = p.Id, RowIndex = i + 1, NgayThang = txtNgayChungTu.Value, NhapKho_Id = NhapKhoModel.Id, ChiNhanh_Id = NhapKhoModel.ChiNhanh_Id,
+                KhoHang_Id = p.KhoHang_Id, HangHoa_Id = p.HangHoa_Id, DonViTinh_Id = p.DonViTinh_Id, TinhDonGiaTheoM2 = p.TinhDonGiaTheoM2, HeSo = p.HeSo,
+                KhoIn = p.KhoIn, ChieuDai = p.ChieuDai, SoLuong = p.SoLuong, SoLuongDaTraLai = p.SoLuongDaTraLai, DonGia = p.DonGia,
+                TienHang = p.TienHang, ThanhTien = p.ThanhTien, GhiChu = p.GhiChu
+            }).ToList();
+            var result = _NhapKhoService.UpdateNhapKho(NhapKhoModel, chiTiets);
+            if (!CheckResultIsSuccess(result))
+            {
+                ShowWarning(result.Description);
+                return;
+            }
+            EnableControl = true;
+            cFrm_Task = FormTask.None;
+            ShowData();
+        }
+
+        private void cmdUnSave_Click(object sender, EventArgs e)
+        {
+            EnableControl = true;
+            cFrm_Task = FormTask.None;
+            ShowData();
+        }
+
+        private void cmdDel_Click(object sender, EventArgs e)
+        {
+            if (NhapKhoModel == null || !CheckAllowChiNhanh(NhapKhoModel.ChiNhanh_Id ?? 0) || IsKhoaSo(NhapKhoModel.ChiNhanh_Id ?? 0, NhapKhoModel.NgayChungTu ?? DateTime.Now)) return;
+            if (!ShowConfirm(GetLanguage(Common.Language.LangConfigType.ConfirmDelete))) return;
+            var result = _NhapKhoService.DeleteNhapKho(NhapKhoModel);
+            if (!CheckResultIsSuccess(result))
+            {
+                ShowWarning(result.Description);
+                return;
+            }
+            Dispose();
+        }
+
+        private void cmdRefresh_Click(object sender, EventArgs e)
+        {
+            ShowData();
+        }
+
+        private void cmdQuit_Click(object sender, EventArgs e)
+        {
+            Dispose();
+        }
+    }
+}
