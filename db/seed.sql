@@ -123,3 +123,8 @@ INSERT INTO "LoaiThuChi" ("Id", "Ten", "ThuTu", "Active") VALUES
 -- The signatures printed on vouchers (PrintReport reads them from the branch).
 UPDATE "ChiNhanh" SET "DiaChi" = '1 Đường Chính', "GiamDoc" = 'Giám đốc', "KeToanTruong" = 'Kế toán trưởng', "ThuQuy" = 'Thủ quỹ'
 WHERE "Id" = 1;
+
+-- The stock receipt and issue forms (opened from the supplier debt report); Ids follow on from the identity.
+INSERT INTO "ChucNang" ("Ma", "Ten", "NhomChucNang_Id", "ThuTu", "HienThi") VALUES
+    ('NHAP_KHO', 'Nhập kho', 2, 4, TRUE),
+    ('XUAT_KHO', 'Xuất kho', 2, 5, TRUE);
