@@ -100,20 +100,20 @@ namespace WIN_PROJECT._PELTETO
             this.panelDetails.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelDetails.Location = new System.Drawing.Point(0, 25);
             this.panelDetails.Name = "panelDetails";
-            this.panelDetails.Size = new System.Drawing.Size(560, 290);
+            this.panelDetails.Size = new System.Drawing.Size(560, 285);
             this.panelDetails.TabIndex = 1;
             // 
             // lblChungTu
             // 
             this.lblChungTu.AutoSize = true;
-            this.lblChungTu.Location = new System.Drawing.Point(12, 38);
+            this.lblChungTu.Location = new System.Drawing.Point(12, 16);
             this.lblChungTu.Name = "lblChungTu";
             this.lblChungTu.TabIndex = 0;
             this.lblChungTu.Text = "Chứng từ:";
             // 
             // txtChungTu
             // 
-            this.txtChungTu.Location = new System.Drawing.Point(110, 35);
+            this.txtChungTu.Location = new System.Drawing.Point(110, 13);
             this.txtChungTu.Name = "txtChungTu";
             this.txtChungTu.ReadOnly = true;
             this.txtChungTu.Size = new System.Drawing.Size(150, 20);
@@ -122,14 +122,14 @@ namespace WIN_PROJECT._PELTETO
             // lblKhachHang
             // 
             this.lblKhachHang.AutoSize = true;
-            this.lblKhachHang.Location = new System.Drawing.Point(275, 38);
+            this.lblKhachHang.Location = new System.Drawing.Point(275, 16);
             this.lblKhachHang.Name = "lblKhachHang";
             this.lblKhachHang.TabIndex = 2;
             this.lblKhachHang.Text = "Khách hàng:";
             // 
             // txtKhachHang
             // 
-            this.txtKhachHang.Location = new System.Drawing.Point(350, 35);
+            this.txtKhachHang.Location = new System.Drawing.Point(350, 13);
             this.txtKhachHang.Name = "txtKhachHang";
             this.txtKhachHang.ReadOnly = true;
             this.txtKhachHang.Size = new System.Drawing.Size(190, 20);
@@ -138,7 +138,7 @@ namespace WIN_PROJECT._PELTETO
             // lblBrandName
             // 
             this.lblBrandName.AutoSize = true;
-            this.lblBrandName.Location = new System.Drawing.Point(12, 65);
+            this.lblBrandName.Location = new System.Drawing.Point(12, 43);
             this.lblBrandName.Name = "lblBrandName";
             this.lblBrandName.TabIndex = 4;
             this.lblBrandName.Text = "Brand name:";
@@ -146,7 +146,7 @@ namespace WIN_PROJECT._PELTETO
             // cboBrandName
             // 
             this.cboBrandName.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboBrandName.Location = new System.Drawing.Point(110, 62);
+            this.cboBrandName.Location = new System.Drawing.Point(110, 40);
             this.cboBrandName.Name = "cboBrandName";
             this.cboBrandName.Size = new System.Drawing.Size(150, 21);
             this.cboBrandName.TabIndex = 5;
@@ -154,14 +154,14 @@ namespace WIN_PROJECT._PELTETO
             // lblSoDu
             // 
             this.lblSoDu.AutoSize = true;
-            this.lblSoDu.Location = new System.Drawing.Point(275, 65);
+            this.lblSoDu.Location = new System.Drawing.Point(275, 43);
             this.lblSoDu.Name = "lblSoDu";
             this.lblSoDu.TabIndex = 6;
             this.lblSoDu.Text = "Số dư:";
             // 
             // txtSoDu
             // 
-            this.txtSoDu.Location = new System.Drawing.Point(350, 62);
+            this.txtSoDu.Location = new System.Drawing.Point(350, 40);
             this.txtSoDu.Name = "txtSoDu";
             this.txtSoDu.ReadOnly = true;
             this.txtSoDu.Size = new System.Drawing.Size(190, 20);
@@ -170,14 +170,14 @@ namespace WIN_PROJECT._PELTETO
             // lblPhone
             // 
             this.lblPhone.AutoSize = true;
-            this.lblPhone.Location = new System.Drawing.Point(12, 92);
+            this.lblPhone.Location = new System.Drawing.Point(12, 70);
             this.lblPhone.Name = "lblPhone";
             this.lblPhone.TabIndex = 8;
             this.lblPhone.Text = "Số điện thoại:";
             // 
             // txtPhone
             // 
-            this.txtPhone.Location = new System.Drawing.Point(110, 89);
+            this.txtPhone.Location = new System.Drawing.Point(110, 67);
             this.txtPhone.Name = "txtPhone";
             this.txtPhone.Size = new System.Drawing.Size(430, 20);
             this.txtPhone.TabIndex = 9;
@@ -185,7 +185,7 @@ namespace WIN_PROJECT._PELTETO
             // lblNoiDung
             // 
             this.lblNoiDung.AutoSize = true;
-            this.lblNoiDung.Location = new System.Drawing.Point(12, 119);
+            this.lblNoiDung.Location = new System.Drawing.Point(12, 97);
             this.lblNoiDung.Name = "lblNoiDung";
             this.lblNoiDung.TabIndex = 10;
             this.lblNoiDung.Text = "Nội dung:";
@@ -194,7 +194,7 @@ namespace WIN_PROJECT._PELTETO
             // 
             this.txtNoiDung.Multiline = true;
             this.txtNoiDung.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            this.txtNoiDung.Location = new System.Drawing.Point(110, 116);
+            this.txtNoiDung.Location = new System.Drawing.Point(110, 94);
             this.txtNoiDung.Name = "txtNoiDung";
             this.txtNoiDung.Size = new System.Drawing.Size(430, 120);
             this.txtNoiDung.TabIndex = 11;
@@ -202,14 +202,14 @@ namespace WIN_PROJECT._PELTETO
             // lblNgayGui
             // 
             this.lblNgayGui.AutoSize = true;
-            this.lblNgayGui.Location = new System.Drawing.Point(12, 249);
+            this.lblNgayGui.Location = new System.Drawing.Point(12, 227);
             this.lblNgayGui.Name = "lblNgayGui";
             this.lblNgayGui.TabIndex = 12;
             this.lblNgayGui.Text = "Ngày gửi:";
             // 
             // txtNgayGui
             // 
-            this.txtNgayGui.Location = new System.Drawing.Point(110, 246);
+            this.txtNgayGui.Location = new System.Drawing.Point(110, 224);
             this.txtNgayGui.Name = "txtNgayGui";
             this.txtNgayGui.ReadOnly = true;
             this.txtNgayGui.Size = new System.Drawing.Size(150, 20);
@@ -218,14 +218,14 @@ namespace WIN_PROJECT._PELTETO
             // lblESMSID
             // 
             this.lblESMSID.AutoSize = true;
-            this.lblESMSID.Location = new System.Drawing.Point(275, 249);
+            this.lblESMSID.Location = new System.Drawing.Point(275, 227);
             this.lblESMSID.Name = "lblESMSID";
             this.lblESMSID.TabIndex = 14;
             this.lblESMSID.Text = "ESMSID:";
             // 
             // txtESMSID
             // 
-            this.txtESMSID.Location = new System.Drawing.Point(350, 246);
+            this.txtESMSID.Location = new System.Drawing.Point(350, 224);
             this.txtESMSID.Name = "txtESMSID";
             this.txtESMSID.ReadOnly = true;
             this.txtESMSID.Size = new System.Drawing.Size(190, 20);
@@ -234,14 +234,14 @@ namespace WIN_PROJECT._PELTETO
             // lblThongBaoLoi
             // 
             this.lblThongBaoLoi.AutoSize = true;
-            this.lblThongBaoLoi.Location = new System.Drawing.Point(12, 276);
+            this.lblThongBaoLoi.Location = new System.Drawing.Point(12, 254);
             this.lblThongBaoLoi.Name = "lblThongBaoLoi";
             this.lblThongBaoLoi.TabIndex = 16;
             this.lblThongBaoLoi.Text = "Thông báo lỗi:";
             // 
             // txtThongBaoLoi
             // 
-            this.txtThongBaoLoi.Location = new System.Drawing.Point(110, 273);
+            this.txtThongBaoLoi.Location = new System.Drawing.Point(110, 251);
             this.txtThongBaoLoi.Name = "txtThongBaoLoi";
             this.txtThongBaoLoi.ReadOnly = true;
             this.txtThongBaoLoi.Size = new System.Drawing.Size(430, 20);
@@ -251,7 +251,7 @@ namespace WIN_PROJECT._PELTETO
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(560, 315);
+            this.ClientSize = new System.Drawing.Size(560, 310);
             this.Controls.Add(this.panelDetails);
             this.Controls.Add(this.toolStripMenu);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

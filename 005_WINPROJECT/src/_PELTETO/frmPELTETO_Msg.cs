@@ -91,7 +91,7 @@ namespace WIN_PROJECT._PELTETO
 
         /// <summary>
         /// Shows a saved message: its brand name, send time, the gateway's id or error, the phone numbers of its
-        /// lines, the document they belong to, and the text.
+        /// lines, the document they belong to, and the text (no balance).
         /// </summary>
         private void ShowData(Guid id)
         {
@@ -103,6 +103,7 @@ namespace WIN_PROJECT._PELTETO
             cboBrandName.Items.Clear();
             cboBrandName.Items.Add(msg.BrandName ?? "");
             cboBrandName.SelectedIndex = 0;
+            txtSoDu.Text = "";
             txtNgayGui.Text = msg.NgayGui.ToString("dd/MM/yyyy HH:mm");
             txtESMSID.Text = msg.ESMSID;
             txtThongBaoLoi.Text = msg.ThongBaoLoi;
