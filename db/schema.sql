@@ -526,7 +526,7 @@ CREATE TABLE "GhiChuCongViec" (
     "NgayGui" timestamp NOT NULL,
     "NguoiNhan_Id" integer NOT NULL,
     "IsDaXem" boolean NOT NULL,
-    "NgayXem" timestamp NOT NULL,
+    "NgayXem" timestamp,
     "KetQuaXuLy_Id" integer NOT NULL,
     "NgayXuLy" timestamp,
     "IsHuy" boolean NOT NULL,

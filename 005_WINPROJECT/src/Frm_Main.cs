@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using WIN_PROJECT.Common.Sercuritys;
 using WIN_PROJECT.DoiTuongs;
@@ -6,6 +7,7 @@ using WIN_PROJECT.DungChung;
 using WIN_PROJECT.HangHoa;
 using WIN_PROJECT.HeThong;
 using WIN_PROJECT.HoaHong;
+using WIN_PROJECT.Inbox;
 using WIN_PROJECT.QuanLyLuong;
 using WIN_PROJECT.QuanLyLuongNew;
 using WIN_PROJECT.ThuChi;
@@ -46,6 +48,10 @@ namespace WIN_PROJECT
 
             mnuHoaHong.DropDownItems.Add("Cấu hình doanh số thưởng", null, (s, e) => Open(new Frm_CauHinhDoanhSo()));
 
+            ToolStripMenuItem mnuInbox = new ToolStripMenuItem("Hộp thư");
+            menuStrip1.Items.Insert(menuStrip1.Items.IndexOf(mnuHeThong), mnuInbox);
+            mnuInbox.DropDownItems.Add("Công việc đã gửi", null, (s, e) => ShowControl(new ctrCongViecDaGui()));
+
             mnuHeThong.DropDownItems.Add("Nhóm người dùng", null, (s, e) => Open(new Frm_NhomNguoiDung()));
             mnuHeThong.DropDownItems.Add("Phân quyền người dùng", null, (s, e) => Open(new Frm_PhanQuyenNguoiDung()));
             mnuHeThong.DropDownItems.Add("Phân quyền nhóm người dùng", null, (s, e) => Open(new Frm_PhanQuyenNhomNguoiDung()));
@@ -60,6 +66,17 @@ namespace WIN_PROJECT
         {
             try { frm.Show(); }
             catch (ObjectDisposedException) when (frm.IsDisposed) { }
+        }
+
+        /// <summary>
+        /// Fills the main window with a user control (the inbox lists), in place of the one shown before.
+        /// </summary>
+        private void ShowControl(UserControl ctr)
+        {
+            foreach (UserControl old in Controls.OfType<UserControl>().ToList()) old.Dispose();
+            ctr.Dock = DockStyle.Fill;
+            Controls.Add(ctr);
+            ctr.BringToFront();
         }
 
         private System.Windows.Forms.MenuStrip menuStrip1;

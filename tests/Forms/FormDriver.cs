@@ -53,9 +53,23 @@ namespace WIN_PROJECT.Tests.Forms
         public T Open<T>(string menu, string item) where T : Form
         {
             var before = Application.OpenForms.OfType<T>().ToList();
+            Click(menu, item);
+            return Application.OpenForms.OfType<T>().Except(before).Single();
+        }
+
+        // The main window shows the user control from its menu in its own client area. The window is shown first, as
+        // Program.Main runs it, so that the control is created and loads.
+        public T Show<T>(string menu, string item) where T : UserControl
+        {
+            _main.Show();
+            Click(menu, item);
+            return _main.Controls.OfType<T>().Single();
+        }
+
+        void Click(string menu, string item)
+        {
             var top = (ToolStripMenuItem)_main.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == menu);
             top.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
-            return Application.OpenForms.OfType<T>().Except(before).Single();
         }
 
         public static ToolStripItem Button(Form form, string name) => ((ToolStrip)Find(form, "toolStripMenu")).Items[name];

@@ -11,7 +11,7 @@ namespace WIN_PROJECT.Models.Base
         public DateTime NgayGui { get; set; }
         public int NguoiNhan_Id { get; set; }
         public bool IsDaXem { get; set; }
-        public DateTime NgayXem { get; set; }
+        public DateTime? NgayXem { get; set; }
         public int KetQuaXuLy_Id { get; set; }
         public DateTime? NgayXuLy { get; set; }
         public bool IsHuy { get; set; }
