@@ -169,7 +169,8 @@ namespace C1.Win.C1FlexGrid
         {
             get
             {
-                var c = List.Find(x => x.Prop != null && x.Name == name);
+                // Names are matched ignoring case, as the grid does ("Ghichu" finds the column GhiChu).
+                var c = List.Find(x => x.Prop != null && string.Equals(x.Name, name, StringComparison.OrdinalIgnoreCase));
                 if (c == null) throw new ArgumentException("No column named '" + name + "' in the grid.", nameof(name));
                 return c;
             }

@@ -16,6 +16,8 @@ namespace WIN_PROJECT.Tests.Forms
         readonly Timer _timer = new Timer { Interval = 50 };
         Form _answered, _main;
         public readonly List<string> Messages = new List<string>();
+        // Dialogs (pickers, the report viewer) that a step opens modally, each handed once to the action queued for its type.
+        readonly List<KeyValuePair<Type, Action<Form>>> _dialogs = new List<KeyValuePair<Type, Action<Form>>>();
 
         public FormDriver()
         {
@@ -23,6 +25,14 @@ namespace WIN_PROJECT.Tests.Forms
             {
                 // Mono's message box is a MessageBoxForm that paints its text itself (field msgbox_text). Every box is
                 // answered Yes: ShowConfirm's question is accepted, ShowWarning ignores the answer.
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && _dialogs.Any(d => d.Key == f.GetType()));
+                if (dialog != null)
+                {
+                    var act = _dialogs.First(d => d.Key == dialog.GetType());
+                    _dialogs.Remove(act);
+                    act.Value(dialog);
+                    return;
+                }
                 var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f != _answered);
                 if (box == null) return;
                 _answered = box;
@@ -31,6 +41,13 @@ namespace WIN_PROJECT.Tests.Forms
             };
             _timer.Start();
         }
+
+        // The next form of type T that shows is handed to the action (which closes it, as the user would).
+        public void OnDialog<T>(Action<T> act) where T : Form => _dialogs.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => act((T)f)));
+
+        // A form's own event handler, as its control raises it (grid cell buttons and cell edits).
+        public static void Raise(Form form, string handler, object sender, EventArgs e) =>
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new[] { sender, e });
 
         public static Control Find(Control parent, string name) => parent.Controls.Find(name, true).Single();
 

@@ -12,15 +12,10 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using PELTETO.Helper;
 using Microsoft.WindowsAPICodePack.Shell;
-using WIN_PROJECT.Common.Core;
 using WIN_PROJECT.Common.List;
 using WIN_PROJECT.Document;
-using WIN_PROJECT.KhachHang;
-using WIN_PROJECT.KhoHang.KiemTraNoHinh;
-using WIN_PROJECT.LSXDetail;
 using WIN_PROJECT.Models.Base;
 using WIN_PROJECT.Models.Enum;
-using WIN_PROJECT.Models.Mapping;
 using WIN_PROJECT.Services;
 using WIN_PROJECT.Untils;
 
@@ -475,7 +470,7 @@ namespace WIN_PROJECT.KhoHang
                     IsShowLSXChiTiet = chkIsShowLSXChiTiet.Checked,
 
                     DiaChiGiaoHang = cboDiaChiGiaoHang.Text.Trim(),
-                    DiaChiGiaoHang_Id = cboBoPhanGiaoHang.SelectedValue != null ? int.Parse(cboBoPhanGiaoHang.SelectedValue.ToString()) : 0,
+                    DiaChiGiaoHang_Id = cboDiaChiGiaoHang.SelectedValue != null ? int.Parse(cboDiaChiGiaoHang.SelectedValue.ToString()) : 0,
                     BoPhanGiaoHang = cboBoPhanGiaoHang.Text.Trim(),
 
                     NguoiDatHang = txtNguoiDat.Text.Trim(),

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using WIN_PROJECT.Document;
 using WIN_PROJECT.Models.Base;
@@ -9,26 +11,131 @@ using WIN_PROJECT.Models.Enum;
 using WIN_PROJECT.Common.Language;
 using WIN_PROJECT.Services;
 using WIN_PROJECT.Common.Response;
+using WIN_PROJECT.Common.List;
 using C1.Win.C1FlexGrid;
 using WIN_PROJECT.Untils;
 using WIN_PROJECT.Common.Sercuritys;
-using WIN_PROJECT.Common.Enum;
-using WIN_PROJECT.Common.SystemParams;
-using WIN_PROJECT.Printer;
 using WIN_PROJECT.HangHoa;
 using C1.Win.C1Input;
-using WIN_PROJECT.TaiChinh;
-using WIN_PROJECT.Utils;
 using Microsoft.WindowsAPICodePack.Dialogs;
-using WIN_PROJECT.Models.Other;
 using PELTETO.Helper;
-using WIN_PROJECT.SanXuat;
-using WIN_PROJECT.Helper;
 
 namespace WIN_PROJECT.KhoHang
 {
     public partial class Frm_DeNghi : BaseForm
     {
+        #region Form
+        private readonly string cFrm_BaseMaChucNang = "DE_NGHI";
+        private DeNghi DeNghiModel;
+        private BindingList<ViewDeNghiChiTiet> dataSource = new SortableBindingList<ViewDeNghiChiTiet>();
+        private bool _EnableControl;
+        private CancellationTokenSource _cts;
+        private string strFilterCode = "", strFilterName = "";
+        private DeNghiService _DeNghiService = new DeNghiService();
+        private DoiTuongService _DoiTuongService = new DoiTuongService();
+        private BaoGiaService _BaoGiaService = new BaoGiaService();
+        private ChatLieuService _ChatLieuService = new ChatLieuService();
+
+        public Frm_DeNghi()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Reads the user's rights on the form's code, then opens the request as the caller asked:
+        /// a new one (ADD), a new one copied from the quotations in cFrm_GuidDH_List (COPY), or the
+        /// saved request cFrm_Guid, ready to edit (EDIT) or to view.
+        /// </summary>
+        private void Frm_DeNghi_Load(object sender, EventArgs e)
+        {
+            cFrm_MaChucNang = !string.IsNullOrEmpty(cFrm_MaChucNang) ? cFrm_MaChucNang : cFrm_BaseMaChucNang;
+            GetQuyenNguoiDung();
+            if (!isXem)
+            {
+                ShowWarning(GetLanguage(LangConfigType.NOT_HAVE_ACCESS));
+                Dispose();
+                return;
+            }
+            isLoaded = false;
+            WList.DataSource = dataSource;
+            FormatGrid();
+            EnableControl = true;
+            if ((cFrm_Task == FormTask.ADD || cFrm_Task == FormTask.COPY) && isThem)
+            {
+                cmdAdd_Click(sender, e);
+                if (cFrm_Task == FormTask.COPY) ShowCopyTo(cFrm_GuidDH_List);
+            }
+            else if (ShowData(cFrm_Guid) && cFrm_Task == FormTask.EDIT)
+                cmdEdit_Click(sender, e);
+            isLoaded = true;
+        }
+
+        /// <summary>
+        /// The refresh button reloads the form as its Load does.
+        /// </summary>
+        private void Frm_HoaDonBanHang_Load(object sender, EventArgs e)
+        {
+            Frm_DeNghi_Load(sender, e);
+        }
+
+        /// <summary>
+        /// The lines grid shows what is typed on a line; the production-order fields (LSX_*) and the
+        /// ids stay bound but hidden. The material and printer-type cells carry the picker button
+        /// that WList_CellButtonClick opens.
+        /// </summary>
+        private void FormatGrid()
+        {
+            foreach (Column col in WList.Cols)
+                if (col.Name.StartsWith("LSX_") || col.Name == "LineNo" || col.Name == "Id" || col.Name.EndsWith("_Id")) col.Visible = false;
+            foreach (var name in new[] { "SoThuTu", "TenChatLieu", "SoM2", "SoLuongXuatKho", "SoLuongConLai", "IsInHoanTat", "TenNhanVienHoanTat", "ThoiGianHoanTat", "IsDaKiemHang", "TenNhanVienKiemHang", "ThoiGianKiemHang" })
+                WList.Cols[name].AllowEditing = false;
+            WList.Cols["MaChatLieu"].ComboList = "...";
+            WList.Cols["TenLoaiMayIn"].ComboList = "...";
+            WList.Cols["TenChatLieu"].Width = 250;
+            WList.Cols["NoiDungIn"].Width = 200;
+        }
+
+        /// <summary>
+        /// Fills the summary grid: the lines merged as the summary print merges them (same material,
+        /// size and unit price), their quantities, areas and amounts added up.
+        /// </summary>
+        private void TaoHangMucTongHop()
+        {
+            var tongHop = dataSource.GroupBy(x => new { x.ChatLieu_Id, x.TenChatLieu, x.KhoIn, x.ChieuDai, x.DonGia })
+                .Select((g, i) => new ViewDeNghiChiTiet
+                {
+                    Id = Guid.NewGuid(),
+                    SoThuTu = i + 1,
+                    ChatLieu_Id = g.Key.ChatLieu_Id,
+                    MaChatLieu = g.First().MaChatLieu,
+                    TenChatLieu = g.Key.TenChatLieu,
+                    KhoIn = g.Key.KhoIn,
+                    ChieuDai = g.Key.ChieuDai,
+                    TinhDonGiaTheoM2 = g.First().TinhDonGiaTheoM2,
+                    DonGia = g.Key.DonGia,
+                    SoLuong = g.Sum(x => x.SoLuong),
+                    SoM2 = g.Sum(x => x.SoM2),
+                    TienHang = g.Sum(x => x.TienHang),
+                    TienThue = g.Sum(x => x.TienThue),
+                    ThanhTien = g.Sum(x => x.ThanhTien),
+                    GhiChu = "",
+                    NoiDungIn = "",
+                    GiaCong = ""
+                }).ToList();
+            WListTongHop.DataSource = new SortableBindingList<ViewDeNghiChiTiet>(tongHop);
+            FormatGridTongHop();
+        }
+
+        /// <summary>
+        /// Picks the job folder that is saved with the request.
+        /// </summary>
+        private void cmdChoosePath_Click(object sender, EventArgs e)
+        {
+            using (var dialog = new FolderBrowserDialog { SelectedPath = txtDuongDanThuMuc.Text })
+                if (dialog.ShowDialog() == DialogResult.OK) txtDuongDanThuMuc.Text = dialog.SelectedPath;
+        }
+        #endregion
+
         #region Format Grid
         /// <summary>
         /// Sets up the summary grid. Columns hidden here still stay bound and readable through
