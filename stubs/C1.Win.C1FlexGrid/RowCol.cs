@@ -165,11 +165,11 @@ namespace C1.Win.C1FlexGrid
 
         public override int Count => List.Count;
         public Column this[int index] => List[index];
-        /// <summary>A column by name, whatever its case (the program reads "Ghichu" from the column GhiChu).</summary>
         public Column this[string name]
         {
             get
             {
+                // Names are matched ignoring case, as the grid does ("Ghichu" finds the column GhiChu).
                 var c = List.Find(x => x.Prop != null && string.Equals(x.Name, name, StringComparison.OrdinalIgnoreCase));
                 if (c == null) throw new ArgumentException("No column named '" + name + "' in the grid.", nameof(name));
                 return c;
