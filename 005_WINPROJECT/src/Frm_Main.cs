@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using WIN_PROJECT.BaoCao;
 using WIN_PROJECT.Common.Sercuritys;
 using WIN_PROJECT.DoiTuongs;
 using WIN_PROJECT.DungChung;
@@ -8,6 +9,7 @@ using WIN_PROJECT.HangHoa;
 using WIN_PROJECT.HeThong;
 using WIN_PROJECT.HoaHong;
 using WIN_PROJECT.Inbox;
+using WIN_PROJECT.KhoHang;
 using WIN_PROJECT.QuanLyLuong;
 using WIN_PROJECT.QuanLyLuongNew;
 using WIN_PROJECT.ThuChi;
@@ -37,6 +39,9 @@ namespace WIN_PROJECT
             mnuHangHoa.DropDownItems.Add("Loại ghi chú thu chi", null, (s, e) => Open(new Frm_LoaiGhiChuThuChi()));
             mnuHangHoa.DropDownItems.Add("Loại máy in", null, (s, e) => Open(new Frm_LoaiMayIn()));
             mnuHangHoa.DropDownItems.Add("Loại nhân viên", null, (s, e) => Open(new Frm_LoaiNhanVien()));
+            mnuHangHoa.DropDownItems.Add("Phiếu giao hàng", null, (s, e) => Open(new Frm_GiaoHangList()));
+            mnuHangHoa.DropDownItems.Add("Danh sách giao hàng chi tiết", null, (s, e) => Open(new Frm_DanhSachGiaoHangChiTiet()));
+            mnuHangHoa.DropDownItems.Add("Khách trả hàng", null, (s, e) => Open(new Frm_KhachTraHang()));
 
             mnuThuChi.DropDownItems.Add("Phiếu thu, chi, báo có, báo nợ", null, (s, e) => Open(new Frm_ChungTuQuy()));
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ công nợ khách hàng", null, (s, e) => Open(new Frm_SoDuDauKyCongNoKhachHang()));

@@ -70,6 +70,17 @@ namespace WIN_PROJECT.Tests.Forms
                 Assert.Equal(200, GiaoHang(gh.Id).DaThanhToan);
                 Assert.Equal(new[] { 200m }, service.GetListChungTuQuyChiTiet_ChungTuThamChieu_Id(gh.Id).ObjectValue.Select(x => x.SoTien));
 
+                // Printed as a Phiếu thu of the voucher's total.
+                List<string> parameters = null;
+                d.OnDialog<BaoCao.Frm_ViewReport>(v =>
+                {
+                    parameters = v.Controls.OfType<CrystalDecisions.Windows.Forms.CrystalReportViewer>().Single().Controls.OfType<ListBox>().Single().Items.Cast<string>().ToList();
+                    v.Close();
+                });
+                FormDriver.Button(f, "cmdPrint").PerformClick();
+                Assert.Contains("RTieuDe = PHIẾU THU", parameters);
+                Assert.Contains("RSoChungTu = " + ctq.SoChungTu, parameters);
+
                 FormDriver.Button(f, "cmdEdit").PerformClick();
                 f.WList.Rows.Cast<Row>().Skip(1).Single(r => (decimal)r["SoTien"] == 200)["SoTien"] = 300m;
                 FormDriver.Button(f, "cmdSave").PerformClick();

@@ -19,6 +19,7 @@ namespace WIN_PROJECT.Tests.Forms
         public readonly List<string> Messages = new List<string>();
         // Dialogs (pickers, the report viewer) that a step opens modally, each handed once to the action queued for its type.
         readonly List<KeyValuePair<Type, Action<Form>>> _dialogs = new List<KeyValuePair<Type, Action<Form>>>();
+        readonly HashSet<Form> _handed = new HashSet<Form>();
 
         public FormDriver()
         {
@@ -26,12 +27,14 @@ namespace WIN_PROJECT.Tests.Forms
             {
                 // Mono's message box is a MessageBoxForm that paints its text itself (field msgbox_text). Every box is
                 // answered Yes: ShowConfirm's question is accepted, ShowWarning ignores the answer.
-                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && _dialogs.Any(d => d.Key == f.GetType()));
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !_handed.Contains(f) && _dialogs.Any(d => d.Key == f.GetType()));
                 if (dialog != null)
                 {
                     var act = _dialogs.First(d => d.Key == dialog.GetType());
                     _dialogs.Remove(act);
-                    act.Value(dialog);
+                    _handed.Add(dialog);
+                    // Run from the dialog's own loop once the tick is over, so the action may open further dialogs.
+                    dialog.BeginInvoke(act.Value, dialog);
                     return;
                 }
                 var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f != _answered);

@@ -13,7 +13,8 @@ namespace WIN_PROJECT.Tests.Forms
     [Collection("Forms")]
     public class SmsDialogTests
     {
-        // A customer with two phone numbers and a request of theirs.
+        // A customer with two phone numbers and a request of theirs, of a day of its own: its number, not in the
+        // program's form, would break the numbering of the day's requests.
         static DeNghi Request()
         {
             using (var db = new QUARIRELEntities())
@@ -21,7 +22,7 @@ namespace WIN_PROJECT.Tests.Forms
                 var kh = db.DoiTuongs.Add(new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + Guid.NewGuid().ToString("N").Substring(0, 8),
                     Ten = "Công ty Ánh Dương", DienThoai = "0901234567", DienThoai2 = "0912345678", HienThi = true, ChiNhanh_Id = 1, NguoiTao_Id = 1, NguoiSua_Id = 1 });
                 db.SaveChanges();
-                var dn = db.DeNghis.Add(new DeNghi { Id = Guid.NewGuid(), SoChungTu = "DN" + Guid.NewGuid().ToString("N").Substring(0, 6), NgayChungTu = DateTime.Today,
+                var dn = db.DeNghis.Add(new DeNghi { Id = Guid.NewGuid(), SoChungTu = "DN" + Guid.NewGuid().ToString("N").Substring(0, 6), NgayChungTu = new DateTime(2030, 1, 15),
                     KhachHang_Id = kh.Id, ChiNhanh_Id = 1, NguoiTao_Id = 1, NguoiSua_Id = 1 });
                 db.SaveChanges();
                 return dn;

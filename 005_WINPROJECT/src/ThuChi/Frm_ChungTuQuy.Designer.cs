@@ -45,6 +45,8 @@ namespace WIN_PROJECT.ThuChi
             this.sepDel = new System.Windows.Forms.ToolStripSeparator();
             this.cmdRefresh = new System.Windows.Forms.ToolStripButton();
             this.sepRefresh = new System.Windows.Forms.ToolStripSeparator();
+            this.cmdPrint = new System.Windows.Forms.ToolStripButton();
+            this.sepPrint = new System.Windows.Forms.ToolStripSeparator();
             this.cmdQuit = new System.Windows.Forms.ToolStripButton();
             this.panelInfo = new System.Windows.Forms.Panel();
             this.label1 = new System.Windows.Forms.Label();
@@ -97,6 +99,8 @@ namespace WIN_PROJECT.ThuChi
             this.sepDel,
             this.cmdRefresh,
             this.sepRefresh,
+            this.cmdPrint,
+            this.sepPrint,
             this.cmdQuit});
             this.toolStripMenu.Location = new System.Drawing.Point(0, 0);
             this.toolStripMenu.Name = "toolStripMenu";
@@ -207,6 +211,18 @@ namespace WIN_PROJECT.ThuChi
             // 
             this.sepRefresh.Name = "sepRefresh";
             this.sepRefresh.Size = new System.Drawing.Size(6, 25);
+            // 
+            // cmdPrint
+            // 
+            this.cmdPrint.Name = "cmdPrint";
+            this.cmdPrint.Size = new System.Drawing.Size(60, 22);
+            this.cmdPrint.Text = "In phiếu";
+            this.cmdPrint.Click += new System.EventHandler(this.cmdPrint_Click);
+            // 
+            // sepPrint
+            // 
+            this.sepPrint.Name = "sepPrint";
+            this.sepPrint.Size = new System.Drawing.Size(6, 25);
             // 
             // cmdQuit
             // 
@@ -492,6 +508,8 @@ namespace WIN_PROJECT.ThuChi
         private System.Windows.Forms.ToolStripSeparator sepDel;
         private System.Windows.Forms.ToolStripButton cmdRefresh;
         private System.Windows.Forms.ToolStripSeparator sepRefresh;
+        private System.Windows.Forms.ToolStripButton cmdPrint;
+        private System.Windows.Forms.ToolStripSeparator sepPrint;
         private System.Windows.Forms.ToolStripButton cmdQuit;
         private System.Windows.Forms.Panel panelInfo;
         private System.Windows.Forms.Label label1;

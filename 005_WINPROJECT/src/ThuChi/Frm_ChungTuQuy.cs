@@ -22,7 +22,7 @@ namespace WIN_PROJECT.ThuChi
     /// optionally against a document (ThamChieu_Id): a delivery note, a goods receipt, a payroll
     /// or an advance line, which ChungTuQuyService settles when the voucher is saved. Callers open
     /// a saved voucher through cFrm_Guid and cFrm_Task, or start a new one through the public
-    /// cmdAdd_* handlers and write the lines into WList themselves.
+    /// cmdAdd_* handlers and write the lines into WList themselves. Printed through PrintReport.
     /// </summary>
     public partial class Frm_ChungTuQuy : BaseForm
     {
@@ -68,6 +68,7 @@ namespace WIN_PROJECT.ThuChi
                 cmdEdit.Enabled = value && isSua;
                 cmdDel.Enabled = value && isXoa;
                 cmdRefresh.Enabled = value;
+                cmdPrint.Enabled = value;
                 cmdQuit.Enabled = value;
                 cmdSave.Enabled = !value;
                 cmdUnSave.Enabled = !value;
@@ -329,6 +330,24 @@ namespace WIN_PROJECT.ThuChi
         private void cmdRefresh_Click(object sender, EventArgs e)
         {
             if (cFrm_Guid != Guid.Empty) ShowData(cFrm_Guid);
+        }
+
+        /// <summary>
+        /// Prints a saved receipt or credit note as a Phiếu thu, a payment or debit note as a Phiếu chi;
+        /// a bank's name makes it the bank note of that kind. The user prints it as its maker.
+        /// </summary>
+        private void cmdPrint_Click(object sender, EventArgs e)
+        {
+            if (cFrm_Guid == Guid.Empty || ChungTuQuyModel == null) return;
+            string tenNganHang = ChungTuQuyModel.NganHang_Id > 0 ? cboNganHang.Text : "";
+            var print = new BaoCao.PrintReport();
+            Cursor = Cursors.WaitCursor;
+            var response = _LoaiCTQ == LoaiCTQ.PhieuThu || _LoaiCTQ == LoaiCTQ.BaoCo
+                ? print.PrintPhieuThu(Session.currentNhanVien.Ten, ChungTuQuyModel.ChiNhanh_Id.Value, ChungTuQuyModel, tenNganHang)
+                : print.PrintPhieuChi(Session.currentNhanVien.Ten, ChungTuQuyModel.ChiNhanh_Id.Value, ChungTuQuyModel, tenNganHang);
+            Cursor = Cursors.Default;
+            if (!CheckResultIsSuccess(response))
+                ShowWarning(string.IsNullOrEmpty(response.Description) ? "Có lỗi xảy ra!" : response.Description);
         }
 
         private void cmdQuit_Click(object sender, EventArgs e)
