@@ -159,5 +159,88 @@ namespace WIN_PROJECT.Tests.Forms
                 using (var db = new QUARIRELEntities()) Assert.Equal(0, db.GiaoHangs.Single(x => x.Id == gh.Id).DaTraHang);
             }
         }
+
+        static GiaoHang Saved(int khachHang, DateTime ngay)
+        {
+            var gh = new GiaoHang { Id = Guid.NewGuid(), SoChungTu = "GH-" + So(), NgayChungTu = ngay, KhachHang_Id = khachHang, NhanVien_Id = 1, ThanhTien = 500000, DaThanhToan = 0, DaTraHang = 0, ChiNhanh_Id = 1 };
+            var line = new GiaoHangChiTiet { Id = Guid.NewGuid(), NgayThang = ngay, GiaoHang_Id = gh.Id, ChatLieu_Id = ChatLieu(250000), SoLuong = 2, SoLuongDaTraLai = 0, DonGia = 250000,
+                TienHang = 500000, ThanhTien = 500000, DeNghi_Id = Guid.Empty, DeNghiChiTiet_Id = Guid.Empty, ChiNhanh_Id = 1, GhiChu = "", NoiDungIn = "", GiaCong = "" };
+            ServiceAssert.Ok(new GiaoHangService().InsertGiaoHang(gh, new List<GiaoHangChiTiet> { line }));
+            return gh;
+        }
+
+        // The note's Thanh toán menu: a receipt started from the note and saved, then a receipt line of the customer
+        // that references nothing, linked to the note through the picker; both are listed under the note.
+        [Fact]
+        public void Payments_AReceiptMadeFromTheNoteAndALinkedReceiptLine_AreCountedAsPaid()
+        {
+            int kh = ChungTuQuyFormTests.KhachHang();
+            var gh = Saved(kh, new DateTime(2032, 9, 1));
+            var ctq = new ChungTuQuy { Id = Guid.NewGuid(), LoaiChungTuQuy = 0, NganHang_Id = 0, SoChungTu = "PT-" + So(), NgayChungTu = gh.NgayChungTu, ChiNhanh_Id = 1, SoTien = 100000 };
+            ServiceAssert.Ok(new ChungTuQuyService().InsertChungTuQuy(ctq, new List<ChungTuQuyChiTiet> { new ChungTuQuyChiTiet { Id = Guid.NewGuid(), ChungTuQuy_Id = ctq.Id,
+                NgayThang = gh.NgayChungTu.Value, DoiTuong_Id = kh, LoaiThuChi_Id = "THU_CONGNO", SoTien = 100000, ChiNhanh_Id = 1 } }));
+            Func<decimal?> daThanhToan = () => new GiaoHangService().GetGiaoHangById(gh.Id).ObjectValue.DaThanhToan;
+            using (var d = new FormDriver())
+            {
+                Assert.True(d.Login("admin", "admin"));
+                var g = new Frm_GiaoHang { cFrm_Guid = gh.Id };
+                g.Show();
+                var thanhToan = (ToolStripDropDownButton)FormDriver.Button(g, "cmdUpdateDaThanhToan");
+
+                thanhToan.DropDownItems["mnuLapPhieuThu"].PerformClick();
+                var phieuThu = Application.OpenForms.OfType<ThuChi.Frm_ChungTuQuy>().Single();
+                var row = phieuThu.WList.Rows[phieuThu.WList.Rows.Count - 1];
+                Assert.Equal((gh.Id, 500000m), ((Guid)row["ThamChieu_Id"], (decimal)row["SoTien"]));
+                row["SoTien"] = 200000m;
+                FormDriver.Button(phieuThu, "cmdSave").PerformClick();
+                Assert.Empty(d.Messages);
+                Assert.Equal(200000, daThanhToan());
+
+                d.OnDialog<ThuChi.Frm_ChonChungTuQuyChiTietChuaThamChieu>(p =>
+                {
+                    var lines = Field<C1FlexGrid>(p, "WList");
+                    Assert.Equal(2, lines.Rows.Count);
+                    lines[1, "Chon"] = true;
+                    Field<Button>(p, "cmdChon").PerformClick();
+                });
+                thanhToan.DropDownItems["mnuThamChieuPhieuThu"].PerformClick();
+                Assert.Equal(300000, daThanhToan());
+                Assert.Equal(200000m, Field<C1.Win.C1Input.C1NumericEdit>(g, "txtTongConNo").Value);
+
+                FormDriver.Raise(g, "cmdUpdateDaThanhToan_DropDownOpening", thanhToan, EventArgs.Empty);
+                Assert.Equal(2, ((ToolStripMenuItem)thanhToan.DropDownItems["mnuDSPT"]).DropDownItems.Count);
+            }
+        }
+
+        // Hàng hóa → Danh sách giao hàng chi tiết: the lines of the customer's notes, by the customer and the dates; a
+        // line opens its note.
+        [Fact]
+        public void DanhSachGiaoHangChiTiet_FindsTheLinesOfTheCustomersNote_AndOpensIt()
+        {
+            int kh = ChungTuQuyFormTests.KhachHang();
+            var ngay = new DateTime(2032, 10, 1);
+            var gh = Saved(kh, ngay);
+            using (var d = new FormDriver())
+            {
+                Assert.True(d.Login("admin", "admin"));
+                var f = d.Open<BaoCao.Frm_DanhSachGiaoHangChiTiet>("Hàng hóa", "Danh sách giao hàng chi tiết");
+                d.OnDialog<DoiTuongs.Frm_ChonDoiTuong>(p =>
+                {
+                    Field<TextBox>(p, "txtTimKiem").Text = new DoiTuongService().GetKhachHangById(kh).ObjectValue.MaDoiTuong;
+                    Field<Button>(p, "cmdChon").PerformClick();
+                });
+                Field<Button>(f, "cmdChonKH").PerformClick();
+                Field<DateTimePicker>(f, "txtTuNgay").Value = ngay;
+                Field<DateTimePicker>(f, "txtDenNgay").Value = ngay;
+                FormDriver.Button(f, "cmdRefresh").PerformClick();
+                var grid = Field<C1FlexGrid>(f, "WList");
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.Equal((gh.SoChungTu, 500000m), ((string)grid[1, "SoChungTu"], (decimal)grid[1, "ThanhTienDetails"]));
+
+                grid.Row = 1;
+                FormDriver.Raise(f, "WList_DoubleClick", grid, EventArgs.Empty);
+                Assert.Equal(gh.SoChungTu, Field<TextBox>(Application.OpenForms.OfType<Frm_GiaoHang>().Single(), "txtSoChungTu").Text);
+            }
+        }
     }
 }
