@@ -177,7 +177,7 @@ namespace C1 {
 		/// on arrayIndex is enforced only when something is copied, which lets an empty copy target
 		/// index == Length.
 		/// </summary>
-		internal static void CheckCopyToArgs(Array array, int arrayIndex, int actualCount) {
+		internal static void CheckCopyToArgs(this Array array, int arrayIndex, int actualCount) {
 			Argument.NotNull(array, "array");
 			Argument.NotLess(arrayIndex, 0, "arrayIndex");
 

@@ -558,7 +558,7 @@ namespace C1.LiveLinq.Indexing
 
 		internal virtual Subindex<T, TKey2> BuildSubindex<TKey2>(IndexDefinition<T> parent, Function<T, TKey2> keySelector, IndexingAlgorithm algorithm, bool keyIsUnique, global::System.Globalization.CultureInfo locale)
 		{
-			throw global::C1.LiveLinq.Error.NoImplementation(this.Algorithm.SupportsSubindexes);
+			throw global::C1.Error.NoImplementation(this.Algorithm.SupportsSubindexes);
 		}
 		internal virtual Subindex<T, TKey2> AddSubindex<TKey2>(IndexDefinition<T> parent, Function<T, TKey2> keySelector, bool onlyOnce, IndexingAlgorithm algorithm, bool keyIsUnique, global::System.Globalization.CultureInfo locale, out bool wasCreated)
 		{
@@ -624,7 +624,7 @@ namespace C1.LiveLinq.Indexing
 		}
 		internal virtual bool DestroySubindex(Subindex<T> definition)
 		{
-			throw global::C1.LiveLinq.Error.NoImplementation(this.Algorithm.SupportsSubindexes);
+			throw global::C1.Error.NoImplementation(this.Algorithm.SupportsSubindexes);
 		}
 		internal bool IsRoot =>
 			this.Root == this;

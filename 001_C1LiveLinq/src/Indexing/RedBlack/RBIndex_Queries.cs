@@ -1307,9 +1307,7 @@ namespace C1.LiveLinq.Indexing.RedBlack
 
                 public RangeJoinQuery(TreeBase<TKey> index, IEnumerable<T2> source, Func<T2, TKey> keySelector, JoinOptions<T, T2, TResult> options)
                 {
-                    // The check reads the _options field before the assignment below, while it is
-                    // still null.
-                    if (_options.KeyOrder != C1.LiveLinq.Order.Unordered)
+                    if (options.KeyOrder != C1.LiveLinq.Order.Unordered)
                         throw new NotSupportedException(EMIndexing.RangeJoin_OrderingNotSupported);
                     _index = index;
                     _keySelector = keySelector;

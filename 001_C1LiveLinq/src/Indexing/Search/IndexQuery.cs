@@ -46,7 +46,7 @@ namespace C1.LiveLinq.Indexing.Search
 			return new BoxedGroupingQuery(GroupByKey());
 		}
 
-		sealed class BoxedGroupingQuery : GroupingQuery<T>
+		sealed class BoxedGroupingQuery : GroupingQuery<T>, IEnumerable
 		{
 			private readonly GroupingQuery<TKey, T> _source;
 			private ResultOrder<IndexedGroup<T>> _order;

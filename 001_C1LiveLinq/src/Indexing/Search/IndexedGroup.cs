@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using C1.LiveLinq.DataStructures;
-using C1.LiveLinq.Operators;
 using System.Linq.Expressions;
 using C1.LiveLinq.Expressions;
 using SmartAssembly.Attributes;

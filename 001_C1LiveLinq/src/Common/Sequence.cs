@@ -1,0 +1,179 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Text;
+
+namespace C1.LiveLinq
+{
+	/// <summary>
+	/// Helpers over sequences that the indexes use.
+	/// </summary>
+	internal static class Sequence
+	{
+		/// <summary>
+		/// A sequence enumerated more than once is materialized first, unless it is a collection
+		/// already (enumerating it again costs nothing then).
+		/// </summary>
+		public static IEnumerable<T> CacheIfQuery<T>(IEnumerable<T> source)
+		{
+			if (source is ICollection<T> || source is ICollection)
+				return source;
+			return source.ToList();
+		}
+
+		/// <summary>
+		/// A sequence whose enumerator comes from the factory, called each time the sequence is
+		/// enumerated.
+		/// </summary>
+		public static IEnumerable<T> MakeEnumerable<T>(Func<IEnumerator<T>> enumeratorFactory)
+		{
+			return new FuncEnumerable<T>(enumeratorFactory);
+		}
+
+		private sealed class FuncEnumerable<T> : IEnumerable<T>
+		{
+			private readonly Func<IEnumerator<T>> _factory;
+
+			public FuncEnumerable(Func<IEnumerator<T>> factory)
+			{
+				_factory = factory;
+			}
+
+			public IEnumerator<T> GetEnumerator()
+			{
+				return _factory();
+			}
+
+			IEnumerator IEnumerable.GetEnumerator()
+			{
+				return GetEnumerator();
+			}
+		}
+
+		/// <summary>
+		/// Stable sort by the comparer: items that compare equal keep their order.
+		/// </summary>
+		public static IEnumerable<T> OrderBy<T>(this IEnumerable<T> source, IComparer<T> comparer)
+		{
+			return Enumerable.OrderBy(source, x => x, comparer);
+		}
+
+		/// <summary>
+		/// True when the source declares (through IOrderedSequence) that its first order key is
+		/// the given key selector in the given direction, so sorting it again can be skipped.
+		/// </summary>
+		public static bool IsOrderedSequence<T, TKey>(IEnumerable<T> source, Expression<Func<T, TKey>> keySelector, bool ascending)
+		{
+			var ordered = source as IOrderedSequence<T>;
+			if (ordered == null || ordered.Order == null || ordered.Order.Keys.Count == 0)
+				return false;
+			var first = ordered.Order.Keys[0];
+			return first.Ascending == ascending && SameMemberPath(first.KeySelector, keySelector);
+		}
+
+		/// <summary>
+		/// Two key selectors are taken as the same when they are one object, or when both read
+		/// the same chain of members from their parameter (x => x.A.B against y => y.A.B).
+		/// </summary>
+		private static bool SameMemberPath(LambdaExpression a, LambdaExpression b)
+		{
+			if (a == b)
+				return true;
+			if (a.Parameters.Count != 1 || b.Parameters.Count != 1 || a.Parameters[0].Type != b.Parameters[0].Type)
+				return false;
+			Expression x = a.Body, y = b.Body;
+			while (x is MemberExpression && y is MemberExpression)
+			{
+				var mx = (MemberExpression)x;
+				var my = (MemberExpression)y;
+				if (mx.Member != my.Member)
+					return false;
+				x = mx.Expression;
+				y = my.Expression;
+			}
+			return x == a.Parameters[0] && y == b.Parameters[0];
+		}
+	}
+
+	internal static class SequenceExtensions
+	{
+		/// <summary>
+		/// Joins the texts of the items with the separator.
+		/// </summary>
+		public static string ConcatString<T>(this IEnumerable<T> source, Func<T, string> toString, string separator)
+		{
+			var builder = new StringBuilder();
+			foreach (var item in source)
+			{
+				if (builder.Length > 0)
+					builder.Append(separator);
+				builder.Append(toString(item));
+			}
+			return builder.ToString();
+		}
+	}
+
+	/// <summary>
+	/// Enumerator over a single item.
+	/// </summary>
+	internal sealed class OnceEnumerator<T> : IEnumerator<T>
+	{
+		private readonly T _item;
+		private int _state;
+
+		public OnceEnumerator(T item)
+		{
+			_item = item;
+		}
+
+		public T Current
+		{
+			get { return _item; }
+		}
+
+		object IEnumerator.Current
+		{
+			get { return _item; }
+		}
+
+		public bool MoveNext()
+		{
+			return ++_state == 1;
+		}
+
+		public void Reset()
+		{
+			_state = 0;
+		}
+
+		public void Dispose()
+		{
+		}
+	}
+
+	/// <summary>
+	/// Casts of untyped keys (given through the object-keyed scanner interface) to an index's key
+	/// type.
+	/// </summary>
+	internal static class KeyCastExtensions
+	{
+		/// <summary>
+		/// Null stays null (or the default of a value type key); a key of another type throws
+		/// InvalidCastException.
+		/// </summary>
+		public static TKey CastKey<TKey>(this object key)
+		{
+			if (key == null)
+				return default(TKey);
+			return (TKey)key;
+		}
+
+		public static IEnumerable<TKey> CastKeys<TKey>(this IEnumerable keys)
+		{
+			foreach (var key in keys)
+				yield return key.CastKey<TKey>();
+		}
+	}
+}
