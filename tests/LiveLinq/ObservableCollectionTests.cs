@@ -1,0 +1,33 @@
+using System.Collections.ObjectModel;
+using System.Linq;
+using C1.LiveLinq;
+using C1.WPF.LiveLinq;
+using Xunit;
+using static WIN_PROJECT.Tests.LiveLinq.People;
+
+namespace WIN_PROJECT.Tests.LiveLinq
+{
+    public class ObservableCollectionTests
+    {
+        [Fact]
+        public void ToIndexed_FollowsTheObservableCollection()
+        {
+            var source = new ObservableCollection<Person>(Sample());
+            var indexed = source.ToIndexed();
+            var byCity = indexed.Indexes.Add(p => p.City);
+
+            source.Add(P("Em", "Hue", 22));
+            source.RemoveAt(0);                  // Lan
+            source[0] = P("Giang", "Hue", 30);   // replaces Binh
+            source.Move(0, 3);
+            source.Single(p => p.Name == "Dung").City = "Hue";
+
+            Assert.Equal(source.Select(p => p.Name), indexed.Select(p => p.Name));
+            Assert.Equal(new[] { "Cuong", "Dung", "Em", "Giang" }, byCity.Find("Hue").Select(p => p.Name).OrderBy(n => n));
+
+            source.Clear();
+            Assert.Empty(indexed);
+            Assert.Empty(byCity.All(Order.Ascending));
+        }
+    }
+}
