@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Text;
+using C1.LiveLinq.Expressions;
 
 namespace C1.LiveLinq
 {
@@ -70,30 +71,7 @@ namespace C1.LiveLinq
 			if (ordered == null || ordered.Order == null || ordered.Order.Keys.Count == 0)
 				return false;
 			var first = ordered.Order.Keys[0];
-			return first.Ascending == ascending && SameMemberPath(first.KeySelector, keySelector);
-		}
-
-		/// <summary>
-		/// Two key selectors are taken as the same when they are one object, or when both read
-		/// the same chain of members from their parameter (x => x.A.B against y => y.A.B).
-		/// </summary>
-		private static bool SameMemberPath(LambdaExpression a, LambdaExpression b)
-		{
-			if (a == b)
-				return true;
-			if (a.Parameters.Count != 1 || b.Parameters.Count != 1 || a.Parameters[0].Type != b.Parameters[0].Type)
-				return false;
-			Expression x = a.Body, y = b.Body;
-			while (x is MemberExpression && y is MemberExpression)
-			{
-				var mx = (MemberExpression)x;
-				var my = (MemberExpression)y;
-				if (mx.Member != my.Member)
-					return false;
-				x = mx.Expression;
-				y = my.Expression;
-			}
-			return x == a.Parameters[0] && y == b.Parameters[0];
+			return first.Ascending == ascending && first.KeySelector.DeepEquals(keySelector, ExpressionComparisonOptions.ParametersByIndex);
 		}
 	}
 
