@@ -40,6 +40,10 @@ INSERT INTO "LoaiKhachHang" ("Id", "Ten", "NguoiTao_Id", "NguoiSua_Id") VALUES
     (2, 'Khách công nợ', 1, 1),
     (3, 'Khách nợ xấu', 1, 1);
 
+-- The SMS gateway account the SMS dialog sends with: the one in stubs/PeltetoGateway/accounts.json (the local
+-- stand-in of the gateway).
+INSERT INTO "PELTETOConfig" ("ApiKey", "SecretKey") VALUES ('WINPROJECTKEY', 'WINPROJECTSECRET');
+
 -- Modules, each with one function group of the same name.
 INSERT INTO "PhanHe" ("Id", "Ten", "ThuTu", "HienThi", "ImgToolStripIndex", "ImgMenuIndex", "NguoiTao_Id", "NguoiSua_Id") VALUES
     (1, 'Danh mục', 1, TRUE, 0, 0, 1, 1),
@@ -101,3 +105,26 @@ ALTER TABLE "LoaiKhachHang" ALTER COLUMN "Id" RESTART WITH 4;
 ALTER TABLE "PhanHe" ALTER COLUMN "Id" RESTART WITH 7;
 ALTER TABLE "NhomChucNang" ALTER COLUMN "Id" RESTART WITH 7;
 ALTER TABLE "ChucNang" ALTER COLUMN "Id" RESTART WITH 33;
+
+-- The cash and bank voucher (Frm_ChungTuQuy); its Id follows the rows above.
+INSERT INTO "ChucNang" ("Ma", "Ten", "NhomChucNang_Id", "ThuTu", "HienThi") VALUES
+    ('CHUNG_TU_QUY', 'Phiếu thu, chi, báo có, báo nợ', 3, 4, TRUE);
+
+-- The types of voucher lines (LoaiThuChi): the first three letters say whether the line collects (THU) or pays (CHI);
+-- the Ids are the codes that the services settle the referenced documents by.
+INSERT INTO "LoaiThuChi" ("Id", "Ten", "ThuTu", "Active") VALUES
+    ('THU_CONGNO', 'Thu tiền công nợ', 1, TRUE),
+    ('CHI_CONGNO', 'Chi tiền công nợ', 1, TRUE),
+    ('CHI_HOAHONG', 'Chi hoa hồng', 2, TRUE),
+    ('CHI_LUONG', 'Chi lương', 3, TRUE),
+    ('CHI_TAMUNG', 'Chi tạm ứng', 4, TRUE),
+    ('CHI_KHAC', 'Chi khác', 5, TRUE);
+
+-- The signatures printed on vouchers (PrintReport reads them from the branch).
+UPDATE "ChiNhanh" SET "DiaChi" = '1 Đường Chính', "GiamDoc" = 'Giám đốc', "KeToanTruong" = 'Kế toán trưởng', "ThuQuy" = 'Thủ quỹ'
+WHERE "Id" = 1;
+
+-- The stock receipt and issue forms (opened from the supplier debt report); Ids follow on from the identity.
+INSERT INTO "ChucNang" ("Ma", "Ten", "NhomChucNang_Id", "ThuTu", "HienThi") VALUES
+    ('NHAP_KHO', 'Nhập kho', 2, 4, TRUE),
+    ('XUAT_KHO', 'Xuất kho', 2, 5, TRUE);
