@@ -15,6 +15,7 @@ namespace C1.LiveLinq.Metadata
     using C1.LiveLinq.Utils.DataBinding;
     using System.Collections.ObjectModel;
     using System.Data.Objects.DataClasses;
+    using TypeInfo = C1.LiveLinq.TypeInfo;
 
     static partial class PropertyDescriptorExtensions
     {
