@@ -101,3 +101,11 @@ ALTER TABLE "LoaiKhachHang" ALTER COLUMN "Id" RESTART WITH 4;
 ALTER TABLE "PhanHe" ALTER COLUMN "Id" RESTART WITH 7;
 ALTER TABLE "NhomChucNang" ALTER COLUMN "Id" RESTART WITH 7;
 ALTER TABLE "ChucNang" ALTER COLUMN "Id" RESTART WITH 33;
+
+-- Allowance types (LoaiPhuCap). Type 0 is overtime: the bulk entry and the attendance-sheet import compute its amount
+-- from the hours and rates; the others are entered as an amount.
+INSERT INTO "LoaiPhuCap" ("Id", "Ten", "ThuTu") VALUES
+    (0, 'Tăng ca', 1),
+    (1, 'Phụ cấp', 2),
+    (2, 'Thưởng', 3);
+ALTER TABLE "LoaiPhuCap" ALTER COLUMN "Id" RESTART WITH 3;

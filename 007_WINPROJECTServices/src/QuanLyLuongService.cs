@@ -1159,6 +1159,55 @@ namespace WIN_PROJECT.Services
             }
             return result;
         }
+        /// <summary>
+        /// Advance payouts (cash lines of type CHI_TAMUNG) of the given branches dated in the
+        /// whole-day range that no payroll line has taken yet. An employee Id of 0 means every
+        /// employee.
+        /// </summary>
+        public ServiceObjectRepsonse<List<ViewPhieuChiTamUngChuaThamChieu>> GetPhieuChiTamUngChuaThamChieu(List<int> ChiNhanh_Ids, int NhanVien_Id, DateTime TuNgay, DateTime DenNgay)
+        {
+            TuNgay = TuNgay.Date + new TimeSpan(0, 0, 0);
+            DenNgay = DenNgay.Date + new TimeSpan(23, 59, 59);
+            var result = new ServiceObjectRepsonse<List<ViewPhieuChiTamUngChuaThamChieu>>();
+            try
+            {
+                using (var db = new QUARIRELEntities())
+                {
+                    var data = (from x in db.ChungTuQuyChiTiets
+                                where x.LoaiThuChi_Id == "CHI_TAMUNG" && x.NgayThang >= TuNgay && x.NgayThang <= DenNgay && ChiNhanh_Ids.Contains(x.ChiNhanh_Id.Value)
+                                && (NhanVien_Id == 0 || x.DoiTuong_Id == NhanVien_Id)
+                                && !db.BangLuongChiTietTamUngs.Any(t => t.ChungTuQuyChiTiet_Id == x.Id)
+                                join c in db.ChungTuQuys on x.ChungTuQuy_Id equals c.Id
+                                join jcn in db.ChiNhanhs on x.ChiNhanh_Id equals jcn.Id into gcn
+                                from cn in gcn.DefaultIfEmpty()
+                                join jnv in db.DoiTuongs on x.DoiTuong_Id equals jnv.Id into gnv
+                                from nv in gnv.DefaultIfEmpty()
+                                orderby x.NgayThang, c.SoChungTu
+                                select new ViewPhieuChiTamUngChuaThamChieu
+                                {
+                                    Chon = false,
+                                    ChungTuQuy_Id = x.ChungTuQuy_Id,
+                                    ChungTuQuyChiTiet_Id = x.Id,
+                                    MaChiNhanh = cn.Ma,
+                                    SoChungTu = c.SoChungTu,
+                                    NgayChungTu = c.NgayChungTu,
+                                    NhanVien_Id = x.DoiTuong_Id,
+                                    MaNhanVien = nv.MaDoiTuong,
+                                    TenNhanVien = nv.Ten,
+                                    SoTien = x.SoTien,
+                                    DienGiai = x.DienGiai
+                                }).ToList();
+                    result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SUCCESS;
+                    result.ObjectValue = data;
+                }
+            }
+            catch (Exception ex)
+            {
+                result.Description = ex.Message;
+                result.StatusCode = (ServiceResponseStatusCode)EServiceResponseStatusCode.SERVER_ERROR;
+            }
+            return result;
+        }
         #endregion
         #region INSERT
         /// <summary>

@@ -10,7 +10,6 @@ using WIN_PROJECT.Document;
 using WIN_PROJECT.Models.Base;
 using WIN_PROJECT.Models.Enum;
 using WIN_PROJECT.Services;
-using WIN_PROJECT.TraCuu.TraCuuChungTu;
 using WIN_PROJECT.Untils;
 
 namespace WIN_PROJECT.QuanLyLuong

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using WIN_PROJECT.Common.Language;
 using WIN_PROJECT.Common.Response;
-using WIN_PROJECT.Common.HelperClasses;
 using WIN_PROJECT.Services;
 using WIN_PROJECT.Models.Base;
 using WIN_PROJECT.Untils;

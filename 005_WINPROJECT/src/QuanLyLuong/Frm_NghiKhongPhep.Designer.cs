@@ -35,6 +35,7 @@ namespace WIN_PROJECT.QuanLyLuong
             this.toolStripMenu = new System.Windows.Forms.ToolStrip();
             this.cmdAdd = new System.Windows.Forms.ToolStripButton();
             this.sepAdd = new System.Windows.Forms.ToolStripSeparator();
+            this.cmdAddMulti = new System.Windows.Forms.ToolStripButton();
             this.cmdEdit = new System.Windows.Forms.ToolStripButton();
             this.sepEdit = new System.Windows.Forms.ToolStripSeparator();
             this.cmdSave = new System.Windows.Forms.ToolStripButton();
@@ -76,7 +77,7 @@ namespace WIN_PROJECT.QuanLyLuong
             this.panelInfo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelInfo.Location = new System.Drawing.Point(0, 25);
             this.panelInfo.Name = "panelInfo";
-            this.panelInfo.Size = new System.Drawing.Size(503, 227);
+            this.panelInfo.Size = new System.Drawing.Size(640, 227);
             this.panelInfo.TabIndex = 50;
             // 
             // txtSoNgayNghi
@@ -237,6 +238,7 @@ namespace WIN_PROJECT.QuanLyLuong
             this.toolStripMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.cmdAdd,
             this.sepAdd,
+            this.cmdAddMulti,
             this.cmdEdit,
             this.sepEdit,
             this.cmdSave,
@@ -249,7 +251,7 @@ namespace WIN_PROJECT.QuanLyLuong
             this.sepRefresh});
             this.toolStripMenu.Location = new System.Drawing.Point(0, 0);
             this.toolStripMenu.Name = "toolStripMenu";
-            this.toolStripMenu.Size = new System.Drawing.Size(503, 25);
+            this.toolStripMenu.Size = new System.Drawing.Size(640, 25);
             this.toolStripMenu.TabIndex = 1;
             this.toolStripMenu.Text = "toolStrip1";
             // 
@@ -267,6 +269,15 @@ namespace WIN_PROJECT.QuanLyLuong
             // 
             this.sepAdd.Name = "sepAdd";
             this.sepAdd.Size = new System.Drawing.Size(6, 25);
+            // 
+            // cmdAddMulti
+            // 
+            this.cmdAddMulti.Image = ((System.Drawing.Image)(resources.GetObject("cmdAddMulti.Image")));
+            this.cmdAddMulti.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.cmdAddMulti.Name = "cmdAddMulti";
+            this.cmdAddMulti.Size = new System.Drawing.Size(129, 22);
+            this.cmdAddMulti.Text = "Thêm mới số nhiều";
+            this.cmdAddMulti.Click += new System.EventHandler(this.cmdAddMulti_Click);
             // 
             // cmdEdit
             // 
@@ -348,7 +359,7 @@ namespace WIN_PROJECT.QuanLyLuong
             this.lblMaChiNhanh});
             this.statusStrip1.Location = new System.Drawing.Point(0, 230);
             this.statusStrip1.Name = "statusStrip1";
-            this.statusStrip1.Size = new System.Drawing.Size(503, 22);
+            this.statusStrip1.Size = new System.Drawing.Size(640, 22);
             this.statusStrip1.TabIndex = 51;
             this.statusStrip1.Text = "statusStrip1";
             // 
@@ -381,7 +392,7 @@ namespace WIN_PROJECT.QuanLyLuong
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(503, 252);
+            this.ClientSize = new System.Drawing.Size(640, 252);
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.panelInfo);
             this.Controls.Add(this.toolStripMenu);
@@ -403,6 +414,7 @@ namespace WIN_PROJECT.QuanLyLuong
         private System.Windows.Forms.ToolStrip toolStripMenu;
         private System.Windows.Forms.ToolStripButton cmdAdd;
         private System.Windows.Forms.ToolStripSeparator sepAdd;
+        private System.Windows.Forms.ToolStripButton cmdAddMulti;
         private System.Windows.Forms.ToolStripButton cmdEdit;
         private System.Windows.Forms.ToolStripSeparator sepEdit;
         private System.Windows.Forms.ToolStripButton cmdSave;

@@ -48,6 +48,7 @@ namespace WIN_PROJECT.QuanLyLuong
             {
                 _EnableControl = value;
                 this.cmdAdd.Enabled = value && this.isThem;
+                this.cmdAddMulti.Enabled = value && this.isThem;
                 this.cmdEdit.Enabled = value && this.isSua;
                 this.cmdDel.Enabled = value && this.isXoa;
                 this.cmdRefresh.Enabled = value;
@@ -130,6 +131,14 @@ namespace WIN_PROJECT.QuanLyLuong
             this.txtSoChungTu.Focus();
             // This is set last, so from here on any date change in the picker renumbers the slip.
             this.cFrm_Task = WIN_PROJECT.Models.Enum.FormTask.Add;
+        }
+
+        /// <summary>
+        /// Bulk entry of absences, one slip per line, for several employees.
+        /// </summary>
+        private void cmdAddMulti_Click(object sender, EventArgs e)
+        {
+            new Frm_NghiKhongPhep_AddMulti().ShowDialog();
         }
 
         private void cmdEdit_Click(object sender, EventArgs e)

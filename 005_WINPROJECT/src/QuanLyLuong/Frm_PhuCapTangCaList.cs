@@ -218,10 +218,10 @@ namespace WIN_PROJECT.QuanLyLuong
             // 0 means no slip is selected.
             if (WList.Rows.Count == 1 || WList.Row == 0)
                 return;
-            // A slip linked to a payroll returns Error from this check and cannot be edited. The
+            // A slip linked to a payroll returns Success from this check and cannot be edited. The
             // button-triggered delete applies the same check.
             var pReSult = _QuanLyLuongService.IsPhuCapTangLuongDaThamChieu(Guid.Parse(WList.Rows[WList.Row]["Id"].ToString().Trim()));
-            if (pReSult.StatusCode == WIN_PROJECT.Common.Response.ServiceResponseStatusCode.Error)
+            if (pReSult.StatusCode == WIN_PROJECT.Common.Response.ServiceResponseStatusCode.Success)
             {
                 ShowWarning("Phiếu phụ cấp này không thể sửa vì đã được tham chiếu với bảng lương rồi, vui lòng kiểm tra lại.");
                 return;
@@ -385,11 +385,11 @@ namespace WIN_PROJECT.QuanLyLuong
                     {
                         var vId = 
                             Guid.Parse(WList[i, "Id"].ToString());
-                        // Slips already referenced by a payroll come back as Error and are skipped
+                        // Slips already referenced by a payroll come back as Success and are skipped
                         // without any message. The delete result is not checked, and an exception
                         // only skips its own row, so the remaining rows are still processed.
                         var vReSult = _QuanLyLuongService.IsPhuCapTangLuongDaThamChieu(vId);
-                        if (vReSult.StatusCode == WIN_PROJECT.Common.Response.ServiceResponseStatusCode.Error)
+                        if (vReSult.StatusCode == WIN_PROJECT.Common.Response.ServiceResponseStatusCode.Success)
                         {
                             continue;
                         }
