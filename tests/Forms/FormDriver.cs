@@ -60,6 +60,32 @@ namespace WIN_PROJECT.Tests.Forms
 
         public static ToolStripItem Button(Form form, string name) => ((ToolStrip)Find(form, "toolStripMenu")).Items[name];
 
+        // open() shows a dialog of type T (ShowDialog): act drives it inside its modal loop, from a timer of its own so
+        // that the message boxes it raises are still answered, and closes it if it is still open; what act threw is
+        // thrown here once open() has returned.
+        public static void Dialog<T>(Action open, Action<T> act) where T : Form
+        {
+            Exception error = null;
+            bool shown = false;
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && x.Modal);
+                    if (f == null) return;
+                    timer.Stop();
+                    shown = true;
+                    try { act(f); }
+                    catch (Exception ex) { error = ex; }
+                    if (!f.IsDisposed && f.Visible) f.Close();
+                };
+                timer.Start();
+                open();
+            }
+            if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
+            if (!shown) throw new InvalidOperationException(typeof(T).Name + " was not shown as a dialog.");
+        }
+
         public void Dispose()
         {
             _timer.Dispose();
