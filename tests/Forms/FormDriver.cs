@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using WIN_PROJECT.HeThong;
+using Xunit;
 
 namespace WIN_PROJECT.Tests.Forms
 {
@@ -16,6 +17,8 @@ namespace WIN_PROJECT.Tests.Forms
         readonly Timer _timer = new Timer { Interval = 50 };
         Form _answered, _main;
         public readonly List<string> Messages = new List<string>();
+        // Dialogs (pickers, the report viewer) that a step opens modally, each handed once to the action queued for its type.
+        readonly List<KeyValuePair<Type, Action<Form>>> _dialogs = new List<KeyValuePair<Type, Action<Form>>>();
 
         public FormDriver()
         {
@@ -23,6 +26,14 @@ namespace WIN_PROJECT.Tests.Forms
             {
                 // Mono's message box is a MessageBoxForm that paints its text itself (field msgbox_text). Every box is
                 // answered Yes: ShowConfirm's question is accepted, ShowWarning ignores the answer.
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && _dialogs.Any(d => d.Key == f.GetType()));
+                if (dialog != null)
+                {
+                    var act = _dialogs.First(d => d.Key == dialog.GetType());
+                    _dialogs.Remove(act);
+                    act.Value(dialog);
+                    return;
+                }
                 var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f != _answered);
                 if (box == null) return;
                 _answered = box;
@@ -31,6 +42,13 @@ namespace WIN_PROJECT.Tests.Forms
             };
             _timer.Start();
         }
+
+        // The next form of type T that shows is handed to the action (which closes it, as the user would).
+        public void OnDialog<T>(Action<T> act) where T : Form => _dialogs.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => act((T)f)));
+
+        // A form's own event handler, as its control raises it (grid cell buttons and cell edits).
+        public static void Raise(Form form, string handler, object sender, EventArgs e) =>
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new[] { sender, e });
 
         public static Control Find(Control parent, string name) => parent.Controls.Find(name, true).Single();
 
@@ -53,9 +71,23 @@ namespace WIN_PROJECT.Tests.Forms
         public T Open<T>(string menu, string item) where T : Form
         {
             var before = Application.OpenForms.OfType<T>().ToList();
+            Click(menu, item);
+            return Application.OpenForms.OfType<T>().Except(before).Single();
+        }
+
+        // The main window shows the user control from its menu in its own client area. The window is shown first, as
+        // Program.Main runs it, so that the control is created and loads.
+        public T Show<T>(string menu, string item) where T : UserControl
+        {
+            _main.Show();
+            Click(menu, item);
+            return _main.Controls.OfType<T>().Single();
+        }
+
+        void Click(string menu, string item)
+        {
             var top = (ToolStripMenuItem)_main.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == menu);
             top.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
-            return Application.OpenForms.OfType<T>().Except(before).Single();
         }
 
         public static ToolStripItem Button(Form form, string name) => ((ToolStrip)Find(form, "toolStripMenu")).Items[name];
@@ -84,6 +116,16 @@ namespace WIN_PROJECT.Tests.Forms
             }
             if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
             if (!shown) throw new InvalidOperationException(typeof(T).Name + " was not shown as a dialog.");
+        }
+
+        // Types text into a grid cell as a user does: the cell is made current, its editor opened, filled and closed.
+        public static void EditCell(C1.Win.C1FlexGrid.C1FlexGrid grid, int row, string col, string text)
+        {
+            grid.Select(row, grid.Cols[col].Index);
+            var view = grid.Controls.OfType<DataGridView>().Single();
+            Assert.True(view.BeginEdit(true), "the cell " + col + " takes no input");
+            view.EditingControl.Text = text;
+            view.EndEdit();
         }
 
         public void Dispose()
