@@ -46,6 +46,9 @@ namespace WIN_PROJECT
             mnuLuong.DropDownItems.Add("Loại tăng giảm lương", null, (s, e) => Open(new Frm_LoaiTangGiamLuong()));
             mnuLuong.DropDownItems.Add("Lương cơ bản", null, (s, e) => Open(new Frm_LuongCoBan()));
             mnuLuong.DropDownItems.Add("Nghỉ, vắng", null, (s, e) => Open(new Frm_NghiKhongPhep()));
+            mnuLuong.DropDownItems.Add("Phụ cấp, tăng ca", null, (s, e) => Open(new Frm_PhuCapTangCaList()));
+            mnuLuong.DropDownItems.Add("Tạm ứng", null, (s, e) => Open(new Frm_TamUng()));
+            mnuLuong.DropDownItems.Add("Bảng lương", null, (s, e) => Open(new Frm_BangLuongList()));
 
             mnuHoaHong.DropDownItems.Add("Cấu hình doanh số thưởng", null, (s, e) => Open(new Frm_CauHinhDoanhSo()));
 
