@@ -79,6 +79,14 @@ namespace WIN_PROJECT.Tests.Forms
             return col => grid.Rows[r][col];
         }
 
+        // The cell button of the employee's line in the column, as the grid raises it.
+        static void CellButton(Form sheet, int nv, string col)
+        {
+            var grid = (C1FlexGrid)FormDriver.Find(sheet, "WList");
+            grid.Select(Enumerable.Range(1, grid.Rows.Count - 1).Single(i => (int)grid.Rows[i]["NhanVien_Id"] == nv), grid.Cols[col].Index);
+            FormDriver.Raise(sheet, "WList_CellButtonClick", grid, new RowColEventArgs(grid.Row, grid.Col));
+        }
+
         [Fact]
         public void NewSheet_TakesBaseSalaryLeaveAllowanceAndAdvance_SavesNetPay()
         {
@@ -102,11 +110,34 @@ namespace WIN_PROJECT.Tests.Forms
                     Assert.Equal(1000000m, la("TamUng"));
                     Assert.Equal(5550000m, la("ThucLinh"));
                     Assert.Equal(5200000m, Line(f, b)("ThucLinh"));
+
+                    // The line's advance cell opens its advances: taken off the line, then picked again among the
+                    // employee's advances that no sheet has taken; the net pay follows.
+                    Action<Action<Frm_BangLuongChiTietTamUng>> tamUngCell = act => FormDriver.Dialog(() => CellButton(f, a, "TamUng"), act);
+                    tamUngCell(t =>
+                    {
+                        var g = (C1FlexGrid)FormDriver.Find(t, "WList");
+                        g.Row = 1;
+                        ((Button)FormDriver.Find(t, "cmdDelRow")).PerformClick();
+                        Assert.Equal(1, g.Rows.Count);
+                    });
+                    Assert.Equal(6550000m, Line(f, a)("ThucLinh"));
+                    tamUngCell(t => FormDriver.Dialog<Frm_ChonPhieuChiTamUngChuaThamChieu>(() => ((Button)FormDriver.Find(t, "cmdAddRow")).PerformClick(), p =>
+                    {
+                        var g = (C1FlexGrid)FormDriver.Find(p, "WList");
+                        g[Enumerable.Range(1, g.Rows.Count - 1).Single(i => (Guid)g[i, "ChungTuQuyChiTiet_Id"] == tamUng), "Chon"] = true;
+                        ((Button)FormDriver.Find(p, "cmdChon")).PerformClick();
+                    }));
+                    Assert.Equal(5550000m, Line(f, a)("ThucLinh"));
+                    // The allowance cell lists the allowance the line took.
+                    FormDriver.Dialog<Frm_BangLuongChiTietPhuCapTangLuong>(() => CellButton(f, a, "PhuCapTangLuong"), p =>
+                        Assert.Equal(phuCap, ((C1FlexGrid)FormDriver.Find(p, "WList"))[1, "PhuCapTangLuong_Id"]));
+
                     FormDriver.Find(f, "txtDienGiai").Text = "Lương tháng";
                     FormDriver.Button(f, "cmdSave").PerformClick();
                     so = FormDriver.Find(f, "txtSoChungTu").Text;
                 });
-                Assert.Empty(d.Messages);
+                Assert.Single(d.Messages);
                 using (var db = new QUARIRELEntities())
                 {
                     var sheet = db.BangLuongs.Single(x => x.SoChungTu == so);
