@@ -136,3 +136,8 @@ INSERT INTO "LoaiPhuCap" ("Id", "Ten", "ThuTu") VALUES
     (1, 'Phụ cấp', 2),
     (2, 'Thưởng', 3);
 ALTER TABLE "LoaiPhuCap" ALTER COLUMN "Id" RESTART WITH 3;
+
+-- A second staff record, so that the payroll forms have two employees to pay: no form of the program creates staff.
+INSERT INTO "DoiTuong" ("LoaiDoiTuong", "MaDoiTuong", "Ten", "IsGioiTinh", "IsKhachHangSanXuat", "HienThi", "ChiNhanh_Id",
+                        "NguoiTao_Id", "NguoiSua_Id")
+VALUES (3, 'NV0002', 'Nhân viên hai', 0, FALSE, TRUE, 1, 1, 1);
