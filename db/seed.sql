@@ -128,3 +128,16 @@ WHERE "Id" = 1;
 INSERT INTO "ChucNang" ("Ma", "Ten", "NhomChucNang_Id", "ThuTu", "HienThi") VALUES
     ('NHAP_KHO', 'Nhập kho', 2, 4, TRUE),
     ('XUAT_KHO', 'Xuất kho', 2, 5, TRUE);
+
+-- Allowance types (LoaiPhuCap). Type 0 is overtime: the bulk entry and the attendance-sheet import compute its amount
+-- from the hours and rates; the others are entered as an amount.
+INSERT INTO "LoaiPhuCap" ("Id", "Ten", "ThuTu") VALUES
+    (0, 'Tăng ca', 1),
+    (1, 'Phụ cấp', 2),
+    (2, 'Thưởng', 3);
+ALTER TABLE "LoaiPhuCap" ALTER COLUMN "Id" RESTART WITH 3;
+
+-- A second staff record, so that the payroll forms have two employees to pay: no form of the program creates staff.
+INSERT INTO "DoiTuong" ("LoaiDoiTuong", "MaDoiTuong", "Ten", "IsGioiTinh", "IsKhachHangSanXuat", "HienThi", "ChiNhanh_Id",
+                        "NguoiTao_Id", "NguoiSua_Id")
+VALUES (3, 'NV0002', 'Nhân viên hai', 0, FALSE, TRUE, 1, 1, 1);

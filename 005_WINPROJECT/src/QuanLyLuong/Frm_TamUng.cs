@@ -13,7 +13,6 @@ using WIN_PROJECT.Models.Base;
 using WIN_PROJECT.Models.Enum;
 using WIN_PROJECT.Services;
 using WIN_PROJECT.Common.List;
-using WIN_PROJECT.Common.Printings;
 using WIN_PROJECT.Common.Response;
 using WIN_PROJECT.Common.Sercuritys;
 
