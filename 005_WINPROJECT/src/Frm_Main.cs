@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using WIN_PROJECT.BaoCao;
 using WIN_PROJECT.Common.Sercuritys;
 using WIN_PROJECT.DoiTuongs;
 using WIN_PROJECT.DungChung;
@@ -41,6 +42,9 @@ namespace WIN_PROJECT
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ công nợ nhà cung cấp", null, (s, e) => Open(new Frm_SoDuDauKyCongNoNhaCungCap()));
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ nợ lương nhân viên", null, (s, e) => Open(new Frm_SoDuDauKyCongNoNhanVien()));
 
+            mnuBaoCao.DropDownItems.Add("Công nợ nhà cung cấp chi tiết", null, (s, e) => Open(new Frm_BaoCaoCongNoNhaCungCap_ChiTiet()));
+            mnuBaoCao.DropDownItems.Add("Công nợ nhà cung cấp tổng hợp", null, (s, e) => Open(new Frm_BaoCaoCongNoNhaCungCap_TongHop()));
+
             mnuLuong.DropDownItems.Add("Loại tăng giảm lương", null, (s, e) => Open(new Frm_LoaiTangGiamLuong()));
             mnuLuong.DropDownItems.Add("Lương cơ bản", null, (s, e) => Open(new Frm_LuongCoBan()));
             mnuLuong.DropDownItems.Add("Nghỉ, vắng", null, (s, e) => Open(new Frm_NghiKhongPhep()));
@@ -67,6 +71,7 @@ namespace WIN_PROJECT
         private System.Windows.Forms.ToolStripMenuItem mnuDanhMuc;
         private System.Windows.Forms.ToolStripMenuItem mnuHangHoa;
         private System.Windows.Forms.ToolStripMenuItem mnuThuChi;
+        private System.Windows.Forms.ToolStripMenuItem mnuBaoCao;
         private System.Windows.Forms.ToolStripMenuItem mnuLuong;
         private System.Windows.Forms.ToolStripMenuItem mnuHoaHong;
         private System.Windows.Forms.ToolStripMenuItem mnuHeThong;
@@ -77,6 +82,7 @@ namespace WIN_PROJECT
             this.mnuDanhMuc = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuHangHoa = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuThuChi = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuBaoCao = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuLuong = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuHoaHong = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuHeThong = new System.Windows.Forms.ToolStripMenuItem();
@@ -89,6 +95,7 @@ namespace WIN_PROJECT
                 this.mnuDanhMuc,
                 this.mnuHangHoa,
                 this.mnuThuChi,
+                this.mnuBaoCao,
                 this.mnuLuong,
                 this.mnuHoaHong,
                 this.mnuHeThong});
@@ -110,6 +117,11 @@ namespace WIN_PROJECT
             // 
             this.mnuThuChi.Name = "mnuThuChi";
             this.mnuThuChi.Text = "Thu chi";
+            // 
+            // mnuBaoCao
+            // 
+            this.mnuBaoCao.Name = "mnuBaoCao";
+            this.mnuBaoCao.Text = "Báo cáo";
             // 
             // mnuLuong
             // 

@@ -45,6 +45,7 @@ namespace C1.Win.C1FlexGrid
         public C1FlexGrid()
         {
             Cols = new ColumnCollection(this);
+            Styles = new CellStyleCollection(this);
             Rows = new RowCollection(this);
             Rows.Fixed = 1;
             View.Dock = DockStyle.Fill;
@@ -97,7 +98,7 @@ namespace C1.Win.C1FlexGrid
 
         public RowCollection Rows { get; }
         public ColumnCollection Cols { get; }
-        public CellStyleCollection Styles { get; } = new CellStyleCollection();
+        public CellStyleCollection Styles { get; }
         public string ColumnInfo { get; set; }
         public string StyleInfo { get; set; }
         public FocusRectEnum FocusRect { get; set; }

@@ -193,7 +193,9 @@ namespace C1.Win.C1FlexGrid
     public class CellStyleCollection
     {
         private readonly Dictionary<string, CellStyle> _styles = new Dictionary<string, CellStyle>();
-        /// <summary>A new style under this name (it replaces one of the same name).</summary>
-        public CellStyle Add(string name) => _styles[name] = new CellStyle(name);
+        private readonly Control _grid;
+        internal CellStyleCollection(Control grid) { _grid = grid; }
+        /// <summary>A new style under this name (it replaces one of the same name), in the grid's font.</summary>
+        public CellStyle Add(string name) => _styles[name] = new CellStyle(name) { Font = _grid.Font };
     }
 }

@@ -16,7 +16,11 @@ namespace WIN_PROJECT.Tests.Forms
     {
         readonly Timer _timer = new Timer { Interval = 50 };
         Form _answered, _main;
+        readonly List<Form> _dialogs = new List<Form>();
         public readonly List<string> Messages = new List<string>();
+        // Each other modal form but the wait box (a picker, a report viewer, a report shown modally) is handed here
+        // once it is on screen, inside its own modal loop: the test reads or drives it and closes it. Unset, it is closed.
+        public Action<Form> OnDialog;
 
         public FormDriver()
         {
@@ -25,6 +29,12 @@ namespace WIN_PROJECT.Tests.Forms
                 // Mono's message box is a MessageBoxForm that paints its text itself (field msgbox_text). Every box is
                 // answered Yes: ShowConfirm's question is accepted, ShowWarning ignores the answer.
                 var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f != _answered);
+                var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f.GetType().Name != "MessageBoxForm" && !(f is frmLoading) && !_dialogs.Contains(f));
+                if (box == null && dialog != null)
+                {
+                    _dialogs.Add(dialog);
+                    (OnDialog ?? (f => f.Close()))(dialog);
+                }
                 if (box == null) return;
                 _answered = box;
                 Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
@@ -60,6 +70,20 @@ namespace WIN_PROJECT.Tests.Forms
         }
 
         public static ToolStripItem Button(Form form, string name) => ((ToolStrip)Find(form, "toolStripMenu")).Items[name];
+
+        // What a report viewer shows: the report's name, then its parameters as "name = value".
+        public static List<string> Report(Form viewer) =>
+            new[] { Find(viewer, "ReportViewer").Controls.OfType<Label>().Single().Text }
+                .Concat(Find(viewer, "ReportViewer").Controls.OfType<ListBox>().Single().Items.Cast<string>()).ToList();
+
+        // A double click on a grid row, as on the row's cells.
+        public static void DoubleClick(C1.Win.C1FlexGrid.C1FlexGrid grid, int row)
+        {
+            grid.Select(row, grid.Col > 0 ? grid.Col : 1);
+            foreach (var name in new[] { "OnDoubleClick", "OnMouseDoubleClick" })
+                typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 10, 10, 0) });
+        }
 
         // Types text into a grid cell as a user does: the cell is made current, its editor opened, filled and closed.
         public static void EditCell(C1.Win.C1FlexGrid.C1FlexGrid grid, int row, string col, string text)
