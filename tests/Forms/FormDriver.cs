@@ -16,11 +16,9 @@ namespace WIN_PROJECT.Tests.Forms
     {
         readonly Timer _timer = new Timer { Interval = 50 };
         Form _answered, _main;
-        readonly List<Form> _dialogs = new List<Form>();
         public readonly List<string> Messages = new List<string>();
-        // Each other modal form but the wait box (a picker, a report viewer, a report shown modally) is handed here
-        // once it is on screen, inside its own modal loop: the test reads or drives it and closes it. Unset, it is closed.
-        public Action<Form> OnDialog;
+        // Dialogs (pickers, the report viewer) that a step opens modally, each handed once to the action queued for its type.
+        readonly List<KeyValuePair<Type, Action<Form>>> _dialogs = new List<KeyValuePair<Type, Action<Form>>>();
 
         public FormDriver()
         {
@@ -28,13 +26,15 @@ namespace WIN_PROJECT.Tests.Forms
             {
                 // Mono's message box is a MessageBoxForm that paints its text itself (field msgbox_text). Every box is
                 // answered Yes: ShowConfirm's question is accepted, ShowWarning ignores the answer.
-                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f != _answered);
-                var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f.GetType().Name != "MessageBoxForm" && !(f is frmLoading) && !_dialogs.Contains(f));
-                if (box == null && dialog != null)
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && _dialogs.Any(d => d.Key == f.GetType()));
+                if (dialog != null)
                 {
-                    _dialogs.Add(dialog);
-                    (OnDialog ?? (f => f.Close()))(dialog);
+                    var act = _dialogs.First(d => d.Key == dialog.GetType());
+                    _dialogs.Remove(act);
+                    act.Value(dialog);
+                    return;
                 }
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f != _answered);
                 if (box == null) return;
                 _answered = box;
                 Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
@@ -42,6 +42,13 @@ namespace WIN_PROJECT.Tests.Forms
             };
             _timer.Start();
         }
+
+        // The next form of type T that shows is handed to the action (which closes it, as the user would).
+        public void OnDialog<T>(Action<T> act) where T : Form => _dialogs.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => act((T)f)));
+
+        // A form's own event handler, as its control raises it (grid cell buttons and cell edits).
+        public static void Raise(Form form, string handler, object sender, EventArgs e) =>
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new[] { sender, e });
 
         public static Control Find(Control parent, string name) => parent.Controls.Find(name, true).Single();
 
@@ -64,9 +71,23 @@ namespace WIN_PROJECT.Tests.Forms
         public T Open<T>(string menu, string item) where T : Form
         {
             var before = Application.OpenForms.OfType<T>().ToList();
+            Click(menu, item);
+            return Application.OpenForms.OfType<T>().Except(before).Single();
+        }
+
+        // The main window shows the user control from its menu in its own client area. The window is shown first, as
+        // Program.Main runs it, so that the control is created and loads.
+        public T Show<T>(string menu, string item) where T : UserControl
+        {
+            _main.Show();
+            Click(menu, item);
+            return _main.Controls.OfType<T>().Single();
+        }
+
+        void Click(string menu, string item)
+        {
             var top = (ToolStripMenuItem)_main.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == menu);
             top.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
-            return Application.OpenForms.OfType<T>().Except(before).Single();
         }
 
         public static ToolStripItem Button(Form form, string name) => ((ToolStrip)Find(form, "toolStripMenu")).Items[name];

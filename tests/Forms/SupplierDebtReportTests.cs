@@ -92,12 +92,12 @@ namespace WIN_PROJECT.Tests.Forms
                 Assert.True(d.Login("admin", "admin"));
                 var f = d.Open<Frm_BaoCaoCongNoNhaCungCap_ChiTiet>("Báo cáo", "Công nợ nhà cung cấp chi tiết");
                 SetPeriod(f);
-                d.OnDialog = picker =>
+                d.OnDialog<Frm_ChonDoiTuong>(picker =>
                 {
                     FormDriver.Find(picker, "txtTimKiem").Text = ncc.MaDoiTuong;
                     ((C1FlexGrid)FormDriver.Find(picker, "WList")).Select(1, 1);
                     ((Button)FormDriver.Find(picker, "cmdChon")).PerformClick();
-                };
+                });
                 ((Button)FormDriver.Find(f, "cmdChonKH")).PerformClick();
 
                 var grid = (C1FlexGrid)FormDriver.Find(f, "WList");
