@@ -119,5 +119,20 @@ namespace WIN_PROJECT.Tests.Services
             ServiceAssert.Ok(service.UpdateSoDuDauKyCongNoLuongNhanVien(new List<SoDuDauKyLuongNhanVien> { new SoDuDauKyLuongNhanVien { NamThang = "201803", ChiNhanh_Id = 1, DoiTuong_Id = 1, SoTien = 6 } }));
             Assert.Equal(5m, Assert.Single(service.GetSoDuDauKyCongNoLuongNhanVien(2).ObjectValue).SoTien);
         }
+
+        // The unpaid delivery notes of a customer (Frm_BaoCaoChiTietHoaDonChuaThanhToan): a note is listed while what
+        // is left after returns and payments is not zero, of whatever date.
+        [Fact]
+        public void GetGiaoHangChuaThanhToan_ListsTheCustomersNotesWithSomethingLeftToSettle()
+        {
+            var kh = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + So(), Ten = "Khách " + So(), HienThi = true, ChiNhanh_Id = 1 };
+            ServiceAssert.Ok(new DoiTuongService().InsertKhachHang(kh));
+            var notes = new[] { (kh.Id, 300m, 0m, 300m, TuNgay), (kh.Id, 500m, 100m, 200m, TuNgay.AddYears(-5)), (kh.Id, 100m, 0m, 0m, DenNgay.AddYears(5)), (1, 100m, 0m, 0m, TuNgay) }
+                .Select(n => new GiaoHang { Id = Guid.NewGuid(), SoChungTu = So(), NgayChungTu = n.Item5, KhachHang_Id = n.Item1, NhanVien_Id = 1, ThanhTien = n.Item2, DaTraHang = n.Item3, DaThanhToan = n.Item4, ChiNhanh_Id = 1 }).ToList();
+            foreach (var gh in notes) ServiceAssert.Ok(new GiaoHangService().InsertGiaoHang(gh, new List<GiaoHangChiTiet>()));
+
+            var rows = ServiceAssert.Ok(new GiaoHangService().GetGiaoHangChuaThanhToan(ChiNhanh, kh.Id, DateTime.MinValue, DateTime.MaxValue)).ObjectValue;
+            Assert.Equal(new[] { (notes[1].SoChungTu, 200m), (notes[2].SoChungTu, 100m) }, rows.Select(r => (r.SoChungTu, r.ConNo)));
+        }
     }
 }

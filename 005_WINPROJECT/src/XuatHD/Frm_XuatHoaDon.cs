@@ -27,7 +27,8 @@ namespace WIN_PROJECT.XuatHD
         private SortableBindingList<ViewXuatHoaDonChiTiet> dataSource = new SortableBindingList<ViewXuatHoaDonChiTiet>();
         private bool _EnableControl;
         /// <summary>
-        /// Set by the caller before showing; used only when opening in Add mode with no invoice Id.
+        /// Set by the caller before showing (Frm_GiaoHang, with cFrm_Task EDIT); with no invoice Id
+        /// the form opens a new invoice made from this delivery note.
         /// </summary>
         public Guid GiaoHangId = System.Guid.Empty;
         public Frm_XuatHoaDon()
@@ -135,7 +136,7 @@ namespace WIN_PROJECT.XuatHD
             }
             else
             {
-                if (cFrm_Task == Models.Enum.FormTask.Add)
+                if (cFrm_Task == Models.Enum.FormTask.Add || GiaoHangId != Guid.Empty)
                 {
                     cmdAdd_Click(sender, e);
                     // Fill from the delivery only after cmdAdd_Click, because its Empty call
