@@ -118,6 +118,20 @@ namespace WIN_PROJECT.Tests.Forms
             if (!shown) throw new InvalidOperationException(typeof(T).Name + " was not shown as a dialog.");
         }
 
+        // What a report viewer shows: the report's name, then its parameters as "name = value".
+        public static List<string> Report(Form viewer) =>
+            new[] { Find(viewer, "ReportViewer").Controls.OfType<Label>().Single().Text }
+                .Concat(Find(viewer, "ReportViewer").Controls.OfType<ListBox>().Single().Items.Cast<string>()).ToList();
+
+        // A double click on a grid row, as on the row's cells.
+        public static void DoubleClick(C1.Win.C1FlexGrid.C1FlexGrid grid, int row)
+        {
+            grid.Select(row, grid.Col > 0 ? grid.Col : 1);
+            foreach (var name in new[] { "OnDoubleClick", "OnMouseDoubleClick" })
+                typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 10, 10, 0) });
+        }
+
         // Types text into a grid cell as a user does: the cell is made current, its editor opened, filled and closed.
         public static void EditCell(C1.Win.C1FlexGrid.C1FlexGrid grid, int row, string col, string text)
         {
