@@ -22,8 +22,8 @@ VALUES (1, 3, 'E0000000', 'Quản trị hệ thống', 0, FALSE, TRUE, 1, 1, 1);
 -- Sercuriry.MD5Encrypt, the MD5 of the UTF-8 text as 32 lowercase hex digits. ChiNhanhDangNhap lists the branches the
 -- user works in, each Id ended by '|'.
 INSERT INTO "NguoiDung" ("Id", "TenDangNhap", "MatKhau", "NhomNguoiDung_Id", "DoiTuong_Id", "NguoiTao_Id", "NguoiSua_Id",
-                         "ChiNhanhDangNhap")
-VALUES (1, 'admin', '21232f297a57a5a743894a0e4a801fc3', 1, 1, 1, 1, '1|');
+                         "ChiNhanhDangNhap", "PhuTrachMayIn")
+VALUES (1, 'admin', '21232f297a57a5a743894a0e4a801fc3', 1, 1, 1, 1, '1|', '1|');
 
 -- One ordinary user (password 'nhanvien') in group 2 with its staff record: the user lists leave out user 1, so the
 -- rights forms need another user to work on, and no form of the program creates users.
@@ -91,6 +91,16 @@ INSERT INTO "ChucNang" ("Id", "Ma", "Ten", "NhomChucNang_Id", "ThuTu", "HienThi"
     (31, 'PHAN_QUYEN_NGUOI_DUNG', 'Phân quyền người dùng', 6, 2, TRUE),
     (32, 'PHAN_QUYEN_NHOM_NGUOI_DUNG', 'Phân quyền nhóm người dùng', 6, 3, TRUE);
 
+-- The production desk (Frm_XuLyDeNghi) lists the request lines of the printer types a user is in charge of
+-- (NguoiDung.PhuTrachMayIn, each Id ended by '|'; admin has type 1), and no form of the program sets that list. Nor
+-- does any form create materials (ChatLieu), which request lines are made of: one group with two of them.
+INSERT INTO "LoaiMayIn" ("Id", "Ten", "ChiNhanh_Id", "KichHoat", "NguoiTao_Id", "NguoiSua_Id") VALUES
+    (1, 'Máy in khổ lớn', 1, TRUE, 1, 1);
+INSERT INTO "NhomChatLieu" ("Id", "Ten", "HienThi", "NguoiTao_Id", "NguoiSua_Id") VALUES (1, 'Giấy in', TRUE, 1, 1);
+INSERT INTO "ChatLieu" ("Id", "Ma", "Ten", "NhomChatLieu_Id", "DonGia", "TinhDonGiaTheoM2", "HienThi", "NguoiTao_Id", "NguoiSua_Id") VALUES
+    (1, 'C150', 'Couche 150', 1, 2000, FALSE, TRUE, 1, 1),
+    (2, 'DECAL', 'Decal sữa', 1, 50000, TRUE, TRUE, 1, 1);
+
 -- The rows above have explicit Ids: the identity columns go on after them (ALTER rather than setval, which prints).
 ALTER TABLE "DonVi" ALTER COLUMN "Id" RESTART WITH 2;
 ALTER TABLE "ChiNhanh" ALTER COLUMN "Id" RESTART WITH 2;
@@ -101,3 +111,6 @@ ALTER TABLE "LoaiKhachHang" ALTER COLUMN "Id" RESTART WITH 4;
 ALTER TABLE "PhanHe" ALTER COLUMN "Id" RESTART WITH 7;
 ALTER TABLE "NhomChucNang" ALTER COLUMN "Id" RESTART WITH 7;
 ALTER TABLE "ChucNang" ALTER COLUMN "Id" RESTART WITH 33;
+ALTER TABLE "LoaiMayIn" ALTER COLUMN "Id" RESTART WITH 2;
+ALTER TABLE "NhomChatLieu" ALTER COLUMN "Id" RESTART WITH 2;
+ALTER TABLE "ChatLieu" ALTER COLUMN "Id" RESTART WITH 3;

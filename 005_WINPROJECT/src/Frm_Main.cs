@@ -6,6 +6,7 @@ using WIN_PROJECT.DungChung;
 using WIN_PROJECT.HangHoa;
 using WIN_PROJECT.HeThong;
 using WIN_PROJECT.HoaHong;
+using WIN_PROJECT.KhoHang;
 using WIN_PROJECT.QuanLyLuong;
 using WIN_PROJECT.QuanLyLuongNew;
 using WIN_PROJECT.ThuChi;
@@ -36,6 +37,8 @@ namespace WIN_PROJECT
             mnuHangHoa.DropDownItems.Add("Loại máy in", null, (s, e) => Open(new Frm_LoaiMayIn()));
             mnuHangHoa.DropDownItems.Add("Loại nhân viên", null, (s, e) => Open(new Frm_LoaiNhanVien()));
 
+            mnuKhoHang.DropDownItems.Add("Xử lý đề nghị", null, (s, e) => Open(new Frm_XuLyDeNghi()));
+
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ công nợ khách hàng", null, (s, e) => Open(new Frm_SoDuDauKyCongNoKhachHang()));
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ công nợ nhà cung cấp", null, (s, e) => Open(new Frm_SoDuDauKyCongNoNhaCungCap()));
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ nợ lương nhân viên", null, (s, e) => Open(new Frm_SoDuDauKyCongNoNhanVien()));
@@ -65,6 +68,7 @@ namespace WIN_PROJECT
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem mnuDanhMuc;
         private System.Windows.Forms.ToolStripMenuItem mnuHangHoa;
+        private System.Windows.Forms.ToolStripMenuItem mnuKhoHang;
         private System.Windows.Forms.ToolStripMenuItem mnuThuChi;
         private System.Windows.Forms.ToolStripMenuItem mnuLuong;
         private System.Windows.Forms.ToolStripMenuItem mnuHoaHong;
@@ -75,6 +79,7 @@ namespace WIN_PROJECT
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.mnuDanhMuc = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuHangHoa = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuKhoHang = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuThuChi = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuLuong = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuHoaHong = new System.Windows.Forms.ToolStripMenuItem();
@@ -87,6 +92,7 @@ namespace WIN_PROJECT
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
                 this.mnuDanhMuc,
                 this.mnuHangHoa,
+                this.mnuKhoHang,
                 this.mnuThuChi,
                 this.mnuLuong,
                 this.mnuHoaHong,
@@ -104,6 +110,11 @@ namespace WIN_PROJECT
             // 
             this.mnuHangHoa.Name = "mnuHangHoa";
             this.mnuHangHoa.Text = "Hàng hóa";
+            // 
+            // mnuKhoHang
+            // 
+            this.mnuKhoHang.Name = "mnuKhoHang";
+            this.mnuKhoHang.Text = "Kho hàng";
             // 
             // mnuThuChi
             // 

@@ -40,17 +40,12 @@ namespace WIN_PROJECT.Tests.Forms
                 ChatLieu2 = new ChatLieu { Ma = "CL" + So(), Ten = "Bạt " + So(), NhomChatLieu_Id = nhom.Id, DonGia = 2000, TinhDonGiaTheoM2 = true, HienThi = true };
                 ServiceAssert.Ok(new ChatLieuService().InsertChatLieu(ChatLieu1));
                 ServiceAssert.Ok(new ChatLieuService().InsertChatLieu(ChatLieu2));
-                MayIn = new LoaiMayIn { Ten = "Máy " + So(), ChiNhanh_Id = 1, KichHoat = true };
-                ServiceAssert.Ok(new LookupService().InsertLoaiMayIn(MayIn));
+                MayIn = new LookupService().GetLoaiMayInById(1).ObjectValue;
             }
         }
 
         static C1FlexGrid Grid(Control f, string name = "WList") => (C1FlexGrid)FormDriver.Find(f, name);
         static void Click(Control f, string name) => ((Button)FormDriver.Find(f, name)).PerformClick();
-
-        // The grid row whose column holds the value, made current.
-        internal static void SelectRow(C1FlexGrid grid, string col, object value) =>
-            grid.Row = Enumerable.Range(1, grid.Rows.Count - 1).Single(r => Equals(grid[r, col], value));
 
         // A cell typed in as the user does: the value, then the grid's AfterEdit.
         static void Edit(Frm_DeNghi f, int row, string col, object value)
@@ -85,7 +80,7 @@ namespace WIN_PROJECT.Tests.Forms
             var grid = Grid(f);
             for (int r = 1; r < grid.Rows.Count; r++)
             {
-                d.OnDialog<Frm_ChonMayIn>(p => { SelectRow(Grid(p), "Ten", data.MayIn.Ten); Click(p, "cmdChon"); });
+                d.OnDialog<Frm_ChonMayIn>(p => { FormDriver.SelectRow(Grid(p), "Ten", data.MayIn.Ten); Click(p, "cmdChon"); });
                 FormDriver.Raise(f, "WList_CellButtonClick", grid, new RowColEventArgs(r, grid.Cols["TenLoaiMayIn"].Index));
             }
             return f;
@@ -129,7 +124,7 @@ namespace WIN_PROJECT.Tests.Forms
                 f.Show();
                 Assert.Equal("16500", FormDriver.Find(f, "txtTongThanhTien").Text.Replace(",", "").Replace(".", ""));
                 Assert.True(FormDriver.Button(f, "cmdSave").Enabled);
-                SelectRow(Grid(f), "MaChatLieu", data.ChatLieu1.Ma);
+                FormDriver.SelectRow(Grid(f), "MaChatLieu", data.ChatLieu1.Ma);
                 Edit(f, Grid(f).Row, "SoLuong", 5m);
                 FormDriver.Button(f, "cmdSave").PerformClick();
                 Assert.Empty(d.Messages);

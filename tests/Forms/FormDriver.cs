@@ -49,6 +49,10 @@ namespace WIN_PROJECT.Tests.Forms
         public static void Raise(Form form, string handler, object sender, EventArgs e) =>
             form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new[] { sender, e });
 
+        // The grid row whose column holds the value, made current.
+        public static void SelectRow(C1.Win.C1FlexGrid.C1FlexGrid grid, string col, object value) =>
+            grid.Row = Enumerable.Range(1, grid.Rows.Count - 1).Single(r => Equals(grid[r, col], value));
+
         public static Control Find(Control parent, string name) => parent.Controls.Find(name, true).Single();
 
         // The login form with the first branch picked, as it opens; on success the main window, as Program.Main.

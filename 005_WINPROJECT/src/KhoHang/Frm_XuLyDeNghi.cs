@@ -14,7 +14,6 @@ using WIN_PROJECT.Models.Base;
 using WIN_PROJECT.Common;
 using WIN_PROJECT.Common.Language;
 using WIN_PROJECT.Common.Sercuritys;
-using WIN_PROJECT.Components.CustomControl;
 using Microsoft.WindowsAPICodePack.Dialogs;
 using WIN_PROJECT.Services.HETHONG;
 
@@ -349,8 +348,8 @@ namespace WIN_PROJECT.KhoHang
                 child.Dispose();
 
                 var resultUpdateStatus = _DeNghiService.UpdateDeNghiChiTiet_IsInHoanTat(id, true, doiTuong.ObjectValue.Id);
-                // A StatusCode of 0 means success; only then is the list reloaded.
-                if (resultUpdateStatus.StatusCode != 0)
+                // Only a successful update reloads the list.
+                if (resultUpdateStatus.StatusCode != ServiceResponseStatusCode.Success)
                 {
                     this.ShowWarning("Có lỗi khi thực hiện thao tác, vui lòng liên hệ kỹ thuật viên.");
                 }
@@ -446,7 +445,7 @@ namespace WIN_PROJECT.KhoHang
                     continue;
 
                 var resultUpdateStatus = _DeNghiService.UpdateDeNghiChiTiet_IsInHoanTat(id, true, doiTuong.ObjectValue.Id);
-                if (resultUpdateStatus.StatusCode != 0)
+                if (resultUpdateStatus.StatusCode != ServiceResponseStatusCode.Success)
                     continue;
             }
             this.ShowInfo("Đã hoàn thành thao tác!");
