@@ -89,7 +89,8 @@ INSERT INTO "ChucNang" ("Id", "Ma", "Ten", "NhomChucNang_Id", "ThuTu", "HienThi"
     (29, 'CAU_HINH_DOANH_SO_THUONG', 'Cấu hình doanh số thưởng', 5, 7, TRUE),
     (30, 'NHOM_NGUOI_DUNG', 'Nhóm người dùng', 6, 1, TRUE),
     (31, 'PHAN_QUYEN_NGUOI_DUNG', 'Phân quyền người dùng', 6, 2, TRUE),
-    (32, 'PHAN_QUYEN_NHOM_NGUOI_DUNG', 'Phân quyền nhóm người dùng', 6, 3, TRUE);
+    (32, 'PHAN_QUYEN_NHOM_NGUOI_DUNG', 'Phân quyền nhóm người dùng', 6, 3, TRUE),
+    (91, 'KHACH_HANG', 'Khách hàng', 1, 12, TRUE);
 
 -- The production desk (Frm_XuLyDeNghi) lists the request lines of the printer types a user is in charge of
 -- (NguoiDung.PhuTrachMayIn, each Id ended by '|'; admin has type 1), and no form of the program sets that list. Nor
@@ -110,7 +111,7 @@ ALTER TABLE "NguoiDung" ALTER COLUMN "Id" RESTART WITH 3;
 ALTER TABLE "LoaiKhachHang" ALTER COLUMN "Id" RESTART WITH 4;
 ALTER TABLE "PhanHe" ALTER COLUMN "Id" RESTART WITH 7;
 ALTER TABLE "NhomChucNang" ALTER COLUMN "Id" RESTART WITH 7;
-ALTER TABLE "ChucNang" ALTER COLUMN "Id" RESTART WITH 33;
+ALTER TABLE "ChucNang" ALTER COLUMN "Id" RESTART WITH 92;
 ALTER TABLE "LoaiMayIn" ALTER COLUMN "Id" RESTART WITH 2;
 ALTER TABLE "NhomChatLieu" ALTER COLUMN "Id" RESTART WITH 2;
 ALTER TABLE "ChatLieu" ALTER COLUMN "Id" RESTART WITH 3;

@@ -26,6 +26,7 @@ namespace WIN_PROJECT
 
             mnuDanhMuc.DropDownItems.Add("Quốc gia", null, (s, e) => Open(new Frm_QuocGia()));
             mnuDanhMuc.DropDownItems.Add("Ngân hàng", null, (s, e) => Open(new Frm_NganHang()));
+            mnuDanhMuc.DropDownItems.Add("Khách hàng", null, (s, e) => Open(new Frm_KhachHang()));
 
             mnuHangHoa.DropDownItems.Add("Hàng hóa", null, (s, e) => Open(new Frm_HangHoa()));
             mnuHangHoa.DropDownItems.Add("Nhóm chất liệu", null, (s, e) => Open(new Frm_NhomHangHoa()));
