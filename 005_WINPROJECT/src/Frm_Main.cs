@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using WIN_PROJECT.Common.Sercuritys;
 using WIN_PROJECT.DoiTuongs;
@@ -7,6 +8,7 @@ using WIN_PROJECT.HangHoa;
 using WIN_PROJECT.HeThong;
 using WIN_PROJECT.HoaHong;
 using WIN_PROJECT.KhoHang;
+using WIN_PROJECT.Inbox;
 using WIN_PROJECT.QuanLyLuong;
 using WIN_PROJECT.QuanLyLuongNew;
 using WIN_PROJECT.ThuChi;
@@ -40,6 +42,7 @@ namespace WIN_PROJECT
 
             mnuKhoHang.DropDownItems.Add("Xử lý đề nghị", null, (s, e) => Open(new Frm_XuLyDeNghi()));
 
+            mnuThuChi.DropDownItems.Add("Phiếu thu, chi, báo có, báo nợ", null, (s, e) => Open(new Frm_ChungTuQuy()));
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ công nợ khách hàng", null, (s, e) => Open(new Frm_SoDuDauKyCongNoKhachHang()));
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ công nợ nhà cung cấp", null, (s, e) => Open(new Frm_SoDuDauKyCongNoNhaCungCap()));
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ nợ lương nhân viên", null, (s, e) => Open(new Frm_SoDuDauKyCongNoNhanVien()));
@@ -49,6 +52,10 @@ namespace WIN_PROJECT
             mnuLuong.DropDownItems.Add("Nghỉ, vắng", null, (s, e) => Open(new Frm_NghiKhongPhep()));
 
             mnuHoaHong.DropDownItems.Add("Cấu hình doanh số thưởng", null, (s, e) => Open(new Frm_CauHinhDoanhSo()));
+
+            ToolStripMenuItem mnuInbox = new ToolStripMenuItem("Hộp thư");
+            menuStrip1.Items.Insert(menuStrip1.Items.IndexOf(mnuHeThong), mnuInbox);
+            mnuInbox.DropDownItems.Add("Công việc đã gửi", null, (s, e) => ShowControl(new ctrCongViecDaGui()));
 
             mnuHeThong.DropDownItems.Add("Nhóm người dùng", null, (s, e) => Open(new Frm_NhomNguoiDung()));
             mnuHeThong.DropDownItems.Add("Phân quyền người dùng", null, (s, e) => Open(new Frm_PhanQuyenNguoiDung()));
@@ -64,6 +71,17 @@ namespace WIN_PROJECT
         {
             try { frm.Show(); }
             catch (ObjectDisposedException) when (frm.IsDisposed) { }
+        }
+
+        /// <summary>
+        /// Fills the main window with a user control (the inbox lists), in place of the one shown before.
+        /// </summary>
+        private void ShowControl(UserControl ctr)
+        {
+            foreach (UserControl old in Controls.OfType<UserControl>().ToList()) old.Dispose();
+            ctr.Dock = DockStyle.Fill;
+            Controls.Add(ctr);
+            ctr.BringToFront();
         }
 
         private System.Windows.Forms.MenuStrip menuStrip1;

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using WIN_PROJECT.HeThong;
+using Xunit;
 
 namespace WIN_PROJECT.Tests.Forms
 {
@@ -74,12 +75,36 @@ namespace WIN_PROJECT.Tests.Forms
         public T Open<T>(string menu, string item) where T : Form
         {
             var before = Application.OpenForms.OfType<T>().ToList();
-            var top = (ToolStripMenuItem)_main.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == menu);
-            top.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
+            Click(menu, item);
             return Application.OpenForms.OfType<T>().Except(before).Single();
         }
 
+        // The main window shows the user control from its menu in its own client area. The window is shown first, as
+        // Program.Main runs it, so that the control is created and loads.
+        public T Show<T>(string menu, string item) where T : UserControl
+        {
+            _main.Show();
+            Click(menu, item);
+            return _main.Controls.OfType<T>().Single();
+        }
+
+        void Click(string menu, string item)
+        {
+            var top = (ToolStripMenuItem)_main.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == menu);
+            top.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
+        }
+
         public static ToolStripItem Button(Form form, string name) => ((ToolStrip)Find(form, "toolStripMenu")).Items[name];
+
+        // Types text into a grid cell as a user does: the cell is made current, its editor opened, filled and closed.
+        public static void EditCell(C1.Win.C1FlexGrid.C1FlexGrid grid, int row, string col, string text)
+        {
+            grid.Select(row, grid.Cols[col].Index);
+            var view = grid.Controls.OfType<DataGridView>().Single();
+            Assert.True(view.BeginEdit(true), "the cell " + col + " takes no input");
+            view.EditingControl.Text = text;
+            view.EndEdit();
+        }
 
         public void Dispose()
         {
