@@ -247,7 +247,8 @@ namespace WIN_PROJECT.Services
 
         /// <summary>
         /// The lines of a quote in LineNo order; a line whose material is missing keeps empty
-        /// material code and name.
+        /// material code and name. Empty texts come as "", as the request form copies them into
+        /// lines whose texts it saves.
         /// </summary>
         public ServiceObjectRepsonse<List<ViewBaoGiaChiTiet>> GetListBaoGiaChiTiet(Guid BaoGia_Id)
         {
@@ -263,8 +264,8 @@ namespace WIN_PROJECT.Services
                                 {
                                     LineNo = x.LineNo,
                                     Id = x.Id ?? Guid.Empty,
-                                    NoiDungIn = x.NoiDungIn,
-                                    GiaCong = x.GiaCong,
+                                    NoiDungIn = x.NoiDungIn ?? "",
+                                    GiaCong = x.GiaCong ?? "",
                                     ChatLieu_Id = x.ChatLieu_Id ?? 0,
                                     MaChatLieu = y.Ma,
                                     TenChatLieu = y.Ten,
@@ -276,7 +277,7 @@ namespace WIN_PROJECT.Services
                                     DonGia = x.DonGia ?? 0,
                                     TienHang = x.TienHang ?? 0,
                                     ThanhTien = x.ThanhTien ?? 0,
-                                    GhiChu = x.Ghichu
+                                    GhiChu = x.Ghichu ?? ""
                                 }).OrderBy(p => p.LineNo).ToList();
                     result.ObjectValue = data;
                     result.StatusCode = ServiceResponseStatusCode.Success;

@@ -151,5 +151,88 @@ namespace WIN_PROJECT.Tests.Forms
                 Assert.Null(Saved(soChungTu).Item1);
             }
         }
+
+        // A request of branch 2 on the day, saved through the service.
+        static void SavedRequest(string soChungTu, DateTime ngay) =>
+            ServiceAssert.Ok(new DeNghiService().InsertDeNghi(new DeNghi { Id = Guid.NewGuid(), ChiNhanh_Id = 2, SoChungTu = soChungTu, NgayChungTu = ngay, NhanVien_Id = 1, KhachHang_Id = 0 }, new List<DeNghiChiTiet>()));
+
+        [Fact]
+        public void NewRequestNumber_FollowsTheHighestNumberOfItsDay_InAnyBranch()
+        {
+            var day = new DateTime(2032, 3, 5);
+            SavedRequest("DN-320305-00007", day.AddHours(9));
+            SavedRequest("DN-320304-00042", day.AddDays(-1));
+            using (var d = new FormDriver())
+            {
+                Assert.True(d.Login("admin", "admin"));
+                var f = new Frm_DeNghi { cFrm_Task = FormTask.ADD };
+                f.Show();
+                var ngay = (DateTimePicker)FormDriver.Find(f, "txtNgayChungTu");
+                ngay.Value = day;
+                Assert.Equal("DN-320305-00008", FormDriver.Find(f, "txtSoChungTu").Text);
+                ngay.Value = day.AddDays(1);
+                Assert.Equal("DN-320306-00001", FormDriver.Find(f, "txtSoChungTu").Text);
+            }
+        }
+
+        // A customer with a debt limit who owes 150,000 for a delivery.
+        static DoiTuong CustomerOwing(decimal hanMucNo)
+        {
+            var kh = new Data(hanMucNo).KhachHang;
+            var gh = new GiaoHang { Id = Guid.NewGuid(), SoChungTu = "GH-" + So(), NgayChungTu = new DateTime(2025, 6, 1), KhachHang_Id = kh.Id, ThanhTien = 150000, DaThanhToan = 0, DaTraHang = 0, ChiNhanh_Id = 1 };
+            ServiceAssert.Ok(new GiaoHangService().InsertGiaoHang(gh, new List<GiaoHangChiTiet>()));
+            return kh;
+        }
+
+        [Fact]
+        public void PickedCustomer_ShowsItsDebtAgainstItsLimit()
+        {
+            var over = CustomerOwing(100000);
+            var under = CustomerOwing(200000);
+            using (var d = new FormDriver())
+            {
+                Assert.True(d.Login("admin", "admin"));
+                var f = new Frm_DeNghi { cFrm_Task = FormTask.ADD };
+                f.Show();
+                Func<decimal[]> boxes = () => new[] { "txtHanMucNo", "txtNoCuoiKy", "txtNoVuotQua", "txtConDuocNo" }
+                    .Select(n => Convert.ToDecimal(((C1.Win.C1Input.C1NumericEdit)FormDriver.Find(f, n)).Value)).ToArray();
+                foreach (var kh in new[] { over, under })
+                {
+                    d.OnDialog<Frm_ChonDoiTuong>(p => { FormDriver.Find(p, "txtTimKiem").Text = kh.MaDoiTuong; Grid(p).Row = 1; Click(p, "cmdChon"); });
+                    Click(f, "cmdChonKH");
+                    Assert.Equal(kh == over ? new[] { 100000m, 150000m, 50000m, 0m } : new[] { 200000m, 150000m, 0m, 50000m }, boxes());
+                }
+                Click(f, "cmdXoaKH");
+                Assert.Equal(new[] { 0m, 0m, 0m, 0m }, boxes());
+            }
+        }
+
+        // A quotation list hands the form its quotations to copy (COPY): the last one's customer and address, every
+        // line, and a new number.
+        [Fact]
+        public void RequestCopiedFromAQuotation_TakesItsCustomerAndLines()
+        {
+            var data = new Data();
+            var bg = new BaoGia { Id = Guid.NewGuid(), SoChungTu = "BG-" + So(), NgayChungTu = DateTime.Today, ChiNhanh_Id = 1, KhachHang_Id = data.KhachHang.Id, DiaChi = "1 Lê Lợi", NhanVien_Id = 1, DienGiai = "Báo giá tờ rơi" };
+            ServiceAssert.Ok(new BaoGiaService().InsertBaoGia(bg, new List<BaoGiaChiTiet> {
+                new BaoGiaChiTiet { Id = Guid.NewGuid(), BaoGia_Id = bg.Id, ChatLieu_Id = data.ChatLieu1.Id, KhoIn = 0, ChieuDai = 0, SoLuong = 4, SoM2 = 0, DonGia = 1500, TienHang = 6000, ThanhTien = 6000, NoiDungIn = "Tờ rơi A5" } }));
+            using (var d = new FormDriver())
+            {
+                Assert.True(d.Login("admin", "admin"));
+                var f = new Frm_DeNghi { cFrm_Task = FormTask.COPY, cFrm_GuidDH_List = new List<Guid> { bg.Id } };
+                f.Show();
+                Assert.Equal((data.KhachHang.Ten, "Báo giá tờ rơi"), (FormDriver.Find(f, "txtTenKH").Text, FormDriver.Find(f, "txtDienGiai").Text));
+                var grid = Grid(f);
+                Assert.Equal((2, "Tờ rơi A5", 6000m), (grid.Rows.Count, grid[1, "NoiDungIn"], grid[1, "ThanhTien"]));
+                d.OnDialog<Frm_ChonMayIn>(p => { FormDriver.SelectRow(Grid(p), "Ten", data.MayIn.Ten); Click(p, "cmdChon"); });
+                FormDriver.Raise(f, "WList_CellButtonClick", grid, new RowColEventArgs(1, grid.Cols["TenLoaiMayIn"].Index));
+                string soChungTu = FormDriver.Find(f, "txtSoChungTu").Text;
+                Assert.StartsWith("DN-" + DateTime.Today.ToString("yyMMdd") + "-", soChungTu);
+                FormDriver.Button(f, "cmdSave").PerformClick();
+                Assert.Empty(d.Messages);
+                var (dn, lines) = Saved(soChungTu);
+                Assert.Equal((data.KhachHang.Id, 6000m, "Tờ rơi A5"), (dn.KhachHang_Id.Value, dn.ThanhTien.Value, lines.Single().NoiDungIn));
+            }
+        }
     }
 }

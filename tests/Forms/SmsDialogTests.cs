@@ -21,7 +21,8 @@ namespace WIN_PROJECT.Tests.Forms
                 var kh = db.DoiTuongs.Add(new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + Guid.NewGuid().ToString("N").Substring(0, 8),
                     Ten = "Công ty Ánh Dương", DienThoai = "0901234567", DienThoai2 = "0912345678", HienThi = true, ChiNhanh_Id = 1, NguoiTao_Id = 1, NguoiSua_Id = 1 });
                 db.SaveChanges();
-                var dn = db.DeNghis.Add(new DeNghi { Id = Guid.NewGuid(), SoChungTu = "DN" + Guid.NewGuid().ToString("N").Substring(0, 6), NgayChungTu = DateTime.Today,
+                // The number ends in digits, as the program's do: the request form numbers today's requests after it.
+                var dn = db.DeNghis.Add(new DeNghi { Id = Guid.NewGuid(), SoChungTu = "DN" + new Random().Next(100000, 1000000), NgayChungTu = DateTime.Today,
                     KhachHang_Id = kh.Id, ChiNhanh_Id = 1, NguoiTao_Id = 1, NguoiSua_Id = 1 });
                 db.SaveChanges();
                 return dn;

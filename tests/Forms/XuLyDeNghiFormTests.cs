@@ -25,7 +25,8 @@ namespace WIN_PROJECT.Tests.Forms
         {
             var kh = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + So(), Ten = "Khách " + So(), LoaiKhachHang = 2, HienThi = true, ChiNhanh_Id = 1 };
             ServiceAssert.Ok(new DoiTuongService().InsertKhachHang(kh));
-            var dn = new DeNghi { Id = Guid.NewGuid(), ChiNhanh_Id = 1, SoChungTu = "DN-" + So(), NgayChungTu = DateTime.Now, NhanVien_Id = 1, KhachHang_Id = kh.Id, TinhTrang = 0 };
+            // Dated on a day of their own: numbers that do not end in five digits stop the numbering of their day.
+            var dn = new DeNghi { Id = Guid.NewGuid(), ChiNhanh_Id = 1, SoChungTu = "DN-" + So(), NgayChungTu = new DateTime(2030, 1, 2), NhanVien_Id = 1, KhachHang_Id = kh.Id, TinhTrang = 0 };
             var lines = soLuong.Select((sl, i) => new DeNghiChiTiet
             {
                 Id = Guid.NewGuid(), DeNghi_Id = dn.Id, ChiNhanh_Id = 1, NgayThang = dn.NgayChungTu.Value, LineNo = i + 1, ChatLieu_Id = 1, KhoIn = 0, ChieuDai = 0,

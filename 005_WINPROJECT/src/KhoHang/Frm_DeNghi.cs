@@ -60,10 +60,11 @@ namespace WIN_PROJECT.KhoHang
             WList.DataSource = dataSource;
             FormatGrid();
             EnableControl = true;
-            if ((cFrm_Task == FormTask.ADD || cFrm_Task == FormTask.COPY) && isThem)
+            var task = cFrm_Task;
+            if ((task == FormTask.ADD || task == FormTask.COPY) && isThem)
             {
                 cmdAdd_Click(sender, e);
-                if (cFrm_Task == FormTask.COPY) ShowCopyTo(cFrm_GuidDH_List);
+                if (task == FormTask.COPY) ShowCopyTo(cFrm_GuidDH_List);
             }
             else if (ShowData(cFrm_Guid) && cFrm_Task == FormTask.EDIT)
                 cmdEdit_Click(sender, e);
