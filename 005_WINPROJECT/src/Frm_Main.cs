@@ -8,6 +8,7 @@ using WIN_PROJECT.DungChung;
 using WIN_PROJECT.HangHoa;
 using WIN_PROJECT.HeThong;
 using WIN_PROJECT.HoaHong;
+using WIN_PROJECT.KhoHang;
 using WIN_PROJECT.Inbox;
 using WIN_PROJECT.QuanLyLuong;
 using WIN_PROJECT.QuanLyLuongNew;
@@ -28,6 +29,7 @@ namespace WIN_PROJECT
 
             mnuDanhMuc.DropDownItems.Add("Quốc gia", null, (s, e) => Open(new Frm_QuocGia()));
             mnuDanhMuc.DropDownItems.Add("Ngân hàng", null, (s, e) => Open(new Frm_NganHang()));
+            mnuDanhMuc.DropDownItems.Add("Khách hàng", null, (s, e) => Open(new Frm_KhachHang()));
 
             mnuHangHoa.DropDownItems.Add("Hàng hóa", null, (s, e) => Open(new Frm_HangHoa()));
             mnuHangHoa.DropDownItems.Add("Nhóm chất liệu", null, (s, e) => Open(new Frm_NhomHangHoa()));
@@ -38,6 +40,8 @@ namespace WIN_PROJECT
             mnuHangHoa.DropDownItems.Add("Loại ghi chú thu chi", null, (s, e) => Open(new Frm_LoaiGhiChuThuChi()));
             mnuHangHoa.DropDownItems.Add("Loại máy in", null, (s, e) => Open(new Frm_LoaiMayIn()));
             mnuHangHoa.DropDownItems.Add("Loại nhân viên", null, (s, e) => Open(new Frm_LoaiNhanVien()));
+
+            mnuKhoHang.DropDownItems.Add("Xử lý đề nghị", null, (s, e) => Open(new Frm_XuLyDeNghi()));
 
             mnuThuChi.DropDownItems.Add("Phiếu thu, chi, báo có, báo nợ", null, (s, e) => Open(new Frm_ChungTuQuy()));
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ công nợ khách hàng", null, (s, e) => Open(new Frm_SoDuDauKyCongNoKhachHang()));
@@ -90,6 +94,7 @@ namespace WIN_PROJECT
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem mnuDanhMuc;
         private System.Windows.Forms.ToolStripMenuItem mnuHangHoa;
+        private System.Windows.Forms.ToolStripMenuItem mnuKhoHang;
         private System.Windows.Forms.ToolStripMenuItem mnuThuChi;
         private System.Windows.Forms.ToolStripMenuItem mnuBaoCao;
         private System.Windows.Forms.ToolStripMenuItem mnuLuong;
@@ -101,6 +106,7 @@ namespace WIN_PROJECT
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.mnuDanhMuc = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuHangHoa = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuKhoHang = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuThuChi = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuBaoCao = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuLuong = new System.Windows.Forms.ToolStripMenuItem();
@@ -114,6 +120,7 @@ namespace WIN_PROJECT
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
                 this.mnuDanhMuc,
                 this.mnuHangHoa,
+                this.mnuKhoHang,
                 this.mnuThuChi,
                 this.mnuBaoCao,
                 this.mnuLuong,
@@ -132,6 +139,11 @@ namespace WIN_PROJECT
             // 
             this.mnuHangHoa.Name = "mnuHangHoa";
             this.mnuHangHoa.Text = "Hàng hóa";
+            // 
+            // mnuKhoHang
+            // 
+            this.mnuKhoHang.Name = "mnuKhoHang";
+            this.mnuKhoHang.Text = "Kho hàng";
             // 
             // mnuThuChi
             // 
