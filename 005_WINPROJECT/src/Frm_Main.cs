@@ -41,6 +41,7 @@ namespace WIN_PROJECT
             mnuHangHoa.DropDownItems.Add("Loại máy in", null, (s, e) => Open(new Frm_LoaiMayIn()));
             mnuHangHoa.DropDownItems.Add("Loại nhân viên", null, (s, e) => Open(new Frm_LoaiNhanVien()));
 
+            mnuKhoHang.DropDownItems.Add("Đề nghị", null, (s, e) => Open(new Frm_DeNghiList()));
             mnuKhoHang.DropDownItems.Add("Xử lý đề nghị", null, (s, e) => Open(new Frm_XuLyDeNghi()));
 
             mnuThuChi.DropDownItems.Add("Phiếu thu, chi, báo có, báo nợ", null, (s, e) => Open(new Frm_ChungTuQuy()));
