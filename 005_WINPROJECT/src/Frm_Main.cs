@@ -10,6 +10,7 @@ using WIN_PROJECT.HeThong;
 using WIN_PROJECT.HoaHong;
 using WIN_PROJECT.KhoHang;
 using WIN_PROJECT.Inbox;
+using WIN_PROJECT.KhoHang;
 using WIN_PROJECT.QuanLyLuong;
 using WIN_PROJECT.QuanLyLuongNew;
 using WIN_PROJECT.ThuChi;
@@ -40,6 +41,9 @@ namespace WIN_PROJECT
             mnuHangHoa.DropDownItems.Add("Loại ghi chú thu chi", null, (s, e) => Open(new Frm_LoaiGhiChuThuChi()));
             mnuHangHoa.DropDownItems.Add("Loại máy in", null, (s, e) => Open(new Frm_LoaiMayIn()));
             mnuHangHoa.DropDownItems.Add("Loại nhân viên", null, (s, e) => Open(new Frm_LoaiNhanVien()));
+            mnuHangHoa.DropDownItems.Add("Phiếu giao hàng", null, (s, e) => Open(new Frm_GiaoHangList()));
+            mnuHangHoa.DropDownItems.Add("Danh sách giao hàng chi tiết", null, (s, e) => Open(new Frm_DanhSachGiaoHangChiTiet()));
+            mnuHangHoa.DropDownItems.Add("Khách trả hàng", null, (s, e) => Open(new Frm_KhachTraHang()));
 
             mnuKhoHang.DropDownItems.Add("Đề nghị", null, (s, e) => Open(new Frm_DeNghiList()));
             mnuKhoHang.DropDownItems.Add("Xử lý đề nghị", null, (s, e) => Open(new Frm_XuLyDeNghi()));
