@@ -43,12 +43,15 @@ namespace WIN_PROJECT
 
             mnuKhoHang.DropDownItems.Add("Đề nghị", null, (s, e) => Open(new Frm_DeNghiList()));
             mnuKhoHang.DropDownItems.Add("Xử lý đề nghị", null, (s, e) => Open(new Frm_XuLyDeNghi()));
+            mnuKhoHang.DropDownItems.Add("Xuất hóa đơn", null, (s, e) => Open(new XuatHD.Frm_XuatHoaDonList()));
 
             mnuThuChi.DropDownItems.Add("Phiếu thu, chi, báo có, báo nợ", null, (s, e) => Open(new Frm_ChungTuQuy()));
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ công nợ khách hàng", null, (s, e) => Open(new Frm_SoDuDauKyCongNoKhachHang()));
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ công nợ nhà cung cấp", null, (s, e) => Open(new Frm_SoDuDauKyCongNoNhaCungCap()));
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ nợ lương nhân viên", null, (s, e) => Open(new Frm_SoDuDauKyCongNoNhanVien()));
 
+            mnuBaoCao.DropDownItems.Add("Công nợ khách hàng chi tiết", null, (s, e) => Open(new Frm_BaoCaoCongNoKhachHang_ChiTiet()));
+            mnuBaoCao.DropDownItems.Add("Công nợ khách hàng tổng hợp", null, (s, e) => Open(new Frm_BaoCaoCongNoKhachHang_TongHop()));
             mnuBaoCao.DropDownItems.Add("Công nợ nhà cung cấp chi tiết", null, (s, e) => Open(new Frm_BaoCaoCongNoNhaCungCap_ChiTiet()));
             mnuBaoCao.DropDownItems.Add("Công nợ nhà cung cấp tổng hợp", null, (s, e) => Open(new Frm_BaoCaoCongNoNhaCungCap_TongHop()));
 
