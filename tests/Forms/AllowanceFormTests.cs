@@ -115,6 +115,7 @@ namespace WIN_PROJECT.Tests.Forms
                     FormDriver.Button(m, "cmdSave").PerformClick();
                 });
                 Assert.Equal(new[] { "Bạn có chắc muốn lưu dữ liệu này?", "Đã thêm mới xong!" }, d.Messages);
+                Assert.True(list.Enabled);
             }
             using (var db = new QUARIRELEntities())
             {

@@ -136,7 +136,9 @@ namespace WIN_PROJECT.Tests.Forms
                     FormDriver.Find(f, "txtDienGiai").Text = "Lương tháng";
                     FormDriver.Button(f, "cmdSave").PerformClick();
                     so = FormDriver.Find(f, "txtSoChungTu").Text;
+                    FormDriver.Button(f, "cmdQuit").PerformClick();
                 });
+                Assert.True(list.Enabled);
                 Assert.Single(d.Messages);
                 using (var db = new QUARIRELEntities())
                 {
@@ -249,6 +251,8 @@ namespace WIN_PROJECT.Tests.Forms
                     FormDriver.Button(m, "cmdSave").PerformClick();
                 });
                 Assert.Equal(new[] { "Bạn có chắc muốn lưu dữ liệu này?", "Đã thêm mới xong!" }, d.Messages);
+                // The bulk entry has closed and left the leave form usable.
+                Assert.True(f.Enabled);
             }
             using (var db = new QUARIRELEntities())
             {

@@ -214,7 +214,8 @@ namespace WIN_PROJECT.QuanLyLuong
 
         private void cmdQuit_Click(System.Object sender, EventArgs e)
         {
-            Dispose();
+            // Closed, not disposed: a dialog disposed inside its ShowDialog leaves the other forms disabled under Mono.
+            Close();
         }
 
         private void txtNgayChungTu_ValueChanged(object sender, EventArgs e)
