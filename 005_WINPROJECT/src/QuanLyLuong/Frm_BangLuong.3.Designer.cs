@@ -108,7 +108,7 @@ namespace WIN_PROJECT.QuanLyLuong
             this.toolStripMenu.BackColor = System.Drawing.Color.Gainsboro;
             this.toolStripMenu.Location = new System.Drawing.Point(0, 0);
             this.toolStripMenu.Name = "toolStripMenu";
-            this.toolStripMenu.Size = new System.Drawing.Size(1100, 25);
+            this.toolStripMenu.Size = new System.Drawing.Size(1000, 25);
             this.toolStripMenu.TabIndex = 1;
             this.toolStripMenu.Text = "toolStrip1";
             // 
@@ -235,7 +235,7 @@ namespace WIN_PROJECT.QuanLyLuong
             this.panelInfo.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(239)))), ((int)(((byte)(243)))), ((int)(((byte)(247)))));
             this.panelInfo.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelInfo.Name = "panelInfo";
-            this.panelInfo.Size = new System.Drawing.Size(1100, 96);
+            this.panelInfo.Size = new System.Drawing.Size(1000, 96);
             this.panelInfo.TabIndex = 2;
             // 
             // label1
@@ -322,7 +322,7 @@ namespace WIN_PROJECT.QuanLyLuong
             // 
             this.txtDienGiai.Location = new System.Drawing.Point(549, 24);
             this.txtDienGiai.Name = "txtDienGiai";
-            this.txtDienGiai.Size = new System.Drawing.Size(400, 20);
+            this.txtDienGiai.Size = new System.Drawing.Size(380, 20);
             this.txtDienGiai.TabIndex = 6;
             // 
             // label5
@@ -346,7 +346,6 @@ namespace WIN_PROJECT.QuanLyLuong
             this.txtSoNgayCongTieuChuan.Name = "txtSoNgayCongTieuChuan";
             this.txtSoNgayCongTieuChuan.Size = new System.Drawing.Size(100, 20);
             this.txtSoNgayCongTieuChuan.TabIndex = 7;
-            this.txtSoNgayCongTieuChuan.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // label6
             // 
@@ -369,7 +368,6 @@ namespace WIN_PROJECT.QuanLyLuong
             this.txtSoGioNgayCong.Name = "txtSoGioNgayCong";
             this.txtSoGioNgayCong.Size = new System.Drawing.Size(100, 20);
             this.txtSoGioNgayCong.TabIndex = 8;
-            this.txtSoGioNgayCong.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // label7
             // 
@@ -392,7 +390,6 @@ namespace WIN_PROJECT.QuanLyLuong
             this.txtHeSoCongChuNhat.Name = "txtHeSoCongChuNhat";
             this.txtHeSoCongChuNhat.Size = new System.Drawing.Size(100, 20);
             this.txtHeSoCongChuNhat.TabIndex = 9;
-            this.txtHeSoCongChuNhat.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // label8
             // 
@@ -415,7 +412,6 @@ namespace WIN_PROJECT.QuanLyLuong
             this.txtSoNgayCongDatChuyenCan.Name = "txtSoNgayCongDatChuyenCan";
             this.txtSoNgayCongDatChuyenCan.Size = new System.Drawing.Size(100, 20);
             this.txtSoNgayCongDatChuyenCan.TabIndex = 10;
-            this.txtSoNgayCongDatChuyenCan.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // label9
             // 
@@ -438,7 +434,6 @@ namespace WIN_PROJECT.QuanLyLuong
             this.txtTyLeBaoHiem_NhanVien.Name = "txtTyLeBaoHiem_NhanVien";
             this.txtTyLeBaoHiem_NhanVien.Size = new System.Drawing.Size(100, 20);
             this.txtTyLeBaoHiem_NhanVien.TabIndex = 11;
-            this.txtTyLeBaoHiem_NhanVien.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // WList
             // 
@@ -470,7 +465,7 @@ namespace WIN_PROJECT.QuanLyLuong
             this.panel1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(239)))), ((int)(((byte)(243)))), ((int)(((byte)(247)))));
             this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(1100, 56);
+            this.panel1.Size = new System.Drawing.Size(1000, 56);
             this.panel1.TabIndex = 13;
             // 
             // cmdAddRow
@@ -486,7 +481,7 @@ namespace WIN_PROJECT.QuanLyLuong
             // label10
             // 
             this.label10.AutoSize = true;
-            this.label10.Location = new System.Drawing.Point(560, 10);
+            this.label10.Location = new System.Drawing.Point(470, 10);
             this.label10.Name = "label10";
             this.label10.Size = new System.Drawing.Size(82, 13);
             this.label10.TabIndex = 0;
@@ -498,10 +493,10 @@ namespace WIN_PROJECT.QuanLyLuong
             this.txtTongThuNhap.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.txtTongThuNhap.CustomFormat = "###,###,###,##0";
             this.txtTongThuNhap.FormatType = C1.Win.C1Input.FormatTypeEnum.CustomFormat;
-            this.txtTongThuNhap.Location = new System.Drawing.Point(650, 8);
+            this.txtTongThuNhap.Location = new System.Drawing.Point(555, 8);
             this.txtTongThuNhap.Name = "txtTongThuNhap";
             this.txtTongThuNhap.ReadOnly = true;
-            this.txtTongThuNhap.Size = new System.Drawing.Size(140, 18);
+            this.txtTongThuNhap.Size = new System.Drawing.Size(130, 18);
             this.txtTongThuNhap.TabIndex = 1;
             this.txtTongThuNhap.Tag = null;
             this.txtTongThuNhap.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -510,7 +505,7 @@ namespace WIN_PROJECT.QuanLyLuong
             // label11
             // 
             this.label11.AutoSize = true;
-            this.label11.Location = new System.Drawing.Point(560, 32);
+            this.label11.Location = new System.Drawing.Point(470, 32);
             this.label11.Name = "label11";
             this.label11.Size = new System.Drawing.Size(76, 13);
             this.label11.TabIndex = 0;
@@ -522,10 +517,10 @@ namespace WIN_PROJECT.QuanLyLuong
             this.txtTongTamUng.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.txtTongTamUng.CustomFormat = "###,###,###,##0";
             this.txtTongTamUng.FormatType = C1.Win.C1Input.FormatTypeEnum.CustomFormat;
-            this.txtTongTamUng.Location = new System.Drawing.Point(650, 30);
+            this.txtTongTamUng.Location = new System.Drawing.Point(555, 30);
             this.txtTongTamUng.Name = "txtTongTamUng";
             this.txtTongTamUng.ReadOnly = true;
-            this.txtTongTamUng.Size = new System.Drawing.Size(140, 18);
+            this.txtTongTamUng.Size = new System.Drawing.Size(130, 18);
             this.txtTongTamUng.TabIndex = 2;
             this.txtTongTamUng.Tag = null;
             this.txtTongTamUng.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -534,7 +529,7 @@ namespace WIN_PROJECT.QuanLyLuong
             // label12
             // 
             this.label12.AutoSize = true;
-            this.label12.Location = new System.Drawing.Point(810, 10);
+            this.label12.Location = new System.Drawing.Point(710, 10);
             this.label12.Name = "label12";
             this.label12.Size = new System.Drawing.Size(88, 13);
             this.label12.TabIndex = 0;
@@ -546,10 +541,10 @@ namespace WIN_PROJECT.QuanLyLuong
             this.txtTongThucLinh.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.txtTongThucLinh.CustomFormat = "###,###,###,##0";
             this.txtTongThucLinh.FormatType = C1.Win.C1Input.FormatTypeEnum.CustomFormat;
-            this.txtTongThucLinh.Location = new System.Drawing.Point(900, 8);
+            this.txtTongThucLinh.Location = new System.Drawing.Point(795, 8);
             this.txtTongThucLinh.Name = "txtTongThucLinh";
             this.txtTongThucLinh.ReadOnly = true;
-            this.txtTongThucLinh.Size = new System.Drawing.Size(140, 18);
+            this.txtTongThucLinh.Size = new System.Drawing.Size(130, 18);
             this.txtTongThucLinh.TabIndex = 3;
             this.txtTongThucLinh.Tag = null;
             this.txtTongThucLinh.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -558,7 +553,7 @@ namespace WIN_PROJECT.QuanLyLuong
             // label13
             // 
             this.label13.AutoSize = true;
-            this.label13.Location = new System.Drawing.Point(810, 32);
+            this.label13.Location = new System.Drawing.Point(710, 32);
             this.label13.Name = "label13";
             this.label13.Size = new System.Drawing.Size(70, 13);
             this.label13.TabIndex = 0;
@@ -570,10 +565,10 @@ namespace WIN_PROJECT.QuanLyLuong
             this.txtTongDaChiLuong.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.txtTongDaChiLuong.CustomFormat = "###,###,###,##0";
             this.txtTongDaChiLuong.FormatType = C1.Win.C1Input.FormatTypeEnum.CustomFormat;
-            this.txtTongDaChiLuong.Location = new System.Drawing.Point(900, 30);
+            this.txtTongDaChiLuong.Location = new System.Drawing.Point(795, 30);
             this.txtTongDaChiLuong.Name = "txtTongDaChiLuong";
             this.txtTongDaChiLuong.ReadOnly = true;
-            this.txtTongDaChiLuong.Size = new System.Drawing.Size(140, 18);
+            this.txtTongDaChiLuong.Size = new System.Drawing.Size(130, 18);
             this.txtTongDaChiLuong.TabIndex = 4;
             this.txtTongDaChiLuong.Tag = null;
             this.txtTongDaChiLuong.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -585,7 +580,7 @@ namespace WIN_PROJECT.QuanLyLuong
             this.lblChiNhanh,
             this.lblMaChiNhanh});
             this.statusStrip1.Name = "statusStrip1";
-            this.statusStrip1.Size = new System.Drawing.Size(1100, 22);
+            this.statusStrip1.Size = new System.Drawing.Size(1000, 22);
             this.statusStrip1.TabIndex = 60;
             this.statusStrip1.Text = "statusStrip1";
             // 
@@ -607,7 +602,7 @@ namespace WIN_PROJECT.QuanLyLuong
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(1100, 600);
+            this.ClientSize = new System.Drawing.Size(1000, 600);
             this.Controls.Add(this.WList);
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.panelInfo);

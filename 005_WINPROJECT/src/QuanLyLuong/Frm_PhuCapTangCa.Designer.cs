@@ -221,7 +221,6 @@ namespace WIN_PROJECT.QuanLyLuong
             this.txtSoTien.Name = "txtSoTien";
             this.txtSoTien.Size = new System.Drawing.Size(150, 20);
             this.txtSoTien.TabIndex = 7;
-            this.txtSoTien.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtSoTien.ThousandsSeparator = true;
             // 
             // label6
