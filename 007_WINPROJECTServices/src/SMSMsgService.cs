@@ -190,14 +190,14 @@ namespace WIN_PROJECT.Services
             return response;
         }
         /// <summary>
-        /// The messages sent for a request, newest first: one row per recipient line.
+        /// The messages sent for a request, newest first: one row per message, its lines' phone numbers joined.
         /// </summary>
         public ServiceObjectRepsonse<List<ViewSMSMsg>> GetListSMSMsgByDeNghiId(Guid DeNghi_Id)
         {
             return GetListSMSMsg(ct => ct.DeNghi_Id == DeNghi_Id);
         }
         /// <summary>
-        /// The messages sent for a delivery note, newest first: one row per recipient line.
+        /// The messages sent for a delivery note, newest first: one row per message, its lines' phone numbers joined.
         /// </summary>
         public ServiceObjectRepsonse<List<ViewSMSMsg>> GetListSMSMsgByGiaoHangId(Guid GiaoHang_Id)
         {
@@ -218,7 +218,7 @@ namespace WIN_PROJECT.Services
                                 from dn in gdn.DefaultIfEmpty()
                                 join jgh in db.GiaoHangs on ct.GiaoHang_Id equals jgh.Id into ggh
                                 from gh in ggh.DefaultIfEmpty()
-                                orderby m.NgayGui descending
+                                orderby m.NgayGui descending, ct.LineIndex
                                 select new ViewSMSMsg
                                 {
                                     Id = m.Id,
@@ -236,7 +236,8 @@ namespace WIN_PROJECT.Services
                                     PhieuDeNghi = dn.SoChungTu
                                 }).ToList();
                     response.StatusCode = ServiceResponseStatusCode.OK;
-                    response.ObjectValue = list;
+                    // A message has a line per phone number: the menus list each message once.
+                    response.ObjectValue = list.GroupBy(p => p.Id).Select(g => { var v = g.First(); v.Phone = string.Join(",", g.Select(p => p.Phone)); return v; }).ToList();
                 }
             }
             catch(Exception ex)
