@@ -8,6 +8,7 @@ using WIN_PROJECT.DungChung;
 using WIN_PROJECT.HangHoa;
 using WIN_PROJECT.HeThong;
 using WIN_PROJECT.HoaHong;
+using WIN_PROJECT.KhoHang;
 using WIN_PROJECT.Inbox;
 using WIN_PROJECT.KhoHang;
 using WIN_PROJECT.QuanLyLuong;
@@ -29,6 +30,7 @@ namespace WIN_PROJECT
 
             mnuDanhMuc.DropDownItems.Add("Quốc gia", null, (s, e) => Open(new Frm_QuocGia()));
             mnuDanhMuc.DropDownItems.Add("Ngân hàng", null, (s, e) => Open(new Frm_NganHang()));
+            mnuDanhMuc.DropDownItems.Add("Khách hàng", null, (s, e) => Open(new Frm_KhachHang()));
 
             mnuHangHoa.DropDownItems.Add("Hàng hóa", null, (s, e) => Open(new Frm_HangHoa()));
             mnuHangHoa.DropDownItems.Add("Nhóm chất liệu", null, (s, e) => Open(new Frm_NhomHangHoa()));
@@ -43,14 +45,26 @@ namespace WIN_PROJECT
             mnuHangHoa.DropDownItems.Add("Danh sách giao hàng chi tiết", null, (s, e) => Open(new Frm_DanhSachGiaoHangChiTiet()));
             mnuHangHoa.DropDownItems.Add("Khách trả hàng", null, (s, e) => Open(new Frm_KhachTraHang()));
 
+            mnuKhoHang.DropDownItems.Add("Đề nghị", null, (s, e) => Open(new Frm_DeNghiList()));
+            mnuKhoHang.DropDownItems.Add("Xử lý đề nghị", null, (s, e) => Open(new Frm_XuLyDeNghi()));
+            mnuKhoHang.DropDownItems.Add("Xuất hóa đơn", null, (s, e) => Open(new XuatHD.Frm_XuatHoaDonList()));
+
             mnuThuChi.DropDownItems.Add("Phiếu thu, chi, báo có, báo nợ", null, (s, e) => Open(new Frm_ChungTuQuy()));
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ công nợ khách hàng", null, (s, e) => Open(new Frm_SoDuDauKyCongNoKhachHang()));
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ công nợ nhà cung cấp", null, (s, e) => Open(new Frm_SoDuDauKyCongNoNhaCungCap()));
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ nợ lương nhân viên", null, (s, e) => Open(new Frm_SoDuDauKyCongNoNhanVien()));
 
+            mnuBaoCao.DropDownItems.Add("Công nợ khách hàng chi tiết", null, (s, e) => Open(new Frm_BaoCaoCongNoKhachHang_ChiTiet()));
+            mnuBaoCao.DropDownItems.Add("Công nợ khách hàng tổng hợp", null, (s, e) => Open(new Frm_BaoCaoCongNoKhachHang_TongHop()));
+            mnuBaoCao.DropDownItems.Add("Công nợ nhà cung cấp chi tiết", null, (s, e) => Open(new Frm_BaoCaoCongNoNhaCungCap_ChiTiet()));
+            mnuBaoCao.DropDownItems.Add("Công nợ nhà cung cấp tổng hợp", null, (s, e) => Open(new Frm_BaoCaoCongNoNhaCungCap_TongHop()));
+
             mnuLuong.DropDownItems.Add("Loại tăng giảm lương", null, (s, e) => Open(new Frm_LoaiTangGiamLuong()));
             mnuLuong.DropDownItems.Add("Lương cơ bản", null, (s, e) => Open(new Frm_LuongCoBan()));
             mnuLuong.DropDownItems.Add("Nghỉ, vắng", null, (s, e) => Open(new Frm_NghiKhongPhep()));
+            mnuLuong.DropDownItems.Add("Phụ cấp, tăng ca", null, (s, e) => Open(new Frm_PhuCapTangCaList()));
+            mnuLuong.DropDownItems.Add("Tạm ứng", null, (s, e) => Open(new Frm_TamUng()));
+            mnuLuong.DropDownItems.Add("Bảng lương", null, (s, e) => Open(new Frm_BangLuongList()));
 
             mnuHoaHong.DropDownItems.Add("Cấu hình doanh số thưởng", null, (s, e) => Open(new Frm_CauHinhDoanhSo()));
 
@@ -88,7 +102,9 @@ namespace WIN_PROJECT
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem mnuDanhMuc;
         private System.Windows.Forms.ToolStripMenuItem mnuHangHoa;
+        private System.Windows.Forms.ToolStripMenuItem mnuKhoHang;
         private System.Windows.Forms.ToolStripMenuItem mnuThuChi;
+        private System.Windows.Forms.ToolStripMenuItem mnuBaoCao;
         private System.Windows.Forms.ToolStripMenuItem mnuLuong;
         private System.Windows.Forms.ToolStripMenuItem mnuHoaHong;
         private System.Windows.Forms.ToolStripMenuItem mnuHeThong;
@@ -98,7 +114,9 @@ namespace WIN_PROJECT
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.mnuDanhMuc = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuHangHoa = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuKhoHang = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuThuChi = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuBaoCao = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuLuong = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuHoaHong = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuHeThong = new System.Windows.Forms.ToolStripMenuItem();
@@ -110,7 +128,9 @@ namespace WIN_PROJECT
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
                 this.mnuDanhMuc,
                 this.mnuHangHoa,
+                this.mnuKhoHang,
                 this.mnuThuChi,
+                this.mnuBaoCao,
                 this.mnuLuong,
                 this.mnuHoaHong,
                 this.mnuHeThong});
@@ -128,10 +148,20 @@ namespace WIN_PROJECT
             this.mnuHangHoa.Name = "mnuHangHoa";
             this.mnuHangHoa.Text = "Hàng hóa";
             // 
+            // mnuKhoHang
+            // 
+            this.mnuKhoHang.Name = "mnuKhoHang";
+            this.mnuKhoHang.Text = "Kho hàng";
+            // 
             // mnuThuChi
             // 
             this.mnuThuChi.Name = "mnuThuChi";
             this.mnuThuChi.Text = "Thu chi";
+            // 
+            // mnuBaoCao
+            // 
+            this.mnuBaoCao.Name = "mnuBaoCao";
+            this.mnuBaoCao.Text = "Báo cáo";
             // 
             // mnuLuong
             // 

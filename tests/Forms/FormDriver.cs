@@ -53,6 +53,10 @@ namespace WIN_PROJECT.Tests.Forms
         public static void Raise(Form form, string handler, object sender, EventArgs e) =>
             form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new[] { sender, e });
 
+        // The grid row whose column holds the value, made current.
+        public static void SelectRow(C1.Win.C1FlexGrid.C1FlexGrid grid, string col, object value) =>
+            grid.Row = Enumerable.Range(1, grid.Rows.Count - 1).Single(r => Equals(grid[r, col], value));
+
         public static Control Find(Control parent, string name) => parent.Controls.Find(name, true).Single();
 
         // The login form with the first branch picked, as it opens; on success the main window, as Program.Main.
@@ -94,6 +98,46 @@ namespace WIN_PROJECT.Tests.Forms
         }
 
         public static ToolStripItem Button(Form form, string name) => ((ToolStrip)Find(form, "toolStripMenu")).Items[name];
+
+        // open() shows a dialog of type T (ShowDialog): act drives it inside its modal loop, from a timer of its own so
+        // that the message boxes it raises are still answered, and closes it if it is still open; what act threw is
+        // thrown here once open() has returned.
+        public static void Dialog<T>(Action open, Action<T> act) where T : Form
+        {
+            Exception error = null;
+            bool shown = false;
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && x.Modal);
+                    if (f == null) return;
+                    timer.Stop();
+                    shown = true;
+                    try { act(f); }
+                    catch (Exception ex) { error = ex; }
+                    if (!f.IsDisposed && f.Visible) f.Close();
+                };
+                timer.Start();
+                open();
+            }
+            if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
+            if (!shown) throw new InvalidOperationException(typeof(T).Name + " was not shown as a dialog.");
+        }
+
+        // What a report viewer shows: the report's name, then its parameters as "name = value".
+        public static List<string> Report(Form viewer) =>
+            new[] { Find(viewer, "ReportViewer").Controls.OfType<Label>().Single().Text }
+                .Concat(Find(viewer, "ReportViewer").Controls.OfType<ListBox>().Single().Items.Cast<string>()).ToList();
+
+        // A double click on a grid row, as on the row's cells.
+        public static void DoubleClick(C1.Win.C1FlexGrid.C1FlexGrid grid, int row)
+        {
+            grid.Select(row, grid.Col > 0 ? grid.Col : 1);
+            foreach (var name in new[] { "OnDoubleClick", "OnMouseDoubleClick" })
+                typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 10, 10, 0) });
+        }
 
         // Types text into a grid cell as a user does: the cell is made current, its editor opened, filled and closed.
         public static void EditCell(C1.Win.C1FlexGrid.C1FlexGrid grid, int row, string col, string text)

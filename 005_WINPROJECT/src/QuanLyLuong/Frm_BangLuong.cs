@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using WIN_PROJECT.Common.Language;
 using WIN_PROJECT.Common.Response;
-using WIN_PROJECT.Common.HelperClasses;
 using WIN_PROJECT.Services;
 using WIN_PROJECT.Models.Base;
 using WIN_PROJECT.Untils;
@@ -215,7 +214,8 @@ namespace WIN_PROJECT.QuanLyLuong
 
         private void cmdQuit_Click(System.Object sender, EventArgs e)
         {
-            Dispose();
+            // Closed, not disposed: a dialog disposed inside its ShowDialog leaves the other forms disabled under Mono.
+            Close();
         }
 
         private void txtNgayChungTu_ValueChanged(object sender, EventArgs e)
