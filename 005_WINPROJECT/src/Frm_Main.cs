@@ -41,11 +41,10 @@ namespace WIN_PROJECT
             mnuHangHoa.DropDownItems.Add("Loại ghi chú thu chi", null, (s, e) => Open(new Frm_LoaiGhiChuThuChi()));
             mnuHangHoa.DropDownItems.Add("Loại máy in", null, (s, e) => Open(new Frm_LoaiMayIn()));
             mnuHangHoa.DropDownItems.Add("Loại nhân viên", null, (s, e) => Open(new Frm_LoaiNhanVien()));
-            mnuHangHoa.DropDownItems.Add("Phiếu giao hàng", null, (s, e) => Open(new Frm_GiaoHangList()));
-            mnuHangHoa.DropDownItems.Add("Danh sách giao hàng chi tiết", null, (s, e) => Open(new Frm_DanhSachGiaoHangChiTiet()));
-            mnuHangHoa.DropDownItems.Add("Khách trả hàng", null, (s, e) => Open(new Frm_KhachTraHang()));
 
             mnuKhoHang.DropDownItems.Add("Đề nghị", null, (s, e) => Open(new Frm_DeNghiList()));
+            mnuKhoHang.DropDownItems.Add("Phiếu giao hàng", null, (s, e) => Open(new Frm_GiaoHangList()));
+            mnuKhoHang.DropDownItems.Add("Khách trả hàng", null, (s, e) => Open(new Frm_KhachTraHang()));
             mnuKhoHang.DropDownItems.Add("Xử lý đề nghị", null, (s, e) => Open(new Frm_XuLyDeNghi()));
             mnuKhoHang.DropDownItems.Add("Xuất hóa đơn", null, (s, e) => Open(new XuatHD.Frm_XuatHoaDonList()));
 
@@ -58,6 +57,7 @@ namespace WIN_PROJECT
             mnuBaoCao.DropDownItems.Add("Công nợ khách hàng tổng hợp", null, (s, e) => Open(new Frm_BaoCaoCongNoKhachHang_TongHop()));
             mnuBaoCao.DropDownItems.Add("Công nợ nhà cung cấp chi tiết", null, (s, e) => Open(new Frm_BaoCaoCongNoNhaCungCap_ChiTiet()));
             mnuBaoCao.DropDownItems.Add("Công nợ nhà cung cấp tổng hợp", null, (s, e) => Open(new Frm_BaoCaoCongNoNhaCungCap_TongHop()));
+            mnuBaoCao.DropDownItems.Add("Danh sách giao hàng chi tiết", null, (s, e) => Open(new Frm_DanhSachGiaoHangChiTiet()));
 
             mnuLuong.DropDownItems.Add("Loại tăng giảm lương", null, (s, e) => Open(new Frm_LoaiTangGiamLuong()));
             mnuLuong.DropDownItems.Add("Lương cơ bản", null, (s, e) => Open(new Frm_LuongCoBan()));

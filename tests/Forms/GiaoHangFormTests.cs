@@ -107,7 +107,7 @@ namespace WIN_PROJECT.Tests.Forms
             using (var d = new FormDriver())
             {
                 Assert.True(d.Login("admin", "admin"));
-                var f = d.Open<Frm_KhachTraHang>("Hàng hóa", "Khách trả hàng");
+                var f = d.Open<Frm_KhachTraHang>("Kho hàng", "Khách trả hàng");
                 d.OnDialog<DoiTuongs.Frm_ChonDoiTuong>(p =>
                 {
                     Field<TextBox>(p, "txtTimKiem").Text = new DoiTuongService().GetKhachHangById(kh).ObjectValue.MaDoiTuong;
@@ -212,7 +212,7 @@ namespace WIN_PROJECT.Tests.Forms
             }
         }
 
-        // Hàng hóa → Danh sách giao hàng chi tiết: the lines of the customer's notes, by the customer and the dates; a
+        // Báo cáo → Danh sách giao hàng chi tiết: the lines of the customer's notes, by the customer and the dates; a
         // line opens its note.
         [Fact]
         public void DanhSachGiaoHangChiTiet_FindsTheLinesOfTheCustomersNote_AndOpensIt()
@@ -223,7 +223,7 @@ namespace WIN_PROJECT.Tests.Forms
             using (var d = new FormDriver())
             {
                 Assert.True(d.Login("admin", "admin"));
-                var f = d.Open<BaoCao.Frm_DanhSachGiaoHangChiTiet>("Hàng hóa", "Danh sách giao hàng chi tiết");
+                var f = d.Open<BaoCao.Frm_DanhSachGiaoHangChiTiet>("Báo cáo", "Danh sách giao hàng chi tiết");
                 d.OnDialog<DoiTuongs.Frm_ChonDoiTuong>(p =>
                 {
                     Field<TextBox>(p, "txtTimKiem").Text = new DoiTuongService().GetKhachHangById(kh).ObjectValue.MaDoiTuong;
