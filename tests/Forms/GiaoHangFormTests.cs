@@ -12,8 +12,8 @@ using Xunit;
 
 namespace WIN_PROJECT.Tests.Forms
 {
-    // The delivery note Frm_GiaoHang, made from a saved request as the request forms hand it over, and the customer
-    // return Frm_KhachTraHang of one of its lines, opened from the main window's menu.
+    // The delivery note Frm_GiaoHang and the forms around it, opened from the main window's menu: made from saved
+    // requests, paid, found in the line report, and a return of one of its lines.
     [Collection("Forms")]
     public class GiaoHangFormTests
     {
@@ -48,45 +48,64 @@ namespace WIN_PROJECT.Tests.Forms
             return (viewer.Controls.OfType<DataGridView>().Single().Rows.Count, viewer.Controls.OfType<ListBox>().Single().Items.Cast<string>().ToList());
         }
 
+        // Kho hàng → Đề nghị: two requests of a customer chosen in the list become one delivery note (right-click →
+        // Chuyển lập phiếu giao hàng); saved, it is found in Kho hàng → Phiếu giao hàng, printed with its prices and
+        // without, and confirmed delivered.
         [Fact]
-        public void CopiedFromARequest_SavedReadBackAndConfirmedDelivered()
+        public void CopiedFromTheRequestsChosenInTheList_SavedFoundPrintedAndConfirmedDelivered()
         {
             int kh = ChungTuQuyFormTests.KhachHang();
-            var dn = DeNghi(kh);
+            var requests = new[] { DeNghi(kh), DeNghi(kh) };
             using (var d = new FormDriver())
             {
                 Assert.True(d.Login("admin", "admin"));
-                var f = new Frm_GiaoHang { cFrm_GuidDH_List = new List<Guid> { dn.Id }, cFrm_Task = FormTask.COPY };
-                f.Show();
-                var grid = Field<C1FlexGrid>(f, "WList");
-                Assert.Equal(3, grid.Rows.Count);
-                Assert.Equal(400000m, Field<C1.Win.C1Input.C1NumericEdit>(f, "txtTongThanhTien").Value);
-                // The note takes the request's date, and is numbered in that day's sequence.
-                Assert.StartsWith("GH-320801-", Field<TextBox>(f, "txtSoChungTu").Text);
-                FormDriver.Button(f, "cmdSave").PerformClick();
+                var list = d.Open<Frm_DeNghiList>("Kho hàng", "Đề nghị");
+                Field<DateTimePicker>(list, "txtTuNgay").Value = NgayDeNghi.Date;
+                Field<DateTimePicker>(list, "txtDenNgay").Value = NgayDeNghi.Date;
+                FormDriver.Button(list, "cmdRefresh").PerformClick();
+                var rows = Field<C1FlexGrid>(list, "WList");
+                Assert.Equal(3, rows.Rows.Count);
+                // Both rows selected, as with the mouse.
+                foreach (DataGridViewRow r in rows.Controls.OfType<DataGridView>().Single().Rows) r.Selected = true;
+
+                (int Lines, decimal Total, string So, Guid Id) copied = default;
+                d.OnDialog<Frm_GiaoHang>(f =>
+                {
+                    copied = (Field<C1FlexGrid>(f, "WList").Rows.Count - 1, (decimal)Field<C1.Win.C1Input.C1NumericEdit>(f, "txtTongThanhTien").Value, Field<TextBox>(f, "txtSoChungTu").Text, Guid.Empty);
+                    FormDriver.Button(f, "cmdSave").PerformClick();
+                    copied.Id = f.cFrm_Guid;
+                    f.Close();
+                });
+                rows.ContextMenuStrip.Items["cmdLapPGH"].PerformClick();
                 Assert.Empty(d.Messages);
+                // The note takes the requests' date, and is numbered in that day's sequence.
+                Assert.Equal((4, 800000m), (copied.Lines, copied.Total));
+                Assert.StartsWith("GH-320801-", copied.So);
 
                 var service = new GiaoHangService();
-                var gh = service.GetGiaoHangById(f.cFrm_Guid).ObjectValue;
-                Assert.Equal(kh, gh.KhachHang_Id);
-                Assert.Equal(400000, gh.ThanhTien);
-                Assert.Equal("Anh Ba", gh.NguoiDatHang);
-                Assert.All(service.GetListGiaoHangChiTiet(gh.Id).ObjectValue, x => Assert.Equal(dn.Id, x.DeNghi_Id));
-                // The request is now wholly delivered: none of its lines is left open.
-                Assert.Empty(new DeNghiService().GetListDeNghiChiTietOpen(dn.Id).ObjectValue);
+                var gh = service.GetGiaoHangById(copied.Id).ObjectValue;
+                Assert.Equal((kh, 800000m, "Anh Ba", copied.So), (gh.KhachHang_Id.Value, gh.ThanhTien.Value, gh.NguoiDatHang, gh.SoChungTu));
+                Assert.Equal(requests.Select(x => x.Id).OrderBy(x => x), service.GetListGiaoHangChiTiet(gh.Id).ObjectValue.Select(x => x.DeNghi_Id).Distinct().OrderBy(x => x));
+                // The requests are now wholly delivered: none of their lines is left open.
+                Assert.All(requests, x => Assert.Empty(new DeNghiService().GetListDeNghiChiTietOpen(x.Id).ObjectValue));
 
-                var g = new Frm_GiaoHang { cFrm_Guid = gh.Id };
-                g.Show();
+                var notes = d.Open<Frm_GiaoHangList>("Kho hàng", "Phiếu giao hàng");
+                Field<DateTimePicker>(notes, "txtTuNgay").Value = NgayDeNghi.Date;
+                Field<DateTimePicker>(notes, "txtDenNgay").Value = NgayDeNghi.Date;
+                FormDriver.Button(notes, "cmdRefresh").PerformClick();
+                FormDriver.SelectRow(Field<C1FlexGrid>(notes, "WList"), "SoChungTu", gh.SoChungTu);
+                FormDriver.Button(notes, "cmdEdit").PerformClick();
+                var g = Application.OpenForms.OfType<Frm_GiaoHang>().Single(x => x.Visible);
                 Assert.Equal(gh.SoChungTu, Field<TextBox>(g, "txtSoChungTu").Text);
-                Assert.Equal(3, Field<C1FlexGrid>(g, "WList").Rows.Count);
+                Assert.Equal(5, Field<C1FlexGrid>(g, "WList").Rows.Count);
                 // Printed with its prices, and without.
                 var shown = new List<(int, string)>();
                 foreach (string item in new[] { "cmdInPhieuGiaoHang", "cmdInPhieuAnGia" })
                 {
-                    d.OnDialog<BaoCao.Frm_ViewReport>(v => { var (rows, ps) = Shown(v); shown.Add((rows, ps.Single(p => p.StartsWith("RIsShowDG")))); v.Close(); });
+                    d.OnDialog<BaoCao.Frm_ViewReport>(v => { var (n, ps) = Shown(v); shown.Add((n, ps.Single(p => p.StartsWith("RIsShowDG")))); v.Close(); });
                     ((ToolStripDropDownButton)FormDriver.Button(g, "cmdPrint")).DropDownItems[item].PerformClick();
                 }
-                Assert.Equal(new[] { (2, "RIsShowDG = True"), (2, "RIsShowDG = False") }, shown);
+                Assert.Equal(new[] { (4, "RIsShowDG = True"), (4, "RIsShowDG = False") }, shown);
 
                 Field<Button>(g, "cmdXNDaGiaoHang").PerformClick();
                 Assert.True(service.GetGiaoHangById(gh.Id).ObjectValue.IsDaGiaoHang);
