@@ -74,10 +74,12 @@ namespace WIN_PROJECT.Tests.Forms
                     copied = (Field<C1FlexGrid>(f, "WList").Rows.Count - 1, (decimal)Field<C1.Win.C1Input.C1NumericEdit>(f, "txtTongThanhTien").Value, Field<TextBox>(f, "txtSoChungTu").Text, Guid.Empty);
                     FormDriver.Button(f, "cmdSave").PerformClick();
                     copied.Id = f.cFrm_Guid;
-                    f.Close();
+                    FormDriver.Button(f, "cmdQuit").PerformClick();
                 });
                 rows.ContextMenuStrip.Items["cmdLapPGH"].PerformClick();
                 Assert.Empty(d.Messages);
+                // The note has closed and left the list usable.
+                Assert.True(list.Enabled);
                 // The note takes the requests' date, and is numbered in that day's sequence.
                 Assert.Equal((4, 800000m), (copied.Lines, copied.Total));
                 Assert.StartsWith("GH-320801-", copied.So);

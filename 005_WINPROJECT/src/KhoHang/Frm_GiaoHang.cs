@@ -344,7 +344,8 @@ namespace WIN_PROJECT.KhoHang
         }
         private void cmdQuit_Click(object sender, EventArgs e)
         {
-            this.Dispose();
+            // Closed, not disposed: a dialog disposed inside its ShowDialog leaves the other forms disabled under Mono.
+            this.Close();
         }
 
         #endregion ----- NGUOI DUNG -----

@@ -167,7 +167,8 @@ namespace WIN_PROJECT.KhoHang
 
         private void cmdQuit_Click(object sender, EventArgs e)
         {
-            Dispose();
+            // Closed, not disposed: a dialog disposed inside its ShowDialog leaves the other forms disabled under Mono.
+            Close();
         }
 
         private void cmdChonKH_Click(object sender, EventArgs e)

@@ -352,7 +352,8 @@ namespace WIN_PROJECT.ThuChi
 
         private void cmdQuit_Click(object sender, EventArgs e)
         {
-            Dispose();
+            // Closed, not disposed: a dialog disposed inside its ShowDialog leaves the other forms disabled under Mono.
+            Close();
         }
 
         private void cmdRefreshSoCT_Click(object sender, EventArgs e)
