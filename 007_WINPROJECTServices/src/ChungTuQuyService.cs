@@ -438,8 +438,8 @@ namespace WIN_PROJECT.Services
 
         /// <summary>
         /// The lines of one voucher, each with the number, date and what is still owed of the
-        /// document it references: a delivery note (its commission for CHI_HOAHONG), a goods
-        /// receipt, an advance line or a payroll line.
+        /// document it references: a delivery note (less what was returned and paid; its
+        /// commission for CHI_HOAHONG), a goods receipt, an advance line or a payroll line.
         /// </summary>
         public ServiceObjectRepsonse<List<ViewChungTuQuyChiTiet>> GetListChungTuQuyChiTiet(Guid ChungTuQuy_Id)
         {
@@ -466,7 +466,7 @@ namespace WIN_PROJECT.Services
                         {
                             item.SoChungTuThamChieu = gh.SoChungTu;
                             item.NgayThamChieu = gh.NgayChungTu;
-                            item.ThamChieuConNo = item.LoaiThuChi_Id == "CHI_HOAHONG" ? (gh.TienHoaHong ?? 0) - (gh.TienHoaHongDaChi ?? 0) : (gh.ThanhTien ?? 0) - (gh.DaThanhToan ?? 0);
+                            item.ThamChieuConNo = item.LoaiThuChi_Id == "CHI_HOAHONG" ? (gh.TienHoaHong ?? 0) - (gh.TienHoaHongDaChi ?? 0) : (gh.ThanhTien ?? 0) - (gh.DaTraHang ?? 0) - (gh.DaThanhToan ?? 0);
                         }
                         else if (nk != null)
                         {

@@ -227,6 +227,9 @@ namespace WIN_PROJECT.Tests.Forms
                 thanhToan.DropDownItems["mnuThamChieuPhieuThu"].PerformClick();
                 Assert.Equal(300000, daThanhToan());
                 Assert.Equal(200000m, Field<C1.Win.C1Input.C1NumericEdit>(g, "txtTongConNo").Value);
+                // The voucher's line now names the note and what it still owes.
+                var linked = new ChungTuQuyService().GetListChungTuQuyChiTiet(ctq.Id).ObjectValue.Single();
+                Assert.Equal((gh.Id, gh.SoChungTu, 200000m), (linked.ThamChieu_Id.Value, linked.SoChungTuThamChieu, linked.ThamChieuConNo));
 
                 FormDriver.Raise(g, "cmdUpdateDaThanhToan_DropDownOpening", thanhToan, EventArgs.Empty);
                 Assert.Equal(2, ((ToolStripMenuItem)thanhToan.DropDownItems["mnuDSPT"]).DropDownItems.Count);
