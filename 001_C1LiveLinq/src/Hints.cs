@@ -241,7 +241,7 @@ namespace C1.LiveLinq
 			return hint == IndexingHint.Mandatory || hint == IndexingHint.UseExistingIndex;
 		}
 
-		internal static QueryOptimizationException ForcedIndexingFailed(Expression expr1, Expression expr2)
+		internal static QueryOptimizationException ForcedIndexingFailed(Expression expr1, Expression expr2 = null)
 		{
 			var sExpr1 = expr1.ToString();
 			if (expr2 != null && expr1 != expr2)
@@ -286,6 +286,30 @@ namespace C1.LiveLinq
 		internal static T NotIndexed<T>(this T value)
 		{
 			return value;
+		}
+	}
+
+	/// <summary>
+	/// Shared identity function for T, built once per type as both an expression and a delegate.
+	/// </summary>
+	internal class IdentityFunction<T>
+	{
+		public static readonly Function<T, T> Function;
+
+		public static Func<T, T> Delegate
+		{
+			get { return Function.AsDelegate(); }
+		}
+
+		public static Expression<Func<T, T>> Lambda
+		{
+			get { return Function.Expression; }
+		}
+
+		static IdentityFunction()
+		{
+			var x = Expression.Parameter(typeof(T), "x");
+			Function = new Function<T, T>(Expression.Lambda<Func<T, T>>(x, x));
 		}
 	}
 }

@@ -30,37 +30,5 @@ namespace C1.LiveLinq
 
             return new MaterializedList<T, T>(source, IdentityFunction<T>.Delegate, IdentityFunction<T>.Delegate, OperatorOrder.For(order));
         }
-
-        /// <summary>
-        /// Keys must be non-empty, and the parameter name comes from the first key only. Example:
-        /// "x =&gt; x.Name asc, x.Age desc", or "|x| x.Name asc, x.Age desc" for XML.
-        /// </summary>
-        internal static string KeysToString(IList<IKeyComponent> keys, bool forXml)
-        {
-            var builder = new StringBuilder();
-            if (forXml) builder.Append("|");
-            builder.Append(keys[0].KeySelector.Parameters[0].Name).Append(forXml ? "| " : " => ");
-            for (int i = 0; i < keys.Count; i++)
-            {
-                if (i > 0) builder.Append(", ");
-                builder.Append(keys[i].KeySelector.Body);
-                switch (keys[i].Order)
-                {
-                    case Order.Ascending:
-                        builder.Append(" asc");
-                        break;
-                    case Order.Descending:
-                        builder.Append(" desc");
-                        break;
-                }
-            }
-
-            return builder.ToString();
-        }
-
-        internal static XElement ToXml(this IOperator op)
-        {
-            return new OperatorToXml().ToXml(op);
-        }
     }
 }

@@ -7,6 +7,7 @@ using System.Xml.Linq;
 using C1.LiveLinq.Collections.Adapters;
 using C1.LiveLinq.LiveViews;
 using C1.LiveLinq.Optimization;
+using C1.LiveLinq.Optimization.LogicalOperators;
 
 namespace C1.LiveLinq
 {
@@ -36,6 +37,38 @@ namespace C1.LiveLinq
 
             ISourceProvider provider = left as ISourceProvider;
             return provider != null && provider.HasSameSourceAs(right);
+        }
+
+        /// <summary>
+        /// Keys must be non-empty, and the parameter name comes from the first key only. Example:
+        /// "x =&gt; x.Name asc, x.Age desc", or "|x| x.Name asc, x.Age desc" for XML.
+        /// </summary>
+        internal static string KeysToString(IList<IKeyComponent> keys, bool forXml)
+        {
+            var builder = new StringBuilder();
+            if (forXml) builder.Append("|");
+            builder.Append(keys[0].KeySelector.Parameters[0].Name).Append(forXml ? "| " : " => ");
+            for (int i = 0; i < keys.Count; i++)
+            {
+                if (i > 0) builder.Append(", ");
+                builder.Append(keys[i].KeySelector.Body);
+                switch (keys[i].Order)
+                {
+                    case Order.Ascending:
+                        builder.Append(" asc");
+                        break;
+                    case Order.Descending:
+                        builder.Append(" desc");
+                        break;
+                }
+            }
+
+            return builder.ToString();
+        }
+
+        internal static XElement ToXml(this IOperator op)
+        {
+            return new OperatorToXml().ToXml(op);
         }
 
         internal static void Add<T1, T2>(this IList<Tuple<T1, T2>> list, T1 item1, T2 item2)

@@ -24,6 +24,14 @@ namespace C1
 		}
 
 		/// <summary>
+		/// The method of a handle taken from a method of a non-generic type.
+		/// </summary>
+		public static MethodInfo ToMethodInfo(this RuntimeMethodHandle handle)
+		{
+			return (MethodInfo)MethodBase.GetMethodFromHandle(handle);
+		}
+
+		/// <summary>
 		/// Creates an instance of the type with the constructor (of any visibility) matching the
 		/// arguments.
 		/// </summary>

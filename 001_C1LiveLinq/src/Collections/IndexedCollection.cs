@@ -605,7 +605,7 @@ namespace C1.LiveLinq.Indexing
 			}
 			else
 			{
-				List<Subindex<T>> items = this.Subindexes._items;
+				List<Subindex<T>> items = definition.Parent.Subindexes._items;
 				// The subindex is removed from the list only after the algorithm has destroyed it.
 				// The subindexes after it then shift down by one position, so their ordinals are
 				// decremented to keep ordinal equal to list position. For example, removing

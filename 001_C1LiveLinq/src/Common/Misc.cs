@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq.Expressions;
 using System;
 using System.IO;
 using System.Text;
@@ -107,6 +109,73 @@ namespace C1.LiveLinq
 		Mandatory,
 		UseExistingIndex,
 		NotIndexed,
+	}
+
+	/// <summary>
+	/// What a query asks of an index on an expression it marks with Hints.Indexed (or another
+	/// hint method).
+	/// </summary>
+	public enum IndexingHintAction
+	{
+		/// <summary>Use an index on the expression, creating one if there is none; a query that
+		/// can use no index fails.</summary>
+		Mandatory,
+		/// <summary>Use an index on the expression, creating one if there is none and the source
+		/// takes new indexes; otherwise do without.</summary>
+		Optional,
+		/// <summary>Use an index that exists on the expression; a query that finds none
+		/// fails.</summary>
+		UseExistingIndex,
+	}
+
+	/// <summary>
+	/// Takes off the conversions that only change the static type around an expression
+	/// (boxing, nullable lifting, casts between reference types) and puts them back around
+	/// what becomes of the expression, so a hint is found under them and the result keeps the
+	/// type the query expects.
+	/// </summary>
+	internal struct TypeConversionEncapsulation
+	{
+		private readonly List<UnaryExpression> _conversions;
+		private readonly Expression _original;
+		private readonly Expression _stripped;
+
+		public TypeConversionEncapsulation(ref Expression expression)
+		{
+			_conversions = null;
+			_original = expression;
+			while (expression != null
+				&& (expression.NodeType == ExpressionType.Convert || expression.NodeType == ExpressionType.ConvertChecked)
+				&& ((UnaryExpression)expression).Method == null)
+			{
+				if (_conversions == null)
+					_conversions = new List<UnaryExpression>();
+				_conversions.Add((UnaryExpression)expression);
+				expression = ((UnaryExpression)expression).Operand;
+			}
+			_stripped = expression;
+		}
+
+		public void Restore(ref Expression expression)
+		{
+			expression = Restore(expression);
+		}
+
+		public Expression Restore(Expression expression)
+		{
+			if (_conversions == null || expression == null)
+				return expression;
+			// An expression that did not change gets back the conversions it had, as they were.
+			if (expression == _stripped)
+				return _original;
+			for (int i = _conversions.Count - 1; i >= 0; i--)
+			{
+				var conversion = _conversions[i];
+				if (expression.Type != conversion.Type)
+					expression = Expression.MakeUnary(conversion.NodeType, expression, conversion.Type);
+			}
+			return expression;
+		}
 	}
 }
 

@@ -4,14 +4,16 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
+using System.Globalization;
 using C1.LiveLinq.Expressions;
+using C1.LiveLinq.Optimization.LogicalOperators;
 
 namespace C1.LiveLinq
 {
 	/// <summary>
 	/// One key of a sort order: a key selector over the items and its direction.
 	/// </summary>
-	internal abstract class OrderKey<T>
+	internal abstract class OrderKey<T> : IKeyComponent
 	{
 		protected OrderKey(bool ascending)
 		{
@@ -21,6 +23,21 @@ namespace C1.LiveLinq
 		public abstract LambdaExpression KeySelector { get; }
 
 		public bool Ascending { get; private set; }
+
+		Order IKeyComponent.Order
+		{
+			get { return Ascending ? Order.Ascending : Order.Descending; }
+		}
+
+		IKeyComponent IKeyComponent.Clone(LambdaExpression keySelector, Order order)
+		{
+			return (OrderKey<T>)new UntypedOrderKey(keySelector, order != Order.Descending);
+		}
+
+		/// <summary>
+		/// Compares items by this key in its direction (strings in the culture's order).
+		/// </summary>
+		public abstract IComparer<T> CreateItemComparer(CultureInfo culture);
 
 		/// <summary>
 		/// A key with this key's direction but another key selector, possibly over another item
@@ -79,6 +96,11 @@ namespace C1.LiveLinq
 		{
 			get { return _keySelector.Expression; }
 		}
+
+		public override IComparer<T> CreateItemComparer(CultureInfo culture)
+		{
+			return _keySelector.CreateItemComparer(Ascending, culture);
+		}
 	}
 
 	/// <summary>
@@ -93,7 +115,31 @@ namespace C1.LiveLinq
 			Keys = new ReadOnlyCollection<OrderKey<T>>(keys.ToList());
 		}
 
+		/// <summary>
+		/// From keys that may come from another kind of order (a grouping's, a view's).
+		/// </summary>
+		public ResultOrder(IEnumerable<IKeyComponent> keys)
+			: this(Argument.ArgNotNull(keys, "keys").Select(k => k as OrderKey<T>
+				?? (OrderKey<T>)new UntypedOrderKey(k.KeySelector, k.Order != Order.Descending)))
+		{
+		}
+
 		public IList<OrderKey<T>> Keys { get; private set; }
+
+		/// <summary>
+		/// True when a sequence in the other order is also in this one: the other order starts
+		/// with this one's keys, in the same directions.
+		/// </summary>
+		public bool IsSatisfiedBy(ResultOrder<T> other)
+		{
+			if (other == null || other.Keys.Count < Keys.Count)
+				return false;
+			for (int i = 0; i < Keys.Count; i++)
+				if (Keys[i].Ascending != other.Keys[i].Ascending
+					|| !Keys[i].KeySelector.DeepEquals(other.Keys[i].KeySelector, ExpressionComparisonOptions.ParametersByIndex))
+					return false;
+			return true;
+		}
 
 		public static ResultOrder<T> Create<TKey>(Function<T, TKey> keySelector, bool ascending)
 		{

@@ -54,6 +54,35 @@ namespace C1.LiveLinq
 		}
 
 		/// <summary>
+		/// The items of the first enumerator, then those of the second.
+		/// </summary>
+		public static IEnumerator<T> Concat<T>(IEnumerator<T> first, IEnumerator<T> second)
+		{
+			using (first)
+				while (first.MoveNext())
+					yield return first.Current;
+			using (second)
+				while (second.MoveNext())
+					yield return second.Current;
+		}
+
+		public static IEnumerator<T> Concat<T>(IEnumerable<T> first, IEnumerator<T> second)
+		{
+			return Concat(first.GetEnumerator(), second);
+		}
+
+		/// <summary>
+		/// The sequence read once, when it is first enumerated, and kept: later enumerations
+		/// return the same items.
+		/// </summary>
+		public static IEnumerable<T> WithCaching<T>(this IEnumerable<T> source)
+		{
+			Argument.NotNull(source, "source");
+			var cache = new Lazy<List<T>>(() => source.ToList());
+			return MakeEnumerable(() => cache.Value.GetEnumerator());
+		}
+
+		/// <summary>
 		/// Stable sort by the comparer: items that compare equal keep their order.
 		/// </summary>
 		public static IEnumerable<T> OrderBy<T>(this IEnumerable<T> source, IComparer<T> comparer)

@@ -43,6 +43,16 @@ namespace C1.LiveLinq.Comparers
 		}
 
 		/// <summary>
+		/// Compares keys as CreateKeyComparer(keySelector, culture) does, smallest first or, when
+		/// not ascending, largest first.
+		/// </summary>
+		public static IComparer<TKey> CreateKeyComparer<T, TKey>(this Expression<Func<T, TKey>> keySelector, bool ascending, CultureInfo culture)
+		{
+			var comparer = keySelector.CreateKeyComparer(culture);
+			return ascending ? comparer : comparer.Negate();
+		}
+
+		/// <summary>
 		/// The comparer an index orders its keys with: strings by the rules of the culture; a key
 		/// made of several values (new { x.A, x.B }) value by value, each string among them by
 		/// the culture too; other keys by their own order. Null comes first.

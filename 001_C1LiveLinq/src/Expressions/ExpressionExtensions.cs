@@ -20,6 +20,30 @@ namespace C1.LiveLinq.Expressions
 		ParametersByIndex = 1,
 	}
 
+	/// <summary>
+	/// Compares expressions by their structure (DeepEquals), for dictionaries keyed by key
+	/// selectors.
+	/// </summary>
+	internal sealed class ExpressionEqualityComparer : IEqualityComparer<Expression>
+	{
+		private readonly ExpressionComparisonOptions _options;
+
+		public ExpressionEqualityComparer(ExpressionComparisonOptions options)
+		{
+			_options = options;
+		}
+
+		public bool Equals(Expression x, Expression y)
+		{
+			return x.DeepEquals(y, _options);
+		}
+
+		public int GetHashCode(Expression obj)
+		{
+			return obj.DeepGetHashCode(_options);
+		}
+	}
+
 	internal static class ExpressionExtensions
 	{
 		/// <summary>
@@ -28,24 +52,105 @@ namespace C1.LiveLinq.Expressions
 		/// </summary>
 		public static Expression Replace(this Expression expression, Expression oldExpression, Expression newExpression)
 		{
-			return new Replacer(oldExpression, newExpression).Visit(expression);
+			return expression.Replace(e => e == oldExpression, e => newExpression);
+		}
+
+		/// <summary>
+		/// The expression with every subexpression that matches replaced by the given one.
+		/// </summary>
+		public static Expression Replace(this Expression expression, Func<Expression, bool> match, Expression newExpression)
+		{
+			return expression.Replace(match, e => newExpression);
+		}
+
+		/// <summary>
+		/// The expression with every subexpression that matches replaced by what the replacement
+		/// makes of it; the replacement is not searched again. Searched from the top, so an outer
+		/// match hides the inner ones.
+		/// </summary>
+		public static Expression Replace(this Expression expression, Func<Expression, bool> match, Func<Expression, Expression> replacement)
+		{
+			return new Replacer(match, replacement).Visit(expression);
 		}
 
 		private sealed class Replacer : System.Linq.Expressions.ExpressionVisitor
 		{
-			private readonly Expression _old;
-			private readonly Expression _new;
+			private readonly Func<Expression, bool> _match;
+			private readonly Func<Expression, Expression> _replacement;
 
-			public Replacer(Expression oldExpression, Expression newExpression)
+			public Replacer(Func<Expression, bool> match, Func<Expression, Expression> replacement)
 			{
-				_old = oldExpression;
-				_new = newExpression;
+				_match = match;
+				_replacement = replacement;
 			}
 
 			public override Expression Visit(Expression node)
 			{
-				return node == _old ? _new : base.Visit(node);
+				return node != null && _match(node) ? _replacement(node) : base.Visit(node);
 			}
+		}
+
+		/// <summary>
+		/// True when the subexpression (the same object) occurs in the expression.
+		/// </summary>
+		public static bool Contains(this Expression expression, Expression subexpression)
+		{
+			return expression.Expand().Contains(subexpression);
+		}
+
+		/// <summary>
+		/// The expression and all its subexpressions, each parent before its children.
+		/// </summary>
+		public static IEnumerable<Expression> Expand(this Expression expression)
+		{
+			var collector = new Collector();
+			collector.Visit(expression);
+			return collector.Nodes;
+		}
+
+		private sealed class Collector : System.Linq.Expressions.ExpressionVisitor
+		{
+			public readonly List<Expression> Nodes = new List<Expression>();
+
+			public override Expression Visit(Expression node)
+			{
+				if (node != null)
+					Nodes.Add(node);
+				return base.Visit(node);
+			}
+		}
+
+		/// <summary>
+		/// The expression converted to the type, unless it already has it.
+		/// </summary>
+		public static Expression EnsureType(this Expression expression, Type type)
+		{
+			return expression.Type == type ? expression : Expression.Convert(expression, type);
+		}
+
+		/// <summary>
+		/// The value of an expression that does not depend on any lambda parameter.
+		/// </summary>
+		public static T Eval<T>(this Expression expression)
+		{
+			return expression.ToConst<T>().Eval();
+		}
+
+		public static Constant<T> ToConst<T>(this Expression expression)
+		{
+			return new Constant<T>(expression);
+		}
+
+		/// <summary>
+		/// The text of the expression without the characters that XML escapes: a lambda is
+		/// written |x| body instead of x =&gt; body.
+		/// </summary>
+		public static string ToXmlFriendlyString(this Expression expression)
+		{
+			var lambda = expression as LambdaExpression;
+			if (lambda == null)
+				return expression.ToString();
+			return "|" + string.Join(", ", lambda.Parameters.Select(p => p.Name)) + "| " + lambda.Body;
 		}
 
 		/// <summary>

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.Linq.Expressions;
+using C1.LiveLinq.Comparers;
 
 namespace C1.LiveLinq.Expressions
 {
@@ -32,6 +35,41 @@ namespace C1.LiveLinq.Expressions
 		{
 			Argument.NotNull(function, "function");
 			_delegate = function;
+		}
+
+		/// <summary>
+		/// The lambda of the body over the parameter.
+		/// </summary>
+		public Function(Expression body, ParameterExpression parameter)
+			: this(System.Linq.Expressions.Expression.Lambda<Func<T, TResult>>(body, parameter))
+		{
+		}
+
+		public Expression Body
+		{
+			get { return Expression.Body; }
+		}
+
+		public ParameterExpression Parameter
+		{
+			get { return Expression.Parameters[0]; }
+		}
+
+		/// <summary>
+		/// True for x =&gt; x.
+		/// </summary>
+		public bool IsIdentityFunction()
+		{
+			return Body == Parameter;
+		}
+
+		/// <summary>
+		/// Compares items by the values this function gives them (strings in the culture's
+		/// order), smallest first or, when not ascending, largest first.
+		/// </summary>
+		public IComparer<T> CreateItemComparer(bool ascending, CultureInfo culture)
+		{
+			return Expression.CreateKeyComparer(ascending, culture).Project(AsDelegate());
 		}
 
 		public Expression<Func<T, TResult>> Expression
@@ -132,6 +170,16 @@ namespace C1.LiveLinq.Expressions
 			return new Function<T2, T1, TResult>(
 				System.Linq.Expressions.Expression.Lambda<Func<T2, T1, TResult>>(expression.Body, expression.Parameters[1], expression.Parameters[0]),
 				(b, a) => function(a, b));
+		}
+
+		/// <summary>
+		/// The function that gives back the first argument from the result, or null when the
+		/// result does not keep it ((o, g) =&gt; new { o, g } gives r =&gt; r.o).
+		/// </summary>
+		public Function<TResult, T1> InvertParameter1()
+		{
+			var inverse = Lambda.Invert(Expression, 0);
+			return inverse == null ? null : new Function<TResult, T1>(inverse);
 		}
 
 		private Function(Expression<Func<T1, T2, TResult>> expression, Func<T1, T2, TResult> function)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Linq.Expressions;
+using System.Reflection;
 using C1.LiveLinq.Expressions;
 using C1.LiveLinq.Indexing.RedBlack;
 using C1.LiveLinq.Indexing.Search;
@@ -108,7 +109,7 @@ namespace C1.LiveLinq.Indexing
 	/// The subindexes of an index definition: within each key of the definition, its items
 	/// indexed again by another key.
 	/// </summary>
-	public sealed class SubindexCollection<T> : IEnumerable<Subindex<T>>
+	public sealed class SubindexCollection<T> : IEnumerable<Subindex<T>>, IDefinitionCollection<T>
 	{
 		internal readonly List<Subindex<T>> _items = new List<Subindex<T>>();
 		private readonly IndexDefinition<T> _owner;
@@ -146,6 +147,36 @@ namespace C1.LiveLinq.Indexing
 				.FirstOrDefault(s => s.KeySelector.DeepEquals(keySelector, ExpressionComparisonOptions.ParametersByIndex));
 		}
 
+		/// <summary>
+		/// The subindex on the key selector. When there is none and shouldBe is set, one is
+		/// created (if the index takes subindexes); shouldBe then tells whether it was.
+		/// </summary>
+		internal Subindex<T> Find(LambdaExpression keySelector, ref bool shouldBe)
+		{
+			Argument.NotNull(keySelector, "keySelector");
+			var found = _items.FirstOrDefault(s => s.KeySelector.DeepEquals(keySelector, ExpressionComparisonOptions.ParametersByIndex));
+			if (found != null || !shouldBe || !_owner.Algorithm.SupportsSubindexes)
+			{
+				shouldBe = false;
+				return found;
+			}
+			return (Subindex<T>)typeof(SubindexCollection<T>).GetMethod("Create", BindingFlags.NonPublic | BindingFlags.Instance)
+				.MakeGenericMethod(keySelector.Body.Type).Invoke(this, new object[] { keySelector });
+		}
+
+		private Subindex<T, TKey> Create<TKey>(LambdaExpression keySelector)
+		{
+			bool created;
+			return _owner.AddSubindex(_owner, new Function<T, TKey>(keySelector), false,
+				IndexedQueryExtensions.SelectIndexingAlgorithm(keySelector, false), false, null, out created);
+		}
+
+		bool IDefinitionCollection<T>.Remove(IndexDefinition<T> definition)
+		{
+			var subindex = definition as Subindex<T>;
+			return subindex != null && _items.Contains(subindex) && _owner.RemoveSubindex(subindex);
+		}
+
 		public IEnumerator<Subindex<T>> GetEnumerator()
 		{
 			return _items.GetEnumerator();
@@ -154,29 +185,6 @@ namespace C1.LiveLinq.Indexing
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
 		{
 			return GetEnumerator();
-		}
-	}
-}
-
-namespace C1.LiveLinq
-{
-	internal static class IndexedQueryExtensions
-	{
-		/// <summary>
-		/// The algorithm for an index on the key selector. The red-black tree, the one algorithm
-		/// there is, needs keys that have an order: values of a comparable type, or a key made of
-		/// comparable values (new { x.A, x.B }).
-		/// </summary>
-		internal static Indexing.IndexingAlgorithm SelectIndexingAlgorithm(LambdaExpression keySelector, bool keyIsUnique)
-		{
-			Argument.NotNull(keySelector, "keySelector");
-			var composite = keySelector.Body as NewExpression;
-			bool ordered = composite != null && composite.Members != null && composite.Arguments.Count > 0
-				? composite.Arguments.All(a => TypeInfo.IsComparable(a.Type))
-				: TypeInfo.IsComparable(keySelector.Body.Type);
-			if (!ordered)
-				throw new NotSupportedException(Indexing.EMIndexing.IndexDef_KeyHasNoOrder.InvariantFormat(keySelector.Body.Type));
-			return Indexing.IndexingAlgorithm.RedBlackTree;
 		}
 	}
 }

@@ -581,7 +581,7 @@ namespace C1.LiveLinq.Indexing.RedBlack
 
             public IndexQuery<T, TKey> All(Order order)
             {
-                return AsQuery(this.Nodes(order), order);
+                return AsQuery(this.Nodes(order), order).SearchedBy(s => s.All(order));
             }
 
             IndexQuery<T> IIndexScanner<T>.All(Order order)
@@ -597,7 +597,7 @@ namespace C1.LiveLinq.Indexing.RedBlack
 
             public IndexQuery<T, TKey> Find(TKey key)
             {
-                return new KeyQuery(this, key);
+                return new KeyQuery(this, key).SearchedBy(s => s.Find(key));
             }
 
             /// <summary>
@@ -615,7 +615,7 @@ namespace C1.LiveLinq.Indexing.RedBlack
             public IndexQuery<T, TKey> FindKeys(IEnumerable<TKey> keys, Order order)
             {
                 Argument.NotNull(keys, "keys");
-                return AsQuery(this.NodesWithKeys(keys, order), order);
+                return AsQuery(this.NodesWithKeys(keys, order), order).SearchedBy(s => s.FindKeys(keys, order));
             }
 
 
@@ -661,7 +661,7 @@ namespace C1.LiveLinq.Indexing.RedBlack
                 var tree = this as TreeBase<string>;
                 if (tree == null)
                     throw new InvalidOperationException(EMIndexing.RBIndex_KeyIsNotString);
-                return tree.AsQuery(NodesStartingWith(tree, value, keyPredicate, order), order);
+                return tree.AsQuery(NodesStartingWith(tree, value, keyPredicate, order), order).SearchedBy(s => ((TreeBase<string>)s).FindStartingWith(value, keyPredicate, order));
             }
 
             private static IEnumerable<RBNodeBase<string>> NodesStartingWith(TreeBase<string> tree, string value, Func<string, bool> keyPredicate, Order order)
@@ -803,17 +803,17 @@ namespace C1.LiveLinq.Indexing.RedBlack
 
             public IndexQuery<T, TKey> FindGreater(TKey limit, bool inclusive, Func<TKey, bool> keyPredicate, Order order)
             {
-                return AsQuery(FindNodesGreater(limit, inclusive, keyPredicate, order), order);
+                return AsQuery(FindNodesGreater(limit, inclusive, keyPredicate, order), order).SearchedBy(s => s.FindGreater(limit, inclusive, keyPredicate, order));
             }
 
             public IndexQuery<T, TKey> FindLess(TKey limit, bool inclusive, Func<TKey, bool> keyPredicate, Order order)
             {
-                return AsQuery(FindNodesLess(limit, inclusive, keyPredicate, order), order);
+                return AsQuery(FindNodesLess(limit, inclusive, keyPredicate, order), order).SearchedBy(s => s.FindLess(limit, inclusive, keyPredicate, order));
             }
 
             public IndexQuery<T, TKey> FindBetween(TKey min, bool minInclusive, TKey max, bool maxInclusive, Func<TKey, bool> keyPredicate, Order order)
             {
-                return AsQuery(FindNodesBetween(min, minInclusive, max, maxInclusive, keyPredicate, order), order);
+                return AsQuery(FindNodesBetween(min, minInclusive, max, maxInclusive, keyPredicate, order), order).SearchedBy(s => s.FindBetween(min, minInclusive, max, maxInclusive, keyPredicate, order));
             }
 
 

@@ -23,6 +23,23 @@ namespace C1.LiveLinq.Indexing.Search
 			return ParentScanner;
 		}
 
+		/// <summary>
+		/// The search that made this query, to repeat it among the items of another scanner of
+		/// the same index (Clone).
+		/// </summary>
+		internal Func<IIndexScanner<T, TKey>, IndexQuery<T, TKey>> Search { get; set; }
+
+		internal IndexQuery<T, TKey> SearchedBy(Func<IIndexScanner<T, TKey>, IndexQuery<T, TKey>> search)
+		{
+			Search = search;
+			return this;
+		}
+
+		internal override IndexQuery<T> Clone(IIndexScanner<T> scanner)
+		{
+			return Search((IIndexScanner<T, TKey>)scanner);
+		}
+
 		#endregion
 
 		#region Grouping

@@ -90,6 +90,14 @@ namespace C1.LiveLinq.Indexing.Search
 
 		internal abstract object GetKey();
 
+		/// <summary>
+		/// The items under this group's key among the scanner's.
+		/// </summary>
+		internal override IndexQuery<T> Clone(IIndexScanner<T> scanner)
+		{
+			return scanner.Find(GetKey());
+		}
+
 		public abstract Type KeyType { get; } 
 
 		public object Key

@@ -246,6 +246,7 @@ namespace C1.LiveLinq.Indexing.Search
 				_owner = owner;
 				_querySelector = querySelector;
 				_keyOrder = keyOrder;
+				Search = querySelector;
 			}
 
 			internal override IIndexScanner<T, TKey> ParentScanner

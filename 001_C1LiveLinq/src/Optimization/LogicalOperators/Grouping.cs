@@ -808,7 +808,9 @@ namespace C1.LiveLinq.Optimization.LogicalOperators
                         .MakeGenericType(KeyComponents[0].KeyType, typeof(TSource));
                     replaced = Expression.Convert(replaced, concreteType);
                 }
-                body = Expression.Property(replaced, iGroupingKeyProperty);
+                // The groups read here are of source items, whatever the element selector makes.
+                body = Expression.Property(replaced, typeof(IGrouping<,>)
+                    .MakeGenericType(KeyComponents[0].KeyType, typeof(TSource)).GetProperty("Key"));
             }
             else
             {

@@ -225,7 +225,8 @@ namespace C1.LiveLinq.Optimization.PhysicalOperators
 
 		public override IndexScanOp<T> TryMerge(PhysicalOperator<T> another, MergeType type)
 		{
-			if (type != MergeType.Intersection)
+			// A scan of a list of keys reads its keys without a key condition, so it takes none.
+			if (type != MergeType.Intersection || this is ContainsIndexScan<T, TKey> || this is PointsIndexScan<T, TKey>)
 				return base.TryMerge(another, type);
 			Expression<Func<T, bool>> predicateExpr = another.Predicate.Expression;
 			var invExpr = Lambda.InvertSubstitution(predicateExpr, IndexSource.Definition.KeySelector);
@@ -273,7 +274,9 @@ namespace C1.LiveLinq.Optimization.PhysicalOperators
 			get
 			{
 				if (_predicate == null)
-					_predicate = CreateKeyPredicate(Expression.Call(Values.Expression, Method, KeyBody));
+					_predicate = CreateKeyPredicate(Method.IsStatic
+						? Expression.Call(Method, Values.Expression, KeyBody)
+						: Expression.Call(Values.Expression, Method, KeyBody));
 				return _predicate;
 			}
 		}
@@ -510,8 +513,9 @@ namespace C1.LiveLinq.Optimization.PhysicalOperators
 				return base.TryMerge(another, type);
 			var another2 = another as IndexScanOp<T,TKey>;
 			// Point scans merge only when both use the same index definition, since the merged
-			// scan looks up all keys in one index.
-			if (another2 == null || another2.IndexSource.Definition != IndexSource.Definition)
+			// scan looks up all keys in one index, and neither has a key condition, which the
+			// merged scan would not apply.
+			if (another2 == null || another2.IndexSource.Definition != IndexSource.Definition || _keyPredicate != null || another2._keyPredicate != null)
 				return base.TryMerge(another, type);
 
 			// Point+Point
