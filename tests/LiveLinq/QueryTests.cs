@@ -23,6 +23,7 @@ namespace WIN_PROJECT.Tests.LiveLinq
             public string City { get { KeyReads++; return _city; } set { _city = value; Changed("City"); } }
             public int Age { get { KeyReads++; return _age; } set { _age = value; Changed("Age"); } }
             public DateTime Born { get; set; }
+            public int? Score { get; set; }
             public event PropertyChangedEventHandler PropertyChanged;
             void Changed(string property) { PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(property)); }
             public override string ToString() { return Name; }
@@ -35,12 +36,14 @@ namespace WIN_PROJECT.Tests.LiveLinq
             var residents = new IndexedCollection<Resident>(Enumerable.Range(0, 60).Select(i => new Resident
             {
                 Name = "R" + i.ToString("00"), City = Cities[i % 5], Age = 18 + i * 7 % 50, Born = new DateTime(1960 + i % 30, 1 + i % 12, 1),
+                Score = i % 4 == 0 ? (int?)null : i % 9,
             }).ToList());
             if (indexed)
             {
                 residents.Indexes.Add(r => r.Age);
                 residents.Indexes.Add(r => r.City);
                 residents.Indexes.Add(r => r.Born);
+                residents.Indexes.Add(r => r.Score);
             }
             return residents;
         }
@@ -77,6 +80,10 @@ namespace WIN_PROJECT.Tests.LiveLinq
             Assert.Equal(0, Run(residents, r => r.Age > 30 && ages.Contains(r.Age)));
             Assert.Equal(0, Run(residents, r => r.Born.Year == 1970));                   // a year is a range of dates
             Assert.Equal(0, Run(residents, r => r.Born.Year <= 1965 || r.Born.Year > 1985));
+            // A comparison with null is false: a range of a nullable key leaves out the null keys the index holds.
+            Assert.Equal(0, Run(residents, r => r.Score < 3));
+            Assert.Equal(0, Run(residents, r => r.Score < 7 || r.Score > 2));
+            Assert.Equal(0, Run(residents, r => r.Score == null));
 
             // The query follows the collection: a new item, a removed one and a changed key.
             var query = residents.Where(r => r.Age > 60);
@@ -145,6 +152,9 @@ namespace WIN_PROJECT.Tests.LiveLinq
                 from r in residents group r by new { r.Age, r.City } into g orderby g.Key.Age, g.Key.City descending select g.Key + Names(g));
             Assert.Equal(from r in plain where r.Age > 40 group r by r.Name.Length into g orderby g.Key select g.Key + Names(g),
                 from r in residents where r.Age > 40 group r by r.Name.Length into g orderby g.Key select g.Key + Names(g));
+            // Sorted by something else than the key, over two filters that become one.
+            Assert.Equal(from r in plain where r.Age > 22 where r.Age < 50 group r by r.City into g orderby g.Count(), g.Key select g.Key + g.Count(),
+                from r in residents where r.Age > 22 where r.Age < 50 group r by r.City into g orderby g.Count(), g.Key select g.Key + g.Count());
         }
 
         [Fact]

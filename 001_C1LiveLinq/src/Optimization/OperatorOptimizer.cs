@@ -41,7 +41,9 @@ namespace C1.LiveLinq.Optimization
 				case ISelection selection:
 					return OptimizeSelection(selection, preserveOrder);
 				case IGrouping grouping:
-					return grouping.Clone(Optimize(grouping.Source, false), grouping.Keys, grouping.KeyBuilder);
+					// The same grouping over the new source (with copies of its key components: a
+					// component belongs to one grouping).
+					return grouping.Clone(Optimize(grouping.Source, false));
 				case IBinaryOperator binary:
 					return binary.Clone(OptimizeJoinSide(binary.Outer, preserveOrder), OptimizeJoinSide(binary.Inner, false));
 				case IUnaryOperator unary:

@@ -158,10 +158,32 @@ namespace C1.LiveLinq.Optimization.PhysicalOperators
 
 		public override Indexing.Search.IndexQuery<T> GetQuery()
 		{
-			var keyPredicate = _keyPredicate == null ? null : _keyPredicate.AsDelegate();
+			var limit = _limit.Eval();
+			var keyPredicate = WithoutNull(_keyPredicate);
+			if (IsNull(limit))
+				return GetScanner().FindKeys(new TKey[0], KeyOrder);
 			return _direction
-				? GetScanner().FindGreater(_limit.Eval(), _limitIncluding, keyPredicate, KeyOrder)
-				: GetScanner().FindLess(_limit.Eval(), _limitIncluding, keyPredicate, KeyOrder);
+				? GetScanner().FindGreater(limit, _limitIncluding, keyPredicate, KeyOrder)
+				: GetScanner().FindLess(limit, _limitIncluding, keyPredicate, KeyOrder);
+		}
+
+		/// <summary>
+		/// A comparison with null is false, as C# lifts it: an index keeps null keys first, so a
+		/// range of a nullable key leaves them out, and a range from null is empty.
+		/// </summary>
+		internal static bool IsNull(TKey key)
+		{
+			return KeyIsNullable && key == null;
+		}
+
+		internal static readonly bool KeyIsNullable = typeof(TKey).IsValueType && default(TKey) == null;
+
+		internal static Func<TKey, bool> WithoutNull(Function<TKey, bool> keyPredicate)
+		{
+			var test = keyPredicate == null ? null : keyPredicate.AsDelegate();
+			if (!KeyIsNullable)
+				return test;
+			return test == null ? (Func<TKey, bool>)(k => k != null) : k => k != null && test(k);
 		}
 
 		protected override IEnumerator<T> ApplyUnion(IndexScanOp<T, TKey> other)
@@ -190,7 +212,7 @@ namespace C1.LiveLinq.Optimization.PhysicalOperators
 			int lessToGreater = Compare(less._limit.Eval(), greater._limit.Eval());
 			bool meet = lessToGreater > 0 || lessToGreater == 0 && less._limitIncluding && greater._limitIncluding;
 			if (meet)
-				return GetScanner().All(GetCommonOrder(other)).GetEnumerator();
+				return KeyIsNullable ? Enumerable.Union(this, other).GetEnumerator() : GetScanner().All(GetCommonOrder(other)).GetEnumerator();
 			return ConcatWith(other);
 		}
 
@@ -202,9 +224,14 @@ namespace C1.LiveLinq.Optimization.PhysicalOperators
 		internal static Expression CompareKeys(Expression key, Expression value, ExpressionType comparison)
 		{
 			var comparer = Comparer<TKey>.Default;
+			value = value.EnsureType(typeof(TKey));
 			var compare = Expression.Call(Expression.Constant(comparer, typeof(IComparer<TKey>)),
-				typeof(IComparer<TKey>).GetMethod("Compare"), key, value.EnsureType(typeof(TKey)));
-			return Expression.MakeBinary(comparison, compare, Expression.Constant(0));
+				typeof(IComparer<TKey>).GetMethod("Compare"), key, value);
+			var test = Expression.MakeBinary(comparison, compare, Expression.Constant(0));
+			if (!KeyIsNullable)
+				return test;
+			var none = Expression.Constant(null, typeof(TKey));
+			return Expression.AndAlso(Expression.AndAlso(Expression.NotEqual(key, none), Expression.NotEqual(value, none)), test);
 		}
 	}
 
@@ -240,8 +267,10 @@ namespace C1.LiveLinq.Optimization.PhysicalOperators
 
 		public override Indexing.Search.IndexQuery<T> GetQuery()
 		{
-			return GetScanner().FindBetween(_min.Eval(), _minIncluding, _max.Eval(), _maxIncluding,
-				_keyPredicate == null ? null : _keyPredicate.AsDelegate(), KeyOrder);
+			TKey min = _min.Eval(), max = _max.Eval();
+			if (RayIndexScan<T, TKey>.IsNull(min) || RayIndexScan<T, TKey>.IsNull(max))
+				return GetScanner().FindKeys(new TKey[0], KeyOrder);
+			return GetScanner().FindBetween(min, _minIncluding, max, _maxIncluding, RayIndexScan<T, TKey>.WithoutNull(_keyPredicate), KeyOrder);
 		}
 
 		protected override IEnumerator<T> ApplyUnion(IndexScanOp<T, TKey> other)
