@@ -24,7 +24,7 @@ namespace WIN_PROJECT.Tests.Forms
             string so = Guid.NewGuid().ToString("N").Substring(0, 12);
             var kh = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + so, Ten = "Khách " + so, LoaiKhachHang = 2, HienThi = true, ChiNhanh_Id = 1 };
             ServiceAssert.Ok(new DoiTuongService().InsertKhachHang(kh));
-            var gh = new GiaoHang { Id = Guid.NewGuid(), SoChungTu = "PGH" + so, NgayChungTu = DateTime.Today, KhachHang_Id = kh.Id, NhanVien_Id = 1, ThanhTien = 500, DaThanhToan = 0, DaTraHang = 0, ChiNhanh_Id = 1 };
+            var gh = new GiaoHang { Id = Guid.NewGuid(), SoChungTu = PayrollFormTests.So("GH", new GiaoHangService().SelectSoChungTuGiaoHangMax(DateTime.Today)), NgayChungTu = DateTime.Today, KhachHang_Id = kh.Id, NhanVien_Id = 1, ThanhTien = 500, DaThanhToan = 0, DaTraHang = 0, ChiNhanh_Id = 1 };
             ServiceAssert.Ok(new GiaoHangService().InsertGiaoHang(gh, new List<GiaoHangChiTiet>()));
             return (kh, gh);
         }

@@ -31,7 +31,7 @@ namespace WIN_PROJECT.Tests.Forms
                 db.ChatLieus.Add(chatLieu);
                 db.SaveChanges();
             }
-            var gh = new GiaoHang { Id = Guid.NewGuid(), SoChungTu = "PGH" + So(), NgayChungTu = DateTime.Today, KhachHang_Id = kh.Id, NhanVien_Id = 1, ThanhTien = 1262500, DaThanhToan = 0, DaTraHang = 0, ChiNhanh_Id = 1 };
+            var gh = new GiaoHang { Id = Guid.NewGuid(), SoChungTu = PayrollFormTests.So("GH", new GiaoHangService().SelectSoChungTuGiaoHangMax(DateTime.Today)), NgayChungTu = DateTime.Today, KhachHang_Id = kh.Id, NhanVien_Id = 1, ThanhTien = 1262500, DaThanhToan = 0, DaTraHang = 0, ChiNhanh_Id = 1 };
             var lines = new[] { (12.5m, 85000m), (2m, 100000m) }.Select((l, i) => new GiaoHangChiTiet { Id = Guid.NewGuid(), LineNo = i + 1, NgayThang = DateTime.Today, GiaoHang_Id = gh.Id, DeNghi_Id = Guid.NewGuid(), DeNghiChiTiet_Id = Guid.NewGuid(), ChatLieu_Id = chatLieu.Id, SoLuong = 1, SoM2 = l.Item1, DonGia = l.Item2, TienHang = l.Item1 * l.Item2, ThanhTien = l.Item1 * l.Item2, ChiNhanh_Id = 1 }).ToList();
             ServiceAssert.Ok(new GiaoHangService().InsertGiaoHang(gh, lines));
             return (kh, gh);
