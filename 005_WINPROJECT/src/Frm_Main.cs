@@ -10,6 +10,7 @@ using WIN_PROJECT.HeThong;
 using WIN_PROJECT.HoaHong;
 using WIN_PROJECT.KhoHang;
 using WIN_PROJECT.Inbox;
+using WIN_PROJECT.KhoHang;
 using WIN_PROJECT.QuanLyLuong;
 using WIN_PROJECT.QuanLyLuongNew;
 using WIN_PROJECT.ThuChi;
@@ -40,15 +41,21 @@ namespace WIN_PROJECT
             mnuHangHoa.DropDownItems.Add("Loại ghi chú thu chi", null, (s, e) => Open(new Frm_LoaiGhiChuThuChi()));
             mnuHangHoa.DropDownItems.Add("Loại máy in", null, (s, e) => Open(new Frm_LoaiMayIn()));
             mnuHangHoa.DropDownItems.Add("Loại nhân viên", null, (s, e) => Open(new Frm_LoaiNhanVien()));
+            mnuHangHoa.DropDownItems.Add("Phiếu giao hàng", null, (s, e) => Open(new Frm_GiaoHangList()));
+            mnuHangHoa.DropDownItems.Add("Danh sách giao hàng chi tiết", null, (s, e) => Open(new Frm_DanhSachGiaoHangChiTiet()));
+            mnuHangHoa.DropDownItems.Add("Khách trả hàng", null, (s, e) => Open(new Frm_KhachTraHang()));
 
             mnuKhoHang.DropDownItems.Add("Đề nghị", null, (s, e) => Open(new Frm_DeNghiList()));
             mnuKhoHang.DropDownItems.Add("Xử lý đề nghị", null, (s, e) => Open(new Frm_XuLyDeNghi()));
+            mnuKhoHang.DropDownItems.Add("Xuất hóa đơn", null, (s, e) => Open(new XuatHD.Frm_XuatHoaDonList()));
 
             mnuThuChi.DropDownItems.Add("Phiếu thu, chi, báo có, báo nợ", null, (s, e) => Open(new Frm_ChungTuQuy()));
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ công nợ khách hàng", null, (s, e) => Open(new Frm_SoDuDauKyCongNoKhachHang()));
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ công nợ nhà cung cấp", null, (s, e) => Open(new Frm_SoDuDauKyCongNoNhaCungCap()));
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ nợ lương nhân viên", null, (s, e) => Open(new Frm_SoDuDauKyCongNoNhanVien()));
 
+            mnuBaoCao.DropDownItems.Add("Công nợ khách hàng chi tiết", null, (s, e) => Open(new Frm_BaoCaoCongNoKhachHang_ChiTiet()));
+            mnuBaoCao.DropDownItems.Add("Công nợ khách hàng tổng hợp", null, (s, e) => Open(new Frm_BaoCaoCongNoKhachHang_TongHop()));
             mnuBaoCao.DropDownItems.Add("Công nợ nhà cung cấp chi tiết", null, (s, e) => Open(new Frm_BaoCaoCongNoNhaCungCap_ChiTiet()));
             mnuBaoCao.DropDownItems.Add("Công nợ nhà cung cấp tổng hợp", null, (s, e) => Open(new Frm_BaoCaoCongNoNhaCungCap_TongHop()));
 
