@@ -293,7 +293,13 @@ namespace WIN_PROJECT.Tests.Forms
 
                 // The cash payment voucher drafted from the advance pays the line.
                 var chiTienMat = ((ToolStripDropDownButton)FormDriver.Button(f, "cmdLapPhieuChi")).DropDownItems["cmdChiTienMat"];
-                FormDriver.Dialog<ThuChi.Frm_ChungTuQuy>(() => chiTienMat.PerformClick(), v => FormDriver.Button(v, "cmdSave").PerformClick());
+                // Its Thoát disposes it inside its ShowDialog, which returns and leaves the advance usable.
+                FormDriver.Dialog<ThuChi.Frm_ChungTuQuy>(() => chiTienMat.PerformClick(), v =>
+                {
+                    FormDriver.Button(v, "cmdSave").PerformClick();
+                    FormDriver.Button(v, "cmdQuit").PerformClick();
+                });
+                Assert.True(f.Enabled);
                 using (var db = new QUARIRELEntities())
                 {
                     var chi = db.ChungTuQuyChiTiets.Single(x => x.ThamChieu_Id == lineId);

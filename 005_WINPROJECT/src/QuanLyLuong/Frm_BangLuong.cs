@@ -214,8 +214,7 @@ namespace WIN_PROJECT.QuanLyLuong
 
         private void cmdQuit_Click(System.Object sender, EventArgs e)
         {
-            // Closed, not disposed: a dialog disposed inside its ShowDialog leaves the other forms disabled under Mono.
-            Close();
+            Dispose();
         }
 
         private void txtNgayChungTu_ValueChanged(object sender, EventArgs e)

@@ -162,8 +162,8 @@ namespace WIN_PROJECT.QuanLyLuong
         private void cmdUnSave_Click(object sender, EventArgs e)
         {
             if (!ShowConfirm("Bạn có chắc muốn thoát, dữ liệu đang thao tác sẽ không được lưu ?")) return;
-            // Closes the form without storing any row. Closed, not disposed: a dialog disposed inside its ShowDialog leaves the other forms disabled under Mono.
-            Close();
+            // Closes the form without storing any row.
+            Dispose();
         }
 
         private void cmdSave_Click(object sender, EventArgs e)
@@ -223,7 +223,7 @@ namespace WIN_PROJECT.QuanLyLuong
                 var result = _QuanLyLuongService.InsertNghiKhongPhep(PhuCapLuong);
 			}
             ShowInfo("Đã thêm mới xong!");
-            Close();
+            Dispose();
         }
         /// <summary>
         /// Builds the number as "NKL-" + yyMMdd + "-" + a five-digit sequence for that date. For

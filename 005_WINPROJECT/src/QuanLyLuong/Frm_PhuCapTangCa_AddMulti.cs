@@ -529,8 +529,8 @@ namespace WIN_PROJECT.QuanLyLuong
             if (!ShowConfirm("Bạn có chắc muốn thoát, dữ liệu đang thao tác sẽ không được lưu ?"))
                 return;
             // Closes the form and discards the grid rows. Nothing has been sent to the service at
-            // this point. Closed, not disposed: a dialog disposed inside its ShowDialog leaves the other forms disabled under Mono.
-            Close();
+            // this point.
+            Dispose();
         }
 
         private void cmdSave_Click(object sender, EventArgs e)
@@ -623,7 +623,7 @@ namespace WIN_PROJECT.QuanLyLuong
             ShowInfo("Đã thêm mới xong!");
             // Each row has been sent by the time this runs. The form closes whatever the insert
             // responses were.
-            Close();
+            Dispose();
         }
 
         /// <summary>

@@ -50,6 +50,16 @@ namespace WIN_PROJECT.Untils
             _ChucNangService = new ChucNangService();
         }
 
+        // Many forms end with Dispose(), also as dialogs. Mono's ShowDialog disables the other open forms and enables
+        // them again only in OnFormClosed, which a dialog disposed before it closed never reaches, so its caller stayed
+        // disabled; on .NET they are enabled once the modal loop ends. Such a dialog is closed here first.
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && Modal && Application.OpenForms.Cast<Form>().Contains(this))
+                OnFormClosed(new FormClosedEventArgs(CloseReason.None));
+            base.Dispose(disposing);
+        }
+
         public bool IsKhoaSo(int ChiNhanh_Id, DateTime NgayChungTu)
         {
             using (var context = new QUARIRELEntities())
