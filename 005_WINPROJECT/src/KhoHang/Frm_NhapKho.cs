@@ -45,6 +45,7 @@ namespace WIN_PROJECT.KhoHang
             foreach (Column col in WList.Cols) col.AllowEditing = col.Name == "SoLuong" || col.Name == "DonGia" || col.Name == "GhiChu";
             WList.Cols["TenHangHoa"].Width = 250;
             WList.Cols["TinhDonGiaTheoM2"].DataType = typeof(bool);
+            WList.Cols["TinhDonGiaTheoM2"].Caption = "Đgiá/m2";
             foreach (string col in new[] { "KhoIn", "ChieuDai", "SoM2", "SoLuong", "SoLuongDaTraLai" }) WList.Cols[col].Format = "###,###,##0.###";
             foreach (string col in new[] { "DonGia", "TienHang", "ThanhTien" }) WList.Cols[col].Format = "###,###,##0";
             EnableControl = true;

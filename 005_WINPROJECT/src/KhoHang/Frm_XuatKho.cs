@@ -46,6 +46,7 @@ namespace WIN_PROJECT.KhoHang
             foreach (Column col in WList.Cols) col.AllowEditing = col.Name == "SoLuongXuat" || col.Name == "DonGia" || col.Name == "GhiChu";
             WList.Cols["TenHangHoa"].Width = 250;
             WList.Cols["TinhDonGiaTheoM2"].DataType = typeof(bool);
+            WList.Cols["TinhDonGiaTheoM2"].Caption = "Đgiá/m2";
             foreach (string col in new[] { "KhoIn", "ChieuDai", "SoM2", "SoLuongNhap", "SoLuongXuat" }) WList.Cols[col].Format = "###,###,##0.###";
             foreach (string col in new[] { "DonGia", "TienHang", "ThanhTien", "GiaVon", "TienVon" }) WList.Cols[col].Format = "###,###,##0";
             EnableControl = true;

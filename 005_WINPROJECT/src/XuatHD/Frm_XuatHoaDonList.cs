@@ -223,7 +223,9 @@ namespace WIN_PROJECT.XuatHD
             WList.SaveExcel(dlg.FileName, "", C1.Win.C1FlexGrid.FileFlags.IncludeFixedCells);
             // The file is already saved before Excel starts, so if this fails the catch reports it
             // and the file stays on disk.
-            Microsoft.Office.Interop.Excel.Application excelApp = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+            // Excel is started through its interop class (the COM class 00024500-0000-0000-C000-000000000046), as the
+            // other forms start it.
+            Microsoft.Office.Interop.Excel.Application excelApp = new Microsoft.Office.Interop.Excel.Application();
             Microsoft.Office.Interop.Excel.Workbook workBook;
             workBook = excelApp.Workbooks.Open(dlg.FileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
             excelApp.Visible = true;
