@@ -59,9 +59,10 @@ namespace WIN_PROJECT.Tests.Forms
                         new[] { 1, 2 }.Select(r => (decimal)((C1FlexGrid)FormDriver.Find(f, "WList"))[r, "ThanhTien"]).Concat(new[] { "txtTongTienHang", "txtTongTienThue", "txtTongThanhTien" }.Select(n => Value(f, n))));
                     FormDriver.Button(f, "cmdSave").PerformClick();
                     id = f.cFrm_Guid;
-                    f.Close();
+                    FormDriver.Button(f, "cmdQuit").PerformClick();
                 });
                 FormDriver.Button(giaoHang, "cmdXHD").PerformClick();
+                Assert.True(giaoHang.Enabled);
                 Assert.Empty(d.Messages);
                 var saved = ServiceAssert.Ok(new XuatHoaDonService().GetXuatHoaDonById(id)).ObjectValue;
                 Assert.Equal((soChungTu, kh.Id, 1388750m), (saved.SoChungTu, saved.KhoaDoiTuong.Value, saved.TongCong.Value));

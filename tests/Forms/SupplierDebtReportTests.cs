@@ -79,6 +79,18 @@ namespace WIN_PROJECT.Tests.Forms
                 var grid = (C1FlexGrid)FormDriver.Find(f, "WList");
                 var row = Rows(grid).Single(r => (int)r["DoiTuong_Id"] == ncc.Id);
                 Assert.Equal(new[] { 70m, 250m, 50m, 100m, 170m }, new[] { "CongNoDauKy", "MuaHang", "TraHang", "ThanhToan", "CongNoCuoiKy" }.Select(c => (decimal)row[c]));
+
+                // The supplier's detail, opened as a dialog from its row and closed with Thoát, leaves the summary usable.
+                string detail = null;
+                d.OnDialog<Frm_BaoCaoCongNoNhaCungCap_ChiTiet>(x =>
+                {
+                    detail = FormDriver.Find(x, "txtMaKH").Text;
+                    FormDriver.Button(x, "cmdQuit").PerformClick();
+                });
+                grid.Select(row.Index, 1);
+                ((ContextMenuStrip)grid.ContextMenuStrip).Items["cmdXemCongNoChiTiet"].PerformClick();
+                Assert.Equal(ncc.MaDoiTuong, detail);
+                Assert.True(f.Enabled);
                 Assert.Empty(d.Messages);
             }
         }

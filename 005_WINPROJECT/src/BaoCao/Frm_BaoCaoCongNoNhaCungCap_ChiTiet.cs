@@ -243,7 +243,8 @@ namespace WIN_PROJECT.BaoCao
 
         private void cmdQuit_Click(object sender, EventArgs e)
         {
-            Dispose();
+            // Closed, not disposed: a dialog disposed inside its ShowDialog leaves the other forms disabled under Mono.
+            Close();
         }
 
         private void WList_MouseDoubleClick(object sender, MouseEventArgs e)
