@@ -243,8 +243,7 @@ namespace WIN_PROJECT.BaoCao
 
         private void cmdQuit_Click(object sender, EventArgs e)
         {
-            // Closed, not disposed: a dialog disposed inside its ShowDialog leaves the other forms disabled under Mono.
-            Close();
+            Dispose();
         }
 
         private void WList_MouseDoubleClick(object sender, MouseEventArgs e)

@@ -481,8 +481,7 @@ namespace WIN_PROJECT.XuatHD
 
         private void cmdQuit_Click(object sender, System.EventArgs e)
         {
-            // Closed, not disposed: a dialog disposed inside its ShowDialog leaves the other forms disabled under Mono.
-            Close();
+            this.Dispose();
         }   
         /// <summary>
         /// Builds XHD-yyMMdd-NNNNN from the document date. It returns an empty string when the
