@@ -67,8 +67,8 @@ namespace WIN_PROJECT.Tests.Forms
                 Assert.Contains("Nội dung in: " + line.NoiDungIn, detail);
                 Assert.Contains("Tùy chọn: In AB, Cắt", detail);
 
-                d.OnDialog<Frm_XuLyDeNghi_CheckSoLuong>(p => { p.txtSoLuong.Value = 5; ((Button)FormDriver.Find(p, "cmdDongY")).PerformClick(); });
-                d.OnDialog<Frm_XuLyDeNghi_CheckSoLuong>(p => { p.txtSoLuong.Value = 7; ((Button)FormDriver.Find(p, "cmdDongY")).PerformClick(); });
+                d.OnDialog<Frm_XuLyDeNghi_CheckSoLuong>(p => { p.txtSoLuong.Text = "5"; ((Button)FormDriver.Find(p, "cmdDongY")).PerformClick(); });
+                d.OnDialog<Frm_XuLyDeNghi_CheckSoLuong>(p => { p.txtSoLuong.Text = "7"; ((Button)FormDriver.Find(p, "cmdDongY")).PerformClick(); });
                 Menu(f, "mnuCapNhatXuLy").PerformClick();
                 Assert.Equal(new[] { "Bạn có chắc muốn hoàn tất đề nghị chi tiết đang chọn không ?", "Số lượng nhập không đúng, vui lòng kiểm tra lại.", "Đã hoàn tất đề nghị chi tiết này!" }, d.Messages);
                 var done = Line(line.Id);

@@ -85,7 +85,7 @@ namespace WIN_PROJECT.DoiTuongs
             cFrm_Id = 0;
             DoiTuongModel = null;
             ClearControls(panelDetails);
-            WListDiaChi.DataSource = new SortableBindingList<ViewDiaChiKhachHang>();
+            LoadDiaChi(0);
             EnableControl = false;
             txtMa.Focus();
         }

@@ -165,7 +165,7 @@ namespace WIN_PROJECT.KhoHang
             this.cmdQuit});
             this.toolStripMenu.Location = new System.Drawing.Point(0, 0);
             this.toolStripMenu.Name = "toolStripMenu";
-            this.toolStripMenu.Size = new System.Drawing.Size(1200, 25);
+            this.toolStripMenu.Size = new System.Drawing.Size(1070, 25);
             this.toolStripMenu.TabIndex = 0;
             // 
             // cmdAdd
@@ -334,7 +334,7 @@ namespace WIN_PROJECT.KhoHang
             this.panelInfo.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelInfo.Location = new System.Drawing.Point(0, 25);
             this.panelInfo.Name = "panelInfo";
-            this.panelInfo.Size = new System.Drawing.Size(1200, 204);
+            this.panelInfo.Size = new System.Drawing.Size(1070, 204);
             this.panelInfo.TabIndex = 1;
             // 
             // lblSoChungTu
@@ -348,12 +348,12 @@ namespace WIN_PROJECT.KhoHang
             // 
             this.txtSoChungTu.Location = new System.Drawing.Point(95, 8);
             this.txtSoChungTu.Name = "txtSoChungTu";
-            this.txtSoChungTu.Size = new System.Drawing.Size(140, 20);
+            this.txtSoChungTu.Size = new System.Drawing.Size(120, 20);
             this.txtSoChungTu.TabIndex = 0;
             // 
             // cmdRefreshSoCT
             // 
-            this.cmdRefreshSoCT.Location = new System.Drawing.Point(238, 7);
+            this.cmdRefreshSoCT.Location = new System.Drawing.Point(218, 7);
             this.cmdRefreshSoCT.Name = "cmdRefreshSoCT";
             this.cmdRefreshSoCT.Size = new System.Drawing.Size(55, 22);
             this.cmdRefreshSoCT.TabIndex = 1;
@@ -362,9 +362,9 @@ namespace WIN_PROJECT.KhoHang
             // 
             // lblMaChiNhanh
             // 
-            this.lblMaChiNhanh.Location = new System.Drawing.Point(300, 11);
+            this.lblMaChiNhanh.Location = new System.Drawing.Point(278, 11);
             this.lblMaChiNhanh.Name = "lblMaChiNhanh";
-            this.lblMaChiNhanh.Size = new System.Drawing.Size(60, 13);
+            this.lblMaChiNhanh.Size = new System.Drawing.Size(50, 13);
             this.lblMaChiNhanh.TabIndex = 2;
             this.lblMaChiNhanh.Text = "";
             this.lblMaChiNhanh.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold);
@@ -372,13 +372,13 @@ namespace WIN_PROJECT.KhoHang
             // lblNgayChungTu
             // 
             this.lblNgayChungTu.AutoSize = true;
-            this.lblNgayChungTu.Location = new System.Drawing.Point(370, 11);
+            this.lblNgayChungTu.Location = new System.Drawing.Point(328, 11);
             this.lblNgayChungTu.Name = "lblNgayChungTu";
             this.lblNgayChungTu.Text = "Ngày:";
             // 
             // txtNgayChungTu
             // 
-            this.txtNgayChungTu.Location = new System.Drawing.Point(410, 8);
+            this.txtNgayChungTu.Location = new System.Drawing.Point(364, 8);
             this.txtNgayChungTu.Name = "txtNgayChungTu";
             this.txtNgayChungTu.Size = new System.Drawing.Size(110, 20);
             this.txtNgayChungTu.TabIndex = 3;
@@ -389,23 +389,23 @@ namespace WIN_PROJECT.KhoHang
             // lblNhanVien
             // 
             this.lblNhanVien.AutoSize = true;
-            this.lblNhanVien.Location = new System.Drawing.Point(540, 11);
+            this.lblNhanVien.Location = new System.Drawing.Point(480, 11);
             this.lblNhanVien.Name = "lblNhanVien";
             this.lblNhanVien.Text = "Người lập:";
             // 
             // txtMaNhanVien
             // 
-            this.txtMaNhanVien.Location = new System.Drawing.Point(620, 8);
+            this.txtMaNhanVien.Location = new System.Drawing.Point(555, 8);
             this.txtMaNhanVien.Name = "txtMaNhanVien";
-            this.txtMaNhanVien.Size = new System.Drawing.Size(80, 20);
+            this.txtMaNhanVien.Size = new System.Drawing.Size(70, 20);
             this.txtMaNhanVien.TabIndex = 4;
             this.txtMaNhanVien.ReadOnly = true;
             // 
             // txtTenNhanVien
             // 
-            this.txtTenNhanVien.Location = new System.Drawing.Point(703, 8);
+            this.txtTenNhanVien.Location = new System.Drawing.Point(628, 8);
             this.txtTenNhanVien.Name = "txtTenNhanVien";
-            this.txtTenNhanVien.Size = new System.Drawing.Size(240, 20);
+            this.txtTenNhanVien.Size = new System.Drawing.Size(200, 20);
             this.txtTenNhanVien.TabIndex = 5;
             this.txtTenNhanVien.ReadOnly = true;
             // 
@@ -420,21 +420,21 @@ namespace WIN_PROJECT.KhoHang
             // 
             this.txtMaKH.Location = new System.Drawing.Point(95, 36);
             this.txtMaKH.Name = "txtMaKH";
-            this.txtMaKH.Size = new System.Drawing.Size(100, 20);
+            this.txtMaKH.Size = new System.Drawing.Size(90, 20);
             this.txtMaKH.TabIndex = 6;
             this.txtMaKH.ReadOnly = true;
             // 
             // txtTenKH
             // 
-            this.txtTenKH.Location = new System.Drawing.Point(198, 36);
+            this.txtTenKH.Location = new System.Drawing.Point(188, 36);
             this.txtTenKH.Name = "txtTenKH";
-            this.txtTenKH.Size = new System.Drawing.Size(270, 20);
+            this.txtTenKH.Size = new System.Drawing.Size(220, 20);
             this.txtTenKH.TabIndex = 7;
             this.txtTenKH.ReadOnly = true;
             // 
             // cmdChonKH
             // 
-            this.cmdChonKH.Location = new System.Drawing.Point(471, 35);
+            this.cmdChonKH.Location = new System.Drawing.Point(411, 35);
             this.cmdChonKH.Name = "cmdChonKH";
             this.cmdChonKH.Size = new System.Drawing.Size(30, 22);
             this.cmdChonKH.TabIndex = 8;
@@ -443,7 +443,7 @@ namespace WIN_PROJECT.KhoHang
             // 
             // cmdXoaKH
             // 
-            this.cmdXoaKH.Location = new System.Drawing.Point(504, 35);
+            this.cmdXoaKH.Location = new System.Drawing.Point(444, 35);
             this.cmdXoaKH.Name = "cmdXoaKH";
             this.cmdXoaKH.Size = new System.Drawing.Size(30, 22);
             this.cmdXoaKH.TabIndex = 9;
@@ -453,30 +453,30 @@ namespace WIN_PROJECT.KhoHang
             // lblEmailKH
             // 
             this.lblEmailKH.AutoSize = true;
-            this.lblEmailKH.Location = new System.Drawing.Point(540, 39);
+            this.lblEmailKH.Location = new System.Drawing.Point(480, 39);
             this.lblEmailKH.Name = "lblEmailKH";
             this.lblEmailKH.Text = "Email:";
             // 
             // txtEmailKH
             // 
-            this.txtEmailKH.Location = new System.Drawing.Point(620, 36);
+            this.txtEmailKH.Location = new System.Drawing.Point(555, 36);
             this.txtEmailKH.Name = "txtEmailKH";
-            this.txtEmailKH.Size = new System.Drawing.Size(160, 20);
+            this.txtEmailKH.Size = new System.Drawing.Size(150, 20);
             this.txtEmailKH.TabIndex = 10;
             this.txtEmailKH.ReadOnly = true;
             // 
             // lblSDTKH
             // 
             this.lblSDTKH.AutoSize = true;
-            this.lblSDTKH.Location = new System.Drawing.Point(785, 39);
+            this.lblSDTKH.Location = new System.Drawing.Point(710, 39);
             this.lblSDTKH.Name = "lblSDTKH";
             this.lblSDTKH.Text = "ĐT:";
             // 
             // txtSDTKH
             // 
-            this.txtSDTKH.Location = new System.Drawing.Point(813, 36);
+            this.txtSDTKH.Location = new System.Drawing.Point(738, 36);
             this.txtSDTKH.Name = "txtSDTKH";
-            this.txtSDTKH.Size = new System.Drawing.Size(130, 20);
+            this.txtSDTKH.Size = new System.Drawing.Size(90, 20);
             this.txtSDTKH.TabIndex = 11;
             this.txtSDTKH.ReadOnly = true;
             // 
@@ -491,7 +491,7 @@ namespace WIN_PROJECT.KhoHang
             // 
             this.cboDiaChiGiaoHang.Location = new System.Drawing.Point(95, 64);
             this.cboDiaChiGiaoHang.Name = "cboDiaChiGiaoHang";
-            this.cboDiaChiGiaoHang.Size = new System.Drawing.Size(439, 21);
+            this.cboDiaChiGiaoHang.Size = new System.Drawing.Size(379, 21);
             this.cboDiaChiGiaoHang.TabIndex = 12;
             this.cboDiaChiGiaoHang.FormattingEnabled = true;
             this.cboDiaChiGiaoHang.SelectedIndexChanged += new System.EventHandler(this.cboDiaChiGiaoHang_SelectedIndexChanged);
@@ -499,30 +499,30 @@ namespace WIN_PROJECT.KhoHang
             // lblBoPhanGiaoHang
             // 
             this.lblBoPhanGiaoHang.AutoSize = true;
-            this.lblBoPhanGiaoHang.Location = new System.Drawing.Point(540, 67);
+            this.lblBoPhanGiaoHang.Location = new System.Drawing.Point(480, 67);
             this.lblBoPhanGiaoHang.Name = "lblBoPhanGiaoHang";
             this.lblBoPhanGiaoHang.Text = "Bộ phận:";
             // 
             // cboBoPhanGiaoHang
             // 
-            this.cboBoPhanGiaoHang.Location = new System.Drawing.Point(620, 64);
+            this.cboBoPhanGiaoHang.Location = new System.Drawing.Point(555, 64);
             this.cboBoPhanGiaoHang.Name = "cboBoPhanGiaoHang";
-            this.cboBoPhanGiaoHang.Size = new System.Drawing.Size(160, 21);
+            this.cboBoPhanGiaoHang.Size = new System.Drawing.Size(140, 21);
             this.cboBoPhanGiaoHang.TabIndex = 13;
             this.cboBoPhanGiaoHang.FormattingEnabled = true;
             // 
             // lblNguoiDat
             // 
             this.lblNguoiDat.AutoSize = true;
-            this.lblNguoiDat.Location = new System.Drawing.Point(785, 67);
+            this.lblNguoiDat.Location = new System.Drawing.Point(700, 67);
             this.lblNguoiDat.Name = "lblNguoiDat";
             this.lblNguoiDat.Text = "Người đặt:";
             // 
             // txtNguoiDat
             // 
-            this.txtNguoiDat.Location = new System.Drawing.Point(848, 64);
+            this.txtNguoiDat.Location = new System.Drawing.Point(763, 64);
             this.txtNguoiDat.Name = "txtNguoiDat";
-            this.txtNguoiDat.Size = new System.Drawing.Size(95, 20);
+            this.txtNguoiDat.Size = new System.Drawing.Size(65, 20);
             this.txtNguoiDat.TabIndex = 14;
             // 
             // lblNVKD
@@ -536,21 +536,21 @@ namespace WIN_PROJECT.KhoHang
             // 
             this.txtMaNVKD.Location = new System.Drawing.Point(95, 92);
             this.txtMaNVKD.Name = "txtMaNVKD";
-            this.txtMaNVKD.Size = new System.Drawing.Size(100, 20);
+            this.txtMaNVKD.Size = new System.Drawing.Size(90, 20);
             this.txtMaNVKD.TabIndex = 15;
             this.txtMaNVKD.ReadOnly = true;
             // 
             // txtTenNVKD
             // 
-            this.txtTenNVKD.Location = new System.Drawing.Point(198, 92);
+            this.txtTenNVKD.Location = new System.Drawing.Point(188, 92);
             this.txtTenNVKD.Name = "txtTenNVKD";
-            this.txtTenNVKD.Size = new System.Drawing.Size(270, 20);
+            this.txtTenNVKD.Size = new System.Drawing.Size(220, 20);
             this.txtTenNVKD.TabIndex = 16;
             this.txtTenNVKD.ReadOnly = true;
             // 
             // cmdChonNVKD
             // 
-            this.cmdChonNVKD.Location = new System.Drawing.Point(471, 91);
+            this.cmdChonNVKD.Location = new System.Drawing.Point(411, 91);
             this.cmdChonNVKD.Name = "cmdChonNVKD";
             this.cmdChonNVKD.Size = new System.Drawing.Size(30, 22);
             this.cmdChonNVKD.TabIndex = 17;
@@ -559,7 +559,7 @@ namespace WIN_PROJECT.KhoHang
             // 
             // cmdXoaNVKD
             // 
-            this.cmdXoaNVKD.Location = new System.Drawing.Point(504, 91);
+            this.cmdXoaNVKD.Location = new System.Drawing.Point(444, 91);
             this.cmdXoaNVKD.Name = "cmdXoaNVKD";
             this.cmdXoaNVKD.Size = new System.Drawing.Size(30, 22);
             this.cmdXoaNVKD.TabIndex = 18;
@@ -569,29 +569,29 @@ namespace WIN_PROJECT.KhoHang
             // lblNVTK
             // 
             this.lblNVTK.AutoSize = true;
-            this.lblNVTK.Location = new System.Drawing.Point(540, 95);
+            this.lblNVTK.Location = new System.Drawing.Point(480, 95);
             this.lblNVTK.Name = "lblNVTK";
             this.lblNVTK.Text = "NV thiết kế:";
             // 
             // txtMaNVTK
             // 
-            this.txtMaNVTK.Location = new System.Drawing.Point(620, 92);
+            this.txtMaNVTK.Location = new System.Drawing.Point(555, 92);
             this.txtMaNVTK.Name = "txtMaNVTK";
-            this.txtMaNVTK.Size = new System.Drawing.Size(80, 20);
+            this.txtMaNVTK.Size = new System.Drawing.Size(70, 20);
             this.txtMaNVTK.TabIndex = 19;
             this.txtMaNVTK.ReadOnly = true;
             // 
             // txtTenNVTK
             // 
-            this.txtTenNVTK.Location = new System.Drawing.Point(703, 92);
+            this.txtTenNVTK.Location = new System.Drawing.Point(628, 92);
             this.txtTenNVTK.Name = "txtTenNVTK";
-            this.txtTenNVTK.Size = new System.Drawing.Size(174, 20);
+            this.txtTenNVTK.Size = new System.Drawing.Size(134, 20);
             this.txtTenNVTK.TabIndex = 20;
             this.txtTenNVTK.ReadOnly = true;
             // 
             // cmdChonNVTK
             // 
-            this.cmdChonNVTK.Location = new System.Drawing.Point(880, 91);
+            this.cmdChonNVTK.Location = new System.Drawing.Point(765, 91);
             this.cmdChonNVTK.Name = "cmdChonNVTK";
             this.cmdChonNVTK.Size = new System.Drawing.Size(30, 22);
             this.cmdChonNVTK.TabIndex = 21;
@@ -600,7 +600,7 @@ namespace WIN_PROJECT.KhoHang
             // 
             // cmdXoaNVTK
             // 
-            this.cmdXoaNVTK.Location = new System.Drawing.Point(913, 91);
+            this.cmdXoaNVTK.Location = new System.Drawing.Point(798, 91);
             this.cmdXoaNVTK.Name = "cmdXoaNVTK";
             this.cmdXoaNVTK.Size = new System.Drawing.Size(30, 22);
             this.cmdXoaNVTK.TabIndex = 22;
@@ -618,26 +618,26 @@ namespace WIN_PROJECT.KhoHang
             // 
             this.txtDienGiai.Location = new System.Drawing.Point(95, 120);
             this.txtDienGiai.Name = "txtDienGiai";
-            this.txtDienGiai.Size = new System.Drawing.Size(439, 20);
+            this.txtDienGiai.Size = new System.Drawing.Size(379, 20);
             this.txtDienGiai.TabIndex = 23;
             // 
             // lblThoiGianGH
             // 
             this.lblThoiGianGH.AutoSize = true;
-            this.lblThoiGianGH.Location = new System.Drawing.Point(540, 123);
+            this.lblThoiGianGH.Location = new System.Drawing.Point(480, 123);
             this.lblThoiGianGH.Name = "lblThoiGianGH";
             this.lblThoiGianGH.Text = "TG giao:";
             // 
             // txtThoiGianGH
             // 
-            this.txtThoiGianGH.Location = new System.Drawing.Point(620, 120);
+            this.txtThoiGianGH.Location = new System.Drawing.Point(555, 120);
             this.txtThoiGianGH.Name = "txtThoiGianGH";
-            this.txtThoiGianGH.Size = new System.Drawing.Size(160, 20);
+            this.txtThoiGianGH.Size = new System.Drawing.Size(140, 20);
             this.txtThoiGianGH.TabIndex = 24;
             // 
             // chkXuatHoaDon
             // 
-            this.chkXuatHoaDon.Location = new System.Drawing.Point(790, 120);
+            this.chkXuatHoaDon.Location = new System.Drawing.Point(705, 120);
             this.chkXuatHoaDon.Name = "chkXuatHoaDon";
             this.chkXuatHoaDon.Size = new System.Drawing.Size(120, 20);
             this.chkXuatHoaDon.TabIndex = 25;
@@ -655,12 +655,12 @@ namespace WIN_PROJECT.KhoHang
             // 
             this.txtThongTinXHD.Location = new System.Drawing.Point(95, 148);
             this.txtThongTinXHD.Name = "txtThongTinXHD";
-            this.txtThongTinXHD.Size = new System.Drawing.Size(400, 20);
+            this.txtThongTinXHD.Size = new System.Drawing.Size(340, 20);
             this.txtThongTinXHD.TabIndex = 26;
             // 
             // lblEditInfoXHD
             // 
-            this.lblEditInfoXHD.Location = new System.Drawing.Point(500, 151);
+            this.lblEditInfoXHD.Location = new System.Drawing.Point(440, 151);
             this.lblEditInfoXHD.Name = "lblEditInfoXHD";
             this.lblEditInfoXHD.Size = new System.Drawing.Size(34, 13);
             this.lblEditInfoXHD.TabIndex = 27;
@@ -669,20 +669,20 @@ namespace WIN_PROJECT.KhoHang
             // lblDuongDanThuMuc
             // 
             this.lblDuongDanThuMuc.AutoSize = true;
-            this.lblDuongDanThuMuc.Location = new System.Drawing.Point(540, 151);
+            this.lblDuongDanThuMuc.Location = new System.Drawing.Point(480, 151);
             this.lblDuongDanThuMuc.Name = "lblDuongDanThuMuc";
             this.lblDuongDanThuMuc.Text = "Thư mục:";
             // 
             // txtDuongDanThuMuc
             // 
-            this.txtDuongDanThuMuc.Location = new System.Drawing.Point(620, 148);
+            this.txtDuongDanThuMuc.Location = new System.Drawing.Point(555, 148);
             this.txtDuongDanThuMuc.Name = "txtDuongDanThuMuc";
-            this.txtDuongDanThuMuc.Size = new System.Drawing.Size(290, 20);
+            this.txtDuongDanThuMuc.Size = new System.Drawing.Size(240, 20);
             this.txtDuongDanThuMuc.TabIndex = 28;
             // 
             // cmdChoosePath
             // 
-            this.cmdChoosePath.Location = new System.Drawing.Point(913, 147);
+            this.cmdChoosePath.Location = new System.Drawing.Point(798, 147);
             this.cmdChoosePath.Name = "cmdChoosePath";
             this.cmdChoosePath.Size = new System.Drawing.Size(30, 22);
             this.cmdChoosePath.TabIndex = 29;
@@ -700,22 +700,22 @@ namespace WIN_PROJECT.KhoHang
             // 
             this.textBox1.Location = new System.Drawing.Point(95, 176);
             this.textBox1.Name = "textBox1";
-            this.textBox1.Size = new System.Drawing.Size(439, 20);
+            this.textBox1.Size = new System.Drawing.Size(379, 20);
             this.textBox1.TabIndex = 30;
             this.textBox1.ReadOnly = true;
             // 
             // lblHanMucNo
             // 
             this.lblHanMucNo.AutoSize = true;
-            this.lblHanMucNo.Location = new System.Drawing.Point(960, 11);
+            this.lblHanMucNo.Location = new System.Drawing.Point(840, 11);
             this.lblHanMucNo.Name = "lblHanMucNo";
             this.lblHanMucNo.Text = "Hạn mức nợ:";
             // 
             // txtHanMucNo
             // 
-            this.txtHanMucNo.Location = new System.Drawing.Point(1060, 8);
+            this.txtHanMucNo.Location = new System.Drawing.Point(935, 8);
             this.txtHanMucNo.Name = "txtHanMucNo";
-            this.txtHanMucNo.Size = new System.Drawing.Size(130, 20);
+            this.txtHanMucNo.Size = new System.Drawing.Size(125, 20);
             this.txtHanMucNo.TabIndex = 31;
             this.txtHanMucNo.FormatType = C1.Win.C1Input.FormatTypeEnum.CustomFormat;
             this.txtHanMucNo.CustomFormat = "#,##0";
@@ -725,15 +725,15 @@ namespace WIN_PROJECT.KhoHang
             // lblNoCuoiKy
             // 
             this.lblNoCuoiKy.AutoSize = true;
-            this.lblNoCuoiKy.Location = new System.Drawing.Point(960, 39);
+            this.lblNoCuoiKy.Location = new System.Drawing.Point(840, 39);
             this.lblNoCuoiKy.Name = "lblNoCuoiKy";
             this.lblNoCuoiKy.Text = "Nợ cuối kỳ:";
             // 
             // txtNoCuoiKy
             // 
-            this.txtNoCuoiKy.Location = new System.Drawing.Point(1060, 36);
+            this.txtNoCuoiKy.Location = new System.Drawing.Point(935, 36);
             this.txtNoCuoiKy.Name = "txtNoCuoiKy";
-            this.txtNoCuoiKy.Size = new System.Drawing.Size(130, 20);
+            this.txtNoCuoiKy.Size = new System.Drawing.Size(125, 20);
             this.txtNoCuoiKy.TabIndex = 32;
             this.txtNoCuoiKy.FormatType = C1.Win.C1Input.FormatTypeEnum.CustomFormat;
             this.txtNoCuoiKy.CustomFormat = "#,##0";
@@ -743,15 +743,15 @@ namespace WIN_PROJECT.KhoHang
             // lblNoVuotQua
             // 
             this.lblNoVuotQua.AutoSize = true;
-            this.lblNoVuotQua.Location = new System.Drawing.Point(960, 67);
+            this.lblNoVuotQua.Location = new System.Drawing.Point(840, 67);
             this.lblNoVuotQua.Name = "lblNoVuotQua";
             this.lblNoVuotQua.Text = "Nợ vượt quá:";
             // 
             // txtNoVuotQua
             // 
-            this.txtNoVuotQua.Location = new System.Drawing.Point(1060, 64);
+            this.txtNoVuotQua.Location = new System.Drawing.Point(935, 64);
             this.txtNoVuotQua.Name = "txtNoVuotQua";
-            this.txtNoVuotQua.Size = new System.Drawing.Size(130, 20);
+            this.txtNoVuotQua.Size = new System.Drawing.Size(125, 20);
             this.txtNoVuotQua.TabIndex = 33;
             this.txtNoVuotQua.FormatType = C1.Win.C1Input.FormatTypeEnum.CustomFormat;
             this.txtNoVuotQua.CustomFormat = "#,##0";
@@ -761,15 +761,15 @@ namespace WIN_PROJECT.KhoHang
             // lblConDuocNo
             // 
             this.lblConDuocNo.AutoSize = true;
-            this.lblConDuocNo.Location = new System.Drawing.Point(960, 95);
+            this.lblConDuocNo.Location = new System.Drawing.Point(840, 95);
             this.lblConDuocNo.Name = "lblConDuocNo";
             this.lblConDuocNo.Text = "Còn được nợ:";
             // 
             // txtConDuocNo
             // 
-            this.txtConDuocNo.Location = new System.Drawing.Point(1060, 92);
+            this.txtConDuocNo.Location = new System.Drawing.Point(935, 92);
             this.txtConDuocNo.Name = "txtConDuocNo";
-            this.txtConDuocNo.Size = new System.Drawing.Size(130, 20);
+            this.txtConDuocNo.Size = new System.Drawing.Size(125, 20);
             this.txtConDuocNo.TabIndex = 34;
             this.txtConDuocNo.FormatType = C1.Win.C1Input.FormatTypeEnum.CustomFormat;
             this.txtConDuocNo.CustomFormat = "#,##0";
@@ -779,9 +779,9 @@ namespace WIN_PROJECT.KhoHang
             // groupLSX
             // 
             this.groupLSX.Controls.Add(this.chkIsShowLSXChiTiet);
-            this.groupLSX.Location = new System.Drawing.Point(960, 120);
+            this.groupLSX.Location = new System.Drawing.Point(840, 120);
             this.groupLSX.Name = "groupLSX";
-            this.groupLSX.Size = new System.Drawing.Size(230, 50);
+            this.groupLSX.Size = new System.Drawing.Size(220, 50);
             this.groupLSX.TabIndex = 35;
             this.groupLSX.Text = "Lệnh sản xuất";
             // 
@@ -802,7 +802,7 @@ namespace WIN_PROJECT.KhoHang
             this.panelLines.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelLines.Location = new System.Drawing.Point(0, 229);
             this.panelLines.Name = "panelLines";
-            this.panelLines.Size = new System.Drawing.Size(1200, 32);
+            this.panelLines.Size = new System.Drawing.Size(1070, 32);
             this.panelLines.TabIndex = 2;
             // 
             // cmdAddHangHoa
@@ -857,7 +857,7 @@ namespace WIN_PROJECT.KhoHang
             this.panelBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panelBottom.Location = new System.Drawing.Point(0, 530);
             this.panelBottom.Name = "panelBottom";
-            this.panelBottom.Size = new System.Drawing.Size(1200, 190);
+            this.panelBottom.Size = new System.Drawing.Size(1070, 190);
             this.panelBottom.TabIndex = 4;
             // 
             // WListTongHop
@@ -868,16 +868,16 @@ namespace WIN_PROJECT.KhoHang
             this.WListTongHop.Location = new System.Drawing.Point(0, 0);
             this.WListTongHop.Name = "WListTongHop";
             this.WListTongHop.Rows.DefaultSize = 19;
-            this.WListTongHop.Size = new System.Drawing.Size(600, 190);
+            this.WListTongHop.Size = new System.Drawing.Size(500, 190);
             this.WListTongHop.TabIndex = 0;
             // 
             // lvFiles
             // 
             this.lvFiles.Dock = System.Windows.Forms.DockStyle.Right;
             this.lvFiles.LargeImageList = this.imgList;
-            this.lvFiles.Location = new System.Drawing.Point(600, 0);
+            this.lvFiles.Location = new System.Drawing.Point(500, 0);
             this.lvFiles.Name = "lvFiles";
-            this.lvFiles.Size = new System.Drawing.Size(330, 190);
+            this.lvFiles.Size = new System.Drawing.Size(300, 190);
             this.lvFiles.TabIndex = 1;
             this.lvFiles.UseCompatibleStateImageBehavior = false;
             this.lvFiles.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.lvFiles_MouseDoubleClick);
@@ -904,7 +904,7 @@ namespace WIN_PROJECT.KhoHang
             this.panelTong.Controls.Add(this.txtDatCoc);
             this.panelTong.Controls.Add(this.cboHTDatCoc);
             this.panelTong.Dock = System.Windows.Forms.DockStyle.Right;
-            this.panelTong.Location = new System.Drawing.Point(930, 0);
+            this.panelTong.Location = new System.Drawing.Point(800, 0);
             this.panelTong.Name = "panelTong";
             this.panelTong.Size = new System.Drawing.Size(270, 190);
             this.panelTong.TabIndex = 2;
@@ -1039,7 +1039,7 @@ namespace WIN_PROJECT.KhoHang
             this.WList.Location = new System.Drawing.Point(0, 261);
             this.WList.Name = "WList";
             this.WList.Rows.DefaultSize = 19;
-            this.WList.Size = new System.Drawing.Size(1200, 269);
+            this.WList.Size = new System.Drawing.Size(1070, 269);
             this.WList.TabIndex = 3;
             this.WList.CellButtonClick += new C1.Win.C1FlexGrid.RowColEventHandler(this.WList_CellButtonClick);
             this.WList.AfterEdit += new C1.Win.C1FlexGrid.RowColEventHandler(this.WList_AfterEdit);
@@ -1048,7 +1048,7 @@ namespace WIN_PROJECT.KhoHang
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(1200, 720);
+            this.ClientSize = new System.Drawing.Size(1070, 720);
             this.Controls.Add(this.WList);
             this.Controls.Add(this.panelBottom);
             this.Controls.Add(this.panelLines);

@@ -95,6 +95,7 @@ namespace WIN_PROJECT.KhoHang
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "KIỂM TRA SỐ LƯỢNG";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Frm_XuLyDeNghi_CheckSoLuong_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.txtSoLuong)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
