@@ -119,8 +119,11 @@ ALTER TABLE "NhomChatLieu" ALTER COLUMN "Id" RESTART WITH 2;
 ALTER TABLE "ChatLieu" ALTER COLUMN "Id" RESTART WITH 3;
 ALTER TABLE "ChucNang" ALTER COLUMN "Id" RESTART WITH 33;
 
--- The cash and bank voucher (Frm_ChungTuQuy); its Id follows the rows above.
+-- The delivery notes (Frm_GiaoHang, Frm_GiaoHangList), the customer returns (Frm_KhachTraHang) and the cash and bank
+-- voucher (Frm_ChungTuQuy); their Ids follow the rows above.
 INSERT INTO "ChucNang" ("Ma", "Ten", "NhomChucNang_Id", "ThuTu", "HienThi") VALUES
+    ('GIAO_HANG', 'Giao hàng', 2, 4, TRUE),
+    ('KHACH_TRA_HANG', 'Khách trả hàng', 2, 5, TRUE),
     ('CHUNG_TU_QUY', 'Phiếu thu, chi, báo có, báo nợ', 3, 4, TRUE);
 
 -- The types of voucher lines (LoaiThuChi): the first three letters say whether the line collects (THU) or pays (CHI);
@@ -141,6 +144,19 @@ WHERE "Id" = 1;
 INSERT INTO "ChucNang" ("Ma", "Ten", "NhomChucNang_Id", "ThuTu", "HienThi") VALUES
     ('NHAP_KHO', 'Nhập kho', 2, 4, TRUE),
     ('XUAT_KHO', 'Xuất kho', 2, 5, TRUE);
+
+-- Allowance types (LoaiPhuCap). Type 0 is overtime: the bulk entry and the attendance-sheet import compute its amount
+-- from the hours and rates; the others are entered as an amount.
+INSERT INTO "LoaiPhuCap" ("Id", "Ten", "ThuTu") VALUES
+    (0, 'Tăng ca', 1),
+    (1, 'Phụ cấp', 2),
+    (2, 'Thưởng', 3);
+ALTER TABLE "LoaiPhuCap" ALTER COLUMN "Id" RESTART WITH 3;
+
+-- A second staff record, so that the payroll forms have two employees to pay: no form of the program creates staff.
+INSERT INTO "DoiTuong" ("LoaiDoiTuong", "MaDoiTuong", "Ten", "IsGioiTinh", "IsKhachHangSanXuat", "HienThi", "ChiNhanh_Id",
+                        "NguoiTao_Id", "NguoiSua_Id")
+VALUES (3, 'NV0002', 'Nhân viên hai', 0, FALSE, TRUE, 1, 1, 1);
 
 -- The customer catalogue (Frm_KhachHang).
 INSERT INTO "ChucNang" ("Ma", "Ten", "NhomChucNang_Id", "ThuTu", "HienThi") VALUES

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using WIN_PROJECT.BaoCao;
 using WIN_PROJECT.Common.Sercuritys;
 using WIN_PROJECT.DoiTuongs;
 using WIN_PROJECT.DungChung;
@@ -9,6 +10,7 @@ using WIN_PROJECT.HeThong;
 using WIN_PROJECT.HoaHong;
 using WIN_PROJECT.KhoHang;
 using WIN_PROJECT.Inbox;
+using WIN_PROJECT.KhoHang;
 using WIN_PROJECT.QuanLyLuong;
 using WIN_PROJECT.QuanLyLuongNew;
 using WIN_PROJECT.ThuChi;
@@ -39,17 +41,30 @@ namespace WIN_PROJECT
             mnuHangHoa.DropDownItems.Add("Loại ghi chú thu chi", null, (s, e) => Open(new Frm_LoaiGhiChuThuChi()));
             mnuHangHoa.DropDownItems.Add("Loại máy in", null, (s, e) => Open(new Frm_LoaiMayIn()));
             mnuHangHoa.DropDownItems.Add("Loại nhân viên", null, (s, e) => Open(new Frm_LoaiNhanVien()));
+            mnuHangHoa.DropDownItems.Add("Phiếu giao hàng", null, (s, e) => Open(new Frm_GiaoHangList()));
+            mnuHangHoa.DropDownItems.Add("Danh sách giao hàng chi tiết", null, (s, e) => Open(new Frm_DanhSachGiaoHangChiTiet()));
+            mnuHangHoa.DropDownItems.Add("Khách trả hàng", null, (s, e) => Open(new Frm_KhachTraHang()));
 
+            mnuKhoHang.DropDownItems.Add("Đề nghị", null, (s, e) => Open(new Frm_DeNghiList()));
             mnuKhoHang.DropDownItems.Add("Xử lý đề nghị", null, (s, e) => Open(new Frm_XuLyDeNghi()));
+            mnuKhoHang.DropDownItems.Add("Xuất hóa đơn", null, (s, e) => Open(new XuatHD.Frm_XuatHoaDonList()));
 
             mnuThuChi.DropDownItems.Add("Phiếu thu, chi, báo có, báo nợ", null, (s, e) => Open(new Frm_ChungTuQuy()));
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ công nợ khách hàng", null, (s, e) => Open(new Frm_SoDuDauKyCongNoKhachHang()));
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ công nợ nhà cung cấp", null, (s, e) => Open(new Frm_SoDuDauKyCongNoNhaCungCap()));
             mnuThuChi.DropDownItems.Add("Số dư đầu kỳ nợ lương nhân viên", null, (s, e) => Open(new Frm_SoDuDauKyCongNoNhanVien()));
 
+            mnuBaoCao.DropDownItems.Add("Công nợ khách hàng chi tiết", null, (s, e) => Open(new Frm_BaoCaoCongNoKhachHang_ChiTiet()));
+            mnuBaoCao.DropDownItems.Add("Công nợ khách hàng tổng hợp", null, (s, e) => Open(new Frm_BaoCaoCongNoKhachHang_TongHop()));
+            mnuBaoCao.DropDownItems.Add("Công nợ nhà cung cấp chi tiết", null, (s, e) => Open(new Frm_BaoCaoCongNoNhaCungCap_ChiTiet()));
+            mnuBaoCao.DropDownItems.Add("Công nợ nhà cung cấp tổng hợp", null, (s, e) => Open(new Frm_BaoCaoCongNoNhaCungCap_TongHop()));
+
             mnuLuong.DropDownItems.Add("Loại tăng giảm lương", null, (s, e) => Open(new Frm_LoaiTangGiamLuong()));
             mnuLuong.DropDownItems.Add("Lương cơ bản", null, (s, e) => Open(new Frm_LuongCoBan()));
             mnuLuong.DropDownItems.Add("Nghỉ, vắng", null, (s, e) => Open(new Frm_NghiKhongPhep()));
+            mnuLuong.DropDownItems.Add("Phụ cấp, tăng ca", null, (s, e) => Open(new Frm_PhuCapTangCaList()));
+            mnuLuong.DropDownItems.Add("Tạm ứng", null, (s, e) => Open(new Frm_TamUng()));
+            mnuLuong.DropDownItems.Add("Bảng lương", null, (s, e) => Open(new Frm_BangLuongList()));
 
             mnuHoaHong.DropDownItems.Add("Cấu hình doanh số thưởng", null, (s, e) => Open(new Frm_CauHinhDoanhSo()));
 
@@ -89,6 +104,7 @@ namespace WIN_PROJECT
         private System.Windows.Forms.ToolStripMenuItem mnuHangHoa;
         private System.Windows.Forms.ToolStripMenuItem mnuKhoHang;
         private System.Windows.Forms.ToolStripMenuItem mnuThuChi;
+        private System.Windows.Forms.ToolStripMenuItem mnuBaoCao;
         private System.Windows.Forms.ToolStripMenuItem mnuLuong;
         private System.Windows.Forms.ToolStripMenuItem mnuHoaHong;
         private System.Windows.Forms.ToolStripMenuItem mnuHeThong;
@@ -100,6 +116,7 @@ namespace WIN_PROJECT
             this.mnuHangHoa = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuKhoHang = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuThuChi = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuBaoCao = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuLuong = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuHoaHong = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuHeThong = new System.Windows.Forms.ToolStripMenuItem();
@@ -113,6 +130,7 @@ namespace WIN_PROJECT
                 this.mnuHangHoa,
                 this.mnuKhoHang,
                 this.mnuThuChi,
+                this.mnuBaoCao,
                 this.mnuLuong,
                 this.mnuHoaHong,
                 this.mnuHeThong});
@@ -139,6 +157,11 @@ namespace WIN_PROJECT
             // 
             this.mnuThuChi.Name = "mnuThuChi";
             this.mnuThuChi.Text = "Thu chi";
+            // 
+            // mnuBaoCao
+            // 
+            this.mnuBaoCao.Name = "mnuBaoCao";
+            this.mnuBaoCao.Text = "Báo cáo";
             // 
             // mnuLuong
             // 

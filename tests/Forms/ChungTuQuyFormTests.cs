@@ -44,7 +44,7 @@ namespace WIN_PROJECT.Tests.Forms
         public void PhieuThu_TwoLinesSavedWithTheirTotal_SettleTheLinkedDeliveryNote_UntilDeleted()
         {
             int kh = KhachHang();
-            var gh = new GiaoHang { Id = Guid.NewGuid(), SoChungTu = Guid.NewGuid().ToString("N").Substring(0, 16), NgayChungTu = DateTime.Today, KhachHang_Id = kh, ThanhTien = 500, DaThanhToan = 0, DaTraHang = 0, ChiNhanh_Id = 1 };
+            var gh = new GiaoHang { Id = Guid.NewGuid(), SoChungTu = Guid.NewGuid().ToString("N").Substring(0, 16), NgayChungTu = new DateTime(2032, 6, 15), KhachHang_Id = kh, ThanhTien = 500, DaThanhToan = 0, DaTraHang = 0, ChiNhanh_Id = 1 };
             ServiceAssert.Ok(new GiaoHangService().InsertGiaoHang(gh, new List<GiaoHangChiTiet>()));
 
             using (var d = new FormDriver())
@@ -69,6 +69,17 @@ namespace WIN_PROJECT.Tests.Forms
                 Assert.Equal(new[] { 50m, 200m }, service.GetListChungTuQuyChiTiet(ctq.Id).ObjectValue.Select(x => x.SoTien).OrderBy(x => x));
                 Assert.Equal(200, GiaoHang(gh.Id).DaThanhToan);
                 Assert.Equal(new[] { 200m }, service.GetListChungTuQuyChiTiet_ChungTuThamChieu_Id(gh.Id).ObjectValue.Select(x => x.SoTien));
+
+                // Printed as a Phiếu thu of the voucher's total.
+                List<string> parameters = null;
+                d.OnDialog<BaoCao.Frm_ViewReport>(v =>
+                {
+                    parameters = v.Controls.OfType<CrystalDecisions.Windows.Forms.CrystalReportViewer>().Single().Controls.OfType<ListBox>().Single().Items.Cast<string>().ToList();
+                    v.Close();
+                });
+                FormDriver.Button(f, "cmdPrint").PerformClick();
+                Assert.Contains("RTieuDe = PHIẾU THU", parameters);
+                Assert.Contains("RSoChungTu = " + ctq.SoChungTu, parameters);
 
                 FormDriver.Button(f, "cmdEdit").PerformClick();
                 f.WList.Rows.Cast<Row>().Skip(1).Single(r => (decimal)r["SoTien"] == 200)["SoTien"] = 300m;

@@ -19,6 +19,7 @@ namespace WIN_PROJECT.Tests.Forms
         public readonly List<string> Messages = new List<string>();
         // Dialogs (pickers, the report viewer) that a step opens modally, each handed once to the action queued for its type.
         readonly List<KeyValuePair<Type, Action<Form>>> _dialogs = new List<KeyValuePair<Type, Action<Form>>>();
+        readonly HashSet<Form> _handed = new HashSet<Form>();
 
         public FormDriver()
         {
@@ -26,12 +27,14 @@ namespace WIN_PROJECT.Tests.Forms
             {
                 // Mono's message box is a MessageBoxForm that paints its text itself (field msgbox_text). Every box is
                 // answered Yes: ShowConfirm's question is accepted, ShowWarning ignores the answer.
-                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && _dialogs.Any(d => d.Key == f.GetType()));
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !_handed.Contains(f) && _dialogs.Any(d => d.Key == f.GetType()));
                 if (dialog != null)
                 {
                     var act = _dialogs.First(d => d.Key == dialog.GetType());
                     _dialogs.Remove(act);
-                    act.Value(dialog);
+                    _handed.Add(dialog);
+                    // Run from the dialog's own loop once the tick is over, so the action may open further dialogs.
+                    dialog.BeginInvoke(act.Value, dialog);
                     return;
                 }
                 var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f != _answered);
@@ -95,6 +98,46 @@ namespace WIN_PROJECT.Tests.Forms
         }
 
         public static ToolStripItem Button(Form form, string name) => ((ToolStrip)Find(form, "toolStripMenu")).Items[name];
+
+        // open() shows a dialog of type T (ShowDialog): act drives it inside its modal loop, from a timer of its own so
+        // that the message boxes it raises are still answered, and closes it if it is still open; what act threw is
+        // thrown here once open() has returned.
+        public static void Dialog<T>(Action open, Action<T> act) where T : Form
+        {
+            Exception error = null;
+            bool shown = false;
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && x.Modal);
+                    if (f == null) return;
+                    timer.Stop();
+                    shown = true;
+                    try { act(f); }
+                    catch (Exception ex) { error = ex; }
+                    if (!f.IsDisposed && f.Visible) f.Close();
+                };
+                timer.Start();
+                open();
+            }
+            if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
+            if (!shown) throw new InvalidOperationException(typeof(T).Name + " was not shown as a dialog.");
+        }
+
+        // What a report viewer shows: the report's name, then its parameters as "name = value".
+        public static List<string> Report(Form viewer) =>
+            new[] { Find(viewer, "ReportViewer").Controls.OfType<Label>().Single().Text }
+                .Concat(Find(viewer, "ReportViewer").Controls.OfType<ListBox>().Single().Items.Cast<string>()).ToList();
+
+        // A double click on a grid row, as on the row's cells.
+        public static void DoubleClick(C1.Win.C1FlexGrid.C1FlexGrid grid, int row)
+        {
+            grid.Select(row, grid.Col > 0 ? grid.Col : 1);
+            foreach (var name in new[] { "OnDoubleClick", "OnMouseDoubleClick" })
+                typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 10, 10, 0) });
+        }
 
         // Types text into a grid cell as a user does: the cell is made current, its editor opened, filled and closed.
         public static void EditCell(C1.Win.C1FlexGrid.C1FlexGrid grid, int row, string col, string text)
