@@ -87,7 +87,7 @@ namespace WIN_PROJECT.Tests.Forms
         }
 
         [Fact]
-        public void Request_WithTwoLines_IsSavedEditedPrintedAndDeleted()
+        public void Request_WithTwoLines_IsSavedEditedPrintedAndDelivered()
         {
             var data = new Data();
             using (var d = new FormDriver())
@@ -146,9 +146,19 @@ namespace WIN_PROJECT.Tests.Forms
                 Assert.Equal(("Rpt_PhieuDeNghi", 2), (title, rows));
                 Assert.Contains("RNguoiLap = Quản trị hệ thống", parameters);
 
+                // A delivery note made from it takes its two lines; the request then lists the note and can no longer
+                // be deleted.
+                int copied = 0;
+                d.OnDialog<Frm_GiaoHang>(g => { copied = Grid(g).Rows.Count - 1; FormDriver.Button(g, "cmdSave").PerformClick(); g.Close(); });
+                var phieuGiaoHang = (ToolStripDropDownButton)FormDriver.Button(f, "cmdCopyTo");
+                phieuGiaoHang.DropDownItems["cmdChuyenHoaDon"].PerformClick();
+                Assert.Equal(2, copied);
+                var daLap = (ToolStripMenuItem)phieuGiaoHang.DropDownItems["mnuPGHDaLap"];
+                FormDriver.Raise(f, "mnuPGHDaLap_DropDownOpening", daLap, EventArgs.Empty);
+                Assert.StartsWith("GH-", daLap.DropDownItems.Cast<ToolStripItem>().Single().Text);
                 FormDriver.Button(f, "cmdDel").PerformClick();
-                Assert.Equal(new[] { "Bạn có chắc chắn muốn xóa dữ liệu này không?" }, d.Messages);
-                Assert.Null(Saved(soChungTu).Item1);
+                Assert.Equal(new[] { "Phiếu đề nghị này đã có phiếu xuất kho, không thể xóa" }, d.Messages);
+                Assert.NotNull(Saved(soChungTu).Item1);
             }
         }
 
@@ -159,9 +169,9 @@ namespace WIN_PROJECT.Tests.Forms
         [Fact]
         public void NewRequestNumber_FollowsTheHighestNumberOfItsDay_InAnyBranch()
         {
-            var day = new DateTime(2032, 3, 5);
-            SavedRequest("DN-320305-00007", day.AddHours(9));
-            SavedRequest("DN-320304-00042", day.AddDays(-1));
+            var day = new DateTime(2032, 1, 2).AddDays(new Random().Next(3000));
+            SavedRequest("DN-" + day.ToString("yyMMdd") + "-00007", day.AddHours(9));
+            SavedRequest("DN-" + day.AddDays(-1).ToString("yyMMdd") + "-00042", day.AddDays(-1));
             using (var d = new FormDriver())
             {
                 Assert.True(d.Login("admin", "admin"));
@@ -169,9 +179,9 @@ namespace WIN_PROJECT.Tests.Forms
                 f.Show();
                 var ngay = (DateTimePicker)FormDriver.Find(f, "txtNgayChungTu");
                 ngay.Value = day;
-                Assert.Equal("DN-320305-00008", FormDriver.Find(f, "txtSoChungTu").Text);
+                Assert.Equal("DN-" + day.ToString("yyMMdd") + "-00008", FormDriver.Find(f, "txtSoChungTu").Text);
                 ngay.Value = day.AddDays(1);
-                Assert.Equal("DN-320306-00001", FormDriver.Find(f, "txtSoChungTu").Text);
+                Assert.Equal("DN-" + day.AddDays(1).ToString("yyMMdd") + "-00001", FormDriver.Find(f, "txtSoChungTu").Text);
             }
         }
 
@@ -210,7 +220,7 @@ namespace WIN_PROJECT.Tests.Forms
         // A quotation list hands the form its quotations to copy (COPY): the last one's customer and address, every
         // line, and a new number.
         [Fact]
-        public void RequestCopiedFromAQuotation_TakesItsCustomerAndLines()
+        public void RequestCopiedFromAQuotation_TakesItsCustomerAndLines_AndIsDeleted()
         {
             var data = new Data();
             var bg = new BaoGia { Id = Guid.NewGuid(), SoChungTu = "BG-" + So(), NgayChungTu = DateTime.Today, ChiNhanh_Id = 1, KhachHang_Id = data.KhachHang.Id, DiaChi = "1 Lê Lợi", NhanVien_Id = 1, DienGiai = "Báo giá tờ rơi" };
@@ -232,6 +242,10 @@ namespace WIN_PROJECT.Tests.Forms
                 Assert.Empty(d.Messages);
                 var (dn, lines) = Saved(soChungTu);
                 Assert.Equal((data.KhachHang.Id, 6000m, "Tờ rơi A5"), (dn.KhachHang_Id.Value, dn.ThanhTien.Value, lines.Single().NoiDungIn));
+
+                FormDriver.Button(f, "cmdDel").PerformClick();
+                Assert.Equal(new[] { "Bạn có chắc chắn muốn xóa dữ liệu này không?" }, d.Messages);
+                Assert.Null(Saved(soChungTu).Item1);
             }
         }
     }

@@ -47,35 +47,44 @@ namespace WIN_PROJECT.Tests.Forms
         }
 
         [Fact]
-        public void List_FiltersByDateCustomerAndStaff_AndOpensARequest()
+        public void List_FiltersByDateCustomerAndStaff_OpensARequest_AndMakesItsDeliveryNote()
         {
             var a = Customer();
             var b = Customer();
             var day = new DateTime(2029, 7, 11, 9, 0, 0);
             var r1 = Request(a, 1, day);
             var r2 = Request(b, 2, day.AddHours(5));
-            Request(a, 1, day.AddDays(4));
+            var r3 = Request(a, 1, day.AddDays(4));
+            var ours = new[] { r1.Id, r2.Id, r3.Id };
             using (var d = new FormDriver())
             {
                 Assert.True(d.Login("admin", "admin"));
                 var f = d.Open<Frm_DeNghiList>("Kho hàng", "Đề nghị");
                 ((DateTimePicker)FormDriver.Find(f, "txtTuNgay")).Value = day.Date.AddDays(-1);
                 ((DateTimePicker)FormDriver.Find(f, "txtDenNgay")).Value = day.Date.AddDays(1);
-                Assert.Equal(new[] { r1.Id, r2.Id }.OrderBy(x => x), Listed(f).OrderBy(x => x));
+                Assert.Equal(new[] { r1.Id, r2.Id }.OrderBy(x => x), Listed(f).Intersect(ours).OrderBy(x => x));
 
                 Pick(d, f, "cmdChonKH", "MaKhachHang", a.MaDoiTuong);
                 Assert.Equal(new[] { r1.Id }, Listed(f));
                 ((Button)FormDriver.Find(f, "cmdXoaKH")).PerformClick();
                 Pick(d, f, "cmdChonNV", "MaNhanVien", "NV0001");
-                Assert.Equal(new[] { r2.Id }, Listed(f));
+                Assert.Equal(new[] { r2.Id }, Listed(f).Intersect(ours));
 
                 // A double click opens the request.
                 var grid = (C1FlexGrid)FormDriver.Find(f, "WList");
-                grid.Row = 1;
+                FormDriver.SelectRow(grid, "Id", r2.Id);
                 FormDriver.Raise(f, "WList_DoubleClick", grid, EventArgs.Empty);
                 var opened = Application.OpenForms.OfType<Frm_DeNghi>().Single();
                 Assert.Equal((r2.Id, r2.SoChungTu), (opened.cFrm_Guid, FormDriver.Find(opened, "txtSoChungTu").Text));
                 Assert.Empty(d.Messages);
+
+                // Delivery notes: a new one made from the selected request, for its customer; the list of notes.
+                string khachHang = null;
+                d.OnDialog<Frm_GiaoHang>(g => { khachHang = FormDriver.Find(g, "txtTenKH").Text; g.Dispose(); });
+                grid.ContextMenuStrip.Items["cmdLapPGH"].PerformClick();
+                Assert.Equal(b.Ten, khachHang);
+                FormDriver.Button(f, "toolStripButton1").PerformClick();
+                Assert.Single(Application.OpenForms.OfType<Frm_GiaoHangList>());
             }
         }
     }

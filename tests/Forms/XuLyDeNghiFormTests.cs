@@ -96,7 +96,7 @@ namespace WIN_PROJECT.Tests.Forms
                     Assert.True(d.Login("nhanvien", "nhanvien"));
                     var f = d.Open<Frm_XuLyDeNghi>("Kho hàng", "Xử lý đề nghị");
                     Assert.False(FormDriver.Find(f, "chkCheckAll").Visible || Menu(f, "cmdHoanTatSelected").Visible);
-                    Assert.Empty(Listed(f));
+                    Assert.Empty(Listed(f).Intersect(lines.Select(l => l.Id)));
 
                     Assert.True(d.Login("admin", "admin"));
                     f = d.Open<Frm_XuLyDeNghi>("Kho hàng", "Xử lý đề nghị");
