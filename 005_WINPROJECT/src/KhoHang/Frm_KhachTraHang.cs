@@ -254,8 +254,7 @@ namespace WIN_PROJECT.KhoHang
 
         private void cmdQuit_Click(object sender, EventArgs e)
         {
-            // Closed, not disposed: a dialog disposed inside its ShowDialog leaves the other forms disabled under Mono.
-            Close();
+            Dispose();
         }
 
         private void cmdRefreshSoCT_Click(object sender, EventArgs e)
