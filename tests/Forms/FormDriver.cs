@@ -33,8 +33,13 @@ namespace WIN_PROJECT.Tests.Forms
                     var act = _dialogs.First(d => d.Key == dialog.GetType());
                     _dialogs.Remove(act);
                     _handed.Add(dialog);
-                    // Run from the dialog's own loop once the tick is over, so the action may open further dialogs.
-                    dialog.BeginInvoke(act.Value, dialog);
+                    // Run from the dialog's own loop once the tick is over, so the action may open further dialogs. An
+                    // action that fails closes its dialog and leaves its error in Messages, rather than hang the test.
+                    dialog.BeginInvoke((Action)(() =>
+                    {
+                        try { act.Value(dialog); }
+                        catch (Exception ex) { Messages.Add(act.Key.Name + ": " + ex); dialog.Close(); }
+                    }));
                     return;
                 }
                 var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f != _answered);

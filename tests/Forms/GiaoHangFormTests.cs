@@ -19,9 +19,12 @@ namespace WIN_PROJECT.Tests.Forms
     {
         static string So() => Guid.NewGuid().ToString("N").Substring(0, 12);
 
+        // A material of a group of its own (the material picker lists materials with their group).
         internal static int ChatLieu(decimal donGia)
         {
-            var cl = new ChatLieu { Ma = "CL" + So(), Ten = "Decal " + So(), HienThi = true, TinhDonGiaTheoM2 = false, DonGia = donGia };
+            var nhom = new NhomChatLieu { Ten = "Nhóm " + So(), HienThi = true };
+            ServiceAssert.Ok(new ChatLieuService().InsertNhomChatLieu(nhom));
+            var cl = new ChatLieu { Ma = "CL" + So(), Ten = "Decal " + So(), HienThi = true, TinhDonGiaTheoM2 = false, DonGia = donGia, NhomChatLieu_Id = nhom.Id };
             ServiceAssert.Ok(new ChatLieuService().InsertChatLieu(cl));
             return cl.Id;
         }
@@ -181,11 +184,12 @@ namespace WIN_PROJECT.Tests.Forms
             }
         }
 
-        static GiaoHang Saved(int khachHang, DateTime ngay)
+        // A saved note of the customer: 2 of a material at the price.
+        static GiaoHang Saved(int khachHang, DateTime ngay, int? chatLieu = null, decimal donGia = 250000)
         {
-            var gh = new GiaoHang { Id = Guid.NewGuid(), SoChungTu = "GH-" + So(), NgayChungTu = ngay, KhachHang_Id = khachHang, NhanVien_Id = 1, ThanhTien = 500000, DaThanhToan = 0, DaTraHang = 0, ChiNhanh_Id = 1 };
-            var line = new GiaoHangChiTiet { Id = Guid.NewGuid(), NgayThang = ngay, GiaoHang_Id = gh.Id, ChatLieu_Id = ChatLieu(250000), SoLuong = 2, SoLuongDaTraLai = 0, DonGia = 250000,
-                TienHang = 500000, ThanhTien = 500000, DeNghi_Id = Guid.Empty, DeNghiChiTiet_Id = Guid.Empty, ChiNhanh_Id = 1, GhiChu = "", NoiDungIn = "", GiaCong = "" };
+            var gh = new GiaoHang { Id = Guid.NewGuid(), SoChungTu = "GH-" + So(), NgayChungTu = ngay, KhachHang_Id = khachHang, NhanVien_Id = 1, ThanhTien = 2 * donGia, DaThanhToan = 0, DaTraHang = 0, ChiNhanh_Id = 1 };
+            var line = new GiaoHangChiTiet { Id = Guid.NewGuid(), NgayThang = ngay, GiaoHang_Id = gh.Id, ChatLieu_Id = chatLieu ?? ChatLieu(donGia), SoLuong = 2, SoLuongDaTraLai = 0, DonGia = donGia,
+                TienHang = 2 * donGia, ThanhTien = 2 * donGia, DeNghi_Id = Guid.Empty, DeNghiChiTiet_Id = Guid.Empty, ChiNhanh_Id = 1, GhiChu = "", NoiDungIn = "", GiaCong = "" };
             ServiceAssert.Ok(new GiaoHangService().InsertGiaoHang(gh, new List<GiaoHangChiTiet> { line }));
             return gh;
         }
@@ -264,6 +268,55 @@ namespace WIN_PROJECT.Tests.Forms
                 grid.Row = 1;
                 FormDriver.Raise(f, "WList_DoubleClick", grid, EventArgs.Empty);
                 Assert.Equal(gh.SoChungTu, Field<TextBox>(Application.OpenForms.OfType<Frm_GiaoHang>().Single(), "txtSoChungTu").Text);
+            }
+        }
+
+        // Kho hàng → Phiếu giao hàng → Thêm mới: a new note for a customer, its lines through the material picker, the
+        // customer's last price taking the place of the catalogue's; a quantity typed in makes the line and the totals.
+        [Fact]
+        public void NewNote_LinesThroughThePicker_AtTheCustomersLastPrice()
+        {
+            int kh = ChungTuQuyFormTests.KhachHang();
+            int daMua = ChatLieu(100000), moi = ChatLieu(50000);
+            Saved(kh, new DateTime(2032, 11, 1), daMua, 90000);
+            string[] ma;
+            using (var db = new QUARIRELEntities()) ma = new[] { daMua, moi }.Select(id => db.ChatLieus.Single(x => x.Id == id).Ma).ToArray();
+            using (var d = new FormDriver())
+            {
+                Assert.True(d.Login("admin", "admin"));
+                var list = d.Open<Frm_GiaoHangList>("Kho hàng", "Phiếu giao hàng");
+                (decimal[] Prices, decimal Total, Guid Id) made = default;
+                d.OnDialog<Frm_GiaoHang>(f =>
+                {
+                    d.OnDialog<DoiTuongs.Frm_ChonDoiTuong>(p =>
+                    {
+                        Field<TextBox>(p, "txtTimKiem").Text = new DoiTuongService().GetKhachHangById(kh).ObjectValue.MaDoiTuong;
+                        Field<Button>(p, "cmdChon").PerformClick();
+                    });
+                    Field<Button>(f, "cmdChonKH").PerformClick();
+                    d.OnDialog<HangHoa.Frm_ChonChatLieu>(p =>
+                    {
+                        Field<TextBox>(p, "txtMa").Text = ma[0]; Field<C1FlexGrid>(p, "WList").Row = 1; Field<Button>(p, "cmdThem").PerformClick();
+                        Field<TextBox>(p, "txtMa").Text = ma[1]; Field<C1FlexGrid>(p, "WList").Row = 1; Field<Button>(p, "cmdChon").PerformClick();
+                    });
+                    Field<Button>(f, "cmdAddHangHoa").PerformClick();
+                    var grid = Field<C1FlexGrid>(f, "WList");
+                    grid[2, "SoLuong"] = 4m;
+                    FormDriver.Raise(f, "WList_AfterEdit", grid, new RowColEventArgs(2, grid.Cols["SoLuong"].Index));
+                    made = (new[] { (decimal)grid[1, "DonGia"], (decimal)grid[2, "DonGia"] }, (decimal)Field<C1.Win.C1Input.C1NumericEdit>(f, "txtTongThanhTien").Value, Guid.Empty);
+                    FormDriver.Button(f, "cmdSave").PerformClick();
+                    made.Id = f.cFrm_Guid;
+                    FormDriver.Button(f, "cmdQuit").PerformClick();
+                });
+                FormDriver.Button(list, "cmdAdd").PerformClick();
+                Assert.Empty(d.Messages);
+                Assert.Equal(new[] { 90000m, 50000m }, made.Prices);
+                Assert.Equal(290000m, made.Total);
+                var gh = new GiaoHangService().GetGiaoHangById(made.Id).ObjectValue;
+                Assert.Equal((kh, 290000m), (gh.KhachHang_Id.Value, gh.ThanhTien.Value));
+                // The list, refreshed once the note is closed, shows it.
+                var rows = Field<C1FlexGrid>(list, "WList");
+                Assert.Contains(gh.SoChungTu, Enumerable.Range(1, rows.Rows.Count - 1).Select(r => (string)rows[r, "SoChungTu"]));
             }
         }
     }
