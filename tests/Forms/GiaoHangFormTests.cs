@@ -319,5 +319,70 @@ namespace WIN_PROJECT.Tests.Forms
                 Assert.Contains(gh.SoChungTu, Enumerable.Range(1, rows.Rows.Count - 1).Select(r => (string)rows[r, "SoChungTu"]));
             }
         }
+
+        // A saved note opened from the list: an edit undone, an edit saved, its invoice details set through their
+        // dialog; a paid note is not deleted, an unpaid one is.
+        [Fact]
+        public void SavedNote_EditedUndoneSaved_InvoiceDetailsSet_DeletedOnlyUnpaid()
+        {
+            int kh = ChungTuQuyFormTests.KhachHang();
+            var ngay = new DateTime(2032, 12, 1);
+            var gh = Saved(kh, ngay);
+            var service = new GiaoHangService();
+            using (var d = new FormDriver())
+            {
+                Assert.True(d.Login("admin", "admin"));
+                var list = d.Open<Frm_GiaoHangList>("Kho hàng", "Phiếu giao hàng");
+                Field<DateTimePicker>(list, "txtTuNgay").Value = ngay;
+                Field<DateTimePicker>(list, "txtDenNgay").Value = ngay;
+                FormDriver.Button(list, "cmdRefresh").PerformClick();
+                FormDriver.SelectRow(Field<C1FlexGrid>(list, "WList"), "SoChungTu", gh.SoChungTu);
+                FormDriver.Button(list, "cmdEdit").PerformClick();
+                var g = Application.OpenForms.OfType<Frm_GiaoHang>().Single(x => x.Visible);
+                var grid = Field<C1FlexGrid>(g, "WList");
+                var tong = Field<C1.Win.C1Input.C1NumericEdit>(g, "txtTongThanhTien");
+                Action<decimal> soLuong = n =>
+                {
+                    grid[1, "SoLuong"] = n;
+                    FormDriver.Raise(g, "WList_AfterEdit", grid, new RowColEventArgs(1, grid.Cols["SoLuong"].Index));
+                };
+
+                FormDriver.Button(g, "cmdEdit").PerformClick();
+                soLuong(3);
+                Assert.Equal(750000m, tong.Value);
+                FormDriver.Button(g, "cmdUnSave").PerformClick();
+                Assert.Equal((500000m, 2m), ((decimal)tong.Value, (decimal)grid[1, "SoLuong"]));
+
+                FormDriver.Button(g, "cmdEdit").PerformClick();
+                soLuong(4);
+                FormDriver.Button(g, "cmdSave").PerformClick();
+                Assert.Equal(1000000, service.GetGiaoHangById(gh.Id).ObjectValue.ThanhTien);
+                Assert.Equal(4, service.GetListGiaoHangChiTiet(gh.Id).ObjectValue.Single().SoLuong);
+
+                d.OnDialog<frmEditThongTinXuatHoaDon>(p =>
+                {
+                    p.chkXuatHoaDon.Checked = true;
+                    p.txtThongTinXHD.Text = "Công ty Ánh Dương, MST 0101234567";
+                    Field<Button>(p, "cmdOK").PerformClick();
+                });
+                var link = Field<LinkLabel>(g, "lblEditInfoXHD");
+                FormDriver.Raise(g, "lblEditInfoXHD_LinkClicked", link, new LinkLabelLinkClickedEventArgs(null));
+                var saved = service.GetGiaoHangById(gh.Id).ObjectValue;
+                Assert.Equal((true, "Công ty Ánh Dương, MST 0101234567"), (saved.XuatHoaDon.Value, saved.ThongTinXuatHoaDon));
+                Assert.Equal("Công ty Ánh Dương, MST 0101234567", Field<TextBox>(g, "txtThongTinXHD").Text);
+                d.Messages.Clear();
+
+                ServiceAssert.Ok(service.UpdateDaThanhToan(gh.Id, 100000));
+                FormDriver.Button(g, "cmdRefresh").PerformClick();
+                FormDriver.Button(g, "cmdDel").PerformClick();
+                Assert.Equal(new[] { "Phiếu giao hàng này đã có thanh toán, không thể xóa" }, d.Messages);
+                Assert.NotNull(service.GetGiaoHangById(gh.Id).ObjectValue);
+
+                ServiceAssert.Ok(service.UpdateDaThanhToan(gh.Id, 0));
+                FormDriver.Button(g, "cmdRefresh").PerformClick();
+                FormDriver.Button(g, "cmdDel").PerformClick();
+                Assert.Null(service.GetGiaoHangById(gh.Id).ObjectValue);
+            }
+        }
     }
 }
