@@ -94,5 +94,38 @@ namespace WIN_PROJECT.Tests.Forms
                 Assert.Equal(0, GiaoHang(gh.Id).DaThanhToan);
             }
         }
+
+        // A Phiếu chi of a supplier's debt: the line's supplier picked, then the supplier's unpaid goods receipt through
+        // the receipt picker (the line's reference cell); saved, it pays the receipt.
+        [Fact]
+        public void PhieuChi_TheSuppliersReceiptPickedOnTheLine_IsPaid()
+        {
+            string so = Guid.NewGuid().ToString("N").Substring(0, 12);
+            var ncc = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.NhaCungCap, MaDoiTuong = "NCC" + so, Ten = "Nhà cung cấp " + so, HienThi = true, ChiNhanh_Id = 1 };
+            ServiceAssert.Ok(new DoiTuongService().InsertNhaCungCap(ncc));
+            var nk = new NhapKho { Id = Guid.NewGuid(), LoaiNhap = 0, SoChungTu = "PN-" + so, NgayChungTu = DateTime.Now, NhaCungCap_Id = ncc.Id, NhanVien_Id = 1, ChiNhanh_Id = 1, TienHang = 700000, ThanhTien = 700000 };
+            ServiceAssert.Ok(new NhapKhoService().InsertNhapKho(nk, new List<NhapKhoChiTiet>()));
+
+            using (var d = new FormDriver())
+            {
+                Assert.True(d.Login("admin", "admin"));
+                var f = d.Open<Frm_ChungTuQuy>("Thu chi", "Phiếu thu, chi, báo có, báo nợ");
+                ((ToolStripDropDownButton)FormDriver.Button(f, "cmdAdd")).DropDownItems["cmdAdd_PhieuChi"].PerformClick();
+                ((Button)FormDriver.Find(f, "cmdAddRow")).PerformClick();
+                Assert.Equal("CHI_CONGNO", f.WList[1, "LoaiThuChi_Id"]);
+                d.OnDialog<DoiTuongs.Frm_ChonDoiTuong>(p => { FormDriver.Find(p, "txtTimKiem").Text = ncc.MaDoiTuong; ((Button)FormDriver.Find(p, "cmdChon")).PerformClick(); });
+                FormDriver.Raise(f, "WList_CellButtonClick", f.WList, new RowColEventArgs(1, f.WList.Cols["MaDoiTuong"].Index));
+                d.OnDialog<KhoHang.Frm_ChonNhapKhoThanhToan>(p => { ((C1FlexGrid)FormDriver.Find(p, "WList"))[1, "Chon"] = true; ((Button)FormDriver.Find(p, "cmdChon")).PerformClick(); });
+                FormDriver.Raise(f, "WList_CellButtonClick", f.WList, new RowColEventArgs(1, f.WList.Cols["SoChungTuThamChieu"].Index));
+                Assert.Equal((ncc.Id, nk.Id, 700000m), ((int)f.WList[1, "DoiTuong_Id"], (Guid)f.WList[1, "ThamChieu_Id"], (decimal)f.WList[1, "SoTien"]));
+                FormDriver.Button(f, "cmdSave").PerformClick();
+                Assert.Empty(d.Messages);
+
+                var ctq = new ChungTuQuyService().GetChungTuQuyById(f.cFrm_Guid).ObjectValue;
+                Assert.Equal((1, 700000m), (ctq.LoaiChungTuQuy, ctq.SoTien.Value));
+                Assert.StartsWith("PC-", ctq.SoChungTu);
+                Assert.Equal(700000, new NhapKhoService().GetNhapKhoById(nk.Id).ObjectValue.DaThanhToan);
+            }
+        }
     }
 }
