@@ -11,7 +11,7 @@ using C1.LiveLinq.Optimization.LogicalOperators;
 
 namespace C1.LiveLinq
 {
-    internal static partial class LiveLinqExtensions
+    internal static class LiveLinqExtensions
     {
         /// <summary>
         /// Any exception from the selector is rethrown as InvalidOperationException, with the item
@@ -27,6 +27,24 @@ namespace C1.LiveLinq
             {
                 throw new InvalidOperationException(EMCommon.ExceptionInKeySelector.InvariantFormat(item), ex);
             }
+        }
+
+        /// <summary>
+        /// Without enforcement, an IList&lt;T&gt; source is returned as is and a non-generic IList
+        /// is wrapped without copying. Otherwise a new identity-keyed list is built in the
+        /// requested order.
+        /// </summary>
+        internal static IList<T> GetMaterializedList<T>(this IObservableSource<T> source, ViewOrder order, bool enforceMaterialization)
+        {
+            if (!enforceMaterialization)
+            {
+                IList<T> list = source as IList<T>;
+                if (list != null) return list;
+
+                if (source is IList) return new ObservableListAdapter<T>(source);
+            }
+
+            return new MaterializedList<T, T>(source, IdentityFunction<T>.Delegate, IdentityFunction<T>.Delegate, OperatorOrder.For(order));
         }
 
         internal static bool HasSameSourceAs(object left, object right)

@@ -11,7 +11,6 @@ using System.Data;
 using C1.LiveLinq.AdoNet;
 using System.ComponentModel;
 using C1.LiveLinq.Metadata;
-using C1.LiveLinq.Internal;
 
 namespace C1.LiveLinq
 {
@@ -286,7 +285,7 @@ namespace C1.LiveLinq
 		class ExpressionAnalyzer
 		{
 			private const string ExplicitConversationOperatorName = "op_Explicit";
-			private const string XmlHintsContainerClass = "C1.LiveLinq.Xml.XmlExtensions";
+			private const string XmlHintsContainerClass = "C1.LiveLinq.LiveViews.Xml.XmlExtensions";
 			private const string AttributeHint = "IndexedAttribute";
 			/// <summary>
 			/// Both hint names hold the same text, so the attribute check always matches first.

@@ -15,7 +15,7 @@ namespace C1.LiveLinq.AdoNet
     /// Provides extension methods to use LiveLinq with the ADO.NET API.
     /// </summary>
     [Hint(typeof(AdoNetHintConverter))]
-    public static partial class AdoNetExtensions
+    public static class AdoNetExtensions
     {
         /// <summary>
         /// Returns an indexed DataTable that wraps this one for querying and data binding.
@@ -82,6 +82,49 @@ namespace C1.LiveLinq.AdoNet
             // Casting to DataTable selects the DataTable overload, so typed and untyped calls
             // reach one cache.
             return ((DataTable) table).AsIndexed<TRow>();
+        }
+
+        /// <summary>
+        /// Returns a live, indexed representation of this <see cref="DataTable"/> instance.
+        /// </summary>
+        /// <remarks>
+        /// This methods returns an object of type <see cref="View{TRow}"/>.
+        /// </remarks>
+        /// <param name="table">The <see cref="DataTable"/> instance to convert.</param>
+        /// <returns>An object that can be queried and bound to data sources.</returns>
+        public static View<DataRow> AsLive(this DataTable table)
+        {
+            return table.AsLive<DataRow>();
+        }
+
+        /// <summary>
+        /// Returns a live representation of this <see cref="DataTable"/> instance.
+        /// </summary>
+        /// <remarks>
+        /// This methods returns an object of type <see cref="View{TRow}"/>.
+        /// </remarks>
+        /// <typeparam name="TRow">Type of the rows in the table.</typeparam>
+        /// <param name="table">The <see cref="DataTable"/> instance to convert.</param>
+        /// <returns>An object that can be queried and bound to data sources.</returns>
+        public static View<TRow> AsLive<TRow>(this DataTable table) where TRow : DataRow
+        {
+            // The live view is built over the cached indexed wrapper, so several live views of one
+            // table share its indexes.
+            return table.AsIndexed<TRow>().AsLive();
+        }
+
+        /// <summary>
+        /// Returns a live indexed representation of this <see cref="TypedTableBase{TRow}"/> instance.
+        /// </summary>
+        /// <remarks>
+        /// This methods returns an object of type <see cref="View{TRow}"/>.
+        /// </remarks>
+        /// <typeparam name="TRow">The type of rows in the table.</typeparam>
+        /// <param name="table">The <see cref="TypedTableBase{TRow}"/> instance to convert.</param>
+        /// <returns>An object that can be queried and bound to data sources.</returns>
+        public static View<TRow> AsLive<TRow>(this TypedTableBase<TRow> table) where TRow : DataRow
+        {
+            return ((DataTable) table).AsLive<TRow>();
         }
 
         /// <summary>

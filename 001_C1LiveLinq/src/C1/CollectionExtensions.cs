@@ -187,7 +187,7 @@ namespace C1 {
 				Argument.NotGreater(arrayIndex, array.Length-1, "arrayIndex");
 		}
 
-		internal static void CopyToArray<T>(ICollection<T> collection, Array array, int arrayIndex) {
+		internal static void CopyToArray<T>(this ICollection<T> collection, Array array, int arrayIndex) {
 			CheckCopyToArgs(array, arrayIndex, collection.Count);
 
 			foreach (var item in collection)

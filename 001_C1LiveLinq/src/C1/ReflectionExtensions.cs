@@ -153,6 +153,30 @@ namespace C1
 		}
 
 		/// <summary>
+		/// True for the anonymous types that compilers make (new { x.Name }).
+		/// </summary>
+		public static bool IsAnonymous(this Type type)
+		{
+			return type.Name.StartsWith("<>") && type.Name.Contains("Anon")
+				&& Attribute.IsDefined(type, typeof(System.Runtime.CompilerServices.CompilerGeneratedAttribute), false);
+		}
+
+		/// <summary>
+		/// The type of the value a member gives: a property's, a field's, a method's result.
+		/// </summary>
+		public static Type GetValueType(this MemberInfo member)
+		{
+			var property = member as PropertyInfo;
+			if (property != null)
+				return property.PropertyType;
+			var field = member as FieldInfo;
+			if (field != null)
+				return field.FieldType;
+			var method = member as MethodInfo;
+			return method != null ? method.ReturnType : null;
+		}
+
+		/// <summary>
 		/// Chooses how values of a type without a natural order are shown and compared: the
 		/// property that its DefaultPropertyAttribute names, else (unless a property is required)
 		/// its own ToString, reported as true with a null property.

@@ -64,5 +64,32 @@ namespace C1.LiveLinq.LiveViews {
                 return ResourceManager.GetString("ViewItemEnhancement_NonDynamicAnonymous", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The source of the view cannot be changed through the view..
+        /// </summary>
+        internal static string View_SourceIsReadOnly {
+            get {
+                return ResourceManager.GetString("View_SourceIsReadOnly", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The property {0} of the row cannot be written..
+        /// </summary>
+        internal static string ViewRow_ReadOnlyProperty {
+            get {
+                return ResourceManager.GetString("ViewRow_ReadOnlyProperty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The row is no longer in its view..
+        /// </summary>
+        internal static string ViewRow_Detached {
+            get {
+                return ResourceManager.GetString("ViewRow_Detached", resourceCulture);
+            }
+        }
     }
 }

@@ -13,3 +13,17 @@ namespace C1.LiveLinq
 		Descending,
 	}
 }
+
+namespace C1.LiveLinq
+{
+	/// <summary>
+	/// Whether a live view keeps its items in the order of its source.
+	/// </summary>
+	public enum ViewOrder
+	{
+		/// <summary>The view may list its items in any order (an item added to the source comes last).</summary>
+		NotPreserved,
+		/// <summary>The view lists its items in the order of the source, following their moves.</summary>
+		Preserved,
+	}
+}

@@ -25,6 +25,23 @@ namespace C1.LiveLinq
 		}
 
 		/// <summary>
+		/// Whether the two sequences hold the same items, however often each.
+		/// </summary>
+		public static bool SetEquals<T>(IEnumerable<T> first, IEnumerable<T> second, IEqualityComparer<T> comparer)
+		{
+			return new HashSet<T>(first, comparer).SetEquals(second);
+		}
+
+		/// <summary>
+		/// The first item that enumerating the sequence gives, or default when it gives none.
+		/// </summary>
+		public static T ActualFirstOrDefault<T>(IEnumerable<T> source)
+		{
+			using (var enumerator = source.GetEnumerator())
+				return enumerator.MoveNext() ? enumerator.Current : default(T);
+		}
+
+		/// <summary>
 		/// A sequence whose enumerator comes from the factory, called each time the sequence is
 		/// enumerated.
 		/// </summary>
@@ -107,6 +124,21 @@ namespace C1.LiveLinq
 	internal static class SequenceExtensions
 	{
 		/// <summary>
+		/// The position of the first item that matches, or -1.
+		/// </summary>
+		public static int IndexOf<T>(this IEnumerable<T> source, Func<T, bool> match)
+		{
+			var index = 0;
+			foreach (var item in source)
+			{
+				if (match(item))
+					return index;
+				index++;
+			}
+			return -1;
+		}
+
+		/// <summary>
 		/// Joins the texts of the items with the separator.
 		/// </summary>
 		public static string ConcatString<T>(this IEnumerable<T> source, Func<T, string> toString, string separator)
@@ -119,6 +151,44 @@ namespace C1.LiveLinq
 				builder.Append(toString(item));
 			}
 			return builder.ToString();
+		}
+	}
+
+	/// <summary>
+	/// Enumerator over the items of an array.
+	/// </summary>
+	internal sealed class ArrayEnumerator<T> : IEnumerator<T>
+	{
+		private readonly T[] _items;
+		private int _index = -1;
+
+		public ArrayEnumerator(T[] items)
+		{
+			_items = items;
+		}
+
+		public T Current
+		{
+			get { return _items[_index]; }
+		}
+
+		object IEnumerator.Current
+		{
+			get { return Current; }
+		}
+
+		public bool MoveNext()
+		{
+			return _index < _items.Length && ++_index < _items.Length;
+		}
+
+		public void Reset()
+		{
+			_index = -1;
+		}
+
+		public void Dispose()
+		{
 		}
 	}
 

@@ -119,6 +119,25 @@ namespace C1.LiveLinq.Comparers
 		}
 
 		/// <summary>
+		/// Compares items by the key the selector gives them: string keys by the rules of the
+		/// culture, other keys by their own order; null first.
+		/// </summary>
+		public static IComparer<T> CreateItemComparer<T>(Func<T, object> keySelector, CultureInfo culture)
+		{
+			var strings = StringComparer.Create(culture, false);
+			return Comparer<T>.Create((x, y) =>
+			{
+				var a = keySelector(x);
+				var b = keySelector(y);
+				if (a == null)
+					return b == null ? 0 : -1;
+				if (b == null)
+					return 1;
+				return a is string && b is string ? strings.Compare(a, b) : Comparer.Default.Compare(a, b);
+			});
+		}
+
+		/// <summary>
 		/// Compares by the first comparer, then by the next for items that the first finds equal,
 		/// and so on.
 		/// </summary>

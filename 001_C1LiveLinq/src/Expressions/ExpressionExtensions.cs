@@ -99,25 +99,79 @@ namespace C1.LiveLinq.Expressions
 		}
 
 		/// <summary>
+		/// True when a subexpression of the node type occurs in the expression.
+		/// </summary>
+		public static bool Contains(this Expression expression, ExpressionType nodeType)
+		{
+			return expression.Expand().Any(e => e.NodeType == nodeType);
+		}
+
+		/// <summary>
 		/// The expression and all its subexpressions, each parent before its children.
 		/// </summary>
 		public static IEnumerable<Expression> Expand(this Expression expression)
 		{
-			var collector = new Collector();
+			return expression.Expand(e => true);
+		}
+
+		/// <summary>
+		/// The expression and its subexpressions that the filter lets through, without looking into
+		/// those it stops (x =&gt; x.NodeType != ExpressionType.Lambda leaves nested lambdas out).
+		/// </summary>
+		public static IEnumerable<Expression> Expand(this Expression expression, Func<Expression, bool> filter)
+		{
+			var collector = new Collector(filter);
 			collector.Visit(expression);
 			return collector.Nodes;
 		}
 
 		private sealed class Collector : System.Linq.Expressions.ExpressionVisitor
 		{
+			private readonly Func<Expression, bool> _filter;
 			public readonly List<Expression> Nodes = new List<Expression>();
+
+			public Collector(Func<Expression, bool> filter)
+			{
+				_filter = filter;
+			}
 
 			public override Expression Visit(Expression node)
 			{
-				if (node != null)
-					Nodes.Add(node);
+				if (node == null || !_filter(node))
+					return node;
+				Nodes.Add(node);
 				return base.Visit(node);
 			}
+		}
+
+		/// <summary>
+		/// The expression without the conversions around it that only change its type (boxing, a
+		/// cast): (object)x.Age gives x.Age. A conversion through an operator method stays.
+		/// </summary>
+		public static Expression StripConversion(this Expression expression)
+		{
+			while ((expression.NodeType == ExpressionType.Convert || expression.NodeType == ExpressionType.ConvertChecked)
+				&& ((UnaryExpression)expression).Method == null)
+				expression = ((UnaryExpression)expression).Operand;
+			return expression;
+		}
+
+		/// <summary>
+		/// The function without the conversion of its result (x =&gt; (object)x.Age gives x =&gt;
+		/// x.Age).
+		/// </summary>
+		public static LambdaExpression RemoveResultConversion(this LambdaExpression function)
+		{
+			var body = function.Body.StripConversion();
+			return body == function.Body ? function : Expression.Lambda(body, function.Parameters);
+		}
+
+		/// <summary>
+		/// The function with its result converted to the type, unless it has it already.
+		/// </summary>
+		public static LambdaExpression MakeReturnType(this LambdaExpression function, Type type)
+		{
+			return function.Body.Type == type ? function : Expression.Lambda(function.Body.EnsureType(type), function.Parameters);
 		}
 
 		/// <summary>

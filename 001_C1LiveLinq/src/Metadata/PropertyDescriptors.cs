@@ -104,6 +104,14 @@ namespace C1.LiveLinq.Metadata
 		{
 			return PropertyChangeListener.CreateDefault(ComponentType);
 		}
+
+		/// <summary>
+		/// How a property shows itself: Component.Name (PropertyType).
+		/// </summary>
+		public static string BuildName(PropertyDescriptor property)
+		{
+			return property.ComponentType.Name + "." + property.Name + " (" + property.PropertyType.Name + ")";
+		}
 	}
 
 	/// <summary>
@@ -367,5 +375,17 @@ namespace C1.LiveLinq
 				|| typeof(IComparable).IsAssignableFrom(type)
 				|| typeof(IComparable<>).MakeGenericType(type).IsAssignableFrom(type);
 		}
+	}
+}
+
+namespace C1.LiveLinq
+{
+	/// <summary>
+	/// A property that stands for a chain of properties (a composite), and gives that chain, so
+	/// that a path never holds a composite as one of its steps.
+	/// </summary>
+	internal interface IPropertyPathProvider
+	{
+		PropertyPath GetPath();
 	}
 }

@@ -105,7 +105,7 @@ namespace C1.LiveLinq.Collections.Adapters
 
 		public event EventHandler<SourceChangeEventArgs<T>> Changed;
 
-		private void OnChanged(SourceChangeEventArgs<T> e)
+		protected void OnChanged(SourceChangeEventArgs<T> e)
 		{
 			EventHandler<SourceChangeEventArgs<T>> handler = Changed;
 			if (handler != null)

@@ -28,7 +28,7 @@ namespace C1.LiveLinq.Listeners.Weak
             return subscription;
         }
 
-        private DataStructures.WeakCollection<Subscription> _subscriptions;
+        protected DataStructures.WeakCollection<Subscription> _subscriptions;
 
         public void Trigger(T data)
         {
@@ -44,7 +44,7 @@ namespace C1.LiveLinq.Listeners.Weak
             }
         }
 
-        private class Subscription : IDisposable
+        protected class Subscription : IDisposable
         {
             private Event<T> _owner;
 

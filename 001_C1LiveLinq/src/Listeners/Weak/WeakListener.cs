@@ -251,6 +251,16 @@ namespace C1.LiveLinq.Listeners.Weak
 				(s, h) => s.CollectionChanged += h, (s, h) => s.CollectionChanged -= h, (s, e) => handler(s, e), h => (s, e) => h(s, e));
 		}
 
+		/// <summary>
+		/// Stops every listener of the subscriber.
+		/// </summary>
+		public void Clear()
+		{
+			foreach (var listener in _listeners)
+				listener.Dispose();
+			_listeners.Clear();
+		}
+
 		private void Keep<TSource>(WeakListener<TSource> listener, TSource source)
 		{
 			listener.StartListening(source);

@@ -133,6 +133,14 @@ namespace C1.LiveLinq.Optimization.LogicalOperators
 	{
 		public static readonly OperatorOrder Original = new OperatorOrder();
 
+		/// <summary>
+		/// The order a view's order asks of its operators: the source's, or none (null).
+		/// </summary>
+		public static OperatorOrder For(ViewOrder order)
+		{
+			return order == ViewOrder.Preserved ? Original : null;
+		}
+
 		protected OperatorOrder()
 		{
 		}
