@@ -38,11 +38,11 @@ namespace C1.LiveLinq.LiveViews
 	/// <summary>
 	/// A live view of items of type T (made by AsLive). It lists its items as an observable source
 	/// and a collection that tells of its changes; for data binding it gives a collection view
-	/// over itself (sorting, grouping, filtering and a current item; IListSource, and
-	/// ICollectionViewFactory for WPF), and its <see cref="Rows"/>. Adding and removing items goes
+	/// over itself (IListSource: sorting, grouping, filtering and a current item, an ICollectionView
+	/// and an IBindingListView), and its <see cref="Rows"/>. Adding and removing items goes
 	/// to the source.
 	/// </summary>
-	public class View<T> : View, IObservableSource<T>, ICollection<T>, INotifyCollectionChanged, IListSource, ICollectionViewFactory
+	public class View<T> : View, IObservableSource<T>, ICollection<T>, INotifyCollectionChanged, IListSource
 	{
 		private readonly ViewImpl<T> _impl;
 		private IDisposable _subscription;
@@ -246,11 +246,6 @@ namespace C1.LiveLinq.LiveViews
 		}
 
 		IList IListSource.GetList()
-		{
-			return _impl.FrontEnd;
-		}
-
-		ICollectionView ICollectionViewFactory.CreateView()
 		{
 			return _impl.FrontEnd;
 		}

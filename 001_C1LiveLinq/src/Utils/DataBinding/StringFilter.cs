@@ -13,10 +13,18 @@ namespace C1.LiveLinq.Utils.DataBinding
 		private Expression _expression;
 		private string _filter = string.Empty;
 
+		/// <summary>
+		/// Without a getter the item's own properties are read (through its type descriptor).
+		/// </summary>
 		public StringFilter(Func<object, string, object> getPropertyValue)
 		{
-			Argument.NotNull(getPropertyValue, "getPropertyValue");
-			_engine = new ExpressionEngine(getPropertyValue);
+			_engine = new ExpressionEngine(getPropertyValue ?? ReadProperty);
+		}
+
+		private static object ReadProperty(object item, string propertyName)
+		{
+			var property = item == null ? null : System.ComponentModel.TypeDescriptor.GetProperties(item)[propertyName];
+			return property == null ? null : property.GetValue(item);
 		}
 
 		/// <summary>
