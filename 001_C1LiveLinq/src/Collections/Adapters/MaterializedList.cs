@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using C1.LiveLinq.Listeners.Weak;
 using C1.LiveLinq.Optimization.LogicalOperators;
 
 namespace C1.LiveLinq.Collections.Adapters
@@ -11,7 +12,8 @@ namespace C1.LiveLinq.Collections.Adapters
 	/// changes and tells them again with the items' positions in it. Each item is held as its key
 	/// and read back from it (both identity for a plain copy). With OperatorOrder.Original the
 	/// list keeps the source's order (from the positions the source gives); with any other order
-	/// an added item comes last. The list is read-only: changes go to the source.
+	/// an added item comes last. The list is read-only: changes go to the source. It listens to the
+	/// source weakly, so it lives as long as its holder, not as long as the source.
 	/// </summary>
 	internal sealed class MaterializedList<T, TKey> : IList<T>, IObservableSource<T>, IDisposable
 	{
@@ -21,6 +23,7 @@ namespace C1.LiveLinq.Collections.Adapters
 		private readonly bool _keepSourceOrder;
 		private readonly List<TKey> _keys;
 		private readonly IEqualityComparer<TKey> _comparer = EqualityComparer<TKey>.Default;
+		private readonly EventWeakListenerManager _listeners = new EventWeakListenerManager();
 
 		public MaterializedList(IObservableSource<T> source, Func<T, TKey> keySelector, Func<TKey, T> itemSelector, OperatorOrder order)
 		{
@@ -34,7 +37,7 @@ namespace C1.LiveLinq.Collections.Adapters
 			if (_keepSourceOrder && source.SupportsItemOrdinals)
 				source.EnableItemOrdinals();
 			_keys = source.Select(keySelector).ToList();
-			source.Changed += OnSourceChanged;
+			_listeners.OnObservableSourceChanged(source, OnSourceChanged);
 		}
 
 		public event EventHandler<SourceChangeEventArgs<T>> Changed;
@@ -93,7 +96,7 @@ namespace C1.LiveLinq.Collections.Adapters
 		/// </summary>
 		public void Dispose()
 		{
-			_source.Changed -= OnSourceChanged;
+			_listeners.Clear();
 		}
 
 		public T this[int index]
