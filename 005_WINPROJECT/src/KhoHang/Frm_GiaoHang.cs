@@ -344,8 +344,7 @@ namespace WIN_PROJECT.KhoHang
         }
         private void cmdQuit_Click(object sender, EventArgs e)
         {
-            // Closed, not disposed: a dialog disposed inside its ShowDialog leaves the other forms disabled under Mono.
-            this.Close();
+            this.Dispose();
         }
 
         #endregion ----- NGUOI DUNG -----
