@@ -243,6 +243,13 @@ namespace WIN_PROJECT.Tests.Forms
                 var (dn, lines) = Saved(soChungTu);
                 Assert.Equal((data.KhachHang.Id, 6000m, "Tờ rơi A5"), (dn.KhachHang_Id.Value, dn.ThanhTien.Value, lines.Single().NoiDungIn));
 
+                // The invoicing details are edited on the saved request and saved at once.
+                d.OnDialog<frmEditThongTinXuatHoaDon>(x => { x.chkXuatHoaDon.Checked = true; x.txtThongTinXHD.Text = "Cty ABC, MST 0301"; Click(x, "cmdOK"); });
+                var sua = (LinkLabel)FormDriver.Find(f, "lblEditInfoXHD");
+                FormDriver.Raise(f, "lblEditInfoXHD_LinkClicked", sua, new LinkLabelLinkClickedEventArgs(sua.Links[0]));
+                dn = Saved(soChungTu).Item1;
+                Assert.Equal((true, "Cty ABC, MST 0301"), (dn.XuatHoaDon.Value, dn.ThongTinXuatHoaDon));
+
                 FormDriver.Button(f, "cmdDel").PerformClick();
                 Assert.Equal(new[] { "Bạn có chắc chắn muốn xóa dữ liệu này không?" }, d.Messages);
                 Assert.Null(Saved(soChungTu).Item1);

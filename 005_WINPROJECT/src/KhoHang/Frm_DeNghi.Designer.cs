@@ -665,6 +665,7 @@ namespace WIN_PROJECT.KhoHang
             this.lblEditInfoXHD.Size = new System.Drawing.Size(34, 13);
             this.lblEditInfoXHD.TabIndex = 27;
             this.lblEditInfoXHD.Text = "Sửa";
+            this.lblEditInfoXHD.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lblEditInfoXHD_LinkClicked);
             // 
             // lblDuongDanThuMuc
             // 

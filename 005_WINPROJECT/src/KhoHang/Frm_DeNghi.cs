@@ -128,6 +128,31 @@ namespace WIN_PROJECT.KhoHang
         }
 
         /// <summary>
+        /// Edits the invoicing flag and details of a saved request in browse mode, as the delivery
+        /// note does, and saves them at once.
+        /// </summary>
+        private void lblEditInfoXHD_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            if (cFrm_Guid == Guid.Empty || DeNghiModel == null) return;
+            if (!CheckAllowChiNhanh(DeNghiModel.ChiNhanh_Id.Value)) return;
+            var frm = new frmEditThongTinXuatHoaDon();
+            frm.chkXuatHoaDon.Checked = DeNghiModel.XuatHoaDon ?? false;
+            frm.txtThongTinXHD.Text = DeNghiModel.ThongTinXuatHoaDon ?? "";
+            if (frm.ShowDialog() == DialogResult.Cancel) return;
+            bool isXHD = frm.chkXuatHoaDon.Checked;
+            string thongTinXHD = frm.txtThongTinXHD.Text;
+            frm.Dispose();
+            var res = _DeNghiService.UpdateDeNghi_ThongTinXuatHoaDon(DeNghiModel.Id, isXHD, thongTinXHD);
+            if (!CheckResultIsSuccess(res))
+            {
+                ShowWarning(res.Description);
+                return;
+            }
+            DeNghiModel.XuatHoaDon = chkXuatHoaDon.Checked = isXHD;
+            DeNghiModel.ThongTinXuatHoaDon = txtThongTinXHD.Text = thongTinXHD;
+        }
+
+        /// <summary>
         /// Picks the job folder that is saved with the request.
         /// </summary>
         private void cmdChoosePath_Click(object sender, EventArgs e)
