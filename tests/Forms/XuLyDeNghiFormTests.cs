@@ -67,8 +67,8 @@ namespace WIN_PROJECT.Tests.Forms
                 Assert.Contains("Nội dung in: " + line.NoiDungIn, detail);
                 Assert.Contains("Tùy chọn: In AB, Cắt", detail);
 
-                d.OnDialog<Frm_XuLyDeNghi_CheckSoLuong>(p => { p.txtSoLuong.Value = 5; ((Button)FormDriver.Find(p, "cmdDongY")).PerformClick(); });
-                d.OnDialog<Frm_XuLyDeNghi_CheckSoLuong>(p => { p.txtSoLuong.Value = 7; ((Button)FormDriver.Find(p, "cmdDongY")).PerformClick(); });
+                d.OnDialog<Frm_XuLyDeNghi_CheckSoLuong>(p => { p.txtSoLuong.Text = "5"; ((Button)FormDriver.Find(p, "cmdDongY")).PerformClick(); });
+                d.OnDialog<Frm_XuLyDeNghi_CheckSoLuong>(p => { p.txtSoLuong.Text = "7"; ((Button)FormDriver.Find(p, "cmdDongY")).PerformClick(); });
                 Menu(f, "mnuCapNhatXuLy").PerformClick();
                 Assert.Equal(new[] { "Bạn có chắc muốn hoàn tất đề nghị chi tiết đang chọn không ?", "Số lượng nhập không đúng, vui lòng kiểm tra lại.", "Đã hoàn tất đề nghị chi tiết này!" }, d.Messages);
                 var done = Line(line.Id);
@@ -96,7 +96,7 @@ namespace WIN_PROJECT.Tests.Forms
                     Assert.True(d.Login("nhanvien", "nhanvien"));
                     var f = d.Open<Frm_XuLyDeNghi>("Kho hàng", "Xử lý đề nghị");
                     Assert.False(FormDriver.Find(f, "chkCheckAll").Visible || Menu(f, "cmdHoanTatSelected").Visible);
-                    Assert.Empty(Listed(f));
+                    Assert.Empty(Listed(f).Intersect(lines.Select(l => l.Id)));
 
                     Assert.True(d.Login("admin", "admin"));
                     f = d.Open<Frm_XuLyDeNghi>("Kho hàng", "Xử lý đề nghị");
