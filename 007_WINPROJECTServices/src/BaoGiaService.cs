@@ -68,6 +68,7 @@ namespace WIN_PROJECT.Services
                     // be set by the caller.
                     foreach (BaoGiaChiTiet ct in chitietList)
                     {
+                        ct.LineNo = chitietList.IndexOf(ct) + 1;
                         db.BaoGiaChiTiets.Add(ct);
                     }
                     
@@ -129,6 +130,7 @@ namespace WIN_PROJECT.Services
 						}
                         foreach (BaoGiaChiTiet ct in chitietList)
                         {
+                            ct.LineNo = chitietList.IndexOf(ct) + 1;
                             db.BaoGiaChiTiets.Add(ct);
                         }
 					}

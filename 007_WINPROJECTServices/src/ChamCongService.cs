@@ -98,6 +98,7 @@ namespace WIN_PROJECT.Services
                     context.ChamCongs.Add(model);
                     foreach (var item in chitietList)
                     {
+                        item.LineNo = chitietList.IndexOf(item) + 1;
                         context.ChamCongChiTiets.Add(item);
                     }
                     // The header and all of its detail rows are written in a single SaveChanges,
@@ -154,6 +155,7 @@ namespace WIN_PROJECT.Services
                     }
                     foreach (var item in chitietList)
                     {
+                        item.LineNo = chitietList.IndexOf(item) + 1;
                         context.ChamCongChiTiets.Add(item);
                     }
                     // Only the scalar values are copied from model onto the tracked entity, so

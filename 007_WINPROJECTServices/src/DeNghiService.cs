@@ -108,6 +108,7 @@ namespace WIN_PROJECT.Services
                     // DeNghi_Id; nothing here sets it.
                     foreach(DeNghiChiTiet i in chitietList)
                     {
+                        i.LineNo = chitietList.IndexOf(i) + 1;
                         context.DeNghiChiTiets.Add(i);
                     }
 
@@ -378,6 +379,7 @@ namespace WIN_PROJECT.Services
 
                         foreach (DeNghiChiTiet i in chitietList)
                         {
+                            i.LineNo = chitietList.IndexOf(i) + 1;
                             context.DeNghiChiTiets.Add(i);
                         }
                     }

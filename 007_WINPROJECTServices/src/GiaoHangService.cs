@@ -376,6 +376,7 @@ namespace WIN_PROJECT.Services
 
                     foreach (var ct in chitietList)
                     {
+                        ct.LineNo = chitietList.IndexOf(ct) + 1;
                         _db.GiaoHangChiTiets.Add(ct);
                     }
                     // Header and lines are committed together. If the save fails, no request
@@ -511,6 +512,7 @@ namespace WIN_PROJECT.Services
                     // by the caller.
                     foreach (var ct in chitietList)
                     {
+                        ct.LineNo = chitietList.IndexOf(ct) + 1;
                         _db.GiaoHangChiTiets.Add(ct);
                     }
                     int numOfRowUpdate = _db.SaveChanges();

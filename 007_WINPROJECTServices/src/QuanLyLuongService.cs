@@ -1578,6 +1578,7 @@ namespace WIN_PROJECT.Services
 
                     foreach (var ct in chitietList)
                     {
+                        ct.LineNo = chitietList.IndexOf(ct) + 1;
                         db.TamUngChiTiets.Add(ct);
                     }
 
@@ -1623,19 +1624,23 @@ namespace WIN_PROJECT.Services
 
                     foreach (var ct in chitietList)
                     {
+                        ct.LineNo = chitietList.IndexOf(ct) + 1;
                         db.BangLuongChiTiets.Add(ct);
                     }
 
                     foreach (var ct in chitietTamUngList)
                     {
+                        ct.LineNo = chitietTamUngList.IndexOf(ct) + 1;
                         db.BangLuongChiTietTamUngs.Add(ct);
                     }
                     foreach (var ct in chitietPhuCapTangLuongList)
                     {
+                        ct.LineNo = chitietPhuCapTangLuongList.IndexOf(ct) + 1;
                         db.BangLuongChiTietPhuCapTangLuongs.Add(ct);
                     }
                     foreach (var ct in chitietNghiKhongPhepList)
                     {
+                        ct.LineNo = chitietNghiKhongPhepList.IndexOf(ct) + 1;
                         db.BangLuongChiTietNghiKhongPheps.Add(ct);
                     }
 
@@ -1703,6 +1708,7 @@ namespace WIN_PROJECT.Services
                     // Them
                     foreach (var ct in chitietList)
                     {
+                        ct.LineNo = chitietList.IndexOf(ct) + 1;
                         db.TamUngChiTiets.Add(ct);
                     }
 
@@ -1774,6 +1780,7 @@ namespace WIN_PROJECT.Services
                     // Them
                     foreach (var ct in chitietList)
                     {
+                        ct.LineNo = chitietList.IndexOf(ct) + 1;
                         db.BangLuongChiTiets.Add(ct);
                     }
 
@@ -1787,6 +1794,7 @@ namespace WIN_PROJECT.Services
                     }
                     foreach (var ct in chitietTamUngList)
                     {
+                        ct.LineNo = chitietTamUngList.IndexOf(ct) + 1;
                         db.BangLuongChiTietTamUngs.Add(ct);
                     }
 
@@ -1800,6 +1808,7 @@ namespace WIN_PROJECT.Services
                     }
                     foreach (var ct in chitietPhuCapTangLuongList)
                     {
+                        ct.LineNo = chitietPhuCapTangLuongList.IndexOf(ct) + 1;
                         db.BangLuongChiTietPhuCapTangLuongs.Add(ct);
                     }
 
@@ -1813,6 +1822,7 @@ namespace WIN_PROJECT.Services
                     }
                     foreach (var ct in chitietNghiKhongPhepList)
                     {
+                        ct.LineNo = chitietNghiKhongPhepList.IndexOf(ct) + 1;
                         db.BangLuongChiTietNghiKhongPheps.Add(ct);
                     }
 
