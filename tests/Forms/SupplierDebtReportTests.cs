@@ -48,7 +48,7 @@ namespace WIN_PROJECT.Tests.Forms
             var nk = NhapKho(ncc.Id, TuNgay, (2, 100), (1, 50));
 
             var xk = new XuatKho { Id = Guid.NewGuid(), LoaiXuat = 0, SoChungTu = "PXK" + So(), NgayChungTu = TuNgay.AddDays(2), DoiTuong_Id = ncc.Id, NhanVien_Id = 1, TienHang = 50, ThanhTien = 50, ChiNhanh_Id = 1 };
-            var xkct = new XuatKhoChiTiet { Id = Guid.NewGuid(), RowIndex = 1, NgayThang = xk.NgayChungTu.Value, XuatKho_Id = xk.Id, HeSo = 1, SoLuongXuat = 1, DonGia = 50, TienHang = 50, ThanhTien = 50, ChiNhanh_Id = 1 };
+            var xkct = new XuatKhoChiTiet { Id = Guid.NewGuid(), RowIndex = 1, NgayThang = xk.NgayChungTu.Value, XuatKho_Id = xk.Id, HeSo = 1, SoLuongXuat = 1, DonGia = 50, TienHang = 50, ThanhTien = 50, GiaVon = 40, TienVon = 40, ChiNhanh_Id = 1 };
             ServiceAssert.Ok(new XuatKhoService().InsertXuatKho(xk, new List<XuatKhoChiTiet> { xkct }));
 
             var ctq = new ChungTuQuy { Id = Guid.NewGuid(), LoaiChungTuQuy = (int)LoaiCTQ.PhieuChi, NganHang_Id = 0, SoChungTu = "PC" + So(), NgayChungTu = TuNgay.AddDays(3), ChiNhanh_Id = 1, SoTien = 100 };
@@ -127,10 +127,16 @@ namespace WIN_PROJECT.Tests.Forms
                 FormDriver.Button(f, "cmdRefresh").PerformClick();
                 Assert.Equal(350m, (decimal)grid[2, "MuaHang"]);
 
-                // The return opens with its line, and is deleted from its form.
+                // The return opens with its line; its quantity edited is saved with the amount and the cost at the new
+                // quantity; and it is deleted from its form.
                 FormDriver.DoubleClick(grid, 3);
                 var phieuXuat = Application.OpenForms.OfType<Frm_XuatKho>().Single();
                 Assert.Equal(new[] { 1m }, Rows((C1FlexGrid)FormDriver.Find(phieuXuat, "WList")).Select(r => (decimal)r["SoLuongXuat"]));
+                FormDriver.Button(phieuXuat, "cmdEdit").PerformClick();
+                FormDriver.EditCell((C1FlexGrid)FormDriver.Find(phieuXuat, "WList"), 1, "SoLuongXuat", "2");
+                FormDriver.Button(phieuXuat, "cmdSave").PerformClick();
+                var traHang = new XuatKhoService().GetListXuatKhoChiTiet(xk.Id).ObjectValue.Single();
+                Assert.Equal((100m, 80m), (traHang.ThanhTien, traHang.TienVon));
                 FormDriver.Button(phieuXuat, "cmdDel").PerformClick();
                 Assert.True(phieuXuat.IsDisposed);
                 Assert.Null(new XuatKhoService().GetXuatKhoById(xk.Id).ObjectValue);

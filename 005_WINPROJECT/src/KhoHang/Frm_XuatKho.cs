@@ -104,11 +104,12 @@ namespace WIN_PROJECT.KhoHang
         {
             // A line's square metres are width x length x quantity; its amount is quantity x
             // price, or the price per m2 x the square metres rounded to whole units, as on a
-            // delivery note.
+            // delivery note; its cost is the cost price x the quantity out.
             var item = dataSource[e.Row - WList.Rows.Fixed];
             item.SoM2 = item.KhoIn * item.ChieuDai * item.SoLuongXuat;
             item.TienHang = item.TinhDonGiaTheoM2 ? Math.Round(item.DonGia * item.SoM2, 0) : item.SoLuongXuat * item.DonGia;
             item.ThanhTien = item.TienHang;
+            item.TienVon = item.GiaVon * item.SoLuongXuat;
             WList.Refresh();
             txtTongThanhTien.Value = dataSource.Sum(p => p.ThanhTien);
         }
