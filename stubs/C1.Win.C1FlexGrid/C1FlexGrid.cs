@@ -82,7 +82,17 @@ namespace C1.Win.C1FlexGrid
             View.SizeChanged += (s, e) => PlaceButton();
             View.DoubleClick += (s, e) => OnDoubleClick(e);
             View.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
-            _button.Click += (s, e) => CellButtonClick?.Invoke(this, new RowColEventArgs(_row, _col));
+            // A click focuses the view (Mono's does not take the focus inside this control, so keys went elsewhere);
+            // a right-click inside the selected rows leaves them and the current cell as they were (_sync until released).
+            View.MouseDown += (s, e) =>
+            {
+                if (!View.ContainsFocus) View.Focus();
+                int r = View.HitTest(e.X, e.Y).RowIndex;
+                _sync = e.Button == MouseButtons.Right && MultiRow && r >= 0 && r < DataRows.Count && DataRows[r].IsSelected;
+            };
+            View.MouseUp += (s, e) => { if (_sync) PushView(); };
+            // The button ends the cell's edit first, so that the typed text does not overwrite what the picker sets.
+            _button.Click += (s, e) => { View.EndEdit(); CellButtonClick?.Invoke(this, new RowColEventArgs(_row, _col)); };
             View.CellMouseClick += (s, e) => { if (e.Button == MouseButtons.Right && e.RowIndex >= 0) ContextMenuStrip?.Show(Cursor.Position); };
             View.Controls.Add(_button);
             Controls.Add(View);
@@ -529,7 +539,7 @@ namespace C1.Win.C1FlexGrid
                 {
                     // Not Columns.GetFirstColumn(Visible): Mono's always gives null.
                     var c = _col >= 1 && Cols[_col].View.Visible ? Cols[_col].View : View.Columns.Cast<DataGridViewColumn>().Where(v => v.Visible).OrderBy(v => v.DisplayIndex).FirstOrDefault();
-                    if (c != null) cell = View[c.Index, i];
+                    if (c != null) { cell = View[c.Index, i]; _col = c.Index + 1; }
                 }
                 if (View.CurrentCell != cell) View.CurrentCell = cell;
                 if (MultiRow)
