@@ -8,7 +8,8 @@ using Xunit;
 namespace WIN_PROJECT.Tests.Services
 {
     // A request's lines as DeNghiService saves and lists them: the service numbers LineNo in the order given, and the
-    // list is ordered by it.
+    // list is ordered by it. The request is dated on a day of its own: its number is not one of the program's, which
+    // would break the numbering of the requests made after it on that day.
     [Collection("Database")]
     public class DeNghiServiceTests
     {
@@ -18,7 +19,7 @@ namespace WIN_PROJECT.Tests.Services
         public void Lines_AreNumberedAndListedInTheOrderEntered_OnInsertAndOnUpdate()
         {
             var service = new DeNghiService();
-            var dn = new DeNghi { Id = Guid.NewGuid(), ChiNhanh_Id = 1, SoChungTu = "DN-" + Guid.NewGuid().ToString("N").Substring(0, 12), NgayChungTu = DateTime.Now, NhanVien_Id = 1, KhachHang_Id = 0 };
+            var dn = new DeNghi { Id = Guid.NewGuid(), ChiNhanh_Id = 1, SoChungTu = "DN-" + Guid.NewGuid().ToString("N").Substring(0, 12), NgayChungTu = new DateTime(2034, 4, 4, 9, 0, 0), NhanVien_Id = 1, KhachHang_Id = 0 };
             var noiDung = new[] { "Poster A3", "Decal dan kinh", "Banner" };
             List<DeNghiChiTiet> Lines() => noiDung.Select((n, i) => new DeNghiChiTiet
             {
