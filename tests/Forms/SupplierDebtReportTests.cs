@@ -137,6 +137,8 @@ namespace WIN_PROJECT.Tests.Forms
                 FormDriver.Button(phieuXuat, "cmdSave").PerformClick();
                 var traHang = new XuatKhoService().GetListXuatKhoChiTiet(xk.Id).ObjectValue.Single();
                 Assert.Equal((100m, 80m), (traHang.ThanhTien, traHang.TienVon));
+                var phieu = new XuatKhoService().GetXuatKhoById(xk.Id).ObjectValue;
+                Assert.Equal((100m, 80m), (phieu.ThanhTien, phieu.TienVon));
                 FormDriver.Button(phieuXuat, "cmdDel").PerformClick();
                 Assert.True(phieuXuat.IsDisposed);
                 Assert.Null(new XuatKhoService().GetXuatKhoById(xk.Id).ObjectValue);

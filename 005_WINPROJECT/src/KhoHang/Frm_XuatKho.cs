@@ -127,6 +127,7 @@ namespace WIN_PROJECT.KhoHang
             XuatKhoModel.DienGiai = txtDienGiai.Text.Trim();
             XuatKhoModel.TienHang = dataSource.Sum(p => p.TienHang);
             XuatKhoModel.ThanhTien = dataSource.Sum(p => p.ThanhTien);
+            XuatKhoModel.TienVon = dataSource.Sum(p => p.TienVon);
             XuatKhoModel.NgaySua = DateTime.Now;
             XuatKhoModel.NguoiSua_Id = currentNguoiDungId;
             var chiTiets = dataSource.Select((p, i) => new XuatKhoChiTiet
