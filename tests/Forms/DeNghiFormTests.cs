@@ -162,6 +162,25 @@ namespace WIN_PROJECT.Tests.Forms
             }
         }
 
+        // After a save the form's Thêm starts a request with no lines: its totals and summary grid are empty too, so the
+        // saved request's totals are not saved again with it.
+        [Fact]
+        public void AddAfterASave_ShowsZeroTotalsAndAnEmptySummary()
+        {
+            var data = new Data();
+            using (var d = new FormDriver())
+            {
+                Assert.True(d.Login("admin", "admin"));
+                var f = NewRequest(d, data);
+                Edit(f, 1, "SoLuong", 3m);
+                FormDriver.Button(f, "cmdSave").PerformClick();
+                Assert.Empty(d.Messages);
+                FormDriver.Button(f, "cmdAdd").PerformClick();
+                Assert.Equal(new[] { 0m, 0m }, new[] { "txtTongTienHang", "txtTongThanhTien" }.Select(n => Convert.ToDecimal(((C1.Win.C1Input.C1NumericEdit)FormDriver.Find(f, n)).Value)));
+                Assert.Equal(1, Grid(f, "WListTongHop").Rows.Count);
+            }
+        }
+
         // A request of branch 2 on the day, saved through the service.
         static void SavedRequest(string soChungTu, DateTime ngay) =>
             ServiceAssert.Ok(new DeNghiService().InsertDeNghi(new DeNghi { Id = Guid.NewGuid(), ChiNhanh_Id = 2, SoChungTu = soChungTu, NgayChungTu = ngay, NhanVien_Id = 1, KhachHang_Id = 0 }, new List<DeNghiChiTiet>()));

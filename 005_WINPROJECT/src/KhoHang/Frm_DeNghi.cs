@@ -404,6 +404,7 @@ namespace WIN_PROJECT.KhoHang
             txtDatCoc.Value = 0;
             ClearControls(panelInfo);
             dataSource.Clear();
+            TinhTong();
             lvFiles.Items.Clear();
             imgList.Images.Clear();
             lvFiles.LargeImageList = imgList;

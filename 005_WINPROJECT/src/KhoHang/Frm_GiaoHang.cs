@@ -187,6 +187,7 @@ namespace WIN_PROJECT.KhoHang
             GiaoHangModel = null;
             DeNghiModel = null;
             ClearControls(panelInfo);
+            ClearControls(panelTong);
             txtNgayCongNo.Value = 0;
             dataSource.Clear();
             LoadDiaChiKhachHang(0);
