@@ -94,6 +94,8 @@ namespace C1.Win.C1FlexGrid
             // The button ends the cell's edit first, so that the typed text does not overwrite what the picker sets.
             _button.Click += (s, e) => { View.EndEdit(); CellButtonClick?.Invoke(this, new RowColEventArgs(_row, _col)); };
             View.CellMouseClick += (s, e) => { if (e.Button == MouseButtons.Right && e.RowIndex >= 0) ContextMenuStrip?.Show(Cursor.Position); };
+            // Mono's button draws no text in a box lower than 22 px, as a row's is: its "..." is drawn here.
+            _button.Paint += (s, e) => TextRenderer.DrawText(e.Graphics, _button.Text, _button.Font, _button.ClientRectangle, _button.ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
             View.Controls.Add(_button);
             Controls.Add(View);
             SelectionMode = SelectionModeEnum.Default;
