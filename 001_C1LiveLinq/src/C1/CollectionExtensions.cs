@@ -283,6 +283,13 @@ namespace C1 {
 					case NotifyCollectionChangedAction.Add :
 					case NotifyCollectionChangedAction.Remove :
 					case NotifyCollectionChangedAction.Replace :
+						if (e.OldItems != null) {
+							if (syncAsSet)
+								target.RemoveAll(x => e.OldItems.Contains(x));
+							else
+								for (int i = 0; i < e.OldItems.Count; i++)
+									target.RemoveAt(e.OldStartingIndex);
+						}
 						if (e.NewItems != null) {
 							// An unknown index (-1) appends, and a start past the end is clamped
 							// to the target size.
@@ -290,13 +297,6 @@ namespace C1 {
 							foreach (T item in e.NewItems)
 								if (!syncAsSet || !target.Contains(item))
 									target.Insert(index++, item);
-						}
-						if (e.OldItems != null) {
-							if (syncAsSet)
-								target.RemoveAll(x => e.OldItems.Contains(x));
-							else
-								for (int i = 0; i < e.OldItems.Count; i++)
-									target.RemoveAt(e.OldStartingIndex);
 						}
 						break;
 					// Move, Reset and any other action rebuild from the whole source.
@@ -408,10 +408,12 @@ namespace C1 {
 							if (e.NewStartingIndex >= pageStart)
 								items.Insert(e.NewStartingIndex-pageStart, (T)e.NewItems[0]);
 							else
-								items.Insert(0, (T)sourceList[pageStart-1]);
+								items.Insert(0, (T)sourceList[pageStart]);
 						}
-						// Tops the page up from the source after removals. The page may be one
-						// item over size after an insert.
+						// Trims the page back to size after an insert, then tops it up from the
+						// source after removals.
+						while (items.Count > pageSize)
+							items.RemoveAt(items.Count-1);
 						while (items.Count < pageSize && pageStart+items.Count < sourceList.Count)
 							items.Add((T)sourceList[pageStart+items.Count]);
 						break;
