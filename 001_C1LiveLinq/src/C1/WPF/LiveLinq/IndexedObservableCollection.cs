@@ -62,11 +62,14 @@ namespace C1.WPF.LiveLinq
 								(T)e.NewItems[i];
 						break;
 					case NotifyCollectionChangedAction.Move:
-						// Each moved item is removed and reinserted in turn, e.g. two items from 0
-						// to 3 become remove 0, insert 3, remove 1, insert 4.
+						// All moved items are removed first and then reinserted, e.g. two items from 0
+						// to 3 become remove 0, remove 0, insert 3, insert 4.
 						for (int i = 0; i < e.OldItems.Count; i++)
 						{
-							this.RemoveAt(e.OldStartingIndex + i);
+							this.RemoveAt(e.OldStartingIndex);
+						}
+						for (int i = 0; i < e.NewItems.Count; i++)
+						{
 							this.Insert(e.NewStartingIndex + i,
 							            (T)e.NewItems[i]);
 						}
