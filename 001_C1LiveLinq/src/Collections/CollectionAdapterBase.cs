@@ -122,12 +122,13 @@ namespace C1.LiveLinq.Collections
         {
             // The base clear empties the local copy without touching the source list.
             base.ClearItems();
-            // Listeners are detached from all items, but the loop below does not reattach them to
+            // Listeners are detached from all items, and the loop below reattaches them to
             // the reloaded items.
             this.ItemPropertyChangeListener.Clear();
             foreach (T item in this.BaseList)
             {
                 this.Items.Add(item);
+                this.ItemPropertyChangeListener.StartListening(item);
             }
 
             // One Reset notification replaces per-item notifications for the reload.
