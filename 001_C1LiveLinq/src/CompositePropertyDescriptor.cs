@@ -90,8 +90,8 @@ namespace C1.LiveLinq
 		}
 
 		/// <summary>
-		/// Read-only only if the last step is, or a struct step is read-only before any
-		/// reference-type step; a write through a reference changes the object in place.
+		/// Read-only only if the last step is, or any struct step is read-only, since a struct
+		/// copy must be written back; a write through a reference changes the object in place.
 		/// </summary>
 		public override bool IsReadOnly
 		{
@@ -102,8 +102,8 @@ namespace C1.LiveLinq
 				{
 					if (!_propertyDescriptors[i].PropertyType.IsValueType)
 					{
-						// if it's not value type it's safe to write from now on even if current type is readonly
-						break;
+						// if it's not value type it's not written back, so it may be readonly
+						continue;
 					}
 					if (_propertyDescriptors[i].IsReadOnly) return true;
 				}
