@@ -151,10 +151,10 @@ namespace C1.LiveLinq.DataStructures
 					return emptyEnumerator;
 
 				var node = _owner.FindNode(_min);
-				if (node == null)
+				if (node == null || (_keyPredicate != null && !_keyPredicate(node.Key)))
 					return emptyEnumerator;
 
-				// The key predicate is not applied on this single-key path.
+				// The key predicate is applied on this single-key path as on the others.
 				return new OnceEnumerator<RBNodeBase<TKey>>(node);
 			}
 
