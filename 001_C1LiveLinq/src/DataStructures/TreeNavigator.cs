@@ -231,7 +231,7 @@ namespace C1.LiveLinq.DataStructures
 				comparisonResult = keyComparer.Compare(Current.Key, key);
 				if (comparisonResult == 0)
 					break;
-				if (comparisonResult < 0)
+				if (comparisonResult > 0)
 				{
 					if (MoveLeft())
 						continue;
