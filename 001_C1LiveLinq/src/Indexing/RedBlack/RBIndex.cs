@@ -446,7 +446,7 @@ namespace C1.LiveLinq.Indexing.RedBlack
 
                 /// <summary>
                 /// New: the node's first item is stored. HasItem: a duplicate key throws. Removed:
-                /// the add is silently ignored, so the removed state stays.
+                /// the item is stored again and the node holds it once more.
                 /// </summary>
                 protected override void AddItem(NodeBase node, T item)
                 {
@@ -460,6 +460,8 @@ namespace C1.LiveLinq.Indexing.RedBlack
                         case NodeState.HasItem:
                             throw new InvalidOperationException(EMIndexing.RBUniqueIndex_DuplicateKeyItem);
                         case NodeState.Removed:
+                            nd.Item = item;
+                            nd._state = NodeState.HasItem;
                             break;
                         default:
                             break;
