@@ -87,7 +87,7 @@ namespace C1.LiveLinq.Indexing.Search
 					if (_order == null && _source.Order != null)
 					{
 						var boxedOrderKeys = new OrderKey<IndexedGroup<T>>[_source.Order.Keys.Count];
-						var objIndexedGroupParam = Expression.Parameter(typeof(IndexedGroup<object, T>), "g");
+						var objIndexedGroupParam = Expression.Parameter(typeof(IndexedGroup<T>), "g");
 						var typedIndexedGroup = Expression.Convert(objIndexedGroupParam, typeof(IndexedGroup<TKey, T>));
 						for (int i = 0, n = boxedOrderKeys.Length; i < n; i++)
 						{
