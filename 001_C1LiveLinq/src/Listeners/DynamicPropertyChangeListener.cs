@@ -73,7 +73,14 @@ namespace C1.LiveLinq.Listeners
         public override void StopListening(T item)
         {
             if (item == null) return;
-            var source = GetSource(item, true);
+            var source = (object)item;
+            // The item's list is found through the map, which is keyed by the list.
+            var list = _listMap == null ? null : _listMap.FirstOrDefault(p => ReferenceEquals(p.Value, item)).Key;
+            if (list != null)
+            {
+                GetSource(list, true);
+                source = list;
+            }
             GetListener(source.GetType()).StopListening(source);
         }
 
