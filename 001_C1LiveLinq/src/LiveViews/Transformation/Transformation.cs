@@ -307,11 +307,16 @@ namespace C1.LiveLinq.LiveViews.Transformation
 						return false;
 
 					// Nested initializers recurse using the member's value type, extending the
-					// return path implicitly through the member access chain.
+					// return path with that member.
 					if (b.BindingType == MemberBindingType.MemberBinding) {
 						var mb = (MemberMemberBinding) b;
-						if (!VisitBindings(mb.Bindings, mb.Member.GetValueType()))
-							return false;
+						_returnPath.AddLast(mb.Member);
+						try {
+							if (!VisitBindings(mb.Bindings, mb.Member.GetValueType()))
+								return false;
+						} finally {
+							_returnPath.RemoveLast();
+						}
 						continue;
 					}
 
