@@ -155,7 +155,7 @@ namespace C1.LiveLinq.LiveViews
 						// extra trailing part is appended to the source path. For example, a
 						// 3-step property bound to a 1-step target appends its last 2 steps.
 						if (itemProperty.Length > binding.TargetProperty.Length) {
-							var startOfItemProperty = itemProperty.RemoveFirst(itemProperty.Length - binding.TargetProperty.Length);
+							var startOfItemProperty = itemProperty.RemoveFirst(binding.TargetProperty.Length);
 							path = path.AddLast(startOfItemProperty);
 						}
 						if (path.Length != 0) {
