@@ -316,12 +316,11 @@ namespace C1.LiveLinq.Optimization.LogicalOperators
             _keyComparer = other._keyComparer;
             _order = other._order;
             _keyComparer = other._keyComparer;
-            // A clone built under a different culture refreshes its comparers. The other
-            // operator's _lastLocale is then overwritten, so a later clone of it under the same
-            // culture skips the refresh.
+            // A clone built under a different culture refreshes its comparers. The clone then
+            // records the current culture as its own.
             if ( !ReferenceEquals(other._lastLocale, CultureInfo.CurrentCulture) )
                 UpdateKeyComparer();
-            other._lastLocale = CultureInfo.CurrentCulture;
+            _lastLocale = CultureInfo.CurrentCulture;
         }
 
         public Grouping(LogicalOperator<TSource> source,
@@ -941,7 +940,7 @@ namespace C1.LiveLinq.Optimization.LogicalOperators
                         source = queryWithGrouping = index.All(sourceKeyIndex.Key.Order);
 
                         unorderedKeys.Remove(sourceKeyIndex.Key);
-                        keyQueriesMapping[queryIndex++] = sourceKeyIndex.Value;
+                        keyQueriesMapping[sourceKeyIndex.Value] = queryIndex++;
                         break;
                     }
                     // No remaining key has an index at this level, so index-based grouping is
