@@ -28,7 +28,7 @@ namespace C1.LiveLinq.Optimization.PhysicalOperators
 			// an index is rejected rather than used.
 			if (!scan.IsEmpty
 				&& keySelector.Body.Type == typeof(string)
-				&& scan.Definition.Locale != CultureInfo.CurrentCulture)
+				&& !object.Equals(scan.Definition.Locale, CultureInfo.CurrentCulture))
 			{
 				throw new QueryOptimizationException(EMOptimization.FindIndex_InvalidLocale.InvariantFormat(scan.Definition));
 			}
@@ -180,6 +180,8 @@ namespace C1.LiveLinq.Optimization.PhysicalOperators
 			// overload that runs depends on the runtime types of both scans. Pairs without a
 			// specific overload fall back to a set union.
 			var typed = another as IndexScanOp<T,TKey>;
+			if (typed == null)
+				return SimpleUnionWith(another);
 			return Union(typed);
 		}
 		protected abstract IEnumerator<T> ApplyUnion(IndexScanOp<T,TKey> other);
@@ -755,7 +757,7 @@ namespace C1.LiveLinq.Optimization.PhysicalOperators
 			if (pointScan != null)
 				return pointScan.TryMerge(this, type); // exact implementation in PointIndexScan
 			var pointsScan = another as PointsIndexScan<T,TKey>;
-			if (pointsScan != null)
+			if (pointsScan != null && pointsScan.IndexSource.Definition == IndexSource.Definition)
 			{
 				UnionMerge(pointsScan);
 				return this;
