@@ -288,9 +288,9 @@ namespace C1.LiveLinq
 			private const string XmlHintsContainerClass = "C1.LiveLinq.LiveViews.Xml.XmlExtensions";
 			private const string AttributeHint = "IndexedAttribute";
 			/// <summary>
-			/// Both hint names hold the same text, so the attribute check always matches first.
+			/// Name of the indexed element hint extension method.
 			/// </summary>
-			private const string ElementHint = "IndexedAttribute";
+			private const string ElementHint = "IndexedElement";
 
 			LinkedList<PropertyDescriptor> _path;
 
@@ -423,6 +423,8 @@ namespace C1.LiveLinq
 					var member = (MemberExpression)expression;
 					var normMember = member.Member.Normalize() as PropertyInfo;
 					if (normMember == null || normMember.Name != "Value" || normMember.PropertyType != typeof(string)) return null;
+					expression = member.Expression;
+					if (expression == null) return null;
 					type = typeof(string);
 				}
 				else
