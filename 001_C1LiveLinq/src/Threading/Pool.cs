@@ -22,8 +22,11 @@ namespace C1.LiveLinq.Threading {
 
     public T Get() {
       lock(_freeItems) {
-        if (_freeItems.Count > 0)
-          return _freeItems.Last();
+        if (_freeItems.Count > 0) {
+          var free = _freeItems[_freeItems.Count - 1];
+          _freeItems.RemoveAt(_freeItems.Count - 1);
+          return free;
+        }
       }
       var item = _factory();
       item.IsFreeChanged += item_IsFreeChanged;
@@ -44,7 +47,8 @@ namespace C1.LiveLinq.Threading {
         else {
           // An item that is no longer free is removed from the free list.
           var idx = _freeItems.LastIndexOf(item);
-          _freeItems.RemoveAt(idx);
+          if (idx >= 0)
+            _freeItems.RemoveAt(idx);
         }
       }
     }
