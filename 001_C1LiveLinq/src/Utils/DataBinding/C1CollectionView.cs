@@ -123,18 +123,18 @@ namespace C1.LiveLinq.Utils.DataBinding
                 // comparer places it.
                 ordinal = GetOrdinalForNewItem(item);
             }
-            // An out-of-range or unknown ordinal appends the item at the end of the view.
-            if (ordinal < 0 || ordinal >= Count)
-            {
-                ordinal = Count;
-            }
-            else
+            else if (ordinal >= 0)
             {
                 // The source ordinal counts every source item, including ones hidden by the
                 // filter; subtracting the hidden items that come before it turns it into a
                 // position in this view. For example, source ordinal 5 with two filtered-out items
                 // among the first five gives view position 3.
                 ordinal -= _source.Take(ordinal).Count(x => !PassesFilter(x));
+            }
+            // An out-of-range or unknown ordinal appends the item at the end of the view.
+            if (ordinal < 0 || ordinal >= Count)
+            {
+                ordinal = Count;
             }
             _items.Insert(ordinal, item);
         }
