@@ -26,7 +26,7 @@ namespace C1.LiveLinq.Utils.DataBinding
         IEditableCollectionView _editable;
 
         public CollectionViewProxy(ICollectionView @base)
-            : base(new ListAdapter<object>((IList)@base) as IEnumerable)
+            : base(new ListAdapter<object>((@base as IList) ?? new CollectionViewList(@base)) as IEnumerable)
         {
             _base = @base;
             // The wrapped view's events are re-raised as this view's own, so consumers bound to
