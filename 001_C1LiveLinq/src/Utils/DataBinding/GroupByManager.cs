@@ -180,8 +180,11 @@ namespace C1.LiveLinq.Utils.DataBinding
 					items.Insert(0, item);
 				else
 				{
-					T previous = (_source as IList<T>)[ordinal - 1];
-					items.Insert(items.IndexOf(previous) + 1, item);
+					var list = _source as IList<T>;
+					int index = -1;
+					for (int j = ordinal - 1; j >= 0 && index == -1; j--)
+						index = items.IndexOf(list[j]);
+					items.Insert(index + 1, item);
 				}
 				_leafs[item] = leaf;
 			};
@@ -220,8 +223,9 @@ namespace C1.LiveLinq.Utils.DataBinding
 				return;
 
 			leaf.InternalItems.Remove(item);
-			for (Group group = leaf; group != null; group = group.Parent)
+			for (Group group = leaf, parent; group != null; group = parent)
 			{
+				parent = group.Parent;
 				group.InternalItemCount -= 1;
 				// Groups that become empty are detached on the way up. The root is never removed.
 				if (group.InternalItems.Count == 0 && group.Parent != null)
