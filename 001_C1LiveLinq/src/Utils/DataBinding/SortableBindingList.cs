@@ -42,6 +42,7 @@ namespace C1.LiveLinq.Utils.DataBinding
       var propComparer = prop.CreateItemComparer<T>(direction == ListSortDirection.Ascending, PropertyDescriptorExtensions.DifferentTypeComparison.CompareTypeNames);
 
       Algorithms.QuickSort(Items, propComparer);
+      OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
     }
 
     protected override void RemoveSortCore()
