@@ -6,7 +6,7 @@ namespace WIN_PROJECT.Document
     /// <summary>
     /// Grid row for a print job request line. Id names the request and IdDetails together with
     /// LineNo names the line within it, so a request with several lines gives several rows sharing
-    /// one Id. Those rows all compare equal under Equals.
+    /// one Id. Equals tells those rows apart by IdDetails and LineNo.
     /// </summary>
     public class ViewXuLyDeNghi
     {
@@ -90,11 +90,10 @@ namespace WIN_PROJECT.Document
             // and the method returns false without throwing.
             var o = obj as ViewXuLyDeNghi;
             if (o == null) return false;
-            // Equality is by Id alone, so two rows with the same Id but different details count as
-            // the same row, for example in list Contains, IndexOf or Remove. GetHashCode is not
-            // overridden, so hash-based collections do not follow this rule and may keep both
-            // rows.
-            return Id == o.Id;
+            // Equality is by Id, IdDetails and LineNo, so two rows with the same Id but different
+            // detail lines count as different rows, for example in list Contains, IndexOf or Remove.
+            // GetHashCode is not overridden, so hash-based collections do not follow this rule.
+            return Id == o.Id && IdDetails == o.IdDetails && LineNo == o.LineNo;
         }
     }
 
