@@ -85,15 +85,15 @@ namespace WIN_PROJECT.Document
         public string GhiChu { get; set; }
         
         /// <summary>
-        /// Equality compares only the header Id, so two different lines of one delivery are equal.
-        /// Code that looks rows up with Equals, such as IndexOf or Contains, finds the first line
-        /// of that delivery.
+        /// Equality compares the header Id and the line IdDetails, so different lines of one delivery
+        /// are not equal. Code that looks rows up with Equals, such as IndexOf or Contains, finds
+        /// the matching line.
         /// </summary>
         public override bool Equals(object obj)
         {
             ViewGiaoHangChiTietAll donHang = obj as ViewGiaoHangChiTietAll;
             if (donHang == null) return false;
-            else return Id == donHang.Id;
+            else return Id == donHang.Id && IdDetails == donHang.IdDetails;
         }
     }
 }
