@@ -72,8 +72,7 @@ namespace WIN_PROJECT.Document
         #region Methods
 
         /// <summary>
-        /// Equality uses the order Id only. Two detail lines of one order (different IdDetails)
-        /// compare equal, so Contains or Remove on a list can match the wrong line. GetHashCode is
+        /// Equality uses the order Id and the detail line IdDetails. GetHashCode is
         /// not overridden.
         /// </summary>
         public override bool Equals(object obj)
@@ -82,7 +81,7 @@ namespace WIN_PROJECT.Document
             if (p == null)
                 return false;
 
-            return (Id == p.Id);
+            return (Id == p.Id && IdDetails == p.IdDetails);
         }
 
         #endregion
