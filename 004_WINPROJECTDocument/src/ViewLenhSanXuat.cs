@@ -45,7 +45,7 @@ namespace WIN_PROJECT.Document
 
         public override bool Equals(object obj)
         {
-            ViewDeNghi b = obj as ViewDeNghi;
+            ViewLenhSanXuat b = obj as ViewLenhSanXuat;
             if (b == null) return false;
             else return Id == b.Id;
         }
@@ -221,9 +221,9 @@ namespace WIN_PROJECT.Document
 
         public override bool Equals(object obj)
         {
-            ViewDeNghiChiTietAll b = obj as ViewDeNghiChiTietAll;
+            ViewLenhSanXuatChiTietAll b = obj as ViewLenhSanXuatChiTietAll;
             if (b == null) return false;
-            else return Id == b.Id;
+            else return Id == b.Id && IdDetails == b.IdDetails;
         }
     }
 }
