@@ -63,10 +63,8 @@ namespace WIN_PROJECT.BaoCao
             WList.AllowEditing = false;
 
             txtDenNgay.Value = DateTime.Now;
-            // The custom format writes a literal "01" as the day, so the start date defaults to
-            // the first of the current month. The text is parsed back through the picker's own
-            // date format.
-            txtTuNgay.Text = DateTime.Now.ToString("01/MM/yyyy");
+            // The start date defaults to the first of the current month.
+            txtTuNgay.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
 
             dataSource = new SortableBindingList<ViewBaoCaoCongNoChiTiet>();
             WList.DataSource = dataSource;
@@ -208,9 +206,12 @@ namespace WIN_PROJECT.BaoCao
                 {
                     ShowWarning(ex.Message);
                 }
-                WList.Show();
-                WList.Refresh();
-                isLoaded = true;
+                finally
+                {
+                    WList.Show();
+                    WList.Refresh();
+                    isLoaded = true;
+                }
             }, delegate(object[] _void)
             {
             });
