@@ -94,6 +94,8 @@ namespace WIN_PROJECT.BaoCao
                     if (!this.CheckResultIsSuccess(rResult))
                     {
                         this.ShowWarning(rResult.Description);
+                        this.WList.Show();
+                        this.isLoaded = true;
                         return;
                     }
 
