@@ -28,8 +28,8 @@ namespace WIN_PROJECT.BaoCao
             int rawKind = 0;
             string paperName = "";
             string printerName = "";
-            pd.PrinterSettings.PrinterName = "EPSON LQ-300+ /II ESC/P 2";
-            for (int i = 0; i < pd.PrinterSettings.PaperSizes.Count-1; i++)
+            pd.PrinterSettings.PrinterName = PrinterName;
+            for (int i = 0; i < pd.PrinterSettings.PaperSizes.Count; i++)
             {
                 paperName = PaperSizeName;
                 if (pd.PrinterSettings.PaperSizes[i].PaperName == paperName)
