@@ -21,6 +21,7 @@ namespace WIN_PROJECT.DoiTuongs
         private Random rand = new Random((int)DateTime.Now.Ticks);
        
         private bool _EnableControl;
+        private bool _Saved;
 
         private readonly string cFrm_BaseMaChucNang = "NGAN_HANG";
         public Frm_NganHang()
@@ -136,11 +137,13 @@ namespace WIN_PROJECT.DoiTuongs
         /// </summary>
         private void cmdSave_Click(object sender, EventArgs e)
         {
+            this._Saved = false;
             if (this.cFrm_Id == 0)
                 this.CreateNewData();
             else
                 this.UpdateData();
-            this.EnableControl = true;
+            if (this._Saved)
+                this.EnableControl = true;
                
         }
 
@@ -414,6 +417,8 @@ namespace WIN_PROJECT.DoiTuongs
                     return;
                 }
                 cFrm_Id = response.ObjectValue.Id;
+                this.DoiTuongModel = response.ObjectValue;
+                this._Saved = true;
                 // The grid row is built from the values the service returns, not from the text
                 // boxes.
                 this.dataSource.Add(new ViewNganHang()
@@ -470,6 +475,7 @@ namespace WIN_PROJECT.DoiTuongs
                 item.DienThoai = response.ObjectValue.DienThoai;
                 item.Fax = response.ObjectValue.Fax;
                 this.WList.Refresh();
+                this._Saved = true;
                
             }
             catch (Exception ex)
