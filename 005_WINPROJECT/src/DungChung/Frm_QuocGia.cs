@@ -86,6 +86,8 @@ namespace WIN_PROJECT.DungChung
         {
             // Refresh replays the whole load: it re-reads permissions, returns to browse mode,
             // clears the details and rebinds the grid.
+            this.cFrm_Id = 0;
+            quocgiaModel = null;
             Frm_QuocGia_Load(sender, e);
         }
         private void cmdPrint_Click(object sender, EventArgs e)
