@@ -90,6 +90,8 @@ namespace WIN_PROJECT.HangHoa
         {
             // Refresh re-runs Load, which re-reads permissions, returns to browse mode and reloads
             // the whole list.
+            cFrm_Id = 0;
+            DonViTinhModel = null;
             Frm_DonViTinh_Load(sender, e);
         }
         private void cmdPrint_Click(object sender, EventArgs e)
