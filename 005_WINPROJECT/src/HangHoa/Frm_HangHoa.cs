@@ -267,6 +267,7 @@ namespace WIN_PROJECT.HangHoa
 
             var item = dataSource.SingleOrDefault(p => p.Id == HangHoaModel.Id);
             dataSource.Remove(item);
+            dataSourceFilter.Remove(dataSourceFilter.SingleOrDefault(p => p.Id == HangHoaModel.Id));
             WList.Refresh();
 
             cFrm_Id = 0;
@@ -433,6 +434,7 @@ namespace WIN_PROJECT.HangHoa
                 if (!CheckResultIsSuccess(rs))
                 {
                     ShowWarning(rs.Description);
+                    isLoaded = true;
                     return;
                 }
 
