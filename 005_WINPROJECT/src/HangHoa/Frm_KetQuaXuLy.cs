@@ -51,6 +51,8 @@ namespace WIN_PROJECT.HangHoa
             // Refresh also cancels any edit in progress.
             EnableControl = true;
             WList.AllowEditing = false;
+            cFrm_Id = 0;
+            KetQuaXuLyModel = null;
             ClearControls(panelDetails);
             GetListKetQuaXuLy();
         }
