@@ -26,6 +26,7 @@ namespace WIN_PROJECT.HangHoa
         private Random rand = new Random((int)DateTime.Now.Ticks);
         private Models.Base.KhoHang KhoHangModel;
         private bool _EnableControl;
+        private bool _SaveOk;
 
         public Frm_KhoHang()
         {
@@ -134,9 +135,10 @@ namespace WIN_PROJECT.HangHoa
         private void cmdSave_Click(object sender, EventArgs e)
         {
             // An Id of 0 marks a record that has not been inserted yet, as set by Add.
+            _SaveOk = false;
             if(cFrm_Id == 0) CreateNewData();
             else UpdateData();
-            EnableControl = true;
+            if (_SaveOk) EnableControl = true;
         }
 
         private void cmdUnSave_Click(object sender, EventArgs e)
@@ -332,6 +334,7 @@ namespace WIN_PROJECT.HangHoa
 
                 // The list is reloaded before ShowData, so the details panel ends up on the new
                 // record.
+                _SaveOk = true;
                 cFrm_Id = response.ObjectValue.Id;
                 GetListKhoHang();
                 ShowData(cFrm_Id);
@@ -357,6 +360,7 @@ namespace WIN_PROJECT.HangHoa
                     ShowWarning(response.Description);
                     return;
                 }
+                _SaveOk = true;
                 GetListKhoHang();
             }
             catch (Exception ex)
