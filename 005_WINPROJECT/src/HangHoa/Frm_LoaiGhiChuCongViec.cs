@@ -112,6 +112,8 @@ namespace WIN_PROJECT.HangHoa
                 // Names are edited only in the detail panel, never in the grid cells.
                 this.WList.AllowEditing = false;
                 ClearControls(panelDetails);
+                cFrm_Id = 0;
+                LoaiGhiChuCongViecModel = null;
                 //Dữ liệu hiển thị
                 GetListLoaiGhiChuCongViec();
             }
