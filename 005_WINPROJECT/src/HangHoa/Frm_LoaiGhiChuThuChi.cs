@@ -97,6 +97,8 @@ namespace WIN_PROJECT.HangHoa
         /// </summary>
         private void cmdRefresh_Click(object sender, EventArgs e)
         {
+            cFrm_Id = 0;
+            LoaiGhiChuThuChiModel = null;
             Frm_LoaiGhiChuThuChi_Load(sender, e);
         }
 
