@@ -262,6 +262,7 @@ namespace WIN_PROJECT.HangHoa
                 if (!CheckResultIsSuccess(response))
                 {
                     ShowWarning(response.Description);
+                    isLoaded = true;
                     return;
                 }
 
