@@ -44,6 +44,9 @@ namespace WIN_PROJECT.HangHoa
                 this.EnableControl = true;
                 WList.AllowEditing = false;
                 ClearControls(panelDetails);
+                cFrm_Id = 0;
+                cFrm_OldId = 0;
+                NhomHangHoaModel = null;
                 GetListNhomHangHoa();
             }
         }
