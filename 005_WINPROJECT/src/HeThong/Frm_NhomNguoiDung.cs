@@ -62,6 +62,8 @@ namespace WIN_PROJECT.HeThong
 				this.WList.AllowEditing = false;				
 				ClearControls(panelDetails);
 				
+				cFrm_Id = 0;
+				NhomNguoiDungModel = null;
 				GetListNhomNguoiDung();
 			}
 		}
