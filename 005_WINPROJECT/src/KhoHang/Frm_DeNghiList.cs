@@ -180,6 +180,8 @@ namespace WIN_PROJECT.KhoHang
                     if (!CheckResultIsSuccess(re))
                     {
                         ShowWarning(re.Description);
+                        WList.Show();
+                        isLoaded = true;
                         return;
                     }
 
