@@ -380,11 +380,13 @@ namespace WIN_PROJECT.KhoHang
             {
                 Row row = WList.Rows[e.Row];
                 TinhTienThue(row);
+                TinhTienHoaHong(row);
             }
             else if (ColName == "TienThue")
             {
                 Row row = WList.Rows[e.Row];
                 TinhThanhTien(row);
+                TinhTienHoaHong(row);
             }
             // Totals are recomputed after every edit, even for columns that change no amount.
             TinhTong();
