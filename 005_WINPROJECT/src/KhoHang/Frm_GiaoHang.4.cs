@@ -42,16 +42,23 @@ namespace WIN_PROJECT.KhoHang
             // note. Example: 2,000,000 paid plus a 500,000 receipt stores 2,500,000.
             decimal sotien = 0;
             ServiceObjectRepsonse<List<ViewKhachThanhToanChiTiet>> res1 = _KhachThanhToanService.GetListKhachThanhToanChiTiet_ByGiaoHang_Id(cFrm_Guid);
-            // A lookup that does not succeed adds nothing, and the update still runs with whatever
-            // total remains.
+            // A lookup that does not succeed stops the update, so a partial total is never stored.
             if (res1.StatusCode == ServiceResponseStatusCode.Success)
             {
                 if (res1.ObjectValue.Any()) sotien += res1.ObjectValue.Sum(x => x.ThanhToan);
+            }
+            else
+            {
+                ShowWarning("Có lỗi khi thực hiện thao tác, vui lòng liên hệ kỹ thuật viên."); return;
             }
             ServiceObjectRepsonse<List<ViewChungTuQuyChiTiet>> res2 = _ChungTuQuyService.GetListChungTuQuyChiTiet_ChungTuThamChieu_Id(cFrm_Guid);
             if (res2.StatusCode == ServiceResponseStatusCode.Success)
             {
                 if (res2.ObjectValue.Any()) sotien += res2.ObjectValue.Sum(x => x.SoTien);
+            }
+            else
+            {
+                ShowWarning("Có lỗi khi thực hiện thao tác, vui lòng liên hệ kỹ thuật viên."); return;
             }
             try
             {
