@@ -313,7 +313,7 @@ namespace WIN_PROJECT.KhoHang
             if (!CheckAllowChiNhanh(GiaoHangModel.ChiNhanh_Id.Value)) return;
             if (IsKhoaSo(GiaoHangModel.ChiNhanh_Id.Value, GiaoHangModel.NgayChungTu.Value)) return;
             // A note with any recorded payment, positive or negative, cannot be deleted.
-            if (GiaoHangModel.DaThanhToan != 0)
+            if ((GiaoHangModel.DaThanhToan ?? 0) != 0)
             {
                 ShowWarning("Phiếu giao hàng này đã có thanh toán, không thể xóa");
                 return;
