@@ -170,10 +170,10 @@ namespace WIN_PROJECT.KhoHang
                 else
                 {
                     string lstidPrint = objNguoiDung.PhuTrachMayIn == null ? "" : objNguoiDung.PhuTrachMayIn;
-                    // A non-sa user keeps only printers whose id followed by "|" appears in
-                    // PhuTrachMayIn. A null value counts as empty, which leaves only the blank
+                    // A non-sa user keeps only printers whose id is one of the "|"-separated
+                    // entries in PhuTrachMayIn. A null value counts as empty, which leaves only the blank
                     // entry.
-                    _dataSourceMayIn = result.ObjectValue.Where(x => lstidPrint.Contains(x.Id + "|")).ToList();
+                    _dataSourceMayIn = result.ObjectValue.Where(x => lstidPrint.Split('|').Contains(x.Id.ToString())).ToList();
                 }
 
                 // The placeholder with Id 0 at index 0 is what GetListDonHang treats as all
@@ -238,6 +238,7 @@ namespace WIN_PROJECT.KhoHang
                 if (!CheckResultIsSuccess(result))
                 {
                     this.ShowWarning(result.Description);
+                    isLoaded = true;
                     return;
                 }
 
