@@ -294,7 +294,7 @@ namespace WIN_PROJECT.QuanLyLuong
             if (WList.Rows.Count == 1 || WList.Row == 0) return;
             Frm_BangLuong frm = new Frm_BangLuong();
             // In the summary view Id holds the Guid of the payroll sheet.
-            frm.cFrm_Guid = Guid.Parse(WList.Rows[WList.Row]["Id"].ToString().Trim());
+            frm.cFrm_Guid = Guid.Parse(WList.Rows[WList.Row][cboKieuHienThi.SelectedIndex == 0 ? "Id" : "BangLuong_Id"].ToString().Trim());
             frm.cFrm_Task = FormTask.UPDATE;
             frm.ShowDialog();
         }
