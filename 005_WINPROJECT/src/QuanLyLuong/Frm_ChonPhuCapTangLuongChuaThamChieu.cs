@@ -77,9 +77,9 @@ namespace WIN_PROJECT.QuanLyLuong
                 txtTongTamUngDaChon.Value = 0;
 
                 txtDenNgay.Value = DateTime.Now;
-                // This produces day 1 of the current month as text, and the picker parses it in
-                // the current culture's date order.
-                txtTuNgay.Text = DateTime.Now.ToString("01/MM/yyyy");
+                // This sets day 1 of the current month directly, independent of the culture's
+                // date order.
+                txtTuNgay.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
                 BuildComboChiNhanhWithAll(cboChiNhanh);
                 cboChiNhanh.SelectedValue = currentChiNhanhId;
                 // The query always uses currentChiNhanhId, so the disabled combo only displays the
