@@ -221,6 +221,14 @@ namespace WIN_PROJECT.QuanLyLuong
                     NguoiSua_Id = currentNguoiDungId,
                 };
                 var result = _QuanLyLuongService.InsertNghiKhongPhep(PhuCapLuong);
+                if (!CheckResultIsSuccess(result))
+                {
+                    ShowWarning(result.Description);
+                    // Rows already stored leave the grid, so saving again only stores the rest.
+                    for (int j = i - 1; j >= 1; j--)
+                        WList.RemoveItem(j);
+                    return;
+                }
 			}
             ShowInfo("Đã thêm mới xong!");
             Dispose();
