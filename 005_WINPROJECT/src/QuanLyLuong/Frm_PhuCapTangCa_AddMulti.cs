@@ -348,6 +348,8 @@ namespace WIN_PROJECT.QuanLyLuong
                     vPTCAM.TenLoaiPhuCap = vDefault.TenLoaiPhuCap;
                     vPTCAM.SoTien = vDefault.SoTien;
                     vPTCAM.DienGiai = vDefault.DienGiai;
+                    if (vDefault.LoaiPhuCap != -1)
+                        cboLoaiPhuCap.SelectedValue = vDefault.LoaiPhuCap;
                 }
                 dataSource.Add(vPTCAM);
                 // The edit handler is invoked directly so the new row gets rates and amounts as if
@@ -559,7 +561,7 @@ namespace WIN_PROJECT.QuanLyLuong
                     ShowWarning("Chưa chọn đầy đủ ngày tháng cho dữ liệu nhập.");
                     return;
                 }
-                if (r["NhanVien_Id"] == null || r["NhanVien_Id"].ToString() == "")
+                if (r["NhanVien_Id"] == null || r["NhanVien_Id"].ToString() == "" || r["NhanVien_Id"].ToString() == "0")
                 {
                     ShowWarning("Chưa chọn đầy đủ nhân viên cho dữ liệu nhập.");
                     return;
@@ -617,12 +619,21 @@ namespace WIN_PROJECT.QuanLyLuong
                     NguoiSua_Id = currentNguoiDungId,
                 };
                 ServiceObjectRepsonse<PhuCapTangLuong> response = _QuanLyLuongService.InsertPhuCapTangLuong(PCTL);
+                if (!CheckResultIsSuccess(response))
+                {
+                    ShowWarning(response.Description);
+                    // Rows already stored leave the grid, so saving again only stores the rest.
+                    for (int j = i - 1; j >= 1; j--)
+                        WList.RemoveItem(j);
+                    TinhTong();
+                    return;
+                }
             }
             #endregion
 
             ShowInfo("Đã thêm mới xong!");
-            // Each row has been sent by the time this runs. The form closes whatever the insert
-            // responses were.
+            // Each row has been sent by the time this runs. The form closes only after every
+            // insert succeeded.
             Dispose();
         }
 
@@ -781,11 +792,12 @@ namespace WIN_PROJECT.QuanLyLuong
 
                             vView.TienTre = Math.Round(vView.DonGiaTre * vView.SoPhutTre);
 
-                            // In this import the overtime amounts are rate × hours only.
-                            // HeSoTangCa is not part of the product here.
-                            vView.TienTangCa = Math.Round(vView.DonGiaTangCa * vView.SoGioTangCa);
-                            vView.TienTangCa2 = Math.Round(vView.DonGiaTangCa2 * vView.SoGioTangCa2);
-                            vView.TienTangCa3 = Math.Round(vView.DonGiaTangCa3 * vView.SoGioTangCa3);
+                            // In this import the overtime amounts are rate × hours × HeSoTangCa,
+                            // with the Sunday coefficient on Sundays.
+                            vView.HeSoTangCa = NgayChungTu.DayOfWeek == DayOfWeek.Sunday ? (cn.HeSoTangCaChuNhat ?? 1) : (cn.HeSoTangCa ?? 1);
+                            vView.TienTangCa = Math.Round(vView.DonGiaTangCa * vView.SoGioTangCa * vView.HeSoTangCa);
+                            vView.TienTangCa2 = Math.Round(vView.DonGiaTangCa2 * vView.SoGioTangCa2 * vView.HeSoTangCa);
+                            vView.TienTangCa3 = Math.Round(vView.DonGiaTangCa3 * vView.SoGioTangCa3 * vView.HeSoTangCa);
                             if((vView.SoGioTangCa + vView.SoGioTangCa2 + vView.SoGioTangCa3) >= 2)
                                 vView.TienAn = vView.HoTroTienAn;
                             else
