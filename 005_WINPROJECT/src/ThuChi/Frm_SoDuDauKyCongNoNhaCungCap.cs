@@ -149,6 +149,7 @@ namespace WIN_PROJECT.ThuChi
                 // Returns to view mode only on success; otherwise the user stays in edit mode with
                 // the edits kept.
                 if (CheckResultIsSuccess(result)) EnableControl = true;
+                else ShowWarning(result.Description);
 
             }
             catch (Exception ex)
