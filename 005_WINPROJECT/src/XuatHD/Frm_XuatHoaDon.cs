@@ -899,6 +899,7 @@ namespace WIN_PROJECT.XuatHD
             dataSource.Insert(_Row,new ViewXuatHoaDonChiTiet()
             {
                 Id = Guid.NewGuid(),
+                STT = "",
                 TenHangHoa = "",
                 TenDVT = "",
                 SoLuong = 0,
