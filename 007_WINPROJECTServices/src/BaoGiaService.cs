@@ -207,6 +207,8 @@ namespace WIN_PROJECT.Services
                     // ends in the Exception status rather than an empty report.
                     string nguoilap = db.DoiTuongs.FirstOrDefault(x => x.Id == donhang.NhanVien_Id).Ten;
                     var khachhang = db.DoiTuongs.FirstOrDefault(x => x.Id == donhang.KhachHang_Id);
+                    var tenKhachHang = khachhang != null ? khachhang.Ten : null;
+                    var dienThoaiKhachHang = khachhang != null ? khachhang.DienThoai : null;
 
                     // Lines whose material is missing from ChatLieus are dropped by the inner join
                     // and do not appear on the report.
@@ -216,11 +218,11 @@ namespace WIN_PROJECT.Services
                                 {
                                     SoChungTu = donhang.SoChungTu,
                                     NgayChungTu = ngayChungTu.Value,
-                                    TenKhachHang = khachhang.Ten,
+                                    TenKhachHang = tenKhachHang,
                                     DiaChiKhachHang = donhang.DiaChi,
                                     BoPhan = donhang.BoPhan,
                                     ChanhXe = donhang.ChanhXe,
-                                    DienThoaiKhachHang = khachhang.DienThoai,
+                                    DienThoaiKhachHang = dienThoaiKhachHang,
                                     NguoiLap = nguoilap,
                                     LineNo = x.LineNo,
                                     TenChatLieu = y.Ten,
