@@ -96,23 +96,27 @@ namespace WIN_PROJECT.Services
                         return serviceReponse;
                     }
 
-                    context.ChiPhiPhanBoes.Add(model);
-                    // The header is saved first so the database assigns model.Id, which each
-                    // detail needs as its foreign key. If this first save succeeds but the second
-                    // fails, the header stays stored without details and the method reports Error.
-                    int i = context.SaveChanges();
-                    if (i > 0)
+                    using (var transaction = context.Database.BeginTransaction())
                     {
-                        foreach(var item in chitietList)
+                        context.ChiPhiPhanBoes.Add(model);
+                        // The header is saved first so the database assigns model.Id, which each
+                        // detail needs as its foreign key. Both saves run in one transaction, so if
+                        // the second fails the header is rolled back and the method reports Error.
+                        int i = context.SaveChanges();
+                        if (i > 0)
                         {
-                            item.ChiPhiPhanBo_Id = model.Id;
-                            context.ChiPhiPhanBoChiTiets.Add(item);
+                            foreach(var item in chitietList)
+                            {
+                                item.ChiPhiPhanBo_Id = model.Id;
+                                context.ChiPhiPhanBoChiTiets.Add(item);
+                            }
+                            // The result of this second save is not checked; an empty chitietList
+                            // still yields Success.
+                            context.SaveChanges();
+                            transaction.Commit();
+                            serviceReponse.StatusCode = ServiceResponseStatusCode.Success;
+                            serviceReponse.ObjectValue = model;
                         }
-                        // The result of this second save is not checked; an empty chitietList
-                        // still yields Success.
-                        context.SaveChanges();
-                        serviceReponse.StatusCode = ServiceResponseStatusCode.Success;
-                        serviceReponse.ObjectValue = model;
                     }
                 }
             }
