@@ -33,9 +33,9 @@ namespace WIN_PROJECT.Services
                 ServiceObjectRepsonse<List<ViewBaoCaoCongNoChiTiet>> cndoisos = GetBaoCaoCongNoKhachHangChiTiet(ids, new DateTime(2018, 3, 1), new DateTime(2030, 1, 1), KhachHang_Id);
 
                 // The closing debt is the TonCuoiKy of the last report row. If the report returns
-                // no rows, LastOrDefault yields null and this line throws. The catch then returns
-                // the result with only HanMucNo set.
-                dto.NoCuoiKy = cndoisos.ObjectValue.LastOrDefault().TonCuoiKy;
+                // no rows, the closing debt is 0.
+                var lastRow = cndoisos.ObjectValue.LastOrDefault();
+                dto.NoCuoiKy = lastRow != null ? lastRow.TonCuoiKy : 0;
 
                 // For a limit of 100 and a debt of 30, ConDuocNo is 70 and DaVuotQua is 0. For a
                 // limit of 100 and a debt of 130, ConDuocNo is 0 and DaVuotQua is 30. When the
