@@ -238,11 +238,11 @@ namespace WIN_PROJECT.Services
                 using (QUARIRELEntities d = new QUARIRELEntities())
                 {
                     // Membership is found by substring search. ChiNhanhDangNhap must hold branch
-                    // ids each ended by "|", and the "|" stops id "1" from matching inside "11|".
-                    // A value such as "21|" still contains "1|", though, so id 1 also matches a
-                    // user whose list holds 21. A NhomNguoiDung_Id of 0 turns off the group
+                    // ids each ended by "|". A "|" is also put before the stored value, so the
+                    // search for "|1|" stops id "1" from matching inside "11|" or "21|".
+                    // A NhomNguoiDung_Id of 0 turns off the group
                     // filter.
-                    List<Int32> lstNguoiDung = d.NguoiDungs.Where(x => (NhomNguoiDung_Id == 0 || x.NhomNguoiDung_Id == NhomNguoiDung_Id) && x.ChiNhanhDangNhap.Contains(ChiNhanhId + "|")).Select(x => x.DoiTuong_Id).ToList();
+                    List<Int32> lstNguoiDung = d.NguoiDungs.Where(x => (NhomNguoiDung_Id == 0 || x.NhomNguoiDung_Id == NhomNguoiDung_Id) && ("|" + x.ChiNhanhDangNhap).Contains("|" + ChiNhanhId + "|")).Select(x => x.DoiTuong_Id).ToList();
                     // lstNguoiDung is an in-memory list. Entity Framework turns Contains on it
                     // into an SQL IN list, so a very large set of users makes a very long query.
                     // Only visible staff are returned.
