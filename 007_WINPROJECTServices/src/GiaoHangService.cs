@@ -133,9 +133,9 @@ namespace WIN_PROJECT.Services
                         if (gh != null)
                         {
                             if (type.Trim() == "+")
-                                gh.DaTraHang = gh.DaTraHang + ct.ThanhTien;
+                                gh.DaTraHang = (gh.DaTraHang ?? 0) + ct.ThanhTien;
                             else if (type.Trim() == "-")
-                                gh.DaTraHang = gh.DaTraHang - ct.ThanhTien;
+                                gh.DaTraHang = (gh.DaTraHang ?? 0) - ct.ThanhTien;
                         }
                     }
                     // This runs even when the line was not found, which then saves nothing and
@@ -300,9 +300,9 @@ namespace WIN_PROJECT.Services
                     if (xuatkho != null)
                     {
                         if (type.Trim() == "+")
-                            xuatkho.DaThanhToan = xuatkho.DaThanhToan + ct.ThanhToan;
+                            xuatkho.DaThanhToan = (xuatkho.DaThanhToan ?? 0) + ct.ThanhToan;
                         else if (type.Trim() == "-")
-                            xuatkho.DaThanhToan = xuatkho.DaThanhToan - ct.ThanhToan;
+                            xuatkho.DaThanhToan = (xuatkho.DaThanhToan ?? 0) - ct.ThanhToan;
 
                         int numOfRowUpdate = _db.SaveChanges();
                         if (numOfRowUpdate > 0)
@@ -545,9 +545,8 @@ namespace WIN_PROJECT.Services
                             ctUpdateDeNghi.Type = "+";
                             _DeNghiService.UpdateDeNghiSoLuongGiaoHang(ctUpdateDeNghi);
                         }
-                        // Only requests on the new lines are refreshed. A request that appeared
-                        // only on the old lines keeps its previous status.
-                        var denghiList = chitietList.Select(x => x.DeNghi_Id).Distinct().ToList();
+                        // Requests on both the old and the new lines are refreshed, each once.
+                        var denghiList = giaoHangSanPhamList.Select(x => x.DeNghi_Id).Concat(chitietList.Select(x => x.DeNghi_Id)).Distinct().ToList();
                         _DeNghiService.UpdateTinhTrangDeNghi(denghiList);
                         #endregion
                     }
