@@ -230,7 +230,7 @@ namespace WIN_PROJECT.Services
                                                                             SoLuongDaTraLai = y.SoLuongDaTraLai ?? 0,
                                                                             DonGia = y.DonGia ?? 0,
                                                                             TienHang = y.ThanhTien ?? 0,
-                                                                            TienHangDaTraLai = z.TinhDonGiaTheoM2 == true ? (y.SoLuongDaTraLai ?? 0) * (y.DonGia ?? 0) : (y.KhoIn ?? 0) * (y.ChieuDai ?? 0) * (y.SoLuongDaTraLai ?? 0) * (y.DonGia ?? 0),
+                                                                            TienHangDaTraLai = z.TinhDonGiaTheoM2 == true ? (y.KhoIn ?? 0) * (y.ChieuDai ?? 0) * (y.SoLuongDaTraLai ?? 0) * (y.DonGia ?? 0) : (y.SoLuongDaTraLai ?? 0) * (y.DonGia ?? 0),
                                                                             ThanhTien = y.ThanhTien ?? 0,
                                                                             DaThanhToan = x.DaThanhToan ?? 0
                                                                         }).OrderBy(x => x.SoChungTu).ToList();
