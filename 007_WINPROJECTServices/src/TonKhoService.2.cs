@@ -259,7 +259,7 @@ namespace WIN_PROJECT.Services
                                      TenHangHoa = p0.Ten ?? "",
                                      MaHangHoa = p0.Ma ?? "",
                                      DonViTinh_Id = p0.DonViTinh_Id ?? 0,
-                                     TenDonViTinh = p3.Ten ?? "",
+                                     TenDonViTinh = p3 != null ? (p3.Ten ?? "") : "",
                                      KhoIn = v.KhoIn,
                                      ChieuDai = v.ChieuDai,
                                      SoLuongTonDau = v.SoLuongTonDau,
