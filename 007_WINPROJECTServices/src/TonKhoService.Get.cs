@@ -26,10 +26,10 @@ namespace WIN_PROJECT.Services
 
             // These are left joins, so rows whose product, warehouse, unit or branch is absent
             // from the given lists are still kept; the lists only supply names. If a product is
-            // missing, p1 is null, and p1.DonViTinh_Id in the unit join would fail.
+            // missing, an empty product stands in for p1 in the unit join.
             var data = (from p in tonKho
                         join jp1 in hangHoaList on p.HangHoa_Id equals jp1.Id into gp1
-                        from p1 in gp1.DefaultIfEmpty()
+                        from p1 in gp1.DefaultIfEmpty(new HangHoa())
                         join jp2 in khList on p.KhoHang_Id equals jp2.Id into gp2
                         from p2 in gp2.DefaultIfEmpty()
                         join jp3 in dvtList on p1.DonViTinh_Id equals jp3.Id into gp3
@@ -525,14 +525,13 @@ namespace WIN_PROJECT.Services
                     item.Phaply_GiaVon = (Convert.ToDecimal(item.TonCuoiNgay) / Convert.ToDecimal(item.QuyCach) * Convert.ToDecimal(item.GiaVon)).GetRoundNumber();
                     item.Phaply_GiaBan = (Convert.ToDecimal(item.TonCuoiNgay) / Convert.ToDecimal(item.QuyCach) * Convert.ToDecimal(item.GiaBan)).GetRoundNumber();
                 }
-                // Negative or zero totals are clamped to 0 before conversion to packs, so a
-                // negative balance shows as 0 in the ledger and the NXT values below become 0 as
-                // well.
+                // Negative or zero input and output totals are clamped to 0 before conversion to
+                // packs. The stock change keeps its sign when converted.
                 item.Input = item.Input > 0 ? item.Input / item.QuyCach : 0;
                 item.Output = item.Output > 0 ? item.Output / item.QuyCach : 0;
-                item.TonCuoiNgay = item.TonCuoiNgay > 0 ? item.TonCuoiNgay / item.QuyCach : 0;
+                item.TonCuoiNgay = item.TonCuoiNgay / item.QuyCach;
 
-                // The NXT values use TonCuoiNgay after pack conversion and clamping, while the
+                // The NXT values use TonCuoiNgay after pack conversion, while the
                 // Phaply values above used the raw unit quantity. The two sets therefore differ
                 // whenever QuyCach is above 1.
                 item.NXT_GiaMua = (Convert.ToDecimal(item.TonCuoiNgay) * Convert.ToDecimal(item.GiaMua)).GetRoundNumber();
@@ -577,7 +576,7 @@ namespace WIN_PROJECT.Services
                                  .ToList();
                 result = group_result;
             }
-            // Unless minimax is set, lines whose stock, after clamping to zero, is 0 are removed.
+            // Unless minimax is set, lines whose stock change is 0 are removed.
             // With minimax set, every line is kept.
             result = result.Where(p => (minimax == false) ? p.TonCuoiNgay != 0 : true).ToList();
             return result;
@@ -613,10 +612,10 @@ namespace WIN_PROJECT.Services
             foreach (var item in result)
             {
 
-                // The closing stock is the sum of TonCuoiNgay on rows whose time equals tuNgay
-                // exactly. Rows later on the same day, or up to denNgay, are not counted. This is
+                // The closing stock is the sum of TonCuoiNgay on rows up to and including
+                // denNgay. This is
                 // a full in-memory scan of ViewTonKho for each result row.
-                var TonCuoiNgay = data.Where(p => p.ThoiGian == tuNgay && p.HangHoa_Id == item.HangHoa_Id && p.KhoHang_Id == item.KhoHang_Id && p.QuyCach == item.QuyCach).Sum(p => p.TonCuoiNgay);
+                var TonCuoiNgay = data.Where(p => p.ThoiGian <= denNgay && p.HangHoa_Id == item.HangHoa_Id && p.KhoHang_Id == item.KhoHang_Id && p.QuyCach == item.QuyCach).Sum(p => p.TonCuoiNgay);
                 // The net change is split by sign, so only one of Nhap and Xuat is ever non-zero.
                 // For example, TonDau 100 and closing 130 give Nhap 30 and Xuat 0; TonDau 100 and
                 // closing 70 give Nhap 0 and Xuat 30.
