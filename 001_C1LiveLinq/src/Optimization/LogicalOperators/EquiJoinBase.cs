@@ -148,7 +148,7 @@ namespace C1.LiveLinq.Optimization.LogicalOperators
                     // keys, if its locale is not the current culture.
                     if (!sourceAlgoritm.SupportsJoin ||
                         (KeySelector.Expression.Body.Type == typeof(string) &&
-                        compiled.Index.Definition.Locale != System.Globalization.CultureInfo.CurrentCulture))
+                        !object.Equals(compiled.Index.Definition.Locale, System.Globalization.CultureInfo.CurrentCulture)))
                     {
                         compiled.Index = null;
                     }

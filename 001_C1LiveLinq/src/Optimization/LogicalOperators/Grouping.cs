@@ -195,7 +195,7 @@ namespace C1.LiveLinq.Optimization.LogicalOperators
                     // A string index built for another culture would group and order by different
                     // rules than the current culture, so it is rejected.
                     if (KeySelector.Expression.Body.Type == typeof (string)
-                        && result.Definition.Locale != CultureInfo.CurrentCulture )
+                        && !object.Equals(result.Definition.Locale, CultureInfo.CurrentCulture) )
                         throw new QueryOptimizationException(
                             EMOptimization.FindIndex_InvalidLocale.InvariantFormat(result.Definition));
                 }
