@@ -88,14 +88,14 @@ namespace WIN_PROJECT.Document
         public string GhiChu { get; set; }
         
         /// <summary>
-        /// Equality compares only the header Id, so all lines of one request are equal to each
-        /// other. A row search with Equals stops at the first line of the request.
+        /// Equality compares the header Id and the line IdDetails, so different lines of one request
+        /// are not equal. A row search with Equals finds the matching line.
         /// </summary>
         public override bool Equals(object obj)
         {
             ViewDeNghiChiTietAll donHang = obj as ViewDeNghiChiTietAll;
             if (donHang == null) return false;
-            else return Id == donHang.Id;
+            else return Id == donHang.Id && IdDetails == donHang.IdDetails;
         }
     }
 
