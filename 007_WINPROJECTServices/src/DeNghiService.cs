@@ -1012,6 +1012,8 @@ namespace WIN_PROJECT.Services
                     var ngayChungTu = donhang.NgayChungTu;
                     var nguoilap = context.DoiTuongs.FirstOrDefault(x => x.Id == donhang.NhanVien_Id);
                     var khachhang = context.DoiTuongs.FirstOrDefault(x => x.Id == donhang.KhachHang_Id);
+                    var tenKhachHang = khachhang != null ? khachhang.Ten : null;
+                    var dienThoaiKhachHang = khachhang != null ? khachhang.DienThoai : null;
                     string nvkd = "";
                     string nvtk = "";
                     // A non-zero staff Id that has no DoiTuong row throws NullReferenceException,
@@ -1020,17 +1022,17 @@ namespace WIN_PROJECT.Services
                     if ((donhang.NhanVienThietKe_Id ?? 0) != 0) nvtk = context.DoiTuongs.FirstOrDefault(x => x.Id == donhang.NhanVienThietKe_Id).Ten;
 
                     // This is an inner join, so lines whose material is missing are dropped from
-                    // the slip. The nguoilap and khachhang objects must be found, or building the
-                    // rows throws.
+                    // the slip. The nguoilap object must be found, or building the rows throws; a
+                    // missing customer leaves its name and phone empty.
                     var lst = (from x in context.DeNghiChiTiets.Where(x => x.DeNghi_Id == donhang.Id)
                                    join y in context.ChatLieus on x.ChatLieu_Id equals y.Id
                                    select new ViewReportPhieuDeNghi
                                    {
                                        SoChungTu = donhang.SoChungTu,
                                        NgayChungTu = ngayChungTu.Value,
-                                       TenKhachHang = khachhang.Ten,
+                                       TenKhachHang = tenKhachHang,
                                        DiaChiKhachHang = donhang.DiaChiGiaoHang,
-                                       DienThoaiKhachHang = khachhang.DienThoai,
+                                       DienThoaiKhachHang = dienThoaiKhachHang,
                                        DienGiai = donhang.DienGiai,
                                        NguoiDatHang = donhang.NguoiDatHang,
                                        MaCT = donhang.MaCT,
@@ -1060,9 +1062,9 @@ namespace WIN_PROJECT.Services
                             {
                                 SoChungTu = donhang.SoChungTu,
                                 NgayChungTu = ngayChungTu.Value,
-                                TenKhachHang = khachhang.Ten,
+                                TenKhachHang = tenKhachHang,
                                 DiaChiKhachHang = donhang.DiaChiGiaoHang,
-                                DienThoaiKhachHang = khachhang.DienThoai,
+                                DienThoaiKhachHang = dienThoaiKhachHang,
                                 DienGiai = donhang.DienGiai,
                                 NguoiDatHang = donhang.NguoiDatHang,
                                 MaCT = donhang.MaCT,

@@ -1063,9 +1063,12 @@ namespace WIN_PROJECT.Services
                     }
 
                     var ngayChungTu = xuatkho.NgayChungTu;
-                    // Customer and creator may be null. The projection then throws, and the method
-                    // returns Error with the stack trace in Description.
+                    // The creator may be null. The projection then throws, and the method
+                    // returns Error with the stack trace in Description. A missing customer leaves
+                    // its name and phone empty.
                     var khachhang = _db.DoiTuongs.FirstOrDefault(x => x.Id == xuatkho.KhachHang_Id);
+                    var tenKhachHang = khachhang != null ? khachhang.Ten : null;
+                    var dienThoaiKhachHang = khachhang != null ? khachhang.DienThoai : null;
                     var nguoilap = _db.DoiTuongs.FirstOrDefault(x => x.Id == xuatkho.NhanVien_Id);
 
                     // Inner join on material, so lines without a matching ChatLieu row are not
@@ -1076,11 +1079,11 @@ namespace WIN_PROJECT.Services
                                 {
                                     SoChungTu = xuatkho.SoChungTu,
                                     NgayChungTu = ngayChungTu.Value,
-                                    TenKhachHang = khachhang.Ten,
+                                    TenKhachHang = tenKhachHang,
                                     DiaChiKhachHang = xuatkho.DiaChiGiaoHang,
                                     BoPhan = xuatkho.BoPhanGiaoHang,
                                     ChanhXe = xuatkho.ChanhXe,
-                                    DienThoaiKhachHang = khachhang.DienThoai,
+                                    DienThoaiKhachHang = dienThoaiKhachHang,
                                     NguoiDatHang = xuatkho.NguoiDatHang,
                                     MaCT = xuatkho.MaCT,
                                     ThoiGianGiaoHang = xuatkho.ThoiGianGiaoHang,
@@ -1115,11 +1118,11 @@ namespace WIN_PROJECT.Services
                             var ghct = new ViewReportPhieuGiaoHang();
                             ghct.SoChungTu = xuatkho.SoChungTu;
                             ghct.NgayChungTu = ngayChungTu.Value;
-                            ghct.TenKhachHang = khachhang.Ten;
+                            ghct.TenKhachHang = tenKhachHang;
                             ghct.DiaChiKhachHang = xuatkho.DiaChiGiaoHang;
                             ghct.BoPhan = xuatkho.BoPhanGiaoHang;
                             ghct.ChanhXe = xuatkho.ChanhXe;
-                            ghct.DienThoaiKhachHang = khachhang.DienThoai;
+                            ghct.DienThoaiKhachHang = dienThoaiKhachHang;
                             ghct.NguoiDatHang = xuatkho.NguoiDatHang;
                             ghct.MaCT = xuatkho.MaCT;
                             ghct.ThoiGianGiaoHang = xuatkho.ThoiGianGiaoHang;

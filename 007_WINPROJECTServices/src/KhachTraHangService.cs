@@ -322,6 +322,9 @@ namespace WIN_PROJECT.Services
                     }
                     var ngayChungTu = khachtrahang.NgayChungTu;
                     var khachhang = context.DoiTuongs.FirstOrDefault(x => x.Id == khachtrahang.KhachHang_Id);
+                    var tenKhachHang = khachhang != null ? khachhang.Ten : null;
+                    var diaChiKhachHang = khachhang != null ? khachhang.DiaChi : null;
+                    var dienThoaiKhachHang = khachhang != null ? khachhang.DienThoai : null;
 
                     // The inner join on materials drops any line whose material is missing, so
                     // those lines do not appear on the printed slip.
@@ -330,9 +333,9 @@ namespace WIN_PROJECT.Services
                         {
                             SoChungTu = khachtrahang.SoChungTu,
                             NgayChungTu = ngayChungTu.Value,
-                            TenKhachHang = khachhang.Ten,
-                            DiaChiKhachHang = khachhang.DiaChi,
-                            DienThoaiKhachHang = khachhang.DienThoai,
+                            TenKhachHang = tenKhachHang,
+                            DiaChiKhachHang = diaChiKhachHang,
+                            DienThoaiKhachHang = dienThoaiKhachHang,
                             DienGiai = khachtrahang.DienGiai,
                             TenHangHoa = y.Ten,
                             SoLuong = x.SoLuong ?? 0,
