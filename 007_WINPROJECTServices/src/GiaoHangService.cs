@@ -123,9 +123,9 @@ namespace WIN_PROJECT.Services
                     {
                         // Surrounding spaces in type are ignored. Comparison is otherwise exact.
                         if (type.Trim() == "+")
-                            ghct.SoLuongDaTraLai = ghct.SoLuongDaTraLai + ct.SoLuong;
+                            ghct.SoLuongDaTraLai = (ghct.SoLuongDaTraLai ?? 0) + ct.SoLuong;
                         else if (type.Trim() == "-")
-                            ghct.SoLuongDaTraLai = ghct.SoLuongDaTraLai - ct.SoLuong;
+                            ghct.SoLuongDaTraLai = (ghct.SoLuongDaTraLai ?? 0) - ct.SoLuong;
 
                         // The note total DaTraHang moves by the return's money value (ThanhTien),
                         // while the line moves by quantity.
