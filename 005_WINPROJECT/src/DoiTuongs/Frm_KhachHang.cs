@@ -211,6 +211,7 @@ namespace WIN_PROJECT.DoiTuongs
                 if (!CheckResultIsSuccess(response))
                 {
                     ShowWarning(response.Description);
+                    isLoaded = true;
                     return;
                 }
                 dataSource = new SortableBindingList<ViewKhachHang>(response.ObjectValue.Select(p => new ViewKhachHang

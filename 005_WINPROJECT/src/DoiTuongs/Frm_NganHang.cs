@@ -287,6 +287,7 @@ namespace WIN_PROJECT.DoiTuongs
                 if (!this.CheckResultIsSuccess(response))
                 {
                     this.ShowWarning(response.Description);
+                    this.isLoaded = true;
                     return;
                 }
 

@@ -241,6 +241,7 @@ namespace WIN_PROJECT.DungChung
                 if (!this.CheckResultIsSuccess(response))
                 {
                     this.ShowWarning(response.Description);
+                    isLoaded = true;
                     return;
                 }
                 else

@@ -213,6 +213,7 @@ namespace WIN_PROJECT.HangHoa
                 if (!CheckResultIsSuccess(Response))
                 {
                     ShowWarning(Response.Description);
+                    isLoaded = true;
                     return;
                 }
                 // This replaces dataSource, so later Add and Remove calls work on the list the

@@ -51,6 +51,7 @@ namespace WIN_PROJECT.HangHoa
                 if (!CheckResultIsSuccess(rs))
                 {
                     ShowWarning(rs.Description);
+                    isLoaded = true;
                     return;
                 }
                 var ListData = rs.ObjectValue;
@@ -382,6 +383,7 @@ namespace WIN_PROJECT.HangHoa
                 if (!CheckResultIsSuccess(rs))
                 {
                     ShowWarning(rs.Description);
+                    isLoaded = true;
                     return;
                 }
                 var ListData = rs.ObjectValue;
@@ -407,6 +409,7 @@ namespace WIN_PROJECT.HangHoa
                 if (!CheckResultIsSuccess(rs))
                 {
                     ShowWarning(rs.Description);
+                    isLoaded = true;
                     return;
                 }
                 var ListData = rs.ObjectValue;

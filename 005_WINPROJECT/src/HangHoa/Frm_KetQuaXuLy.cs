@@ -263,6 +263,7 @@ namespace WIN_PROJECT.HangHoa
                 if (!CheckResultIsSuccess(serviceOut))
                 {
                     ShowWarning(serviceOut.Description);
+                    isLoaded = true;
                     return;
                 }
 

@@ -253,6 +253,7 @@ namespace WIN_PROJECT.HangHoa
                 if (!CheckResultIsSuccess(response))
                 {
                     ShowWarning(response.Description);
+                    isLoaded = true;
                     return;
                 }
 

@@ -348,6 +348,7 @@ namespace WIN_PROJECT.HangHoa
                 if (!CheckResultIsSuccess(result))
                 {
                     ShowWarning(result.Description);
+                    isLoaded = true;
                     return;
                 }
 

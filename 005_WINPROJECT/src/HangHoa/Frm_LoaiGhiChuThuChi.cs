@@ -286,6 +286,7 @@ namespace WIN_PROJECT.HangHoa
                 if (!CheckResultIsSuccess(serviceObject))
                 {
                     ShowWarning(serviceObject.Description);
+                    isLoaded = true;
                     return;
                 }
 

@@ -323,6 +323,7 @@ namespace WIN_PROJECT.HangHoa
                 if (!CheckResultIsSuccess(msresult))
                 {
                     ShowWarning(msresult.Description);
+                    isLoaded = true;
                     return;
                 }
 

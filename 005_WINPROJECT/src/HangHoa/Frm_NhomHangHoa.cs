@@ -251,6 +251,7 @@ namespace WIN_PROJECT.HangHoa
                 if (!CheckResultIsSuccess(serviceResponse))
                 {
                     ShowWarning(serviceResponse.Description);
+                    isLoaded = true;
                     return;
                 }
                 // A new list replaces the old one. Later Add and Remove calls act on the list that

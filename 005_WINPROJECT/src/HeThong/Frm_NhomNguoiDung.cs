@@ -273,6 +273,7 @@ namespace WIN_PROJECT.HeThong
 				if(!CheckResultIsSuccess(kq))
 				{
 					ShowWarning(kq.Description);
+					isLoaded = true;
 					return;
 				}
 				

@@ -128,6 +128,7 @@ namespace WIN_PROJECT.HeThong
                 if (!CheckResultIsSuccess(result))
                 {
                     ShowWarning(result.Description);
+                    this.isLoaded = true;
                     return;
                 }
                 var data = result.ObjectValue;
@@ -152,6 +153,7 @@ namespace WIN_PROJECT.HeThong
                 if (!CheckResultIsSuccess(result))
                 {
                     ShowWarning(result.Description);
+                    this.isLoaded = true;
                     return;
                 }
                 var data = result.ObjectValue;

@@ -144,6 +144,7 @@ namespace WIN_PROJECT.HeThong
                 if (!CheckResultIsSuccess(oResource))
                 {
                     ShowWarning(oResource.Description);
+                    isLoaded = true;
                     return;
                 }
                 List<PhanHe> data = oResource.ObjectValue;
@@ -172,6 +173,7 @@ namespace WIN_PROJECT.HeThong
                 if (!CheckResultIsSuccess(oResource))
                 {
                     ShowWarning(oResource.Description);
+                    isLoaded = true;
                     return;
                 }
                 List<NhomNguoiDung> data = oResource.ObjectValue;

@@ -70,6 +70,7 @@ namespace WIN_PROJECT.QuanLyLuong
                 if (!CheckResultIsSuccess(vReSult))
                 {
                     ShowWarning(vReSult.Description);
+                    isLoaded = true;
                     return;
                 }
                 var vList = vReSult.ObjectValue;
@@ -101,6 +102,7 @@ namespace WIN_PROJECT.QuanLyLuong
                 if (!CheckResultIsSuccess(vResult))
                 {
                     ShowWarning(vResult.Description);
+                    isLoaded = true;
                     return;
                 }
                 // Each reload replaces the list and rebinds the grid, which rebuilds its columns.

@@ -263,6 +263,7 @@ namespace WIN_PROJECT.QuanLyLuongNew
                 if (!CheckResultIsSuccess(result))
                 {
                     ShowWarning(result.Description);
+                    this.isLoaded = true;
                     return;
                 }
 
