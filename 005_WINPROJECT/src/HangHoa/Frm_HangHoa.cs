@@ -150,6 +150,8 @@ namespace WIN_PROJECT.HangHoa
         {
             // Reruns the whole load, including the permission lookup and all lists. The form
             // disposes itself if view permission is gone.
+            cFrm_Id = 0;
+            HangHoaModel = null;
             this.Frm_HangHoa_Load(sender, e);
         }
 

@@ -94,6 +94,8 @@ namespace WIN_PROJECT.QuanLyLuongNew
         private void cmdRefresh_Click(object sender, EventArgs e)
         {
             // Rerunning Load re-reads permissions, clears the details and reloads the list.
+            cFrm_Id = 0;
+            LoaiTangGiamLuongModel = null;
             Frm_LoaiTangGiamLuong_Load(sender, e);
         }
         private void cmdPrint_Click(object sender, EventArgs e)
