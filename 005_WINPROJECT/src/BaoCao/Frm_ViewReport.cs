@@ -72,7 +72,7 @@ namespace WIN_PROJECT.BaoCao
                             reportDocument.PrintOptions.PrinterName = printDocument.PrinterSettings.PrinterName;
                             // Walks the paper sizes from the end and stops at the first one named
                             // "PDN".
-                            for (int i = printDocument.PrinterSettings.PaperSizes.Count - 1; i > 0; i--)
+                            for (int i = printDocument.PrinterSettings.PaperSizes.Count - 1; i >= 0; i--)
                             {
                                 if (printDocument.PrinterSettings.PaperSizes[i].PaperName == "PDN")
                                 {
@@ -112,7 +112,7 @@ namespace WIN_PROJECT.BaoCao
                         if (reportDocument != null)
                         {
                             reportDocument.PrintOptions.PrinterName = printDocument.PrinterSettings.PrinterName;
-                            for (int i = printDocument.PrinterSettings.PaperSizes.Count - 1; i > 0; i--)
+                            for (int i = printDocument.PrinterSettings.PaperSizes.Count - 1; i >= 0; i--)
                             {
                                 if (printDocument.PrinterSettings.PaperSizes[i].PaperName == "PXK")
                                 {
