@@ -52,9 +52,8 @@ namespace WIN_PROJECT.BaoCao
             this.isLoaded = false;
             WList.AllowEditing = false;
             this.txtDenNgay.Value = DateTime.Now;
-            // The literal "01" fixes the day, so the range starts on day one of the current month.
-            // The text is parsed back according to the current culture's short date format.
-            this.txtTuNgay.Text = DateTime.Now.ToString("01/MM/yyyy");
+            // The start date defaults to the first of the current month.
+            this.txtTuNgay.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
             BuildComboChiNhanhWithAll(this.cboChiNhanh);
             // Setting SelectedIndex raises SelectedIndexChanged. Because isLoaded is still false
             // here, that handler returns without loading, and the explicit call below does the

@@ -56,9 +56,8 @@ namespace WIN_PROJECT.BaoCao
                 // cell.
                 WList.AllowEditing = false;
                 txtDenNgay.Value = DateTime.Now;
-                // The from date is set to the first day of the current month by writing text. This
-                // relies on the picker reading day-first dates.
-                txtTuNgay.Text = DateTime.Now.ToString("01/MM/yyyy");
+                // The start date defaults to the first of the current month.
+                txtTuNgay.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
                 dataSource = new Common.List.SortableBindingList<ViewBaoCaoCongNoChiTiet>();
                 WList.DataSource = dataSource;
                 FormatGrid();

@@ -51,10 +51,8 @@ namespace WIN_PROJECT.BaoCao
             WList.AllowEditing = false;
 
             txtDenNgay.Value = DateTime.Now;
-            // The from-date defaults to the first day of the current month. The string puts the
-            // day first, so it depends on a day/month/year short-date order in the current
-            // culture.
-            txtTuNgay.Text = DateTime.Now.ToString("01/MM/yyyy");
+            // The start date defaults to the first of the current month.
+            txtTuNgay.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
             BuildComboChiNhanhWithAll(cboChiNhanh);
             GetBaoCaoCongNoTongHop();
         }

@@ -75,10 +75,8 @@ namespace WIN_PROJECT.BaoCao
                 WList.AllowEditing = false;
 
                 txtDenNgay.Value = DateTime.Now;
-                // This gives the first of the current month, so the 15th becomes the 1st. The text
-                // is parsed by the picker under the current culture, which assumes day-first
-                // dates.
-                txtTuNgay.Text = DateTime.Now.ToString("01/MM/yyyy");
+                // The start date defaults to the first of the current month.
+                txtTuNgay.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
 
                 // 0 means the caller preset no customer.
                 if (cFrm_KhachHangId != 0)

@@ -149,11 +149,10 @@ namespace WIN_PROJECT.Inbox
         }
         private void ctrInboxDash_Load(object sender, EventArgs e)
         {
-            // The day is the literal 01, so each start date is the first of the current month; the
-            // text is read back day first only under a culture that parses dates that way.
-            txtNgayGuiTuNgay.Text = DateTime.Now.ToString("01/MM/yyyy");
-            txtXuLyTuNgay.Text = DateTime.Now.ToString("01/MM/yyyy");
-            txtNgayHuyTuNgay.Text = DateTime.Now.ToString("01/MM/yyyy");
+            // The start dates default to the first of the current month.
+            txtNgayGuiTuNgay.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+            txtXuLyTuNgay.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+            txtNgayHuyTuNgay.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
             // Called with nulls only to sync which pickers are enabled before the first load; the
             // handler ignores its arguments.
             radChuaXuLy_CheckedChanged(null, null);

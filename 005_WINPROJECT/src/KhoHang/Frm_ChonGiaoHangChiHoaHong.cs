@@ -76,8 +76,8 @@ namespace WIN_PROJECT.KhoHang
             cboChiNhanh.Enabled = false;
 
             txtDenNgay.Value = System.DateTime.Now;
-            // The literal "01" day makes the start date the first of the current month.
-            txtTuNgay.Text = System.DateTime.Now.ToString("01/MM/yyyy");
+            // The start date defaults to the first of the current month.
+            txtTuNgay.Value = new System.DateTime(System.DateTime.Now.Year, System.DateTime.Now.Month, 1);
 
             ServiceObjectRepsonse<DoiTuong> result_doituong = _DoiTuongService.GetKhachHangById(cFrm_KhachHang_Id);
             if (result_doituong.StatusCode == ServiceResponseStatusCode.Success)

@@ -38,9 +38,8 @@ namespace WIN_PROJECT.KhoHang
             if (cFrm_NhaCungCap_Id == 0) Close();
             txtTongConNoDaChon.Value = 0;
             txtDenNgay.Value = DateTime.Now;
-            // The literal "01" makes the start date the first of the current month, e.g. today
-            // 17/05/yyyy gives 01/05/yyyy.
-            txtTuNgay.Text = DateTime.Now.ToString("01/MM/yyyy");
+            // The start date defaults to the first of the current month.
+            txtTuNgay.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
 
             BuildComboChiNhanhWithAll(cboChiNhanh);
             cboChiNhanh.SelectedValue = currentChiNhanhId;

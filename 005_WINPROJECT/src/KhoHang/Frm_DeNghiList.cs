@@ -90,9 +90,8 @@ namespace WIN_PROJECT.KhoHang
             txtTongThanhTien.Visible = (user.XemTongTienPDN == null ? false : user.XemTongTienPDN == true);
 
             txtDenNgay.Value = DateTime.Now;
-            // This sets the text to the first day of the current month, e.g. "01/03/yyyy" in March
-            // with the current year. The picker must read the text day-first for this to work.
-            txtTuNgay.Text = DateTime.Now.ToString("01/MM/yyyy");
+            // The start date defaults to the first of the current month.
+            txtTuNgay.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
 
             panelKhachHang.Visible = false;
 

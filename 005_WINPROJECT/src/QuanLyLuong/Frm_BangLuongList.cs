@@ -46,9 +46,8 @@ namespace WIN_PROJECT.QuanLyLuong
                 cmdEdit.Enabled = isSua;
                 cmdExportExcel.Enabled = isXuatExcel;
                 txtDenNgay.Value = DateTime.Now;
-                // The day is fixed at 01 while the month and year come from today, so the range
-                // opens on the first day of the current month and ends today.
-                txtTuNgay.Text = DateTime.Now.ToString("01/MM/yyyy");
+                // The start date defaults to the first of the current month.
+                txtTuNgay.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
                 // The summary view is the starting view. The list loads only after the branch
                 // combo is filled.
                 cboKieuHienThi.SelectedIndex = 0;

@@ -58,9 +58,8 @@ namespace WIN_PROJECT.QuanLyLuong
 
             txtTongThucLinhDaChon.Value = 0;
             txtDenNgay.Value = DateTime.Now;
-            // Gives the first day of the current month, e.g. any day in March gives 01/03 of that
-            // year, provided the current culture reads dates day first.
-            txtTuNgay.Text = DateTime.Now.ToString("01/MM/yyyy");
+            // The start date defaults to the first of the current month.
+            txtTuNgay.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
 
             BuildComboChiNhanhWithAll(cboChiNhanh);
             // The combo only shows the branch; LoadList always queries currentChiNhanhId, not the

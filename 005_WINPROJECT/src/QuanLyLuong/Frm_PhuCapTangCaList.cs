@@ -48,10 +48,8 @@ namespace WIN_PROJECT.QuanLyLuong
             cmdExportExcel.Enabled = isXuatExcel;
             button1.Enabled = isXoa;
             txtDenNgay.Value = DateTime.Now;
-            // The literal day in the format pins the date to the 1st of the current month, so the
-            // default range runs from the 1st to today. The text is parsed back using the current
-            // culture's short date order.
-            txtTuNgay.Text = DateTime.Now.ToString("01/MM/yyyy");
+            // The start date defaults to the first of the current month.
+            txtTuNgay.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
             BuildComboChiNhanhWithAll(cboChiNhanh);
             // The type list must be bound before GetListPhuCap, because that method parses
             // cboLoaiPhuCap.SelectedValue.
