@@ -263,8 +263,15 @@ namespace C1.LiveLinq
 				case System.Collections.Specialized.NotifyCollectionChangedAction.Move:
 					int newIndex = e.NewStartingIndex;
 					int oldIndex = e.OldStartingIndex;
+					// A block moved forward goes item by item from its old start to its new end.
+					int step = newIndex > oldIndex ? 0 : 1;
+					if (step == 0) newIndex += e.NewItems.Count - 1;
 					foreach (var item in e.NewItems)
-						handler(sender, new ListChangedEventArgs(ListChangedType.ItemMoved, newIndex++, oldIndex++));
+					{
+						handler(sender, new ListChangedEventArgs(ListChangedType.ItemMoved, newIndex, oldIndex));
+						newIndex += step;
+						oldIndex += step;
+					}
 					break;
 				default:
 					handler(sender, new ListChangedEventArgs(ListChangedType.Reset, -1));
