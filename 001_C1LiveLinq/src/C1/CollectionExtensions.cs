@@ -451,15 +451,15 @@ namespace C1 {
 					case NotifyCollectionChangedAction.Add :
 					case NotifyCollectionChangedAction.Remove :
 					case NotifyCollectionChangedAction.Replace :
-						if (args.NewItems != null)
-							subscribeMany(args.NewItems);
-
 						if (args.OldItems != null)
 							foreach (T item in args.OldItems) {
 								IDisposable subscription;
 								if (subscriptions.TryGetValue(item, out subscription))
 									subscription.Dispose();
 							}
+
+						if (args.NewItems != null)
+							subscribeMany(args.NewItems);
 						break;
 				}
 
