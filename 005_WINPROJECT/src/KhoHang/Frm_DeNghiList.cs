@@ -224,6 +224,7 @@ namespace WIN_PROJECT.KhoHang
                 if (!CheckResultIsSuccess(results))
                 {
                     ShowWarning(results.Description);
+                    isLoaded = true;
                     return;
                 }
                 var data = results.ObjectValue;

@@ -154,6 +154,7 @@ namespace WIN_PROJECT.KhoHang
                 if (!CheckResultIsSuccess(result))
                 {
                     ShowWarning(result.Description);
+                    isLoaded = true;
                     return;
                 }
 

@@ -71,6 +71,7 @@ namespace WIN_PROJECT.QuanLyLuong
                     if (!CheckResultIsSuccess(res))
                     {
                         ShowWarning(res.Description);
+                        isLoaded = true;
                         return;
                     }
                     dataSource = new SortableBindingList<ViewBangLuong>(res.ObjectValue);
@@ -91,6 +92,7 @@ namespace WIN_PROJECT.QuanLyLuong
                     if (!CheckResultIsSuccess(res))
                     {
                         ShowWarning(res.Description);
+                        isLoaded = true;
                         return;
                     }
                     dataSourceChiTiet = new SortableBindingList<ViewBangLuongChiTietAll>(res.ObjectValue);
