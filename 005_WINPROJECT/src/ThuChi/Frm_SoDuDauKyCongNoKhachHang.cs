@@ -151,6 +151,7 @@ namespace WIN_PROJECT.ThuChi
                 // On a failed result the form stays in edit mode and keeps the entered rows.
                 if (CheckResultIsSuccess(rs))
                     EnableControl = true;
+                else ShowWarning(rs.Description);
             }
             catch (Exception ex)
             {

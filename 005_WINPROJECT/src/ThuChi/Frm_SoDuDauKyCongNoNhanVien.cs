@@ -126,6 +126,7 @@ namespace WIN_PROJECT.ThuChi
                 // mode with the edits kept.
                 if (CheckResultIsSuccess(response))
                     EnableControl = true;
+                else ShowWarning(response.Description);
             }
             catch (Exception exx)
             {
