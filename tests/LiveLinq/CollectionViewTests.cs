@@ -151,6 +151,16 @@ namespace WIN_PROJECT.Tests.LiveLinq
         }
 
         [Fact]
+        public void SyncOneWay_FollowsAReplacement_InPlace()
+        {
+            var source = new ObservableCollection<string> { "a", "b", "c" };
+            var asList = new List<string>();
+            C1.CollectionExtensions.SyncOneWay(source, asList, null, false);
+            source[1] = "z";
+            Assert.Equal(new[] { "a", "z", "c" }, asList);
+        }
+
+        [Fact]
         public void SortableBindingList_SortsByAProperty_EitherWay()
         {
             var list = new SortableBindingList<Person>();

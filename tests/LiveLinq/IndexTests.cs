@@ -52,6 +52,7 @@ namespace WIN_PROJECT.Tests.LiveLinq
             Assert.Equal("30", ages(byAge.FindBetween(20, false, 40, false, null, Order.Ascending)));
             Assert.Equal("30,20", ages(byAge.FindBetween(15, true, 35, true, null, Order.Descending)));
             Assert.Equal("20", ages(byAge.FindBetween(20, true, 20, true, null, Order.Ascending)));
+            Assert.Equal("", ages(byAge.FindBetween(20, true, 20, true, a => a != 20, Order.Ascending)));
             Assert.Equal("", ages(byAge.FindBetween(20, true, 20, false, null, Order.Ascending)));
             Assert.Equal("", ages(byAge.FindBetween(30, true, 20, true, null, Order.Ascending)));
             Assert.Equal("40", ages(byAge.FindGreater(30, false, null, Order.Ascending)));

@@ -94,6 +94,14 @@ namespace WIN_PROJECT.Tests.LiveLinq
         }
 
         [Fact]
+        public void Union_OfKeyListsOnTwoIndexes_FindsTheItemsOfBoth()
+        {
+            var residents = Residents();
+            residents.Indexes.Add(r => r.Name);
+            Run(residents, r => (r.City == "Vinh" || r.City == "Hue") || (r.Name == "R01" || r.Name == "R03"));
+        }
+
+        [Fact]
         public void ConditionsAnIndexCannotServe_AreTestedOnTheItemsTheIndexFound_OrOnAll()
         {
             var residents = Residents();
