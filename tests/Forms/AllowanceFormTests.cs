@@ -123,5 +123,39 @@ namespace WIN_PROJECT.Tests.Forms
                 Assert.Equal(new object[] { 2, 300000m, "Sinh nhật" }, new object[] { slip.LoaiPhuCap, slip.SoTien, slip.DienGiai });
             }
         }
+
+        // A line added after the birthday lines takes their type and amount, not the type the hidden type editor last held.
+        [Fact]
+        public void BulkEntry_ALineAddedAfterThePresetLines_TakesTheirType()
+        {
+            int nv = NhanVien(5200000), them = NhanVien(5200000);
+            using (var db = new QUARIRELEntities())
+            {
+                var dt = db.DoiTuongs.Single(x => x.Id == nv);
+                dt.NgaySinh = new DateTime(1991, 11, 20);
+                dt.IsGioiTinh = 2;
+                db.SaveChanges();
+            }
+            using (var d = new FormDriver())
+            {
+                Assert.True(d.Login("admin", "admin"));
+                var list = d.Open<Frm_PhuCapTangCaList>("Lương", "Phụ cấp, tăng ca");
+                FormDriver.Dialog<Frm_PhuCapTangCa_AddMulti>(() => FormDriver.Dialog<Frm_PhuCapTangCa_AddMultiOption>(() => FormDriver.Button(list, "cmdAddMulti").PerformClick(), o =>
+                {
+                    ((ComboBox)FormDriver.Find(o, "cboLoaiPhuCap")).SelectedValue = 2;
+                    ((RadioButton)FormDriver.Find(o, "radSinhNhat")).Checked = true;
+                    ((ComboBox)FormDriver.Find(o, "cboNamNu")).SelectedIndex = 2;
+                    ((ComboBox)FormDriver.Find(o, "cboThang")).SelectedIndex = 10;
+                    ((NumericUpDown)FormDriver.Find(o, "txtSoTien")).Value = 300000;
+                    ((Button)FormDriver.Find(o, "cmdOK")).PerformClick();
+                }), m =>
+                {
+                    Pick(() => ((Button)FormDriver.Find(m, "cmdAddHangHoa")).PerformClick(), them);
+                    var grid = (C1FlexGrid)FormDriver.Find(m, "WList");
+                    int r = Enumerable.Range(1, grid.Rows.Count - 1).Single(i => (int)grid.Rows[i]["NhanVien_Id"] == them);
+                    Assert.Equal(new object[] { 2, "Thưởng", 300000m }, new[] { grid[r, "LoaiPhuCap"], grid[r, "TenLoaiPhuCap"], grid[r, "SoTien"] });
+                });
+            }
+        }
     }
 }

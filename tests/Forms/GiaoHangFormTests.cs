@@ -384,5 +384,46 @@ namespace WIN_PROJECT.Tests.Forms
                 Assert.Null(service.GetGiaoHangById(gh.Id).ObjectValue);
             }
         }
+
+        // A saved note's tax typed in by hand: the line total and the commission on it follow, and are saved.
+        [Fact]
+        public void SavedNote_TaxTypedIn_CommissionFollowsTheLineTotal()
+        {
+            var gh = Saved(ChungTuQuyFormTests.KhachHang(), new DateTime(2032, 12, 2));
+            using (var d = new FormDriver())
+            {
+                Assert.True(d.Login("admin", "admin"));
+                var g = new Frm_GiaoHang { cFrm_Guid = gh.Id };
+                g.Show();
+                var grid = Field<C1FlexGrid>(g, "WList");
+                FormDriver.Button(g, "cmdEdit").PerformClick();
+                grid[1, "TyLeHoaHong"] = 10m;
+                FormDriver.Raise(g, "WList_AfterEdit", grid, new RowColEventArgs(1, grid.Cols["TyLeHoaHong"].Index));
+                grid[1, "TienThue"] = 50000m;
+                FormDriver.Raise(g, "WList_AfterEdit", grid, new RowColEventArgs(1, grid.Cols["TienThue"].Index));
+                FormDriver.Button(g, "cmdSave").PerformClick();
+                Assert.Empty(d.Messages);
+                var saved = new GiaoHangService().GetGiaoHangById(gh.Id).ObjectValue;
+                Assert.Equal((550000m, 55000m), (saved.ThanhTien.Value, saved.TienHoaHong.Value));
+            }
+        }
+
+        // A note edited to deliver another request instead: the request it no longer delivers goes back to not delivered.
+        [Fact]
+        public void UpdateGiaoHang_RefreshesTheStatusOfARequestLeftOffTheNote()
+        {
+            int kh = ChungTuQuyFormTests.KhachHang();
+            var a = DeNghi(kh);
+            var b = DeNghi(kh);
+            var gh = new GiaoHang { Id = Guid.NewGuid(), SoChungTu = "GH-" + So(), NgayChungTu = new DateTime(2032, 7, 2), KhachHang_Id = kh, NhanVien_Id = 1, ThanhTien = 400000, DaThanhToan = 0, DaTraHang = 0, ChiNhanh_Id = 1 };
+            List<GiaoHangChiTiet> Lines(DeNghi dn)
+            {
+                using (var db = new QUARIRELEntities())
+                    return db.DeNghiChiTiets.Where(x => x.DeNghi_Id == dn.Id).ToList().Select(x => new GiaoHangChiTiet { Id = Guid.NewGuid(), NgayThang = DateTime.Now, GiaoHang_Id = gh.Id, ChatLieu_Id = x.ChatLieu_Id, SoLuong = x.SoLuong, SoLuongDaTraLai = 0, DonGia = x.DonGia, TienHang = x.TienHang, ThanhTien = x.ThanhTien, DeNghi_Id = x.DeNghi_Id, DeNghiChiTiet_Id = x.Id, ChiNhanh_Id = 1 }).ToList();
+            }
+            ServiceAssert.Ok(new GiaoHangService().InsertGiaoHang(gh, Lines(a)));
+            ServiceAssert.Ok(new GiaoHangService().UpdateGiaoHang(gh, Lines(b)));
+            Assert.Equal((0, 2), (new DeNghiService().GetDeNghiById(a.Id).ObjectValue.TinhTrang, new DeNghiService().GetDeNghiById(b.Id).ObjectValue.TinhTrang));
+        }
     }
 }

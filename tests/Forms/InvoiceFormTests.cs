@@ -89,5 +89,30 @@ namespace WIN_PROJECT.Tests.Forms
                 Assert.Empty(new XuatHoaDonService().GetListXuatHoaDonChiTiet(saved.Id).ObjectValue);
             }
         }
+
+        // A line put in above the first with the insert button and left without a number: the invoice is saved with it.
+        [Fact]
+        public void Invoice_WithALineInsertedAndLeftUnnumbered_IsSaved()
+        {
+            var (kh, gh) = DeliveryNote();
+            using (var d = new FormDriver())
+            {
+                Assert.True(d.Login("admin", "admin"));
+                var giaoHang = new KhoHang.Frm_GiaoHang { cFrm_Guid = gh.Id, cFrm_Task = FormTask.VIEW };
+                giaoHang.Show();
+                Guid id = Guid.Empty;
+                d.OnDialog<Frm_XuatHoaDon>(f =>
+                {
+                    ((C1FlexGrid)FormDriver.Find(f, "WList")).Row = 1;
+                    ((Button)FormDriver.Find(f, "cmdInsertHangHoa")).PerformClick();
+                    FormDriver.Button(f, "cmdSave").PerformClick();
+                    id = f.cFrm_Guid;
+                    FormDriver.Button(f, "cmdQuit").PerformClick();
+                });
+                FormDriver.Button(giaoHang, "cmdXHD").PerformClick();
+                Assert.Empty(d.Messages);
+                Assert.Equal(3, new XuatHoaDonService().GetListXuatHoaDonChiTiet(id).ObjectValue.Count);
+            }
+        }
     }
 }

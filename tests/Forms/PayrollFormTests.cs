@@ -318,5 +318,30 @@ namespace WIN_PROJECT.Tests.Forms
                 Assert.Equal(new object[] { "Nhan vien thu", 1500000d }, new[] { ds[r, 1].Value, ds[r, 3].Value });
             }
         }
+
+        // The bulk entry's second line of a day whose numbers have reached 99999 gets the number of the first: the save
+        // stops there with the service's warning, and keeps the line that was not stored.
+        [Fact]
+        public void LeaveBulkEntry_ALineTheServiceRefuses_StaysToBeSavedAgain()
+        {
+            int a = NhanVien(5200000), b = NhanVien(5200000);
+            var ngay = new DateTime(2031, 3, 3);
+            ServiceAssert.Ok(new QuanLyLuongService().InsertNghiKhongPhep(new NghiKhongPhep { Id = Guid.NewGuid(), SoChungTu = "NKL-310303-99999", NgayChungTu = ngay, NhanVien_Id = a, SoNgayNghi = 1, IsCoPhep = false, ChiNhanh_Id = 1 }));
+            using (var d = new FormDriver())
+            {
+                Assert.True(d.Login("admin", "admin"));
+                var f = d.Open<Frm_NghiKhongPhep>("Lương", "Nghỉ, vắng");
+                FormDriver.Dialog<Frm_NghiKhongPhep_AddMulti>(() => FormDriver.Button(f, "cmdAddMulti").PerformClick(), m =>
+                {
+                    var grid = (C1FlexGrid)FormDriver.Find(m, "WList");
+                    Pick(() => ((Button)FormDriver.Find(m, "cmdAddHangHoa")).PerformClick(), a);
+                    grid[1, "NgayChungTu"] = ngay;
+                    Pick(() => ((Button)FormDriver.Find(m, "cmdAddHangHoa")).PerformClick(), b);
+                    FormDriver.Button(m, "cmdSave").PerformClick();
+                    Assert.Equal(new[] { b }, Enumerable.Range(1, grid.Rows.Count - 1).Select(i => (int)grid.Rows[i]["NhanVien_Id"]));
+                });
+                Assert.Equal(new[] { "Bạn có chắc muốn lưu dữ liệu này?", "Số chứng từ này đã tồn tại, vui lòng kiểm tra lại!" }, d.Messages);
+            }
+        }
     }
 }

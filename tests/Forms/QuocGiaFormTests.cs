@@ -58,6 +58,29 @@ namespace WIN_PROJECT.Tests.Forms
             }
         }
 
+        // Refresh empties the details: Delete then has no record to remove, rather than the one no longer shown.
+        [Fact]
+        public void DeleteAfterRefresh_RemovesNoRecordThatIsNotShown()
+        {
+            string name = "Quốc gia " + Guid.NewGuid().ToString("N");
+            using (var d = new FormDriver())
+            {
+                Assert.True(d.Login("admin", "admin"));
+                var f = d.Open<Frm_QuocGia>("Danh mục", "Quốc gia");
+                FormDriver.Button(f, "cmdAdd").PerformClick();
+                FormDriver.Find(f, "txtTen").Text = name;
+                FormDriver.Button(f, "cmdSave").PerformClick();
+                int id = Row(p => p.Ten == name).Id;
+
+                FormDriver.Button(f, "cmdRefresh").PerformClick();
+                Assert.Equal("", FormDriver.Find(f, "txtTen").Text);
+                FormDriver.Button(f, "cmdDel").PerformClick();
+                Assert.Empty(d.Messages);
+                Assert.NotNull(Row(p => p.Id == id));
+                Assert.Contains(name, GridNames(f));
+            }
+        }
+
         // nhanvien (group 2) on QUOC_GIA (ChucNang 1): the user's own row and the group's row, as the rights forms
         // save them.
         static void SetRights(bool groupXem, bool userThem)
