@@ -14,7 +14,7 @@ using WIN_PROJECT.Untils;
 
 namespace WIN_PROJECT.QuanLyLuong
 {
-    // The payroll sheet's constructor, Load, state and the calculations that .cs and .2.cs call.
+    // The payroll sheet's constructor, Load, state and the calculations that Frm_BangLuong.cs and Frm_BangLuong.Data.cs call.
     public partial class Frm_BangLuong : BaseForm
     {
         private readonly string cFrm_BaseMaChucNang = "BANG_LUONG";
