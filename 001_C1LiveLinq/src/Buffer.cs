@@ -15,16 +15,16 @@ namespace C1.LiveLinq
 		internal Buffer(IEnumerable<T> source)
 		{
 			T[] array = null;
-			int num = 0;
+			int count = 0;
 			// A collection is copied in one step at its exact size, so Items.Length equals Count
 			// and ToArray can return Items without copying.
 			ICollection<T> collection = source as ICollection<T>;
 			if (collection != null)
 			{
-				num = collection.Count;
-				if (num > 0)
+				count = collection.Count;
+				if (count > 0)
 				{
-					array = new T[num];
+					array = new T[count];
 					collection.CopyTo(array, 0);
 				}
 			}
@@ -32,25 +32,25 @@ namespace C1.LiveLinq
 			{
 				// Capacity starts at 4 and doubles when full: 4, 8, 16 and so on, so 5 items leave
 				// an array of 8 with Count 5.
-				foreach (T local in source)
+				foreach (T item in source)
 				{
 					if (array == null)
 					{
 						array = new T[4];
 					}
-					else if (array.Length == num)
+					else if (array.Length == count)
 					{
-						// Doubling num can overflow int once num passes about a billion items.
-						T[] destinationArray = new T[num * 2];
-						Array.Copy(array, 0, destinationArray, 0, num);
+						// Doubling count can overflow int once count passes about a billion items.
+						T[] destinationArray = new T[count * 2];
+						Array.Copy(array, 0, destinationArray, 0, count);
 						array = destinationArray;
 					}
-					array[num] = local;
-					num++;
+					array[count] = item;
+					count++;
 				}
 			}
 			this.Items = array;
-			this.Count = num;
+			this.Count = count;
 		}
 
 		public Buffer(T[] items, int count)
