@@ -100,29 +100,29 @@ namespace C1.LiveLinq.Collections
 			add
 			{
 				EventHandler<SourceChangeEventArgs<T>> eventHandler = this._changed;
-				EventHandler<SourceChangeEventArgs<T>> eventHandler2;
+				EventHandler<SourceChangeEventArgs<T>> snapshot;
 				// Lock-free subscribe: the new delegate is built from the snapshot and published
 				// only if the field still holds that snapshot; otherwise the loop retries with the
 				// newer value. Concurrent add/remove calls therefore never lose a handler.
 				do
 				{
-					eventHandler2 = eventHandler;
-					EventHandler<SourceChangeEventArgs<T>> value2 = (EventHandler<SourceChangeEventArgs<T>>)Delegate.Combine(eventHandler2, value);
-					eventHandler = Interlocked.CompareExchange<EventHandler<SourceChangeEventArgs<T>>>(ref this._changed, value2, eventHandler2);
+					snapshot = eventHandler;
+					EventHandler<SourceChangeEventArgs<T>> updated = (EventHandler<SourceChangeEventArgs<T>>)Delegate.Combine(snapshot, value);
+					eventHandler = Interlocked.CompareExchange<EventHandler<SourceChangeEventArgs<T>>>(ref this._changed, updated, snapshot);
 				}
-				while (eventHandler != eventHandler2);
+				while (eventHandler != snapshot);
 			}
 			remove
 			{
 				EventHandler<SourceChangeEventArgs<T>> eventHandler = this._changed;
-				EventHandler<SourceChangeEventArgs<T>> eventHandler2;
+				EventHandler<SourceChangeEventArgs<T>> snapshot;
 				do
 				{
-					eventHandler2 = eventHandler;
-					EventHandler<SourceChangeEventArgs<T>> value2 = (EventHandler<SourceChangeEventArgs<T>>)Delegate.Remove(eventHandler2, value);
-					eventHandler = Interlocked.CompareExchange<EventHandler<SourceChangeEventArgs<T>>>(ref this._changed, value2, eventHandler2);
+					snapshot = eventHandler;
+					EventHandler<SourceChangeEventArgs<T>> updated = (EventHandler<SourceChangeEventArgs<T>>)Delegate.Remove(snapshot, value);
+					eventHandler = Interlocked.CompareExchange<EventHandler<SourceChangeEventArgs<T>>>(ref this._changed, updated, snapshot);
 				}
-				while (eventHandler != eventHandler2);
+				while (eventHandler != snapshot);
 			}
 		}
 		private BatchUpdate<T> _batchUpdate;
@@ -236,9 +236,9 @@ namespace C1.LiveLinq.Collections
 			// is nothing left to visit.
 			if (this._itemTypeIsIndexed)
 			{
-				foreach (T t in this)
+				foreach (T item in this)
 				{
-					IndexableObject indexableObject = (IndexableObject)((object)t);
+					IndexableObject indexableObject = (IndexableObject)((object)item);
 					indexableObject._inCollection = false;
 				}
 			}
@@ -252,12 +252,12 @@ namespace C1.LiveLinq.Collections
 		{
 			// The item is read before the base removal, because afterwards the slot holds the next
 			// item. Removal listeners receive the removed item together with its old position.
-			T t = base[ordinal];
+			T item = base[ordinal];
 			base.RemoveItem(ordinal);
-			this.ItemPropertyChangeListener.StopListening(t);
+			this.ItemPropertyChangeListener.StopListening(item);
 			try
 			{
-				this.OnChangedInternal(t, SourceChangeType.Remove, ordinal);
+				this.OnChangedInternal(item, SourceChangeType.Remove, ordinal);
 			}
 			finally
 			{
@@ -265,7 +265,7 @@ namespace C1.LiveLinq.Collections
 				// elsewhere even when a Remove handler throws.
 				if (this._itemTypeIsIndexed)
 				{
-					IndexableObject indexableObject = (IndexableObject)((object)t);
+					IndexableObject indexableObject = (IndexableObject)((object)item);
 					indexableObject._inCollection = false;
 				}
 			}
@@ -276,41 +276,41 @@ namespace C1.LiveLinq.Collections
 			{
 				throw new ArgumentNullException("newItem", EMCommon.Collection_AddNull);
 			}
-			T t = base[ordinal];
+			T oldItem = base[ordinal];
 			// Assigning an item that equals the current one does nothing, and raises no Remove/Add
 			// pair and no id change.
-			if (EqualityComparer<T>.Default.Equals(t, newItem))
+			if (EqualityComparer<T>.Default.Equals(oldItem, newItem))
 			{
 				return;
 			}
-			IndexableObject indexableObject = null;
-			IndexableObject indexableObject2 = null;
+			IndexableObject oldIndexableObject = null;
+			IndexableObject newIndexableObject = null;
 			if (this._itemTypeIsIndexed)
 			{
-				indexableObject = (IndexableObject)((object)t);
-				indexableObject2 = (IndexableObject)((object)newItem);
+				oldIndexableObject = (IndexableObject)((object)oldItem);
+				newIndexableObject = (IndexableObject)((object)newItem);
 				// The duplicate check runs before anything is changed, so a rejected replacement
 				// leaves the old item, its flag and its listener untouched.
-				if (indexableObject2._inCollection)
+				if (newIndexableObject._inCollection)
 				{
 					throw new InvalidOperationException(EMCommon.Collection_DuplicateItem.InvariantFormat(new object[]
 					{
 						newItem
 					}));
 				}
-				indexableObject2.id = this._nextItemID++;
+				newIndexableObject.id = this._nextItemID++;
 			}
 			base.SetItem(ordinal, newItem);
-			this.ItemPropertyChangeListener.StopListening(t);
+			this.ItemPropertyChangeListener.StopListening(oldItem);
 			this.ItemPropertyChangeListener.StartListening(newItem);
 			if (this._itemTypeIsIndexed)
 			{
-				indexableObject._inCollection = false;
-				indexableObject2._inCollection = true;
+				oldIndexableObject._inCollection = false;
+				newIndexableObject._inCollection = true;
 			}
 			// A replacement is reported as a Remove of the old item followed by an Add of the new
 			// one at the same position. Listeners that keep positions depend on this order.
-			this.OnChangedInternal(t, SourceChangeType.Remove, ordinal);
+			this.OnChangedInternal(oldItem, SourceChangeType.Remove, ordinal);
 			this.OnChangedInternal(newItem, SourceChangeType.Add, ordinal);
 		}
 		[Conditional("DEBUG"), DoNotObfuscate]
@@ -351,9 +351,9 @@ namespace C1.LiveLinq.Collections
 		{
 			// AddNew uses the default item factory and does not use the CreateNew property.
 			// AllowNew reports whether that factory exists.
-			T t = ItemFactory<T>.Default.Create();
-			base.Add(t);
-			return t;
+			T item = ItemFactory<T>.Default.Create();
+			base.Add(item);
+			return item;
 		}
 		bool IBindingList.AllowNew =>
 			!(ItemFactory<T>.Default == null);
@@ -634,26 +634,26 @@ namespace C1.LiveLinq.Indexing
 			add
 			{
 				EventHandler<IndexChangedEventArgs<T>> eventHandler = this._changed;
-				EventHandler<IndexChangedEventArgs<T>> eventHandler2;
+				EventHandler<IndexChangedEventArgs<T>> snapshot;
 				do
 				{
-					eventHandler2 = eventHandler;
-					EventHandler<IndexChangedEventArgs<T>> value2 = (EventHandler<IndexChangedEventArgs<T>>)Delegate.Combine(eventHandler2, value);
-					eventHandler = Interlocked.CompareExchange<EventHandler<IndexChangedEventArgs<T>>>(ref this._changed, value2, eventHandler2);
+					snapshot = eventHandler;
+					EventHandler<IndexChangedEventArgs<T>> updated = (EventHandler<IndexChangedEventArgs<T>>)Delegate.Combine(snapshot, value);
+					eventHandler = Interlocked.CompareExchange<EventHandler<IndexChangedEventArgs<T>>>(ref this._changed, updated, snapshot);
 				}
-				while (eventHandler != eventHandler2);
+				while (eventHandler != snapshot);
 			}
 			remove
 			{
 				EventHandler<IndexChangedEventArgs<T>> eventHandler = this._changed;
-				EventHandler<IndexChangedEventArgs<T>> eventHandler2;
+				EventHandler<IndexChangedEventArgs<T>> snapshot;
 				do
 				{
-					eventHandler2 = eventHandler;
-					EventHandler<IndexChangedEventArgs<T>> value2 = (EventHandler<IndexChangedEventArgs<T>>)Delegate.Remove(eventHandler2, value);
-					eventHandler = Interlocked.CompareExchange<EventHandler<IndexChangedEventArgs<T>>>(ref this._changed, value2, eventHandler2);
+					snapshot = eventHandler;
+					EventHandler<IndexChangedEventArgs<T>> updated = (EventHandler<IndexChangedEventArgs<T>>)Delegate.Remove(snapshot, value);
+					eventHandler = Interlocked.CompareExchange<EventHandler<IndexChangedEventArgs<T>>>(ref this._changed, updated, snapshot);
 				}
-				while (eventHandler != eventHandler2);
+				while (eventHandler != snapshot);
 			}
 		}
 		internal virtual void OnChanged(IndexChangedEventArgs<T> e)
@@ -674,15 +674,15 @@ namespace C1.LiveLinq.Indexing
 			}
 			else
 			{
-				int num = 0;
+				int count = 0;
 				foreach (Subindex<T> subindex in this._subindexes)
 				{
 					// Counts every descendant: each child counts 1 plus its own descendants. For
 					// example, two children, one of which has three children of its own, give 2 +
 					// 3 = 5.
-					num += 1 + subindex.RecursiveSubindexCount();
+					count += 1 + subindex.RecursiveSubindexCount();
 				}
-				result = num;
+				result = count;
 			}
 			return result;
 		}
