@@ -111,7 +111,7 @@ namespace C1.LiveLinq
 		/// </summary>
 		internal static IndexingHint ReadHint(ref Expression key)
 		{
-			var key0 = key;
+			var originalKey = key;
 			var methodCall = key as MethodCallExpression;
 
 			var encapsulation = new TypeConversionEncapsulation(ref key);
@@ -137,7 +137,7 @@ namespace C1.LiveLinq
 				// Optional inside None-free Optional passes, Mandatory inside Optional throws.
 				if (inner != IndexingHint.None && inner != newHint)
 					if (newHint.IsIndexingForcer() || inner.IsIndexingForcer())
-						throw new QueryOptimizationException(EMOptimization.Linq_InvalidIndexingHintsChain.InvariantFormat(newHint, inner, key0));
+						throw new QueryOptimizationException(EMOptimization.Linq_InvalidIndexingHintsChain.InvariantFormat(newHint, inner, originalKey));
 
 				return newHint;
 			}

@@ -55,17 +55,17 @@ namespace C1.LiveLinq.Collections
 			{
 				case CollectionChangeAction.Add:
 					// A null element still raises Add, with a null item, but is not listened to.
-					var t = (T)e.Element;
-					if (t != null)
-						_itemListener.StartListening(t);
-					OnChanged(t, SourceChangeType.Add);
+					var addedItem = (T)e.Element;
+					if (addedItem != null)
+						_itemListener.StartListening(addedItem);
+					OnChanged(addedItem, SourceChangeType.Add);
 					break;
 
 				case CollectionChangeAction.Remove:
-					var t2 = (T)e.Element;
-					if (t2 != null)
-						_itemListener.StopListening(t2);
-					OnChanged(t2, SourceChangeType.Remove);
+					var removedItem = (T)e.Element;
+					if (removedItem != null)
+						_itemListener.StopListening(removedItem);
+					OnChanged(removedItem, SourceChangeType.Remove);
 					break;
 
 				// Refresh rebuilds all item listening and raises Reset.

@@ -28,24 +28,24 @@ namespace C1.LiveLinq.LiveViews.Xml
         {
             HintContainer = typeof(XmlExtensions);
 
-            var partialMethods =
+            var hintMethods =
                 from m in HintContainer.GetMethods()
                 where m.Name == "IndexedElement" || m.Name == "IndexedAttribute"
                 select new { Method = m, Parameters = m.GetParameters() };
 
             var fullMethods =
-                from m in partialMethods
+                from m in hintMethods
                 where m.Parameters[m.Parameters.Length - 1].ParameterType == typeof(IndexingHintAction)
                 select m;
 
-            var fullMethods2 =
-                from m in partialMethods
+            var methodsWithoutAction =
+                from m in hintMethods
                 where m.Parameters[m.Parameters.Length - 1].ParameterType != typeof(IndexingHintAction)
                 select m;
 
             var methodPairs =
                 from full in fullMethods
-                join @partial in fullMethods2 on new { Name = full.Method.Name, Count = full.Parameters.Length } equals
+                join @partial in methodsWithoutAction on new { Name = full.Method.Name, Count = full.Parameters.Length } equals
                     new { Name = @partial.Method.Name, Count = @partial.Parameters.Length + 1 }
                 where Enumerable.Range(0, @partial.Parameters.Length).All(i =>
                     full.Parameters[i].ParameterType == @partial.Parameters[i].ParameterType)

@@ -513,11 +513,11 @@ namespace C1.LiveLinq.Optimization.PhysicalOperators
 		{
 			if (type != MergeType.Union)
 				return base.TryMerge(another, type);
-			var another2 = another as IndexScanOp<T,TKey>;
+			var otherIndexScan = another as IndexScanOp<T,TKey>;
 			// Point scans merge only when both use the same index definition, since the merged
 			// scan looks up all keys in one index, and neither has a key condition, which the
 			// merged scan would not apply.
-			if (another2 == null || another2.IndexSource.Definition != IndexSource.Definition || _keyPredicate != null || another2._keyPredicate != null)
+			if (otherIndexScan == null || otherIndexScan.IndexSource.Definition != IndexSource.Definition || _keyPredicate != null || otherIndexScan._keyPredicate != null)
 				return base.TryMerge(another, type);
 
 			// Point+Point

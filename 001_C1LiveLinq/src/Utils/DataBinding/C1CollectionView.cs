@@ -859,9 +859,9 @@ namespace C1.LiveLinq.Utils.DataBinding
 
         void IfEditableObject(object item, Action<System.ComponentModel.IEditableObject> action)
         {
-            var item2 = item as IEditableObject;
-            if (item2 != null)
-                action(item2);
+            var editable = item as IEditableObject;
+            if (editable != null)
+                action(editable);
         }
 
         protected void VerifyRefreshNotDeferred()

@@ -309,10 +309,10 @@ namespace C1.LiveLinq.Utils.DataBinding
         {
             get
             {
-                var typedList2 = _base as IItemProperties;
+                var itemProperties = _base as IItemProperties;
                 // If the view lacks IItemProperties, the item properties are built from the
                 // typed-list descriptors instead.
-                return typedList2 == null ? BindingHelper.ToItemPropertyInfos(GetItemProperties(null)) : typedList2.ItemProperties.GetExposedProperties();
+                return itemProperties == null ? BindingHelper.ToItemPropertyInfos(GetItemProperties(null)) : itemProperties.ItemProperties.GetExposedProperties();
             }
         }
 
