@@ -488,33 +488,33 @@ namespace C1.LiveLinq.DataStructures
 			// child. Its key and value are never compared, because the walk starts from its right
 			// child.
 			RBNodeBase<TKey> head = new RBNode<TKey, int>(default(TKey), 0) { Right = Root }; // False tree root (height var is not used just to reuse class defined earlier)
-			var init = head;                  // Helper
+			var node = head;                  // Helper
 			RBNodeBase<TKey> parent = null;   // Helpers
-			RBNodeBase<TKey> foundParent = null;
+			RBNodeBase<TKey> matchedNode = null;
 			bool dir = true;                  // Direction, starting from the root
 			RBNodeBase<TKey> found = null;    // Found value
 			bool? foundMatches = null;
 
 			// Search down the tree
-			while (init[dir] != null) {
+			while (node[dir] != null) {
 				// The walk needs the direction taken into the current node and the grandparent,
 				// because both rotations below replace a child pointer one or two levels up.
 				bool last = dir;
 				var grandparent = parent;
 
-				parent = init;
-				init = init[dir];
-				int cmp = Comparer.Compare(init.Key, key);
+				parent = node;
+				node = node[dir];
+				int cmp = Comparer.Compare(node.Key, key);
 
 				// Equality is only noted here, not acted on. The descent goes on to the in-order
 				// neighbour, whose key and contents later replace the matched node's.
 				if (cmp == 0 /*Otherwise do not need processing */) {
-					foundParent = init;
+					matchedNode = node;
 
 					// The predicate is called once per matching node seen on the way down. With
 					// unique keys that is at most once per call, and its answer decides whether
 					// anything is unlinked.
-					foundMatches = predicate(foundParent);
+					foundMatches = predicate(matchedNode);
 				}
 
 				// Equal keys go right (cmp == 0 gives false only for a right move when the key is
@@ -524,11 +524,11 @@ namespace C1.LiveLinq.DataStructures
 				dir = cmp < 0;
 
 				// Push the root down
-				if (IsBlack(init) && IsBlack(init[dir])) {
-					if (IsRed(init[!dir]))
+				if (IsBlack(node) && IsBlack(node[dir])) {
+					if (IsRed(node[!dir]))
 						// Black with red child
-						parent = parent[last] = init.SingleRotation(dir);
-					else if (IsBlack(init[dir])) {     // Black with black child
+						parent = parent[last] = node.SingleRotation(dir);
+					else if (IsBlack(node[dir])) {     // Black with black child
 						var sibling = parent[!last];
 						if (sibling != null)      // Slightly changed compare to (T5)
 						{
@@ -538,7 +538,7 @@ namespace C1.LiveLinq.DataStructures
 								// (P2)
 								parent.Color = NodeColor.Black;
 								sibling.Color = NodeColor.Red;
-								init.Color = NodeColor.Red;
+								node.Color = NodeColor.Red;
 							}
 							else {  // (P3)
 								// Here the sibling has a red child, and the rotation must replace
@@ -551,7 +551,7 @@ namespace C1.LiveLinq.DataStructures
 									(grandparent[dir2]) = parent.SingleRotation(last);
 
 								// Ensure correct coloring
-								init.Color = (grandparent[dir2]).Color = NodeColor.Red;
+								node.Color = (grandparent[dir2]).Color = NodeColor.Red;
 								(grandparent[dir2]).Left.Color = NodeColor.Black;
 								(grandparent[dir2]).Right.Color = NodeColor.Black;
 							}
@@ -561,15 +561,15 @@ namespace C1.LiveLinq.DataStructures
 			}
 
 			// The match is removed only if the predicate accepted it. The node actually unlinked
-			// is the last one visited (init), which has at most one child. Its contents move into
+			// is the last one visited (node), which has at most one child. Its contents move into
 			// the matched node, so that node stays in the tree under its old identity and is also
 			// what gets returned.
-			if (foundParent != null && foundMatches == true) {
-				found = foundParent;
-				found.CopyFrom(init);
+			if (matchedNode != null && foundMatches == true) {
+				found = matchedNode;
+				found.CopyFrom(node);
 				// The unlinked node's only child, or null, takes its place. Because of the
 				// push-down above, that node is red or the root, so the black counts stay equal.
-				parent[parent.Right == init] = init[init.Left == null];
+				parent[parent.Right == node] = node[node.Left == null];
 			}
 
 			// Update root and make it black
