@@ -34,7 +34,7 @@ namespace C1.LiveLinq.Collections
 			}
 		}
 		int IItemIdProvider<T>.GetItemId(T item) =>
-			((object)item as IndexableObject).id;
+			(item as IndexableObject).id;
 		bool IItemIdProvider<T>.CanBeUsed =>
 			this._itemTypeIsIndexed;
 		public IndexedCollection() : this(new List<T>())
@@ -186,7 +186,7 @@ namespace C1.LiveLinq.Collections
 				this.OnChanged(default(T), SourceChangeType.Reset, -1);
 				return;
 			}
-			T item = (T)((object)sender);
+			T item = (T)sender;
 			int ordinal = -1;
 			// Finding an item's position means a search, so it is done only after ordinals have
 			// been enabled, either by a ListChanged subscriber or through IObservableSource.

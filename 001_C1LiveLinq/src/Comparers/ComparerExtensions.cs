@@ -73,7 +73,7 @@ namespace C1.LiveLinq.Comparers
 						return 1;
 					foreach (var part in parts)
 					{
-						int cmp = part((object)x, (object)y);
+						int cmp = part(x, y);
 						if (cmp != 0)
 							return cmp;
 					}

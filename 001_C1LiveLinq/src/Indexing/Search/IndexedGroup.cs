@@ -111,14 +111,14 @@ namespace C1.LiveLinq.Indexing.Search
 		internal TKey GetAncestorKey<TKey>(int ancestorLevel)
 		{
 			Argument.NotLess(ancestorLevel, 0, "ancestorLevel");
-			var group = (IndexedGroup<T>)this;
+			var group = this;
 			while (ancestorLevel-- > 0)
 			{
 				group = group.ParentGroup;
 				if (group == null)
 					throw new ArgumentOutOfRangeException(EMIndexing.IndexedGroup_InvalidAncestorLevel);
 			}
-			return ((IndexedGroup<TKey, T>) (object)group).Key;
+			return ((IndexedGroup<TKey, T>)group).Key;
 		}
 	}
 

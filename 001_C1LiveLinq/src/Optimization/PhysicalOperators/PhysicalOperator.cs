@@ -288,7 +288,7 @@ namespace C1.LiveLinq.Optimization.PhysicalOperators
 			var keys = Values.Eval();
 			// The cached query is reused only while `Eval` returns the same list instance; a new
 			// instance triggers a rebuild even if it holds equal keys.
-			if (_lastQuery == null || (object)keys != (object)_lastValues)
+			if (_lastQuery == null || keys != _lastValues)
 			{
 				_lastQuery = GetScanner().FindKeys(keys, KeyOrder);
 				_lastValues = keys;

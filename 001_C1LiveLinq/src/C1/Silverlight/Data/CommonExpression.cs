@@ -106,9 +106,9 @@ namespace C1.Silverlight.Data
             switch (_token._id)
             {
                 case TKID.ADD:
-					return (double)Convert.ToDouble(expVal);
+					return Convert.ToDouble(expVal);
                 case TKID.SUB:
-                    return -(double)Convert.ToDouble(expVal);
+                    return -Convert.ToDouble(expVal);
                 // Not is logical for bool operands and bitwise for anything else, so Not 0 gives
                 // -1, which the And and Or operators read as true.
                 case TKID.NOT:
