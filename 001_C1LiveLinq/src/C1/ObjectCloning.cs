@@ -41,8 +41,7 @@ namespace C1 {
 				System.Data.DataRow newRow = Cloner<System.Data.DataRow>.Instance.Clone(rowView.Row);
 				// DataRowView has no public constructor, so the first non-public one is called
 				// through reflection with the view and the new row.
-				System.Data.DataRowView v = _ctor.Invoke(new object[] { rowView.DataView, newRow }) as System.Data.DataRowView;
-				return v;
+				return _ctor.Invoke(new object[] { rowView.DataView, newRow }) as System.Data.DataRowView;
 			}
 
 			private static readonly ConstructorInfo _ctor = typeof(System.Data.DataRowView).GetConstructors(BindingFlags.NonPublic | BindingFlags.Instance)[0];

@@ -69,12 +69,11 @@ namespace C1.LiveLinq.Collections
 		}
 		internal int FastIndexOf(T item)
 		{
-			EqualityComparer<T> @default = EqualityComparer<T>.Default;
 			// The cached position is trusted only while it is in range and still holds the same
 			// item; otherwise a linear IndexOf refreshes it. Property changes on the most recently
 			// changed item then cost O(1) instead of a scan. A result of -1 is stored too and gets
 			// recomputed on the next call.
-			if (this._lastChangedIndex < 0 || this._lastChangedIndex >= base.Count || !@default.Equals(base[this._lastChangedIndex], item))
+			if (this._lastChangedIndex < 0 || this._lastChangedIndex >= base.Count || !EqualityComparer<T>.Default.Equals(base[this._lastChangedIndex], item))
 			{
 				this._lastChangedIndex = base.IndexOf(item);
 			}

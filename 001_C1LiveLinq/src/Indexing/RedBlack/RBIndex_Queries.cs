@@ -312,8 +312,7 @@ namespace C1.LiveLinq.Indexing.RedBlack
             {
                 get
                 {
-                    var s = Owner as IndexDefinition<T>;
-                    return s;
+                    return Owner as IndexDefinition<T>;
                 }
             }
 
@@ -2264,8 +2263,7 @@ namespace C1.LiveLinq.Indexing.RedBlack
                         {
                             if (definition.IsDead)
                                 throw new InvalidOperationException(EMIndexing.RBIndex_SubindexIsDead.InvariantFormat(definition._keySelectorFunc));
-                            var tree2 = _node.Subindexes[definition.Ordinal] as IIndexScanner<T, TKey2>;
-                            return tree2;
+                            return _node.Subindexes[definition.Ordinal] as IIndexScanner<T, TKey2>;
                         };
                         return tree.MakeScanner(definition, this);
                     }

@@ -351,8 +351,7 @@ namespace C1.LiveLinq.LiveViews.Transformation
 
 		public ExpressionBinding GetBindingByTargetPropertyName(string propertyName)
 		{
-			var result = _bindings.Values.FirstOrDefault(p => p.TargetProperty.Name == propertyName);
-			return result;
+			return _bindings.Values.FirstOrDefault(p => p.TargetProperty.Name == propertyName);
 		}
 
 		/// <summary>
@@ -371,8 +370,7 @@ namespace C1.LiveLinq.LiveViews.Transformation
 				var additionalColumnProps = _bindings.PropertyChain.Path;
 				if (targetProperty != null)
 					additionalColumnProps = additionalColumnProps.AddLast(targetProperty);
-				var binding = columnSource.GetBindingOf(additionalColumnProps);
-				return binding;
+				return columnSource.GetBindingOf(additionalColumnProps);
 			}
 
 			if (targetProperty == null)
@@ -635,8 +633,7 @@ namespace C1.LiveLinq.LiveViews.Transformation
 					targetProperty.MakeNotUpdatable();
 			}
 
-			var properties = recognizedSourceProperties.Values.Where(p => p.IsUpdateTarget).Select(p => p.Property).ToArray();
-			return properties;
+			return recognizedSourceProperties.Values.Where(p => p.IsUpdateTarget).Select(p => p.Property).ToArray();
 		}
 
 		/// <summary>
@@ -760,8 +757,7 @@ namespace C1.LiveLinq.LiveViews.Transformation
 				binding = GetBindingByTargetPropertyName(path.Name);
 			if (binding == null) // if still not found, return null
 				return null;
-			var result = binding.UserPropertyOrdinal;
-			return result;
+			return binding.UserPropertyOrdinal;
 		}
 
 		private int GetUserOrdinalForOrderBy(PropertyPath path)

@@ -104,8 +104,7 @@ namespace C1.LiveLinq.Utils.DataBinding
 
         public object AddNew()
         {
-            var item = EditableCollectionView.AddNew();
-            return item;
+            return EditableCollectionView.AddNew();
         }
 
         // commit/cancel new item
