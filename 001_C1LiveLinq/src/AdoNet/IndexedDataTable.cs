@@ -24,7 +24,7 @@ namespace C1.LiveLinq.AdoNet
         /// Ordinal of the last reported row, reused by FastIndexOf to skip a linear search when the
         /// same row changes again.
         /// </summary>
-        private int _lastChangedItem;
+        private int _lastChangedIndex;
 
         /// <summary>
         /// Holds the row being deleted and its id, because after deletion the row is detached and
@@ -96,13 +96,13 @@ namespace C1.LiveLinq.AdoNet
         {
             // The cached ordinal is range-checked and compared by reference before use, since rows
             // may have moved or been removed since it was stored.
-            if (_lastChangedItem >= 0 && _lastChangedItem < Count && row == Table.Rows[_lastChangedItem])
+            if (_lastChangedIndex >= 0 && _lastChangedIndex < Count && row == Table.Rows[_lastChangedIndex])
             {
-                return _lastChangedItem;
+                return _lastChangedIndex;
             }
 
-            _lastChangedItem = Table.Rows.IndexOf(row);
-            return _lastChangedItem;
+            _lastChangedIndex = Table.Rows.IndexOf(row);
+            return _lastChangedIndex;
         }
 
 
@@ -229,7 +229,7 @@ namespace C1.LiveLinq.AdoNet
             // -1 means no ordinal was computed, so the cached position is kept.
             if (e.Ordinal != -1)
             {
-                _lastChangedItem = e.Ordinal;
+                _lastChangedIndex = e.Ordinal;
             }
 
             // The delegate is copied so a concurrent unsubscribe cannot null it between the check

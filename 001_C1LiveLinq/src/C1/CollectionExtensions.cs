@@ -89,12 +89,12 @@ namespace C1 {
 		/// Checks the cached position first so that repeated lookups of the same item skip the
 		/// linear scan. The cache is updated only on a hit, so a miss leaves it as it was.
 		/// </summary>
-		public static int FastIndexOf<T>(this IList<T> list, T item, ref int lastUsedItem) {
-			if (lastUsedItem >= 0 && lastUsedItem < list.Count && EqualityComparer<T>.Default.Equals(item, list[lastUsedItem]))
-				return lastUsedItem;
+		public static int FastIndexOf<T>(this IList<T> list, T item, ref int lastUsedIndex) {
+			if (lastUsedIndex >= 0 && lastUsedIndex < list.Count && EqualityComparer<T>.Default.Equals(item, list[lastUsedIndex]))
+				return lastUsedIndex;
 			int index = list.IndexOf(item);
 			if (index != -1)
-				lastUsedItem = index;
+				lastUsedIndex = index;
 			return index;
 		}
 
@@ -102,16 +102,16 @@ namespace C1 {
 		/// A caller-supplied guess is tried before the cache. A hit on the guess also becomes the
 		/// new cached position.
 		/// </summary>
-		public static int FastIndexOf<T>(this IList<T> list, T item, int probableOrdinal, ref int lastUsedItem) {
+		public static int FastIndexOf<T>(this IList<T> list, T item, int probableOrdinal, ref int lastUsedIndex) {
 			if (probableOrdinal >= 0 && probableOrdinal < list.Count && EqualityComparer<T>.Default.Equals(item, list[probableOrdinal]))
-				return lastUsedItem = probableOrdinal;
+				return lastUsedIndex = probableOrdinal;
 			else
-				return FastIndexOf(list, item, ref lastUsedItem);
+				return FastIndexOf(list, item, ref lastUsedIndex);
 		}
 
 
-		public static int FastLastIndexOf<T>(this List<T> list, T item, ref int lastUsedItem) {
-			return FastLastIndexOf(list, item, list.Count-1, list.Count, ref lastUsedItem);
+		public static int FastLastIndexOf<T>(this List<T> list, T item, ref int lastUsedIndex) {
+			return FastLastIndexOf(list, item, list.Count-1, list.Count, ref lastUsedIndex);
 		}
 
 		/// <summary>
@@ -119,19 +119,19 @@ namespace C1 {
 		/// this becomes startIndex 4 and count 5. The cache is accepted only if it falls in
 		/// (startIndex-count, startIndex].
 		/// </summary>
-		public static int FastLastIndexOf<T>(this List<T> list, T item, int startIndex, int count, ref int lastUsedItem) {
+		public static int FastLastIndexOf<T>(this List<T> list, T item, int startIndex, int count, ref int lastUsedIndex) {
 			if (startIndex >= list.Count) startIndex = list.Count-1;
 			if (count > startIndex+1) count = startIndex+1;
 
-			if (lastUsedItem <= startIndex && lastUsedItem > startIndex-count && EqualityComparer<T>.Default.Equals(item, list[lastUsedItem]))
-				return lastUsedItem;
+			if (lastUsedIndex <= startIndex && lastUsedIndex > startIndex-count && EqualityComparer<T>.Default.Equals(item, list[lastUsedIndex]))
+				return lastUsedIndex;
 			
 			if (startIndex >= list.Count) startIndex = list.Count-1;
 			if (count > startIndex+1) count = startIndex+1;
 
 			int index = list.LastIndexOf(item, startIndex, count);
 			if (index != -1)
-				lastUsedItem = index;
+				lastUsedIndex = index;
 			return index;
 		}
 
