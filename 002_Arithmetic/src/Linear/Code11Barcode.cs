@@ -7,7 +7,7 @@ namespace Linear
     /// Code 11: digits and '-', each character three bars and two spaces, narrow or wide, between
     /// the start and stop characters; the check characters C and, from ten characters on, K.
     /// </summary>
-    class Code11Barcode : aa.BarcodeBase
+    class Code11Barcode : Encoders.BarcodeBase
     {
         const string Chars = "0123456789-";
         /// <summary>1 for a wide element: the characters above, then the start/stop character.</summary>

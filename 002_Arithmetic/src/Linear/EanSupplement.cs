@@ -7,7 +7,7 @@ namespace Linear
     /// set A or B as the parity pattern asks (by the value mod 4 for two digits, by the add-on's
     /// check digit for five), with a separator between digits.
     /// </summary>
-    class EanSupplement : aa.BarcodeBase
+    class EanSupplement : Encoders.BarcodeBase
     {
         static readonly string[] SetA = { "0001101", "0011001", "0010011", "0111101", "0100011", "0110001", "0101111", "0111011", "0110111", "0001011" };
         static readonly string[] Parity2 = { "AA", "AB", "BA", "BB" };

@@ -13,7 +13,7 @@ namespace Linear
     /// MSI. This class adds the check characters that ZXing.Net leaves to its caller and the text;
     /// the bars come from ZXing.Net's writers.
     /// </summary>
-    class ZXingBarcode : aa.BarcodeBase
+    class ZXingBarcode : Encoders.BarcodeBase
     {
         enum Family { Codabar, Code39, Code39ex, Code93, Ean8, Ean13, Isbn, Issn, UpcA, UpcE, Code128, Msi }
 

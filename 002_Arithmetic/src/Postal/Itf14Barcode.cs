@@ -9,7 +9,7 @@ namespace Postal
         public Itf14Barcode()
         {
             fh = 18;
-            fx = aa.BarcodeBase.fg;
+            fx = Encoders.BarcodeBase.fg;
         }
 
         public override int[] validate(int[] srcValSeq)

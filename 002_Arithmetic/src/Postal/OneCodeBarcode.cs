@@ -11,7 +11,7 @@ namespace Postal
     /// FixedUInt128), guarded by an 11-bit CRC, cut into ten codewords, turned into ten 13-bit
     /// characters and spread over 65 four-state bars. The tables follow the USPS specification.
     /// </summary>
-    class OneCodeBarcode : aa.BarcodeBase
+    class OneCodeBarcode : Encoders.BarcodeBase
     {
         /// <summary>Per bar: the character and bit of its descender, then those of its ascender.</summary>
         const string BarMap = "H2 E3;B10 A0;J12 C8;F5 G11;I9 D1;A1 F12;C5 B8;E4 J11;G3 I10;D9 H6;F11 B4;I5 C12;J10 A2;H1 G7;"

@@ -9,7 +9,7 @@ namespace Postal
     /// the check character from the sums of the rows and of the columns mod 6; an ascender to
     /// start and a full bar to stop.
     /// </summary>
-    class RoyalMailBarcode : aa.BarcodeBase
+    class RoyalMailBarcode : Encoders.BarcodeBase
     {
         const string Chars = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ";
         /// <summary>The four halves of each row (upper) or column (lower), 1 where the half is drawn.</summary>

@@ -8,7 +8,7 @@ namespace Postal
     /// bars, two of them tall in POSTNET and three in PLANET, between two tall frame bars, with
     /// the check digit that brings the sum of the digits to a multiple of ten.
     /// </summary>
-    class UspsBarcode : aa.BarcodeBase
+    class UspsBarcode : Encoders.BarcodeBase
     {
         /// <summary>1 for a tall bar in POSTNET, indexed by digit (weights 7 4 2 1 0).</summary>
         static readonly string[] Tall = { "11000", "00011", "00101", "00110", "01001", "01010", "01100", "10001", "10010", "10100" };

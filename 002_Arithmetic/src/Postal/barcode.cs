@@ -7,7 +7,7 @@ namespace Postal
     /// second digit's five widths become the spaces between them, so the text must be padded to an
     /// even length first.
     /// </summary>
-    class PostnetBarcode : aa.BarcodeBase
+    class PostnetBarcode : Encoders.BarcodeBase
     {
         static readonly int Narrow = 1;
         static readonly int Wide = 3;
@@ -41,10 +41,10 @@ namespace Postal
         public PostnetBarcode()
         {
             fh = 19;
-            fx = aa.BarcodeBase.ff;
-            fy = aa.BarcodeBase.ff;
-            fz = aa.BarcodeBase.ff;
-            ga = aa.BarcodeBase.ff;
+            fx = Encoders.BarcodeBase.ff;
+            fy = Encoders.BarcodeBase.ff;
+            fz = Encoders.BarcodeBase.ff;
+            ga = Encoders.BarcodeBase.ff;
             gb = 2;
             gc = 0;
         }
@@ -216,7 +216,7 @@ namespace Postal
         {
             fh = 20;
             fj = 3.0f;
-            fx = aa.BarcodeBase.fg;
+            fx = Encoders.BarcodeBase.fg;
         }
 
         /// <summary>

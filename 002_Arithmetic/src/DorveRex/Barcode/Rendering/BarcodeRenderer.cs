@@ -95,7 +95,7 @@ namespace DorveRex.Barcode.Rendering
             return BarCodeUtils.getSize((GraphicsUnit)uom, GraphicsUnit.Pixel, length, resolution, isMargin);
         }
 
-        static aa.BarcodeBase Encoder(int type)
+        static Encoders.BarcodeBase Encoder(int type)
         {
             switch (type)
             {
@@ -175,7 +175,7 @@ namespace DorveRex.Barcode.Rendering
         /// (or the encoder's own ratio where N is not set); a character that ends with the gap
         /// adds I times X.
         /// </summary>
-        float Symbol(aa.BarcodeBase encoder, string text, float left, float top, float x, float y, float hori, ref float textBottom)
+        float Symbol(Encoders.BarcodeBase encoder, string text, float left, float top, float x, float y, float hori, ref float textBottom)
         {
             encoder.fu = addCheckSum;
             encoder.startStopInText = showStartStopInText;

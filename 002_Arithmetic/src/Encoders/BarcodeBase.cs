@@ -1,6 +1,6 @@
 using System;
 
-namespace aa
+namespace Encoders
 {
     /// <summary>
     /// The base of every encoder. <see cref="encode"/> runs the steps in order: the text is read
