@@ -14,21 +14,21 @@ namespace Encoders
         internal static readonly bool ff = false, fg = true;
 
         /// <summary>The renderer's type code of the symbology.</summary>
-        internal int fh;
+        internal int typeCode;
         /// <summary>On where the symbology always carries its check characters.</summary>
-        internal bool fx;
+        internal bool mandatoryCheckSum;
         /// <summary>Flags the encoders clear; nothing reads them.</summary>
         internal bool fy, fz, ga;
         /// <summary>2 where the elements are narrow or wide, so that the wide ones take the ratio N.</summary>
-        internal int gb;
+        internal int elementWidths;
         /// <summary>Not 0 where the characters stand apart, separated by the gap I after each.</summary>
-        internal int gc;
+        internal int characterGap;
         /// <summary>The wide/narrow ratio used when the renderer is given none.</summary>
-        internal float fj = 2f;
+        internal float wideNarrowRatio = 2f;
         /// <summary>The space between the bars and the text, in modules.</summary>
-        internal float fv = 1f;
+        internal float textDistance = 1f;
         /// <summary>On where the check characters are asked for.</summary>
-        internal bool fu;
+        internal bool addCheckSum;
         /// <summary>On where the text shows the start and stop characters.</summary>
         internal bool startStopInText;
 
@@ -61,7 +61,7 @@ namespace Encoders
 
         public virtual Symbols.TextResult[] convertToHRI(int[] msgSeqVal, bool hasChecksum)
         {
-            return new[] { new Symbols.TextResult { textStr = Utility.TextConverter.convertToString(msgSeqVal), distanceY = fv } };
+            return new[] { new Symbols.TextResult { textStr = Utility.TextConverter.convertToString(msgSeqVal), distanceY = textDistance } };
         }
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace Encoders
                 }
             }
             int[] codewords = convertCodeword(new Input.DigitInput(msg));
-            bool withChecksum = fu || fx;
+            bool withChecksum = addCheckSum || mandatoryCheckSum;
             if (withChecksum)
             {
                 codewords = appendCheckSum(codewords);

@@ -15,9 +15,9 @@ namespace Linear
 
         public Code11Barcode()
         {
-            fh = 1;
-            gb = 2;
-            gc = 1;
+            typeCode = 1;
+            elementWidths = 2;
+            characterGap = 1;
         }
 
         protected override bool validate(int c)

@@ -14,8 +14,8 @@ namespace Linear
 
         public Code25Barcode()
         {
-            fh = 2;
-            gc = 1;
+            typeCode = 2;
+            characterGap = 1;
         }
 
         public override Symbols.Bar[] translate(int[] codewordSeq)
@@ -45,8 +45,8 @@ namespace Linear
 
         public override Symbols.TextResult[] convertToHRI(int[] msgSeqVal, bool hasChecksum)
         {
-            int[] text = hasChecksum && fu ? appendCheckSum(msgSeqVal) : msgSeqVal;
-            return new[] { new Symbols.TextResult { textStr = Utility.TextConverter.convertToString(text), distanceY = fv } };
+            int[] text = hasChecksum && addCheckSum ? appendCheckSum(msgSeqVal) : msgSeqVal;
+            return new[] { new Symbols.TextResult { textStr = Utility.TextConverter.convertToString(text), distanceY = textDistance } };
         }
     }
 }

@@ -27,7 +27,7 @@ namespace Linear
 
         public ZXingBarcode(int type)
         {
-            fh = type;
+            typeCode = type;
             family = FamilyOf(type);
             switch (family)
             {
@@ -41,10 +41,10 @@ namespace Linear
                 default: writer = new EAN13Writer(); break;
             }
             bool discrete = family == Family.Codabar || family == Family.Code39 || family == Family.Code39ex;
-            gb = discrete || family == Family.Msi ? 2 : 0;
-            gc = discrete ? 1 : 0;
+            elementWidths = discrete || family == Family.Msi ? 2 : 0;
+            characterGap = discrete ? 1 : 0;
             // The check characters of the discrete codes are optional; the others always have theirs.
-            fx = !discrete;
+            mandatoryCheckSum = !discrete;
         }
 
         static Family FamilyOf(int type)
@@ -95,7 +95,7 @@ namespace Linear
                 case Family.Issn:
                     return Codes(text.Length < 12 ? "977" + text.Substring(0, 7) + "00" : text);
                 case Family.Code128:
-                    if (fh == 26 || fnc1Mode == 1)
+                    if (typeCode == 26 || fnc1Mode == 1)
                     {
                         return new[] { Input.DigitInput.FNC1 }.Concat(values).ToArray();
                     }
@@ -135,15 +135,15 @@ namespace Linear
                     return text.Length == 12 ? Codes(OneDimensionalCodeWriter.CalculateChecksumDigitModulo10(text)) : codewordSeq;
                 case Family.Msi:
                     // MSI10 Mod 10, MSI11 Mod 11, MSI1010 Mod 10 twice, MSI1110 Mod 11 then Mod 10.
-                    if (fh == 33 || fh == 35)
+                    if (typeCode == 33 || typeCode == 35)
                     {
                         text += MsiMod11(text);
                     }
-                    if (fh == 32 || fh == 34 || fh == 35)
+                    if (typeCode == 32 || typeCode == 34 || typeCode == 35)
                     {
                         text += MsiMod10(text);
                     }
-                    if (fh == 34)
+                    if (typeCode == 34)
                     {
                         text += MsiMod10(text);
                     }
@@ -161,11 +161,11 @@ namespace Linear
             // UPC-A is EAN-13 with a leading 0.
             text = family == Family.UpcA ? "0" + text : text;
             var hints = new Dictionary<EncodeHintType, object>();
-            if (fh >= 23 && fh <= 25)
+            if (typeCode >= 23 && typeCode <= 25)
             {
-                hints[EncodeHintType.FORCE_CODE_SET] = "ABC".Substring(fh - 23, 1);
+                hints[EncodeHintType.FORCE_CODE_SET] = "ABC".Substring(typeCode - 23, 1);
             }
-            bool discrete = gc != 0;
+            bool discrete = characterGap != 0;
             return ToBars(writer.encode(text, hints), discrete ? (family == Family.Codabar ? 7 : 9) : 0);
         }
 
@@ -192,7 +192,7 @@ namespace Linear
                     text = TextConverter.convertToString(appendCheckSum(convertCodeword(new Input.DigitInput(msgSeqVal))));
                     break;
             }
-            return new[] { new Symbols.TextResult { textStr = text, distanceY = fv } };
+            return new[] { new Symbols.TextResult { textStr = text, distanceY = textDistance } };
         }
 
         /// <summary>

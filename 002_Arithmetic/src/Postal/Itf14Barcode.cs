@@ -8,8 +8,8 @@ namespace Postal
     {
         public Itf14Barcode()
         {
-            fh = 18;
-            fx = Encoders.BarcodeBase.fg;
+            typeCode = 18;
+            mandatoryCheckSum = Encoders.BarcodeBase.fg;
         }
 
         public override int[] validate(int[] srcValSeq)

@@ -8,7 +8,7 @@ namespace Postal
     {
         public LeitcodeBarcode()
         {
-            fh = 21;
+            typeCode = 21;
         }
 
         public override int[] validate(int[] srcValSeq)
@@ -21,7 +21,7 @@ namespace Postal
         {
             string s = Utility.TextConverter.convertToString(appendCheckSum(msgSeqVal));
             string text = s.Substring(0, 5) + "." + s.Substring(5, 3) + "." + s.Substring(8, 3) + "." + s.Substring(11, 2) + " " + s.Substring(13);
-            return new[] { new Symbols.TextResult { textStr = text, distanceY = fv } };
+            return new[] { new Symbols.TextResult { textStr = text, distanceY = textDistance } };
         }
     }
 }

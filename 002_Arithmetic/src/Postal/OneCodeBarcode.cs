@@ -23,7 +23,7 @@ namespace Postal
 
         public OneCodeBarcode()
         {
-            fh = 36;
+            typeCode = 36;
         }
 
         protected override bool validate(int c)

@@ -17,8 +17,8 @@ namespace Postal
 
         public RoyalMailBarcode()
         {
-            fh = 39;
-            fx = fg;
+            typeCode = 39;
+            mandatoryCheckSum = fg;
         }
 
         protected override bool validate(int c)

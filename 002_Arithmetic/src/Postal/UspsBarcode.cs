@@ -18,8 +18,8 @@ namespace Postal
         public UspsBarcode(bool planet)
         {
             this.planet = planet;
-            fh = planet ? 37 : 38;
-            fx = fg;
+            typeCode = planet ? 37 : 38;
+            mandatoryCheckSum = fg;
         }
 
         protected override bool validate(int c)

@@ -40,13 +40,13 @@ namespace Postal
 
         public PostnetBarcode()
         {
-            fh = 19;
-            fx = Encoders.BarcodeBase.ff;
+            typeCode = 19;
+            mandatoryCheckSum = Encoders.BarcodeBase.ff;
             fy = Encoders.BarcodeBase.ff;
             fz = Encoders.BarcodeBase.ff;
             ga = Encoders.BarcodeBase.ff;
-            gb = 2;
-            gc = 0;
+            elementWidths = 2;
+            characterGap = 0;
         }
 
         protected override bool validate(int aCharVal)
@@ -164,7 +164,7 @@ namespace Postal
         public override Symbols.TextResult[] convertToHRI(int[] msgSeqVal, bool hasChecksum)
         {
             int[] val = msgSeqVal;
-            if (hasChecksum && fu)
+            if (hasChecksum && addCheckSum)
             {
                 val = appendCheckSum(msgSeqVal);
             }
@@ -175,7 +175,7 @@ namespace Postal
             Symbols.TextResult[] retVal = new Symbols.TextResult[1];
             retVal[0] = new Symbols.TextResult();
             retVal[0].textStr = Utility.TextConverter.convertToString(val);
-            retVal[0].distanceY = fv;
+            retVal[0].distanceY = textDistance;
             return retVal;
         }
 
@@ -214,9 +214,9 @@ namespace Postal
 
         public IdentcodeBarcode()
         {
-            fh = 20;
-            fj = 3.0f;
-            fx = Encoders.BarcodeBase.fg;
+            typeCode = 20;
+            wideNarrowRatio = 3.0f;
+            mandatoryCheckSum = Encoders.BarcodeBase.fg;
         }
 
         /// <summary>
@@ -270,7 +270,7 @@ namespace Postal
             retVal[0].textStr += hriCodeword.Substring(5, 3) + ".";
             retVal[0].textStr += hriCodeword.Substring(8, 3) + " ";
             retVal[0].textStr += hriCodeword.Substring(11, 1);
-            retVal[0].distanceY = fv;
+            retVal[0].distanceY = textDistance;
             return retVal;
         }
     }

@@ -177,7 +177,7 @@ namespace DorveRex.Barcode.Rendering
         /// </summary>
         float Symbol(Encoders.BarcodeBase encoder, string text, float left, float top, float x, float y, float hori, ref float textBottom)
         {
-            encoder.fu = addCheckSum;
+            encoder.addCheckSum = addCheckSum;
             encoder.startStopInText = showStartStopInText;
             if (encoder is Linear.ZXingBarcode code)
             {
@@ -185,10 +185,10 @@ namespace DorveRex.Barcode.Rendering
                 code.applicationIndicator = applicationIndicator;
             }
             Bar[] elements = encoder.encode(text, processTilde, out TextResult[] hri);
-            float ratio = n > 0 ? n : encoder.fj, position = left;
+            float ratio = n > 0 ? n : encoder.wideNarrowRatio, position = left;
             foreach (Bar bar in elements)
             {
-                float w = (encoder.gb == 2 && bar.moduleWidth > 1 ? ratio : bar.moduleWidth) * x;
+                float w = (encoder.elementWidths == 2 && bar.moduleWidth > 1 ? ratio : bar.moduleWidth) * x;
                 if (bar.type != Bar.Space)
                 {
                     // The short bar stands on the baseline; the four-state bars reach from the middle third.
@@ -196,7 +196,7 @@ namespace DorveRex.Barcode.Rendering
                     float to = bar.type == Bar.Ascender || bar.type == Bar.Tracker ? 2 / 3f : 1;
                     bars.Add(new RectangleF(position, top + from * y, w, (to - from) * y));
                 }
-                position += w + (bar.interval && encoder.gc != 0 ? i * x : 0);
+                position += w + (bar.interval && encoder.characterGap != 0 ? i * x : 0);
             }
             if (showText)
             {
