@@ -10,9 +10,6 @@ namespace Encoders
     /// </summary>
     abstract class BarcodeBase
     {
-        /// <summary>The two flag values the encoders assign: off and on.</summary>
-        internal static readonly bool ff = false, fg = true;
-
         /// <summary>The renderer's type code of the symbology.</summary>
         internal int typeCode;
         /// <summary>On where the symbology always carries its check characters.</summary>

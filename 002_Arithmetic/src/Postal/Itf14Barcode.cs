@@ -9,7 +9,7 @@ namespace Postal
         public Itf14Barcode()
         {
             typeCode = 18;
-            mandatoryCheckSum = Encoders.BarcodeBase.fg;
+            mandatoryCheckSum = true;
         }
 
         public override int[] validate(int[] srcValSeq)

@@ -18,7 +18,7 @@ namespace Postal
         public RoyalMailBarcode()
         {
             typeCode = 39;
-            mandatoryCheckSum = fg;
+            mandatoryCheckSum = true;
         }
 
         protected override bool validate(int c)

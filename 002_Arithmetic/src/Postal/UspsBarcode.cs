@@ -19,7 +19,7 @@ namespace Postal
         {
             this.planet = planet;
             typeCode = planet ? 37 : 38;
-            mandatoryCheckSum = fg;
+            mandatoryCheckSum = true;
         }
 
         protected override bool validate(int c)

@@ -41,10 +41,10 @@ namespace Postal
         public PostnetBarcode()
         {
             typeCode = 19;
-            mandatoryCheckSum = Encoders.BarcodeBase.ff;
-            fy = Encoders.BarcodeBase.ff;
-            fz = Encoders.BarcodeBase.ff;
-            ga = Encoders.BarcodeBase.ff;
+            mandatoryCheckSum = false;
+            fy = false;
+            fz = false;
+            ga = false;
             elementWidths = 2;
             characterGap = 0;
         }
@@ -216,7 +216,7 @@ namespace Postal
         {
             typeCode = 20;
             wideNarrowRatio = 3.0f;
-            mandatoryCheckSum = Encoders.BarcodeBase.fg;
+            mandatoryCheckSum = true;
         }
 
         /// <summary>
