@@ -13,9 +13,6 @@ namespace Postal
         static readonly int Wide = 3;
         static readonly int BarsPerDigit = 5;
 
-        static readonly int BlackBar = 0;
-        static readonly int WhiteBar = 1;
-
         static readonly char[] Digits = { '0', '1', '2', '3',
                                      '4', '5', '6', '7',
                                      '8', '9' };
@@ -148,11 +145,11 @@ namespace Postal
             {
                 if (m % 2 == 0)
                 {
-                    barmap[l].setType(BlackBar);
+                    barmap[l].setType(Symbols.Bar.Full);
                 }
                 else
                 {
-                    barmap[l].setType(WhiteBar);
+                    barmap[l].setType(Symbols.Bar.Space);
                 }
                 barmap[l].setModuleWidth(widths[m]);
                 barmap[l].setInterval(interval);
