@@ -88,8 +88,8 @@ namespace Postal
         public override Symbols.Bar[] translate(int[] codewordSeq)
         {
             // Pad before counting, because the loop below reads digits in pairs.
-            int[] trimCodewordSeq = PadToEven(codewordSeq);
-            Symbols.Bar[] barmap = new Symbols.Bar[CountBars(trimCodewordSeq)];
+            int[] paddedCodewordSeq = PadToEven(codewordSeq);
+            Symbols.Bar[] barmap = new Symbols.Bar[CountBars(paddedCodewordSeq)];
             int i;
             for (i = 0; i < barmap.Length; i++)
             {
@@ -100,10 +100,10 @@ namespace Postal
             // each digit pair adds ten, so the bar and space colours keep alternating across
             // calls.
             j = AppendBars(barmap, j, StartPattern, false);
-            for (i = 0; i < trimCodewordSeq.Length; i += 2)
+            for (i = 0; i < paddedCodewordSeq.Length; i += 2)
             {
-                int data1 = trimCodewordSeq[i] - '0';
-                int data2 = trimCodewordSeq[i + 1] - '0';
+                int data1 = paddedCodewordSeq[i] - '0';
+                int data2 = paddedCodewordSeq[i + 1] - '0';
 
                 if (data1 >= 0 && data1 <= 9 && data2 >= 0 && data2 <= 9)
                 {
@@ -190,10 +190,10 @@ namespace Postal
         {
             if (inVal.Length % 2 == 1)
             {
-                int[] tmpStr = new int[inVal.Length + 1];
-                tmpStr[0] = '0';
-                System.Array.Copy(inVal, 0, tmpStr, 1, inVal.Length);
-                return tmpStr;
+                int[] padded = new int[inVal.Length + 1];
+                padded[0] = '0';
+                System.Array.Copy(inVal, 0, padded, 1, inVal.Length);
+                return padded;
             }
             else
             {
