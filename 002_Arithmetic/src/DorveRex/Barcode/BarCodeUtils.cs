@@ -6,13 +6,13 @@ namespace DorveRex.Barcode
     static class BarCodeUtils
     {
         /// <summary>The renderer's code of a unit.</summary>
-        public static int no(GraphicsUnit unit)
+        public static int codeOf(GraphicsUnit unit)
         {
             return (int)unit;
         }
 
         /// <summary>The renderer's code of a turn: quarter turns clockwise.</summary>
-        public static int no(Rotate rotate)
+        public static int codeOf(Rotate rotate)
         {
             return (int)rotate;
         }

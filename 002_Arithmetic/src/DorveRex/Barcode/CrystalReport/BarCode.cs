@@ -87,7 +87,7 @@ namespace DorveRex.Barcode.CrystalReport
             this.renderer.setType(ToRendererType(symbologyType));
             this.renderer.setData(this.codeText);
             this.renderer.setAddCheckSum(this.enableChecksum);
-            this.renderer.setUOM(BarCodeUtils.no(this.graphicsUnit));
+            this.renderer.setUOM(BarCodeUtils.codeOf(this.graphicsUnit));
             this.renderer.setBarWidth(this.x);
             this.renderer.setBarHeight(this.y);
             this.renderer.setLeftMargin(this.leftMargin);
@@ -95,7 +95,7 @@ namespace DorveRex.Barcode.CrystalReport
             this.renderer.setTopMargin(this.topMargin);
             this.renderer.setBottomMargin(this.bottomMargin);
             this.renderer.setResolution(this.resolution);
-            this.renderer.setRotate(BarCodeUtils.no(this.rotate));
+            this.renderer.setRotate(BarCodeUtils.codeOf(this.rotate));
             this.renderer.setBarcodeWidth(this.barCodeWidth);
             this.renderer.setBarcodeHeight(this.barCodeHeight);
             this.renderer.setShowText(this.displayCodeText);
