@@ -36,9 +36,8 @@ namespace Arithmetic
                 words = new long[WordCount];
             }
             Clear();
-            int strLen = str.Length;
 
-            if (strLen == 0)
+            if (str.Length == 0)
             {
                 return;
             }
@@ -63,9 +62,8 @@ namespace Arithmetic
                 words = new long[WordCount];
             }
             Clear();
-            int strLen = str.Length;
 
-            if (strLen == 0)
+            if (str.Length == 0)
             {
                 return;
             }
@@ -125,8 +123,7 @@ namespace Arithmetic
 
                 for (int k = 0; k < digits.Length; k++)
                 {
-                    int tmp = DigitValue(digits[digits.Length - k - 1]);
-                    words[j] += tmp << ((k % 4) * 4);
+                    words[j] += DigitValue(digits[digits.Length - k - 1]) << ((k % 4) * 4);
 
                     if (k % 4 == 3)
                     {

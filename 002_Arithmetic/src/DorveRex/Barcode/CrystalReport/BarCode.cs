@@ -554,8 +554,7 @@ namespace DorveRex.Barcode.CrystalReport
         /// </summary>
         static int ToRendererType(SymbologyType type)
         {
-            SymbologyType h = type;
-            switch (h)
+            switch (type)
             {
                 case SymbologyType.Codabar:
                     return 0;
@@ -651,8 +650,7 @@ namespace DorveRex.Barcode.CrystalReport
         /// </summary>
         private static int ToFnc1Mode(FNC1 mode)
         {
-            FNC1 g2 = mode;
-            switch (g2)
+            switch (mode)
             {
                 case FNC1.NONE:
                     return 0;
