@@ -327,14 +327,11 @@ namespace Arithmetic
         /// </summary>
         public static int mod(FixedUInt128 num1, int num2)
         {
-            FixedUInt128 num = new FixedUInt128();
-
             long rem = 0;
 
             for (int i = 0; i < WordCount; i++)
             {
                 long tmp = (num1.words[i] & 0xFFFF) + (rem << 16);
-                num.words[i] = tmp / num2;
                 rem = tmp % num2;
             }
             return (int)rem;
