@@ -64,7 +64,7 @@ namespace Postal
             int[] characters = new int[10];
             for (int i = 0; i < 10; i++)
             {
-                characters[i] = codewords[i] < 1287 ? Table5of13[codewords[i]] : Table2of13[codewords[i] - 1287];
+                characters[i] = codewords[i] < Table5of13.Length ? Table5of13[codewords[i]] : Table2of13[codewords[i] - Table5of13.Length];
                 characters[i] = (crc >> i & 1) != 0 ? ~characters[i] & 0x1FFF : characters[i];
             }
             var bars = new List<Bar>();
