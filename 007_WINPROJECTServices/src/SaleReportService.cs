@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using WIN_PROJECT.Common.Response;
 using WIN_PROJECT.Models.Base;
+using WIN_PROJECT.Models.Enum;
 using WIN_PROJECT.Document;
 
 namespace WIN_PROJECT.Services
@@ -138,10 +139,10 @@ namespace WIN_PROJECT.Services
             {
                 using (var ctx = new QUARIRELEntities())
                 {
-                    // LoaiDoiTuong 1 restricts the lookup to DoiTuongs records of that type. Any
+                    // LoaiDoiTuong.KhachHang restricts the lookup to DoiTuongs records of that type. Any
                     // other Id, or one of another type, stops the report with an error and no
                     // list.
-                    var khachhang = ctx.DoiTuongs.FirstOrDefault(x => x.Id == KhachHangId && x.LoaiDoiTuong == 1);
+                    var khachhang = ctx.DoiTuongs.FirstOrDefault(x => x.Id == KhachHangId && x.LoaiDoiTuong == (int)LoaiDoiTuong.KhachHang);
                     if (khachhang == null)
                     {
                         result.StatusCode = ServiceResponseStatusCode.Error;
@@ -197,7 +198,7 @@ namespace WIN_PROJECT.Services
             {
                 using (var ctx = new QUARIRELEntities())
                 {
-                    var khachhang = ctx.DoiTuongs.FirstOrDefault(x => x.Id == KhachHangId && x.LoaiDoiTuong == 1);
+                    var khachhang = ctx.DoiTuongs.FirstOrDefault(x => x.Id == KhachHangId && x.LoaiDoiTuong == (int)LoaiDoiTuong.KhachHang);
                     if (khachhang == null)
                     {
                         result.StatusCode = ServiceResponseStatusCode.Error;

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using WIN_PROJECT.Models.Base;
+using WIN_PROJECT.Models.Enum;
 using WIN_PROJECT.QuanLyLuong;
 using WIN_PROJECT.Services;
 using WIN_PROJECT.Tests.Services;
@@ -21,7 +22,7 @@ namespace WIN_PROJECT.Tests.Forms
         {
             var nv = ServiceAssert.Ok(new DoiTuongService().InsertNhanVien(new DoiTuong
             {
-                LoaiDoiTuong = 3, MaDoiTuong = "T" + Guid.NewGuid().ToString("N").Substring(0, 9), Ten = "Nhân viên thử",
+                LoaiDoiTuong = (int)LoaiDoiTuong.NhanVien, MaDoiTuong = "T" + Guid.NewGuid().ToString("N").Substring(0, 9), Ten = "Nhân viên thử",
                 HienThi = true, ChiNhanh_Id = 1, NguoiTao_Id = 1, NguoiSua_Id = 1
             })).ObjectValue;
             using (var db = new QUARIRELEntities())

@@ -10,6 +10,7 @@ using WIN_PROJECT.Services;
 using WIN_PROJECT.Document;
 using WIN_PROJECT.Common.List;
 using WIN_PROJECT.Models.Base;
+using WIN_PROJECT.Models.Enum;
 
 namespace WIN_PROJECT.DoiTuongs
 {
@@ -397,7 +398,7 @@ namespace WIN_PROJECT.DoiTuongs
                 {
                     Ten = this.txtTen.Text.Trim(),
                     MaDoiTuong = this.txtMa.Text.Trim(),
-                    LoaiDoiTuong = 4,
+                    LoaiDoiTuong = (int)LoaiDoiTuong.NganHang,
                     DiaChi = this.txtDiaChi.Text.Trim(),
                     DienThoai = this.txtDienThoai.Text.Trim(),
                     Fax = this.txtFax.Text.Trim(),
@@ -450,7 +451,7 @@ namespace WIN_PROJECT.DoiTuongs
                 this.DoiTuongModel.Ten = this.txtTen.Text.Trim();
                 this.DoiTuongModel.MaDoiTuong = this.txtMa.Text.Trim();
                 // The same LoaiDoiTuong value is written as on insert.
-                this.DoiTuongModel.LoaiDoiTuong = 4;
+                this.DoiTuongModel.LoaiDoiTuong = (int)LoaiDoiTuong.NganHang;
                 this.DoiTuongModel.DiaChi = this.txtDiaChi.Text.Trim();
                 this.DoiTuongModel.DienThoai = this.txtDienThoai.Text.Trim();
                 this.DoiTuongModel.Fax = this.txtFax.Text.Trim();

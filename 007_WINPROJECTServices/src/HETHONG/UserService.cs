@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using WIN_PROJECT.Common.Response;
 using WIN_PROJECT.Models.Base;
+using WIN_PROJECT.Models.Enum;
 using WIN_PROJECT.Document;
 
 namespace WIN_PROJECT.Services.HETHONG
@@ -215,7 +216,7 @@ namespace WIN_PROJECT.Services.HETHONG
                     {
                         res.StatusCode = ServiceResponseStatusCode.Success;
                         var qNhom = db.NhomNguoiDungs.Where(x => x.Id == q.NhomNguoiDung_Id).FirstOrDefault();
-                        var qDoiTuong = db.DoiTuongs.Where(x => x.Id == q.DoiTuong_Id && x.LoaiDoiTuong == 3).FirstOrDefault();
+                        var qDoiTuong = db.DoiTuongs.Where(x => x.Id == q.DoiTuong_Id && x.LoaiDoiTuong == (int)LoaiDoiTuong.NhanVien).FirstOrDefault();
                         res.ObjectValue = new ViewNguoiDung() { Id = q.Id, TenDangNhap = q.TenDangNhap, TenNhomNguoiDung = qNhom != null ? qNhom.Ten : "", TenNhanVien = qDoiTuong != null ? qDoiTuong.Ten : "" };
 
                         //Xóa hơt quyền của người dùng trước khi insert
@@ -325,7 +326,7 @@ namespace WIN_PROJECT.Services.HETHONG
                     {
                         res.StatusCode = ServiceResponseStatusCode.Success;
                         var qNhom = db.NhomNguoiDungs.Where(x => x.Id == q.NhomNguoiDung_Id).FirstOrDefault();
-                        var qDoiTuong = db.DoiTuongs.Where(x => x.Id == q.DoiTuong_Id && x.LoaiDoiTuong == 3).FirstOrDefault();
+                        var qDoiTuong = db.DoiTuongs.Where(x => x.Id == q.DoiTuong_Id && x.LoaiDoiTuong == (int)LoaiDoiTuong.NhanVien).FirstOrDefault();
                         res.ObjectValue = new ViewNguoiDung() { Id = q.Id, TenDangNhap = q.TenDangNhap, TenNhomNguoiDung = qNhom != null ? qNhom.Ten : "", TenNhanVien = qDoiTuong != null ? qDoiTuong.Ten : "" };
                     }
                 }
