@@ -4,6 +4,7 @@ using System.Linq;
 using WIN_PROJECT.Common.Response;
 using WIN_PROJECT.Document;
 using WIN_PROJECT.Models.Base;
+using WIN_PROJECT.Models.Enum;
 
 namespace WIN_PROJECT.Services
 {
@@ -73,10 +74,10 @@ namespace WIN_PROJECT.Services
             {
                 using (var context = new QUARIRELEntities())
                 {
-                    // Only issues with LoaiXuat == 1 are counted.
+                    // Only issues of LoaiXuat.XuatNoiBo are counted.
                     var query = context.XuatKhoes.Where(t => t.NgayChungTu >= TuNgay
                                                                             && t.NgayChungTu <= DenNgay
-                                                                            && t.LoaiXuat == 1
+                                                                            && t.LoaiXuat == (int)LoaiXuat.XuatNoiBo
                                                                             && ChiNhanh_Ids.Contains(t.ChiNhanh_Id.Value)).ToList();
 
                     return query.Sum(x => x.TienVon);

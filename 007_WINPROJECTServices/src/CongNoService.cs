@@ -7,6 +7,7 @@ namespace WIN_PROJECT.Services
     using WIN_PROJECT.Common.Sercuritys;
     using WIN_PROJECT.Document;
     using WIN_PROJECT.Models.Base;
+    using WIN_PROJECT.Models.Enum;
     public partial class CongNoService
     {
         #region QUARIREL-CongNo
@@ -93,7 +94,7 @@ namespace WIN_PROJECT.Services
             };
             // Only LoaiXuat 0 carries ThanhTien as a return. Any other issue type produces a
             // request with no amount.
-            if (q.LoaiXuat == 0) requCongNo.TraHang = q.ThanhTien;
+            if (q.LoaiXuat == (int)LoaiXuat.XuatTraNCC) requCongNo.TraHang = q.ThanhTien;
             return requCongNo;
         }
 
@@ -619,7 +620,7 @@ namespace WIN_PROJECT.Services
 
                     var rows = context.NhapKhoes.Where(p => p.NhaCungCap_Id == NhaCungCap_Id && p.NgayChungTu >= TuNgay && p.NgayChungTu < denNgay && ChiNhanh_Ids.Contains(p.ChiNhanh_Id.Value))
                         .Select(p => new ViewBaoCaoCongNoChiTiet { ChiNhanh_Id = p.ChiNhanh_Id.Value, ChungTu_Id = p.Id, NgayChungTu = p.NgayChungTu.Value, SoChungTu = p.SoChungTu, DienGiai = p.DienGiai, LoaiChungTu = "PNK", MuaHang = p.ThanhTien, PNK_ConNo = p.ThanhTien - p.DaThanhToan }).ToList();
-                    rows.AddRange(context.XuatKhoes.Where(p => p.DoiTuong_Id == NhaCungCap_Id && p.LoaiXuat == 0 && p.NgayChungTu >= TuNgay && p.NgayChungTu < denNgay && ChiNhanh_Ids.Contains(p.ChiNhanh_Id.Value))
+                    rows.AddRange(context.XuatKhoes.Where(p => p.DoiTuong_Id == NhaCungCap_Id && p.LoaiXuat == (int)LoaiXuat.XuatTraNCC && p.NgayChungTu >= TuNgay && p.NgayChungTu < denNgay && ChiNhanh_Ids.Contains(p.ChiNhanh_Id.Value))
                         .Select(p => new ViewBaoCaoCongNoChiTiet { ChiNhanh_Id = p.ChiNhanh_Id.Value, ChungTu_Id = p.Id, NgayChungTu = p.NgayChungTu.Value, SoChungTu = p.SoChungTu, DienGiai = p.DienGiai, LoaiChungTu = "PXK", TraHang = p.ThanhTien }).ToList());
                     var quy = (from ct in context.ChungTuQuyChiTiets
                                join h in context.ChungTuQuys on ct.ChungTuQuy_Id equals h.Id
@@ -770,7 +771,7 @@ namespace WIN_PROJECT.Services
             foreach (var item in muaHang)
                 GetCongNoRow(list, item.ChiNhanh_Id.Value, item.NhaCungCap_Id).MuaHang += item.SoTien;
             // Only issues of LoaiXuat 0 are returns to the supplier.
-            var traHang = context.XuatKhoes.Where(p => (NhaCungCap_Id == 0 || p.DoiTuong_Id == NhaCungCap_Id) && p.LoaiXuat == 0 && p.NgayChungTu >= tu && p.NgayChungTu < den && ChiNhanh_Ids.Contains(p.ChiNhanh_Id.Value))
+            var traHang = context.XuatKhoes.Where(p => (NhaCungCap_Id == 0 || p.DoiTuong_Id == NhaCungCap_Id) && p.LoaiXuat == (int)LoaiXuat.XuatTraNCC && p.NgayChungTu >= tu && p.NgayChungTu < den && ChiNhanh_Ids.Contains(p.ChiNhanh_Id.Value))
                 .GroupBy(a => new { a.DoiTuong_Id, a.ChiNhanh_Id }).Select(a => new { a.Key.DoiTuong_Id, a.Key.ChiNhanh_Id, SoTien = a.Sum(b => b.ThanhTien) }).ToList();
             foreach (var item in traHang)
                 GetCongNoRow(list, item.ChiNhanh_Id.Value, item.DoiTuong_Id).TraHang += item.SoTien;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using WIN_PROJECT.Models.Base;
+using WIN_PROJECT.Models.Enum;
 using WIN_PROJECT.Common;
 using WIN_PROJECT.Common.Response;
 using WIN_PROJECT.Document;
@@ -412,7 +413,7 @@ namespace WIN_PROJECT.Services
                     var rs = (from p in dbContext.NhapKhoes
                               join x in dbContext.DoiTuongs on p.NhanVien_Id equals x.Id
                               where 
-                              (p.LoaiNhap == 0)
+                              (p.LoaiNhap == (int)LoaiNhap.NhapTuNhaCungCap)
                               && (ChiNhanh_Ids.Contains((int)p.ChiNhanh_Id.Value))
                               //lọc điều kiện ncc
                               && (NhaCungCap_Id == 0 || (p.NhaCungCap_Id == NhaCungCap_Id))

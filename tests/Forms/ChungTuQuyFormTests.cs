@@ -103,7 +103,7 @@ namespace WIN_PROJECT.Tests.Forms
             string so = Guid.NewGuid().ToString("N").Substring(0, 12);
             var ncc = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.NhaCungCap, MaDoiTuong = "NCC" + so, Ten = "Nhà cung cấp " + so, HienThi = true, ChiNhanh_Id = 1 };
             ServiceAssert.Ok(new DoiTuongService().InsertNhaCungCap(ncc));
-            var nk = new NhapKho { Id = Guid.NewGuid(), LoaiNhap = 0, SoChungTu = "PN-" + so, NgayChungTu = DateTime.Now, NhaCungCap_Id = ncc.Id, NhanVien_Id = 1, ChiNhanh_Id = 1, TienHang = 700000, ThanhTien = 700000 };
+            var nk = new NhapKho { Id = Guid.NewGuid(), LoaiNhap = (int)LoaiNhap.NhapTuNhaCungCap, SoChungTu = "PN-" + so, NgayChungTu = DateTime.Now, NhaCungCap_Id = ncc.Id, NhanVien_Id = 1, ChiNhanh_Id = 1, TienHang = 700000, ThanhTien = 700000 };
             ServiceAssert.Ok(new NhapKhoService().InsertNhapKho(nk, new List<NhapKhoChiTiet>()));
 
             using (var d = new FormDriver())

@@ -47,7 +47,7 @@ namespace WIN_PROJECT.Tests.Forms
             NhapKho(ncc.Id, TuNgay.AddMinutes(-1), (1, 40));
             var nk = NhapKho(ncc.Id, TuNgay, (2, 100), (1, 50));
 
-            var xk = new XuatKho { Id = Guid.NewGuid(), LoaiXuat = 0, SoChungTu = "PXK" + So(), NgayChungTu = TuNgay.AddDays(2), DoiTuong_Id = ncc.Id, NhanVien_Id = 1, TienHang = 50, ThanhTien = 50, ChiNhanh_Id = 1 };
+            var xk = new XuatKho { Id = Guid.NewGuid(), LoaiXuat = (int)LoaiXuat.XuatTraNCC, SoChungTu = "PXK" + So(), NgayChungTu = TuNgay.AddDays(2), DoiTuong_Id = ncc.Id, NhanVien_Id = 1, TienHang = 50, ThanhTien = 50, ChiNhanh_Id = 1 };
             var xkct = new XuatKhoChiTiet { Id = Guid.NewGuid(), RowIndex = 1, NgayThang = xk.NgayChungTu.Value, XuatKho_Id = xk.Id, HeSo = 1, SoLuongXuat = 1, DonGia = 50, TienHang = 50, ThanhTien = 50, GiaVon = 40, TienVon = 40, ChiNhanh_Id = 1 };
             ServiceAssert.Ok(new XuatKhoService().InsertXuatKho(xk, new List<XuatKhoChiTiet> { xkct }));
 

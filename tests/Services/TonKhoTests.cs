@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using WIN_PROJECT.Models.Base;
+using WIN_PROJECT.Models.Enum;
 using WIN_PROJECT.Models.View;
 using WIN_PROJECT.Services;
 using Xunit;
@@ -28,7 +29,7 @@ namespace WIN_PROJECT.Tests.Services
 
         static void XuatKho(HangHoa h, int kho, DateTime ngay, decimal soLuong, decimal tienVon)
         {
-            var xk = new XuatKho { Id = Guid.NewGuid(), LoaiXuat = 1, SoChungTu = So(), NgayChungTu = ngay, DoiTuong_Id = 1, NhanVien_Id = 1, TienVon = tienVon, ChiNhanh_Id = 1 };
+            var xk = new XuatKho { Id = Guid.NewGuid(), LoaiXuat = (int)LoaiXuat.XuatNoiBo, SoChungTu = So(), NgayChungTu = ngay, DoiTuong_Id = 1, NhanVien_Id = 1, TienVon = tienVon, ChiNhanh_Id = 1 };
             var ct = new XuatKhoChiTiet { Id = Guid.NewGuid(), NgayThang = ngay, XuatKho_Id = xk.Id, KhoHang_Id = kho, HangHoa_Id = h.Id, DonViTinh_Id = h.DonViTinh_Id ?? 0, HeSo = 1, SoLuongXuat = soLuong, GiaVon = tienVon / soLuong, TienVon = tienVon, ChiNhanh_Id = 1 };
             ServiceAssert.Ok(new XuatKhoService().InsertXuatKho(xk, new List<XuatKhoChiTiet> { ct }));
         }
