@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using WIN_PROJECT.Models.Base;
+using WIN_PROJECT.Models.Enum;
 using WIN_PROJECT.Common.Response;
 using WIN_PROJECT.Document;
 using System.Data.Entity;
@@ -24,10 +25,10 @@ namespace WIN_PROJECT.Services
             // nullable throws InvalidOperationException.
             request.NganHang_Id = q.NganHang_Id.Value;
             request.NgayChungTu = q.NgayChungTu.Value;
-            request.LoaiTaiKhoan = q.LoaiChungTuQuy == 0 || q.LoaiChungTuQuy == 1 ? LoaiTaiKhoanQuy.TienMat : LoaiTaiKhoanQuy.TienGui;
+            request.LoaiTaiKhoan = q.LoaiChungTuQuy == (int)LoaiCTQ.PhieuThu || q.LoaiChungTuQuy == (int)LoaiCTQ.PhieuChi ? LoaiTaiKhoanQuy.TienMat : LoaiTaiKhoanQuy.TienGui;
             request.Type = type;
-            request.Thu = q.LoaiChungTuQuy == 0 || q.LoaiChungTuQuy == 2 ? q.SoTien.Value : 0;
-            request.Chi = q.LoaiChungTuQuy == 1 || q.LoaiChungTuQuy == 3 ? q.SoTien.Value : 0;
+            request.Thu = q.LoaiChungTuQuy == (int)LoaiCTQ.PhieuThu || q.LoaiChungTuQuy == (int)LoaiCTQ.BaoCo ? q.SoTien.Value : 0;
+            request.Chi = q.LoaiChungTuQuy == (int)LoaiCTQ.PhieuChi || q.LoaiChungTuQuy == (int)LoaiCTQ.BaoNo ? q.SoTien.Value : 0;
 
             return request;
         }
@@ -69,7 +70,7 @@ namespace WIN_PROJECT.Services
                     // bank row and type 3 subtracts from it. For example, a base of 1000 plus 300
                     // in earlier receipts minus 100 in earlier payments gives DauKy 1200.
                     var QuyTQList = (from a in db.ChungTuQuys
-                                     where a.NgayChungTu.Value < TuNgay && a.LoaiChungTuQuy == 0 && ChiNhanh_Ids.Contains(a.ChiNhanh_Id.Value)
+                                     where a.NgayChungTu.Value < TuNgay && a.LoaiChungTuQuy == (int)LoaiCTQ.PhieuThu && ChiNhanh_Ids.Contains(a.ChiNhanh_Id.Value)
                                      group a by new { a.ChiNhanh_Id } into gr
                                      select new
                                      {
@@ -95,7 +96,7 @@ namespace WIN_PROJECT.Services
                     }
 
                     var QuyGiaoDichNoiBoDiList = (from a in db.ChungTuQuys
-                                                  where a.NgayChungTu.Value < TuNgay && a.LoaiChungTuQuy == 2 && ChiNhanh_Ids.Contains(a.ChiNhanh_Id.Value)
+                                                  where a.NgayChungTu.Value < TuNgay && a.LoaiChungTuQuy == (int)LoaiCTQ.BaoCo && ChiNhanh_Ids.Contains(a.ChiNhanh_Id.Value)
                                                   group a by new { a.ChiNhanh_Id, a.NganHang_Id } into gr
                                                   select new
                                                   {
@@ -123,7 +124,7 @@ namespace WIN_PROJECT.Services
                     // Type 1 vouchers are cash payments. When a branch has no opening row, this
                     // creates one with a negative DauKy.
                     var TQList = (from a in db.ChungTuQuys
-                                  where a.NgayChungTu.Value < TuNgay && a.LoaiChungTuQuy == 1 && ChiNhanh_Ids.Contains(a.ChiNhanh_Id.Value)
+                                  where a.NgayChungTu.Value < TuNgay && a.LoaiChungTuQuy == (int)LoaiCTQ.PhieuChi && ChiNhanh_Ids.Contains(a.ChiNhanh_Id.Value)
                                   group a by new { a.ChiNhanh_Id } into gr
                                   select new
                                   {
@@ -148,7 +149,7 @@ namespace WIN_PROJECT.Services
                     // Type 3 vouchers are bank payments and are subtracted per bank account, in
                     // the same way.
                     var GiaoDichNoiBoDenList = (from a in db.ChungTuQuys
-                                                where a.NgayChungTu.Value < TuNgay && a.LoaiChungTuQuy == 3 && ChiNhanh_Ids.Contains(a.ChiNhanh_Id.Value)
+                                                where a.NgayChungTu.Value < TuNgay && a.LoaiChungTuQuy == (int)LoaiCTQ.BaoNo && ChiNhanh_Ids.Contains(a.ChiNhanh_Id.Value)
                                                 group a by new { a.ChiNhanh_Id, a.NganHang_Id } into gr
                                                 select new
                                                 {
@@ -175,7 +176,7 @@ namespace WIN_PROJECT.Services
                     // already moved everything before TuNgay into DauKy, so no voucher is counted
                     // twice.
                     var QuyTTList = (from a in db.ChungTuQuys
-                                     where a.NgayChungTu.Value >= TuNgay && a.NgayChungTu.Value <= DenNgay && a.LoaiChungTuQuy == 0 && ChiNhanh_Ids.Contains(a.ChiNhanh_Id.Value)
+                                     where a.NgayChungTu.Value >= TuNgay && a.NgayChungTu.Value <= DenNgay && a.LoaiChungTuQuy == (int)LoaiCTQ.PhieuThu && ChiNhanh_Ids.Contains(a.ChiNhanh_Id.Value)
                                      group a by new { a.ChiNhanh_Id } into gr
                                      select new
                                      {
@@ -198,7 +199,7 @@ namespace WIN_PROJECT.Services
                     }
 
                     var QuyGiaoDichNoiBoDiTTList = (from a in db.ChungTuQuys
-                                                    where a.NgayChungTu.Value >= TuNgay && a.NgayChungTu.Value <= DenNgay && a.LoaiChungTuQuy == 2 && ChiNhanh_Ids.Contains(a.ChiNhanh_Id.Value)
+                                                    where a.NgayChungTu.Value >= TuNgay && a.NgayChungTu.Value <= DenNgay && a.LoaiChungTuQuy == (int)LoaiCTQ.BaoCo && ChiNhanh_Ids.Contains(a.ChiNhanh_Id.Value)
                                                     group a by new { a.ChiNhanh_Id, a.NganHang_Id } into gr
                                                     select new
                                                     {
@@ -222,7 +223,7 @@ namespace WIN_PROJECT.Services
                     }
 
                     var TQTTList = (from a in db.ChungTuQuys
-                                    where a.NgayChungTu.Value >= TuNgay && a.NgayChungTu.Value <= DenNgay && a.LoaiChungTuQuy == 1 && ChiNhanh_Ids.Contains(a.ChiNhanh_Id.Value)
+                                    where a.NgayChungTu.Value >= TuNgay && a.NgayChungTu.Value <= DenNgay && a.LoaiChungTuQuy == (int)LoaiCTQ.PhieuChi && ChiNhanh_Ids.Contains(a.ChiNhanh_Id.Value)
                                     group a by new { a.ChiNhanh_Id } into gr
                                     select new
                                     {
@@ -245,7 +246,7 @@ namespace WIN_PROJECT.Services
                     }
 
                     var GiaoDichNoiBoDenTTList = (from a in db.ChungTuQuys
-                                                  where a.NgayChungTu.Value >= TuNgay && a.NgayChungTu.Value <= DenNgay && a.LoaiChungTuQuy == 3 && ChiNhanh_Ids.Contains(a.ChiNhanh_Id.Value)
+                                                  where a.NgayChungTu.Value >= TuNgay && a.NgayChungTu.Value <= DenNgay && a.LoaiChungTuQuy == (int)LoaiCTQ.BaoNo && ChiNhanh_Ids.Contains(a.ChiNhanh_Id.Value)
                                                   group a by new { a.ChiNhanh_Id, a.NganHang_Id } into gr
                                                   select new
                                                   {
@@ -315,7 +316,7 @@ namespace WIN_PROJECT.Services
                     {
                         NamThang = h.p.NamThang,
                         LoaiTaiKhoan = h.p.LoaiTaiKhoan,
-                        TenLoaiTaiKhoan = h.p.LoaiTaiKhoan == 0 ? "Tiền mặt" : "Tiền gửi ngân hàng",
+                        TenLoaiTaiKhoan = h.p.LoaiTaiKhoan == (int)LoaiTaiKhoanQuy.TienMat ? "Tiền mặt" : "Tiền gửi ngân hàng",
                         NganHang_Id = h.p.NganHang_Id,
                         TenNganHang = p1.Ten ?? "",
                         SoTien = h.p.SoTien != null ? h.p.SoTien.Value : 0,

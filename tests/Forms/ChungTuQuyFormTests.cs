@@ -63,7 +63,7 @@ namespace WIN_PROJECT.Tests.Forms
 
                 var service = new ChungTuQuyService();
                 var ctq = service.GetChungTuQuyById(f.cFrm_Guid).ObjectValue;
-                Assert.Equal(0, ctq.LoaiChungTuQuy);
+                Assert.Equal((int)LoaiCTQ.PhieuThu, ctq.LoaiChungTuQuy);
                 Assert.StartsWith("PT-" + DateTime.Now.ToString("yyMMdd") + "-", ctq.SoChungTu);
                 Assert.Equal(250, ctq.SoTien);
                 Assert.Equal(new[] { 50m, 200m }, service.GetListChungTuQuyChiTiet(ctq.Id).ObjectValue.Select(x => x.SoTien).OrderBy(x => x));
@@ -122,7 +122,7 @@ namespace WIN_PROJECT.Tests.Forms
                 Assert.Empty(d.Messages);
 
                 var ctq = new ChungTuQuyService().GetChungTuQuyById(f.cFrm_Guid).ObjectValue;
-                Assert.Equal((1, 700000m), (ctq.LoaiChungTuQuy, ctq.SoTien.Value));
+                Assert.Equal(((int)LoaiCTQ.PhieuChi, 700000m), (ctq.LoaiChungTuQuy, ctq.SoTien.Value));
                 Assert.StartsWith("PC-", ctq.SoChungTu);
                 Assert.Equal(700000, new NhapKhoService().GetNhapKhoById(nk.Id).ObjectValue.DaThanhToan);
             }

@@ -201,7 +201,7 @@ namespace WIN_PROJECT.Tests.Forms
         {
             int kh = ChungTuQuyFormTests.KhachHang();
             var gh = Saved(kh, new DateTime(2032, 9, 1));
-            var ctq = new ChungTuQuy { Id = Guid.NewGuid(), LoaiChungTuQuy = 0, NganHang_Id = 0, SoChungTu = "PT-" + So(), NgayChungTu = gh.NgayChungTu, ChiNhanh_Id = 1, SoTien = 100000 };
+            var ctq = new ChungTuQuy { Id = Guid.NewGuid(), LoaiChungTuQuy = (int)LoaiCTQ.PhieuThu, NganHang_Id = 0, SoChungTu = "PT-" + So(), NgayChungTu = gh.NgayChungTu, ChiNhanh_Id = 1, SoTien = 100000 };
             ServiceAssert.Ok(new ChungTuQuyService().InsertChungTuQuy(ctq, new List<ChungTuQuyChiTiet> { new ChungTuQuyChiTiet { Id = Guid.NewGuid(), ChungTuQuy_Id = ctq.Id,
                 NgayThang = gh.NgayChungTu.Value, DoiTuong_Id = kh, LoaiThuChi_Id = "THU_CONGNO", SoTien = 100000, ChiNhanh_Id = 1 } }));
             Func<decimal?> daThanhToan = () => new GiaoHangService().GetGiaoHangById(gh.Id).ObjectValue.DaThanhToan;

@@ -66,7 +66,7 @@ namespace WIN_PROJECT.Tests.Forms
         // An advance as the payroll takes it: a payment voucher's line of type CHI_TAMUNG to the employee.
         internal static Guid TamUngDaChi(int nv, decimal soTien)
         {
-            var ctq = new ChungTuQuy { Id = Guid.NewGuid(), LoaiChungTuQuy = 1, SoChungTu = So("PC", new ChungTuQuyService().SelectSoChungTuQuyMax(DateTime.Today, 1)), NgayChungTu = DateTime.Today, ChiNhanh_Id = 1, NganHang_Id = 0, SoTien = soTien };
+            var ctq = new ChungTuQuy { Id = Guid.NewGuid(), LoaiChungTuQuy = (int)LoaiCTQ.PhieuChi, SoChungTu = So("PC", new ChungTuQuyService().SelectSoChungTuQuyMax(DateTime.Today, (int)LoaiCTQ.PhieuChi)), NgayChungTu = DateTime.Today, ChiNhanh_Id = 1, NganHang_Id = 0, SoTien = soTien };
             var line = new ChungTuQuyChiTiet { Id = Guid.NewGuid(), ChungTuQuy_Id = ctq.Id, NgayThang = DateTime.Today, DoiTuong_Id = nv, LoaiThuChi_Id = "CHI_TAMUNG", SoTien = soTien, ChiNhanh_Id = 1 };
             ServiceAssert.Ok(new ChungTuQuyService().InsertChungTuQuy(ctq, new List<ChungTuQuyChiTiet> { line }));
             return line.Id;

@@ -40,7 +40,7 @@ namespace WIN_PROJECT.Tests.Services
             GiaoHang(kh.Id, TuNgay.AddMinutes(-1), 50);
             var gh = GiaoHang(kh.Id, TuNgay, 300);
 
-            var ctq = new ChungTuQuy { Id = Guid.NewGuid(), LoaiChungTuQuy = 0, NganHang_Id = 0, SoChungTu = So(), NgayChungTu = TuNgay.AddDays(3), ChiNhanh_Id = 1, SoTien = 30 };
+            var ctq = new ChungTuQuy { Id = Guid.NewGuid(), LoaiChungTuQuy = (int)LoaiCTQ.PhieuThu, NganHang_Id = 0, SoChungTu = So(), NgayChungTu = TuNgay.AddDays(3), ChiNhanh_Id = 1, SoTien = 30 };
             var thu = new ChungTuQuyChiTiet { Id = Guid.NewGuid(), ChungTuQuy_Id = ctq.Id, NgayThang = TuNgay.AddDays(3), DoiTuong_Id = kh.Id, LoaiThuChi_Id = "THU_CONGNO", SoTien = 30, ThamChieu_Id = gh.Id, ChiNhanh_Id = 1 };
             ServiceAssert.Ok(new ChungTuQuyService().InsertChungTuQuy(ctq, new List<ChungTuQuyChiTiet> { thu }));
 
