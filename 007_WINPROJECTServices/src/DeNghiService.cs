@@ -472,16 +472,16 @@ namespace WIN_PROJECT.Services
                         // example, lines of 10/10 and 5/3 give 1.
                         if (tongSoLuongXuatKho == 0)
                         {
-                            dn.TinhTrang = 0; // Chua Xuat Kho
+                            dn.TinhTrang = (int)EnumTinhTrangDeNghi.Chua_Xuat_Hang; // Chua Xuat Kho
                         }
                         else
                         {
                             //Kiểm tra số lượng đề nghị = số lượng xuất kho
                             var xx = lstDNChiTiet.Any(x => x.SoLuong != x.SoLuongXuatKho);
                             if (xx)
-                                dn.TinhTrang = 1; // Xuat kho 1 phan
+                                dn.TinhTrang = (int)EnumTinhTrangDeNghi.Xuat_1_Phan; // Xuat kho 1 phan
                             else
-                                dn.TinhTrang = 2; //Xuat Kho het
+                                dn.TinhTrang = (int)EnumTinhTrangDeNghi.Da_Xuat_Het; //Xuat Kho het
                         }
 
                         context.DeNghis.Attach(dn);
@@ -525,16 +525,16 @@ namespace WIN_PROJECT.Services
 
                         if (tongSoLuongXuatKho == 0)
                         {
-                            denghi.TinhTrang = 0; // Chua Xuat Kho
+                            denghi.TinhTrang = (int)EnumTinhTrangDeNghi.Chua_Xuat_Hang; // Chua Xuat Kho
                         }
                         else
                         {
                             //Kiểm tra số lượng đề nghị = số lượng xuất kho
                             var xx = lstDNChiTiet.Any(x => x.SoLuong != x.SoLuongXuatKho);
                             if (xx)
-                                denghi.TinhTrang = 1; // Xuat kho 1 phan
+                                denghi.TinhTrang = (int)EnumTinhTrangDeNghi.Xuat_1_Phan; // Xuat kho 1 phan
                             else
-                                denghi.TinhTrang = 2; //Xuat Kho het
+                                denghi.TinhTrang = (int)EnumTinhTrangDeNghi.Da_Xuat_Het; //Xuat Kho het
                         }
 
                         context.DeNghis.Attach(denghi);
@@ -749,7 +749,7 @@ namespace WIN_PROJECT.Services
         {
             ServiceObjectRepsonse<List<ViewDeNghi>> response = GetListDeNghi(ChiNhanh_Ids, TuNgay, DenNgay, KhachHang_Id, NhanVien_Id, NhanVienTK_Id, NhanVienKD_Id);
             if (response.ObjectValue != null)
-                response.ObjectValue = response.ObjectValue.Where(x => x.TinhTrang != 2).ToList();
+                response.ObjectValue = response.ObjectValue.Where(x => x.TinhTrang != (int)EnumTinhTrangDeNghi.Da_Xuat_Het).ToList();
             return response;
         }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
+using WIN_PROJECT.Document;
 using WIN_PROJECT.DoiTuongs;
 using WIN_PROJECT.KhoHang;
 using WIN_PROJECT.Models.Base;
@@ -28,7 +29,7 @@ namespace WIN_PROJECT.Tests.Forms
 
         static DeNghi Request(DoiTuong kh, int nhanVien, DateTime ngay)
         {
-            var dn = new DeNghi { Id = Guid.NewGuid(), ChiNhanh_Id = 1, SoChungTu = "DN-" + ngay.ToString("yyMMdd") + "-" + new Random().Next(10000, 99999), NgayChungTu = ngay, NhanVien_Id = nhanVien, KhachHang_Id = kh.Id, TinhTrang = 0, ThanhTien = 1000 };
+            var dn = new DeNghi { Id = Guid.NewGuid(), ChiNhanh_Id = 1, SoChungTu = "DN-" + ngay.ToString("yyMMdd") + "-" + new Random().Next(10000, 99999), NgayChungTu = ngay, NhanVien_Id = nhanVien, KhachHang_Id = kh.Id, TinhTrang = (int)EnumTinhTrangDeNghi.Chua_Xuat_Hang, ThanhTien = 1000 };
             ServiceAssert.Ok(new DeNghiService().InsertDeNghi(dn, new List<DeNghiChiTiet>()));
             return dn;
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
+using WIN_PROJECT.Document;
 using WIN_PROJECT.KhoHang;
 using WIN_PROJECT.Models.Base;
 using WIN_PROJECT.Models.Enum;
@@ -423,7 +424,7 @@ namespace WIN_PROJECT.Tests.Forms
             }
             ServiceAssert.Ok(new GiaoHangService().InsertGiaoHang(gh, Lines(a)));
             ServiceAssert.Ok(new GiaoHangService().UpdateGiaoHang(gh, Lines(b)));
-            Assert.Equal((0, 2), (new DeNghiService().GetDeNghiById(a.Id).ObjectValue.TinhTrang, new DeNghiService().GetDeNghiById(b.Id).ObjectValue.TinhTrang));
+            Assert.Equal(((int)EnumTinhTrangDeNghi.Chua_Xuat_Hang, (int)EnumTinhTrangDeNghi.Da_Xuat_Het), (new DeNghiService().GetDeNghiById(a.Id).ObjectValue.TinhTrang, new DeNghiService().GetDeNghiById(b.Id).ObjectValue.TinhTrang));
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
+using WIN_PROJECT.Document;
 using WIN_PROJECT.KhoHang;
 using WIN_PROJECT.Models.Base;
 using WIN_PROJECT.Models.Enum;
@@ -26,7 +27,7 @@ namespace WIN_PROJECT.Tests.Forms
             var kh = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + So(), Ten = "Khách " + So(), LoaiKhachHang = 2, HienThi = true, ChiNhanh_Id = 1 };
             ServiceAssert.Ok(new DoiTuongService().InsertKhachHang(kh));
             // Dated on a day of their own: numbers that do not end in five digits stop the numbering of their day.
-            var dn = new DeNghi { Id = Guid.NewGuid(), ChiNhanh_Id = 1, SoChungTu = "DN-" + So(), NgayChungTu = new DateTime(2030, 1, 2), NhanVien_Id = 1, KhachHang_Id = kh.Id, TinhTrang = 0 };
+            var dn = new DeNghi { Id = Guid.NewGuid(), ChiNhanh_Id = 1, SoChungTu = "DN-" + So(), NgayChungTu = new DateTime(2030, 1, 2), NhanVien_Id = 1, KhachHang_Id = kh.Id, TinhTrang = (int)EnumTinhTrangDeNghi.Chua_Xuat_Hang };
             var lines = soLuong.Select((sl, i) => new DeNghiChiTiet
             {
                 Id = Guid.NewGuid(), DeNghi_Id = dn.Id, ChiNhanh_Id = 1, NgayThang = dn.NgayChungTu.Value, LineNo = i + 1, ChatLieu_Id = 1, KhoIn = 0, ChieuDai = 0,

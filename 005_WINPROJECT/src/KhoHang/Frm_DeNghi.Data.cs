@@ -492,7 +492,7 @@ namespace WIN_PROJECT.KhoHang
                     NgaySua = DateTime.Now,
                     NguoiTao_Id = currentNguoiDungId,
                     NguoiSua_Id = currentNguoiDungId,
-                    TinhTrang = 0,
+                    TinhTrang = (int)EnumTinhTrangDeNghi.Chua_Xuat_Hang,
                     GhiChuTinhTrang = ""
                 };
 

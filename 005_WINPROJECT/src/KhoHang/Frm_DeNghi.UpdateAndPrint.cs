@@ -55,7 +55,7 @@ namespace WIN_PROJECT.KhoHang
                 DeNghiModel.DatCocTMCK = cboHTDatCoc.Text.Trim();
                 DeNghiModel.ThongTinXuatHoaDon = txtThongTinXHD.Text.Trim();
                 // Every save resets TinhTrang to 0 whatever its earlier value was.
-                DeNghiModel.TinhTrang = 0;
+                DeNghiModel.TinhTrang = (int)EnumTinhTrangDeNghi.Chua_Xuat_Hang;
                 // The header totals come from the summary boxes filled by TinhTong, not from the
                 // grid. They only match the lines if TinhTong ran after the last edit.
                 DeNghiModel.TienHang =  txtTongTienHang.Value != null ? Convert.ToDecimal(txtTongTienHang.Value) : 0;

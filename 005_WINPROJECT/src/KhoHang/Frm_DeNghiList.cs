@@ -255,9 +255,9 @@ namespace WIN_PROJECT.KhoHang
         {
             // This maps TinhTrang to a label: 0 not shipped, 1 partly shipped, 2 fully shipped.
             var sortedList = new SortedList();
-            sortedList.Add(0, "Chưa xuất hàng");
-            sortedList.Add(1, "Xuất 1 phần");
-            sortedList.Add(2, "Đã xuất đủ");
+            sortedList.Add((int)EnumTinhTrangDeNghi.Chua_Xuat_Hang, "Chưa xuất hàng");
+            sortedList.Add((int)EnumTinhTrangDeNghi.Xuat_1_Phan, "Xuất 1 phần");
+            sortedList.Add((int)EnumTinhTrangDeNghi.Da_Xuat_Het, "Đã xuất đủ");
 
             WList.Cols["IsSendSMS"].Width = 50;
             WList.Cols["Id"].Visible = false;
@@ -300,12 +300,12 @@ namespace WIN_PROJECT.KhoHang
                 st.BackColor = Color.White;
                 // The cast requires TinhTrang to hold a boxed int. Any value other than 1 or 2 is
                 // colored white and counted as not shipped.
-                if ((int)WList.Rows[i]["TinhTrang"] == 1)
+                if ((int)WList.Rows[i]["TinhTrang"] == (int)EnumTinhTrangDeNghi.Xuat_1_Phan)
                 {
                     st.BackColor = Color.Gold;                    
                     countDaXuatHang1Phan++;
                 }
-                else if ((int)WList.Rows[i]["TinhTrang"] == 2)
+                else if ((int)WList.Rows[i]["TinhTrang"] == (int)EnumTinhTrangDeNghi.Da_Xuat_Het)
                 {
                     st.BackColor = Color.FromArgb(255, 128, 128);
                     countDaXuatDuHang++;
@@ -834,17 +834,17 @@ namespace WIN_PROJECT.KhoHang
 
         private void txtSumChuaXuatHang_Click(object sender, EventArgs e)
         {
-            LoadListByTinhTrang(0);
+            LoadListByTinhTrang((int)EnumTinhTrangDeNghi.Chua_Xuat_Hang);
         }
 
         private void txtSumXuat1Phan_Click(object sender, EventArgs e)
         {
-            LoadListByTinhTrang(1);
+            LoadListByTinhTrang((int)EnumTinhTrangDeNghi.Xuat_1_Phan);
         }
 
         private void txtSumDaXuatDu_Click(object sender, EventArgs e)
         {
-            LoadListByTinhTrang(2);
+            LoadListByTinhTrang((int)EnumTinhTrangDeNghi.Da_Xuat_Het);
         }
 
         private void txtSumTatCa_Click(object sender, EventArgs e)
