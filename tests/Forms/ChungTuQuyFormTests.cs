@@ -20,7 +20,7 @@ namespace WIN_PROJECT.Tests.Forms
         internal static int KhachHang()
         {
             string so = Guid.NewGuid().ToString("N").Substring(0, 12);
-            var kh = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + so, Ten = "Khách " + so, LoaiKhachHang = 2, HienThi = true, ChiNhanh_Id = 1 };
+            var kh = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + so, Ten = "Khách " + so, LoaiKhachHang = LoaiKhachHang.KhachCongNo, HienThi = true, ChiNhanh_Id = 1 };
             ServiceAssert.Ok(new DoiTuongService().InsertKhachHang(kh));
             return kh.Id;
         }

@@ -22,7 +22,7 @@ namespace WIN_PROJECT.Tests.Forms
         static (DoiTuong KhachHang, GiaoHang GiaoHang) CustomerWithDeliveryNote()
         {
             string so = Guid.NewGuid().ToString("N").Substring(0, 12);
-            var kh = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + so, Ten = "Khách " + so, LoaiKhachHang = 2, HienThi = true, ChiNhanh_Id = 1 };
+            var kh = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + so, Ten = "Khách " + so, LoaiKhachHang = LoaiKhachHang.KhachCongNo, HienThi = true, ChiNhanh_Id = 1 };
             ServiceAssert.Ok(new DoiTuongService().InsertKhachHang(kh));
             // Numbered as the program numbers the day's notes: a number of another form would break the day's numbering.
             var gh = new GiaoHang { Id = Guid.NewGuid(), SoChungTu = PayrollFormTests.So("GH", new GiaoHangService().SelectSoChungTuGiaoHangMax(DateTime.Today)), NgayChungTu = DateTime.Today, KhachHang_Id = kh.Id, NhanVien_Id = 1, ThanhTien = 500, DaThanhToan = 0, DaTraHang = 0, ChiNhanh_Id = 1 };

@@ -32,7 +32,7 @@ namespace WIN_PROJECT.Tests.Forms
 
             public Data(decimal hanMucNo = 0)
             {
-                KhachHang = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + So(), Ten = "Khách " + So(), DiaChi = "1 Lê Lợi", HanMucNo = hanMucNo, LoaiKhachHang = 2, HienThi = true, ChiNhanh_Id = 1 };
+                KhachHang = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + So(), Ten = "Khách " + So(), DiaChi = "1 Lê Lợi", HanMucNo = hanMucNo, LoaiKhachHang = LoaiKhachHang.KhachCongNo, HienThi = true, ChiNhanh_Id = 1 };
                 ServiceAssert.Ok(new DoiTuongService().InsertKhachHang(KhachHang));
                 var nhom = new NhomChatLieu { Ten = "Nhóm " + So(), HienThi = true };
                 ServiceAssert.Ok(new ChatLieuService().InsertNhomChatLieu(nhom));

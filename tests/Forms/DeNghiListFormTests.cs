@@ -22,7 +22,7 @@ namespace WIN_PROJECT.Tests.Forms
 
         static DoiTuong Customer()
         {
-            var kh = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + So(), Ten = "Khách " + So(), LoaiKhachHang = 2, HienThi = true, ChiNhanh_Id = 1 };
+            var kh = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + So(), Ten = "Khách " + So(), LoaiKhachHang = LoaiKhachHang.KhachCongNo, HienThi = true, ChiNhanh_Id = 1 };
             ServiceAssert.Ok(new DoiTuongService().InsertKhachHang(kh));
             return kh;
         }

@@ -23,7 +23,7 @@ namespace WIN_PROJECT.Tests.Forms
         // A customer with a tax code, and a delivery note of today for it: 12.5 m2 at 85,000 and 2 m2 at 100,000.
         static (DoiTuong KhachHang, GiaoHang GiaoHang) DeliveryNote()
         {
-            var kh = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + So(), Ten = "Công ty " + So(), MST = "0101234567", DiaChi = "1 Phố Huế", LoaiKhachHang = 2, HienThi = true, ChiNhanh_Id = 1 };
+            var kh = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + So(), Ten = "Công ty " + So(), MST = "0101234567", DiaChi = "1 Phố Huế", LoaiKhachHang = LoaiKhachHang.KhachCongNo, HienThi = true, ChiNhanh_Id = 1 };
             ServiceAssert.Ok(new DoiTuongService().InsertKhachHang(kh));
             var chatLieu = new ChatLieu { Ma = "CL" + So(), Ten = "Decal " + So(), HienThi = true };
             using (var db = new QUARIRELEntities())

@@ -31,7 +31,7 @@ namespace WIN_PROJECT.Tests.Forms
             string so = Guid.NewGuid().ToString("N").Substring(0, 8);
             phones = new[] { "09" + Rnd.Next(10000000, 99999999), "08" + Rnd.Next(10000000, 99999999) };
             var kh = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + so, Ten = "Công ty Ánh Dương " + so,
-                DienThoai = phones[0], DienThoai2 = phones[1], LoaiKhachHang = 2, HienThi = true, ChiNhanh_Id = 1 };
+                DienThoai = phones[0], DienThoai2 = phones[1], LoaiKhachHang = LoaiKhachHang.KhachCongNo, HienThi = true, ChiNhanh_Id = 1 };
             ServiceAssert.Ok(new DoiTuongService().InsertKhachHang(kh));
             var dn = new DeNghi { Id = Guid.NewGuid(), ChiNhanh_Id = 1, SoChungTu = "DN-280309-" + Rnd.Next(10000, 99999), NgayChungTu = Ngay, NhanVien_Id = 1, KhachHang_Id = kh.Id };
             var line = new DeNghiChiTiet { Id = Guid.NewGuid(), DeNghi_Id = dn.Id, LineNo = 1, NgayThang = DateTime.Now, ChatLieu_Id = 1, LoaiMayIn_Id = 1, SoLuong = 1, IsInHoanTat = hoanTat };

@@ -24,7 +24,7 @@ namespace WIN_PROJECT.Tests.Forms
         // A request of a customer of its own with one line a quantity, on the seed's material 1 and printer type 1.
         static List<DeNghiChiTiet> Request(params decimal[] soLuong)
         {
-            var kh = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + So(), Ten = "Khách " + So(), LoaiKhachHang = 2, HienThi = true, ChiNhanh_Id = 1 };
+            var kh = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + So(), Ten = "Khách " + So(), LoaiKhachHang = LoaiKhachHang.KhachCongNo, HienThi = true, ChiNhanh_Id = 1 };
             ServiceAssert.Ok(new DoiTuongService().InsertKhachHang(kh));
             // Dated on a day of their own: numbers that do not end in five digits stop the numbering of their day.
             var dn = new DeNghi { Id = Guid.NewGuid(), ChiNhanh_Id = 1, SoChungTu = "DN-" + So(), NgayChungTu = new DateTime(2030, 1, 2), NhanVien_Id = 1, KhachHang_Id = kh.Id, TinhTrang = (int)EnumTinhTrangDeNghi.Chua_Xuat_Hang };

@@ -30,7 +30,7 @@ namespace WIN_PROJECT.Tests.Services
         // a payment of 120 in its last hour; and a delivery of 999 in the first minute after the period.
         static int CustomerWithDebts()
         {
-            var kh = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + So(), Ten = "Khách " + So(), LoaiKhachHang = 2, HienThi = true, ChiNhanh_Id = 1 };
+            var kh = new DoiTuong { LoaiDoiTuong = (int)LoaiDoiTuong.KhachHang, MaDoiTuong = "KH" + So(), Ten = "Khách " + So(), LoaiKhachHang = LoaiKhachHang.KhachCongNo, HienThi = true, ChiNhanh_Id = 1 };
             ServiceAssert.Ok(new DoiTuongService().InsertKhachHang(kh));
             using (var db = new QUARIRELEntities())
             {
