@@ -545,7 +545,7 @@ namespace WIN_PROJECT.Services
                              select new ViewChatLieuChonTraLai()
                              {
                                  LineNo = x.LineNo,
-                                 Id = (Guid)x.Id,
+                                 Id = x.Id,
                                  GiaoHang_Id = (x.GiaoHang_Id ?? Guid.NewGuid()),
                                  SoChungTuGiaoHang = SoChungTuHDBH,
                                  Chon = false,

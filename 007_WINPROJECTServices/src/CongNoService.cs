@@ -30,7 +30,7 @@ namespace WIN_PROJECT.Services
                 dto.HanMucNo = kh.ObjectValue.HanMucNo ?? 0;
 
                 // Only the session's branches with a non-zero Id are included in the debt report.
-                List<int> ids =  (from x in Session.currentListChiNhanh where x.Id != 0 select (int)x.Id).ToList();
+                List<int> ids =  (from x in Session.currentListChiNhanh where x.Id != 0 select x.Id).ToList();
                 ServiceObjectRepsonse<List<ViewBaoCaoCongNoChiTiet>> cndoisos = GetBaoCaoCongNoKhachHangChiTiet(ids, new DateTime(2018, 3, 1), new DateTime(2030, 1, 1), KhachHang_Id);
 
                 // The closing debt is the TonCuoiKy of the last report row. If the report returns
@@ -210,7 +210,7 @@ namespace WIN_PROJECT.Services
                     var query = context.SoDuDauKyLuongNhanViens.Where(p => ChiNhanh_Ids.Contains((int)p.ChiNhanh_Id)).Select(p => new ViewCongNo
                     {
                         ChiNhanh_Id = (int)p.ChiNhanh_Id,
-                        DoiTuong_Id = (int)p.DoiTuong_Id,
+                        DoiTuong_Id = p.DoiTuong_Id,
 
                         DauKy = (decimal)p.SoTien,
                         LuongPhaiTra = 0,
@@ -831,7 +831,7 @@ namespace WIN_PROJECT.Services
                     join t1 in doiTuongs on a.DoiTuong_Id equals t1.Id
                     join jt5 in context.ChiNhanhs on a.ChiNhanh_Id equals jt5.Id into gt5
                     from t5 in gt5.DefaultIfEmpty()
-                    join jt6 in context.LoaiKhachHangs on t1.LoaiKhachHang equals (int?)jt6.Id into gt6
+                    join jt6 in context.LoaiKhachHangs on t1.LoaiKhachHang equals jt6.Id into gt6
                     from t6 in gt6.DefaultIfEmpty()
                     select new ViewBaoCaoCongNoTongHop
                     {

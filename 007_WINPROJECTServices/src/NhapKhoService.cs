@@ -414,13 +414,13 @@ namespace WIN_PROJECT.Services
                               join x in dbContext.DoiTuongs on p.NhanVien_Id equals x.Id
                               where 
                               (p.LoaiNhap == (int)LoaiNhap.NhapTuNhaCungCap)
-                              && (ChiNhanh_Ids.Contains((int)p.ChiNhanh_Id.Value))
+                              && (ChiNhanh_Ids.Contains(p.ChiNhanh_Id.Value))
                               //lọc điều kiện ncc
                               && (NhaCungCap_Id == 0 || (p.NhaCungCap_Id == NhaCungCap_Id))
                               //lọc từ ngày đến ngày
                               && (p.NgayChungTu >= TuNgay && p.NgayChungTu <= DenNgay)
                               //hoặc chưa thanh toán hoặc con thanh toán dở dang
-                              &&((p.ThanhTien - p.DaTraHang - p.DaThanhToan) != (decimal)0)
+                              &&((p.ThanhTien - p.DaTraHang - p.DaThanhToan) != 0)
 
                               select new ViewNhapKhoChuaThanhToan()
                               {

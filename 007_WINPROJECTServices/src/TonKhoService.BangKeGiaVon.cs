@@ -77,7 +77,7 @@ namespace WIN_PROJECT.Services
                             lst.Add(new ViewTonKho()
                             {
                                 ChiNhanh_Id = (Int32)item.ChiNhanh_Id,
-                                KhoHang_Id = (Int32)item.KhoHang_Id,
+                                KhoHang_Id = item.KhoHang_Id,
                                 HangHoa_Id = item.HangHoa_Id,
                                 KhoIn = item.KhoIn,
                                 ChieuDai = item.ChieuDai,
@@ -129,7 +129,7 @@ namespace WIN_PROJECT.Services
                             lst.Add(new ViewTonKho()
                             {
                                 ChiNhanh_Id = (Int32)item.ChiNhanh_Id,
-                                KhoHang_Id = (Int32)item.KhoHang_Id,
+                                KhoHang_Id = item.KhoHang_Id,
                                 HangHoa_Id = item.HangHoa_Id,
                                 KhoIn = item.KhoIn,
                                 ChieuDai = item.ChieuDai,
@@ -177,7 +177,7 @@ namespace WIN_PROJECT.Services
                             lst.Add(new ViewTonKho()
                             {
                                 ChiNhanh_Id = (Int32)item.ChiNhanh_Id,
-                                KhoHang_Id = (Int32)item.KhoHang_Id,
+                                KhoHang_Id = item.KhoHang_Id,
                                 HangHoa_Id = item.HangHoa_Id,
                                 KhoIn = item.KhoIn,
                                 ChieuDai = item.ChieuDai,
@@ -229,7 +229,7 @@ namespace WIN_PROJECT.Services
                             {
                                 ChiNhanh_Id = (Int32)item.ChiNhanh_Id,
                                 HangHoa_Id = item.HangHoa_Id,
-                                KhoHang_Id = (Int32)item.KhoHang_Id,
+                                KhoHang_Id = item.KhoHang_Id,
                                 KhoIn = item.KhoIn,
                                 ChieuDai = item.ChieuDai,
                                 SoLuongNhap = item.SoLuong,
@@ -245,11 +245,11 @@ namespace WIN_PROJECT.Services
                                  from p0 in gh.DefaultIfEmpty()
                                  join k in db.KhoHangs on v.KhoHang_Id equals k.Id into gk
                                  from p2 in gk.DefaultIfEmpty()
-                                 join d in db.DonViTinhs on p0.DonViTinh_Id equals (int?)d.Id into gd
+                                 join d in db.DonViTinhs on p0.DonViTinh_Id equals d.Id into gd
                                  from p3 in gd.DefaultIfEmpty()
                                  join cn in db.ChiNhanhs on v.ChiNhanh_Id equals cn.Id into gcn
                                  from p6 in gcn.DefaultIfEmpty()
-                                 where (bool)(p0.IsTinhTonKho == true)
+                                 where (p0.IsTinhTonKho == true)
                                  select new ViewBaoCaoTonKho()
                                  {
                                      MaChiNhanh = p6.Ma,

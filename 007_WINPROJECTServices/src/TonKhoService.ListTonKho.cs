@@ -45,7 +45,7 @@ namespace WIN_PROJECT.Services
                                                   from p1 in gp1.DefaultIfEmpty()
                                                   join jp2 in context.KhoHangs on p.KhoHang_Id equals jp2.Id into gp2
                                                   from p2 in gp2.DefaultIfEmpty()
-                                                  join jp3 in context.DonViTinhs on p1.DonViTinh_Id equals (int?)jp3.Id into gp3
+                                                  join jp3 in context.DonViTinhs on p1.DonViTinh_Id equals jp3.Id into gp3
                                                   from p3 in gp3.DefaultIfEmpty()
                                                   join jp6 in context.ChiNhanhs on p.ChiNhanh_Id equals jp6.Id into gp6
                                                   from p6 in gp6.DefaultIfEmpty()

@@ -78,9 +78,9 @@ namespace WIN_PROJECT.BaoCao
                     // Only ticked customer types are sent. By default the retail and receivable
                     // customer boxes are ticked, and the bad-debt box is not.
                     List<int> eLoaiDoiTuongs = new List<int>();
-                    if (this.chkIsKhachLe.Checked) eLoaiDoiTuongs.Add((int)LoaiKhachHang.KhachLe);
-                    if (this.chkIsKhachCongNo.Checked) eLoaiDoiTuongs.Add((int)LoaiKhachHang.KhachCongNo);
-                    if (this.chkIsKhachNoXau.Checked) eLoaiDoiTuongs.Add((int)LoaiKhachHang.KhachNoXau);
+                    if (this.chkIsKhachLe.Checked) eLoaiDoiTuongs.Add(LoaiKhachHang.KhachLe);
+                    if (this.chkIsKhachCongNo.Checked) eLoaiDoiTuongs.Add(LoaiKhachHang.KhachCongNo);
+                    if (this.chkIsKhachNoXau.Checked) eLoaiDoiTuongs.Add(LoaiKhachHang.KhachNoXau);
                     Models.Enum.SapXep eSapXep = Models.Enum.SapXep.ConNoCuoiKy_Asc;
                     // The indexes follow the order of the cboSapXep items: 0 is low to high, 1 is
                     // high to low. Any other index keeps ascending, so a new combo item needs a

@@ -406,7 +406,7 @@ namespace WIN_PROJECT.BaoCao
             {
                 // The picker returns a barcode string, and the material is looked up by that
                 // barcode.
-                string pReturnValue = (string)frm.pReturnValue;
+                string pReturnValue = frm.pReturnValue;
                 ServiceObjectRepsonse<ViewGiaoHangChiTiet> chatLieu = _ChatLieuService.GetChatLieuByBarcodeViewGiaoHang(pReturnValue);
                 // If the lookup fails, the previous material filter is left as it was.
                 if (!CheckResultIsSuccess(chatLieu))

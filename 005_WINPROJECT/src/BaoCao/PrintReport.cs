@@ -44,7 +44,7 @@ namespace WIN_PROJECT.BaoCao
                 // Use reflection to get property names, to create table, Only first time, others will follow 
                 if (oProps == null)
                 {
-                    oProps = ((Type)rec.GetType()).GetProperties();
+                    oProps = rec.GetType().GetProperties();
                     foreach (System.Reflection.PropertyInfo pi in oProps)
                     {
                         Type colType = pi.PropertyType;

@@ -220,7 +220,7 @@ namespace WIN_PROJECT.KhoHang
             isLoaded = false;
             try
             {
-                var results = _LookupService.GetListLoaiMayIn(new List<int>() { (int)Session.currentChiNhanh.Id });
+                var results = _LookupService.GetListLoaiMayIn(new List<int>() { Session.currentChiNhanh.Id });
                 if (!CheckResultIsSuccess(results))
                 {
                     ShowWarning(results.Description);

@@ -292,7 +292,7 @@ namespace WIN_PROJECT.XuatHD
         private void cmdUnSave_Click(object sender, System.EventArgs e)
         {
             // Nhấn nút KHÔNG LƯU
-            this.ClearControls((Control)this.panelInfo);
+            this.ClearControls(this.panelInfo);
             dataSource.Clear();
             if (cFrm_OldGuid != Guid.Empty)
             {
