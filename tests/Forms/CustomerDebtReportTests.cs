@@ -54,7 +54,7 @@ namespace WIN_PROJECT.Tests.Forms
 
                 // Lập phiếu thu on the delivery note's row: a receipt for what is owed, of which 200 is collected.
                 grid.Select(2, 1);
-                ((ContextMenuStrip)grid.ContextMenuStrip).Items["mnuLapPhieuThu"].PerformClick();
+                grid.ContextMenuStrip.Items["mnuLapPhieuThu"].PerformClick();
                 var phieuThu = Opened<Frm_ChungTuQuy>();
                 var line = phieuThu.WList.Rows[phieuThu.WList.Rows.Count - 1];
                 Assert.Equal(("THU_CONGNO", kh.Id, gh.Id, 500m), ((string)line["LoaiThuChi_Id"], (int)line["DoiTuong_Id"], (Guid)line["ThamChieu_Id"], (decimal)line["SoTien"]));
@@ -67,7 +67,7 @@ namespace WIN_PROJECT.Tests.Forms
                 Assert.Equal(300m, (decimal)grid[2, "PGH_ConNo"]);
 
                 // The printable summary of this customer.
-                ((ToolStripItem)FormDriver.Button(f, "cmdPrintBaoCaoTongHop")).PerformClick();
+                FormDriver.Button(f, "cmdPrintBaoCaoTongHop").PerformClick();
                 var tongHop = Opened<Frm_BaoCaoTongHopCongNoKhachHang>();
                 Application.DoEvents();
                 Assert.Equal(new[] { (kh.Id, 300m) }, Rows((C1FlexGrid)FormDriver.Find(tongHop, "WList")).Select(r => ((int)r["DoiTuong_Id"], (decimal)r["CongNoCuoiKy"])));
@@ -92,7 +92,7 @@ namespace WIN_PROJECT.Tests.Forms
                 var grid = (C1FlexGrid)FormDriver.Find(f, "WList");
                 var row = Rows(grid).Single(r => (int)r["DoiTuong_Id"] == kh.Id);
                 Assert.Equal((500m, 500m), ((decimal)row["MuaHang"], (decimal)row["CongNoCuoiKy"]));
-                var menu = ((ContextMenuStrip)grid.ContextMenuStrip).Items;
+                var menu = grid.ContextMenuStrip.Items;
 
                 grid.Select(row.Index, 1);
                 menu["mnuXemHoaDonChuaThanhToan"].PerformClick();
@@ -113,7 +113,7 @@ namespace WIN_PROJECT.Tests.Forms
                 menu["mnuXemKhachHang"].PerformClick();
                 Assert.True(catalogue);
 
-                ((ToolStripItem)FormDriver.Button(f, "cmdPrintBaoCaoTongHop")).PerformClick();
+                FormDriver.Button(f, "cmdPrintBaoCaoTongHop").PerformClick();
                 var tongHop = Opened<Frm_BaoCaoTongHopCongNoKhachHang>();
                 Application.DoEvents();
                 Assert.Contains((kh.Id, 500m), Rows((C1FlexGrid)FormDriver.Find(tongHop, "WList")).Select(r => ((int)r["DoiTuong_Id"], (decimal)r["CongNoCuoiKy"])));

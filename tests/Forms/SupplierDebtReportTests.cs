@@ -88,7 +88,7 @@ namespace WIN_PROJECT.Tests.Forms
                     FormDriver.Button(x, "cmdQuit").PerformClick();
                 });
                 grid.Select(row.Index, 1);
-                ((ContextMenuStrip)grid.ContextMenuStrip).Items["cmdXemCongNoChiTiet"].PerformClick();
+                grid.ContextMenuStrip.Items["cmdXemCongNoChiTiet"].PerformClick();
                 Assert.Equal(ncc.MaDoiTuong, detail);
                 Assert.True(f.Enabled);
                 Assert.Empty(d.Messages);
@@ -147,7 +147,7 @@ namespace WIN_PROJECT.Tests.Forms
 
                 // A payment voucher drafted from the receipt's row, for what is still owed on it.
                 grid.Select(2, 1);
-                ((ContextMenuStrip)grid.ContextMenuStrip).Items["mnuLapPhieuChi"].PerformClick();
+                grid.ContextMenuStrip.Items["mnuLapPhieuChi"].PerformClick();
                 var phieuChi = Application.OpenForms.OfType<Frm_ChungTuQuy>().Single();
                 var line = phieuChi.WList.Rows[phieuChi.WList.Rows.Count - 1];
                 Assert.Equal(("CHI_CONGNO", ncc.Id, nk.Id, 250m), ((string)line["LoaiThuChi_Id"], (int)line["DoiTuong_Id"], (Guid)line["ThamChieu_Id"], (decimal)line["SoTien"]));
