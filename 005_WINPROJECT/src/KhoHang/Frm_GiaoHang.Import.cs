@@ -614,10 +614,10 @@ namespace WIN_PROJECT.KhoHang
             if (this.cFrm_Guid == Guid.Empty)
                 return;
 
-            _PELTETO.frmPELTETO_Msg frmLienHeViewDetail = new _PELTETO.frmPELTETO_Msg();
-            frmLienHeViewDetail.cFrm_Task = FormTask.EDIT;
-            frmLienHeViewDetail.GiaoHangId = this.cFrm_Guid;
-            frmLienHeViewDetail.ShowDialog();
+            _PELTETO.frmPELTETO_Msg frm = new _PELTETO.frmPELTETO_Msg();
+            frm.cFrm_Task = FormTask.EDIT;
+            frm.GiaoHangId = this.cFrm_Guid;
+            frm.ShowDialog();
 
         }
 
