@@ -32,8 +32,7 @@ namespace PELTETO.Helper
             {
                 // The keys go unescaped into the URL path, so they must be path-safe.
                 var url = string.Format(BaseUrl + "GetBalance/{0}/{1}", Apikey, Secretkey);
-                var rsp = JsonConvert.DeserializeObject<GetBalanceRsp>(client.DownloadString(url));
-                return rsp;
+                return JsonConvert.DeserializeObject<GetBalanceRsp>(client.DownloadString(url));
             }
         }
         public GetListBrandnameRsp GetListBrandname(string Apikey, string Secretkey)
@@ -41,8 +40,7 @@ namespace PELTETO.Helper
             using (WebClient client = new WebClient())
             {
                 var url = string.Format(BaseUrl + "GetListBrandname/{0}/{1}", Apikey, Secretkey);
-                var rsp = JsonConvert.DeserializeObject<GetListBrandnameRsp>(client.DownloadString(url));
-                return rsp;
+                return JsonConvert.DeserializeObject<GetListBrandnameRsp>(client.DownloadString(url));
             }
         }
         public SendMessageRsp SendMessage(SendMessageRequest model)
@@ -53,8 +51,7 @@ namespace PELTETO.Helper
                 var queryStr = this.GetQueryString(model);
                 var url = string.Format(BaseUrl + "SendMultipleMessage_V4_get?{0}"
                     , queryStr);
-                var rsp = JsonConvert.DeserializeObject<SendMessageRsp>(client.DownloadString(url));
-                return rsp;
+                return JsonConvert.DeserializeObject<SendMessageRsp>(client.DownloadString(url));
             }
         }
         public GetSmsSentDataRsp GetSmsSentData(GetSmsSentDataRequest model)
@@ -64,9 +61,7 @@ namespace PELTETO.Helper
                 var queryStr = this.GetQueryString(model);
                 var url = string.Format(BaseUrl + "GetSmsSentData?{0}", queryStr);
                 // Sent as a POST with an empty body; the parameters stay in the query string.
-                var rsp2 = client.UploadString(url, "");
-                var rsp = JsonConvert.DeserializeObject<GetSmsSentDataRsp>(rsp2);
-                return rsp;
+                return JsonConvert.DeserializeObject<GetSmsSentDataRsp>(client.UploadString(url, ""));
             }
         }
     }

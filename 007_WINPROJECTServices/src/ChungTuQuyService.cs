@@ -73,8 +73,7 @@ namespace WIN_PROJECT.Services
                     // in .NET, not in SQL. An empty Loai keeps all active types. Otherwise the
                     // first three characters of Id must equal Loai, so an Id shorter than three
                     // characters throws here.
-                    var queryable = _db.LoaiThuChis.ToList().Where(x => x.Active && (Loai == "" || x.Id.Substring(0, 3) == Loai)).OrderBy(p => p.Id.Substring(0, 3)).ThenBy(p => p.ThuTu);
-                    var data = queryable;
+                    var data = _db.LoaiThuChis.ToList().Where(x => x.Active && (Loai == "" || x.Id.Substring(0, 3) == Loai)).OrderBy(p => p.Id.Substring(0, 3)).ThenBy(p => p.ThuTu);
                     // The query is never null. A filter that matches nothing still reports Success
                     // with an empty list.
                     if (data != null)

@@ -55,8 +55,7 @@ namespace WIN_PROJECT.ThuChi
             // Without view permission the form closes before any data is bound.
             if (!isXem) { ShowWarning(GetLanguage(Common.Language.LangConfigType.NOT_ENOUGH_PERMISSION)); base.Dispose(); return; }
             EnableControl = true;
-            List<ViewSoDuDauKyCongNo> tmp = new List<ViewSoDuDauKyCongNo>();
-            dataSource = new SortableBindingList<ViewSoDuDauKyCongNo>(tmp);
+            dataSource = new SortableBindingList<ViewSoDuDauKyCongNo>(new List<ViewSoDuDauKyCongNo>());
             WList.DataSource = dataSource;
             WList.Cols["NamThang"].Visible = false;
             WList.Cols["DoiTuong_Id"].Visible = false;

@@ -182,8 +182,7 @@ namespace WIN_PROJECT.Untils
             ChiNhanh _ChiNhanh = _ClientService.GetChiNhanhById(ChiNhanh_Id).ObjectValue;
             // Layout is root\yyyy\MM-yyyy\dd-MM-yyyy\SoChungTu. Example: 05/03/2024, document PN01
             // gives root\2024\03-2024\05-03-2024\PN01.
-            string Path = string.Format("{4}\\{0}\\{1}\\{2}\\{3}", NgayThang.ToString("yyyy"), NgayThang.ToString("MM-yyyy"), NgayThang.ToString("dd-MM-yyyy"), SoChungTu, _ChiNhanh.ThuMucGocChuaFile);
-            return Path;
+            return string.Format("{4}\\{0}\\{1}\\{2}\\{3}", NgayThang.ToString("yyyy"), NgayThang.ToString("MM-yyyy"), NgayThang.ToString("dd-MM-yyyy"), SoChungTu, _ChiNhanh.ThuMucGocChuaFile);
         }
 
         public void OpenThuMucLuuFile(int ChiNhanh_Id, DateTime NgayThang, string SoChungTu)
