@@ -9,6 +9,6 @@ namespace WIN_PROJECT.QuanLyLuong
 {
 	public partial class Frm_BangLuong : BaseForm
 	{
-		private bool ff(ViewBangLuongChiTiet x) => (x.Id == Guid.Parse(WList.Rows[WList.Row]["Id"].ToString()));
+		private bool IsCurrentRow(ViewBangLuongChiTiet x) => (x.Id == Guid.Parse(WList.Rows[WList.Row]["Id"].ToString()));
 	}
 }

@@ -125,7 +125,7 @@ namespace WIN_PROJECT.QuanLyLuong
 
         private void WList_AfterEdit(object sender, RowColEventArgs e)
         {
-            if (WList.Cols[e.Col].Name == "GiamTru") InitDataSourceItem_Tinh_TongThuNhap(dataSource.First(ff));
+            if (WList.Cols[e.Col].Name == "GiamTru") InitDataSourceItem_Tinh_TongThuNhap(dataSource.First(IsCurrentRow));
             TinhTong();
         }
 
@@ -136,7 +136,7 @@ namespace WIN_PROJECT.QuanLyLuong
         private void WList_CellButtonClick(object sender, RowColEventArgs e)
         {
             if (WList.Row <= 0) return;
-            ViewBangLuongChiTiet item = dataSource.First(ff);
+            ViewBangLuongChiTiet item = dataSource.First(IsCurrentRow);
             switch (WList.Cols[e.Col].Name)
             {
                 case "TamUng":
