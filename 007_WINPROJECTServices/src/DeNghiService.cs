@@ -477,8 +477,8 @@ namespace WIN_PROJECT.Services
                         else
                         {
                             //Kiểm tra số lượng đề nghị = số lượng xuất kho
-                            var xx = lstDNChiTiet.Any(x => x.SoLuong != x.SoLuongXuatKho);
-                            if (xx)
+                            var xuat1Phan = lstDNChiTiet.Any(x => x.SoLuong != x.SoLuongXuatKho);
+                            if (xuat1Phan)
                                 dn.TinhTrang = (int)EnumTinhTrangDeNghi.Xuat_1_Phan; // Xuat kho 1 phan
                             else
                                 dn.TinhTrang = (int)EnumTinhTrangDeNghi.Da_Xuat_Het; //Xuat Kho het
@@ -530,8 +530,8 @@ namespace WIN_PROJECT.Services
                         else
                         {
                             //Kiểm tra số lượng đề nghị = số lượng xuất kho
-                            var xx = lstDNChiTiet.Any(x => x.SoLuong != x.SoLuongXuatKho);
-                            if (xx)
+                            var xuat1Phan = lstDNChiTiet.Any(x => x.SoLuong != x.SoLuongXuatKho);
+                            if (xuat1Phan)
                                 denghi.TinhTrang = (int)EnumTinhTrangDeNghi.Xuat_1_Phan; // Xuat kho 1 phan
                             else
                                 denghi.TinhTrang = (int)EnumTinhTrangDeNghi.Da_Xuat_Het; //Xuat Kho het

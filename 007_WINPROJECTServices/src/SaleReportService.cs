@@ -95,25 +95,25 @@ namespace WIN_PROJECT.Services
                     // Joins in memory against the already grouped rows. The left join keeps rows
                     // with no matching DoiTuongs record and gives them empty code and name,
                     // including the group for a null salesperson, whose id was turned into 0.
-                    var kk = (from a in pbc
-                              join t in ctx.DoiTuongs on a.NhanVienKD_Id equals t.Id into gt
-                              from t2 in gt.DefaultIfEmpty()
-                              select new ViewBaoCaoTongHopTheoNhanVienKD
-                              {
-                                  NhanVienKD_Id = a.NhanVienKD_Id,
-                                  MaNhanVien = t2 != null ? t2.MaDoiTuong : "",
-                                  TenNhanVien = t2 != null ? t2.Ten : "",
-                                  SoHoaDon = a.SoHoaDon,
-                                  ThanhTien = a.ThanhTien,
-                                  DaTraHang = a.DaTraHang,
-                                  ThanhToan = a.ThanhToan
-                              }).ToList();
+                    var list = (from a in pbc
+                                join t in ctx.DoiTuongs on a.NhanVienKD_Id equals t.Id into gt
+                                from t2 in gt.DefaultIfEmpty()
+                                select new ViewBaoCaoTongHopTheoNhanVienKD
+                                {
+                                    NhanVienKD_Id = a.NhanVienKD_Id,
+                                    MaNhanVien = t2 != null ? t2.MaDoiTuong : "",
+                                    TenNhanVien = t2 != null ? t2.Ten : "",
+                                    SoHoaDon = a.SoHoaDon,
+                                    ThanhTien = a.ThanhTien,
+                                    DaTraHang = a.DaTraHang,
+                                    ThanhToan = a.ThanhToan
+                                }).ToList();
 
-                    if (kk != null)
+                    if (list != null)
                     {
                         result.StatusCode = ServiceResponseStatusCode.Success;
                         // Ordered ascending by amount due, so the smallest totals come first.
-                        result.ObjectValue = kk.OrderBy(x=> x.ThanhToan).ToList();
+                        result.ObjectValue = list.OrderBy(x=> x.ThanhToan).ToList();
                     }
 
                   
