@@ -490,8 +490,8 @@ namespace WIN_PROJECT.HangHoa
         }
 
         /// <summary>
-        /// Builds "HH" plus nine zero-padded digits and retries until the service reports the code
-        /// unused. Example: Next returns 12345, the padded string ends in "000012345", giving
+        /// Builds "HH" plus nine zero-padded digits and retries while the service reports the code
+        /// taken. Example: Next returns 12345, the padded string ends in "000012345", giving
         /// "HH000012345". Next(999999999) yields 0 to 999999998, and the 11-character result always
         /// passes the six-character minimum in CheckValid.
         /// </summary>
@@ -508,6 +508,13 @@ namespace WIN_PROJECT.HangHoa
                 ServiceResponse rs = _HangHoaService.CheckMaHangHoaIsNotExist(rd, 0);
                 if (rs.StatusCode == ServiceResponseStatusCode.Success)
                 {
+                    break;
+                }
+                // A taken code leaves the status Unknown; any other status is a failed check, which is told,
+                // and the code is left to the save's own check.
+                if (rs.StatusCode != ServiceResponseStatusCode.Unknown)
+                {
+                    ShowWarning(rs.Description);
                     break;
                 }
             }
