@@ -221,6 +221,9 @@ namespace C1.Win.C1FlexGrid
             base.Refresh();
         }
 
+        /// <summary>Ends the open cell edit, keeping the typed value (AfterEdit follows as for any edit).</summary>
+        public bool FinishEditing() => View.EndEdit();
+
         public void BeginInit() { }
         public void EndInit() { }
 

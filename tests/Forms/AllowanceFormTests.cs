@@ -112,6 +112,8 @@ namespace WIN_PROJECT.Tests.Forms
                     var grid = (C1FlexGrid)FormDriver.Find(m, "WList");
                     int r = Enumerable.Range(1, grid.Rows.Count - 1).Single(i => (int)grid.Rows[i]["NhanVien_Id"] == nv);
                     Assert.Equal(new object[] { "Thưởng", 300000m, "Sinh nhật" }, new[] { grid[r, "TenLoaiPhuCap"], grid[r, "SoTien"], grid[r, "DienGiai"] });
+                    // A time still being typed when the toolbar's save is clicked is saved too.
+                    FormDriver.EditCell(grid, r, "GioVao", "08:15", leaveOpen: true);
                     FormDriver.Button(m, "cmdSave").PerformClick();
                 });
                 Assert.Equal(new[] { "Bạn có chắc muốn lưu dữ liệu này?", "Đã thêm mới xong!" }, d.Messages);
@@ -120,7 +122,7 @@ namespace WIN_PROJECT.Tests.Forms
             using (var db = new QUARIRELEntities())
             {
                 var slip = db.PhuCapTangLuongs.Single(x => x.NhanVien_Id == nv);
-                Assert.Equal(new object[] { 2, 300000m, "Sinh nhật" }, new object[] { slip.LoaiPhuCap, slip.SoTien, slip.DienGiai });
+                Assert.Equal(new object[] { 2, 300000m, "Sinh nhật", "08:15" }, new object[] { slip.LoaiPhuCap, slip.SoTien, slip.DienGiai, slip.GioVao });
             }
         }
 

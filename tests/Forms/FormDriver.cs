@@ -144,14 +144,15 @@ namespace WIN_PROJECT.Tests.Forms
                     .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 10, 10, 0) });
         }
 
-        // Types text into a grid cell as a user does: the cell is made current, its editor opened, filled and closed.
-        public static void EditCell(C1.Win.C1FlexGrid.C1FlexGrid grid, int row, string col, string text)
+        // Types text into a grid cell as a user does: the cell is made current, its editor opened, filled and closed
+        // (or left open, as when the user clicks a toolbar button next).
+        public static void EditCell(C1.Win.C1FlexGrid.C1FlexGrid grid, int row, string col, string text, bool leaveOpen = false)
         {
             grid.Select(row, grid.Cols[col].Index);
             var view = grid.Controls.OfType<DataGridView>().Single();
             Assert.True(view.BeginEdit(true), "the cell " + col + " takes no input");
             view.EditingControl.Text = text;
-            view.EndEdit();
+            if (!leaveOpen) view.EndEdit();
         }
 
         public void Dispose()

@@ -249,6 +249,8 @@ namespace WIN_PROJECT.Tests.Forms
                     Pick(() => ((Button)FormDriver.Find(m, "cmdAddHangHoa")).PerformClick(), nv);
                     var grid = (C1FlexGrid)FormDriver.Find(m, "WList");
                     grid[1, "SoNgayNghi"] = 0.5m;
+                    // A note still being typed when the toolbar's save is clicked is saved too.
+                    FormDriver.EditCell(grid, 1, "GhiChu", "Nghi om", leaveOpen: true);
                     FormDriver.Button(m, "cmdSave").PerformClick();
                 });
                 Assert.Equal(new[] { "Bạn có chắc muốn lưu dữ liệu này?", "Đã thêm mới xong!" }, d.Messages);
@@ -259,6 +261,7 @@ namespace WIN_PROJECT.Tests.Forms
             {
                 var slip = db.NghiKhongPheps.Single(x => x.NhanVien_Id == nv);
                 Assert.Equal(0.5m, slip.SoNgayNghi);
+                Assert.Equal("Nghi om", slip.GhiChu);
                 Assert.StartsWith("NKL-" + DateTime.Today.ToString("yyMMdd") + "-", slip.SoChungTu);
             }
         }

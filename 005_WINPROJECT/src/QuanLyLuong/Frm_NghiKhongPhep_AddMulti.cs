@@ -168,9 +168,9 @@ namespace WIN_PROJECT.QuanLyLuong
 
         private void cmdSave_Click(object sender, EventArgs e)
         {
-            // Moving focus out of the grid ends any open cell edit, so the typed value is in the
-            // row before the checks below read it.
-            cmdSave.Select();
+            // A toolbar button takes no focus, so the open cell edit is ended here and the typed
+            // value is in the row before the checks below read it.
+            WList.FinishEditing();
             if (WList.Rows.Count <= 1)
             {
                 ShowWarning("Chưa nhập dữ liệu.");

@@ -537,9 +537,9 @@ namespace WIN_PROJECT.QuanLyLuong
 
         private void cmdSave_Click(object sender, EventArgs e)
         {
-            // Moving focus to the button ends any open cell edit, so the value being typed reaches
-            // the row before it is read.
-            cmdSave.Select();
+            // A toolbar button takes no focus, so the open cell edit is ended here and the value being
+            // typed reaches the row before it is read.
+            WList.FinishEditing();
 
             if (WList.Rows.Count <= 1)
             {
