@@ -586,7 +586,9 @@ namespace WIN_PROJECT.Services
             // AsEnumerable pulls the whole ViewTonKho view into memory, so every later filter,
             // including the product and warehouse match, runs on the client.
             var data = _context.ViewTonKho.AsEnumerable();
-            var result = data.Where(p => p.ThoiGian < tuNgay).GroupBy(x => new { x.ChiNhanh_Id, x.HangHoa_Id, x.Ma_HangHoa, x.Ten_HangHoa, x.DonViTinh_Id, x.Ten_DonViTinh, x.KhoHang_Id, x.Ten_KhoHang, x.QuyCach })
+            // Rows up to denNgay give the lines, so an item with no stock before tuNgay but
+            // receipts in the period has its line too; its opening stock is 0.
+            var result = data.Where(p => p.ThoiGian <= denNgay).GroupBy(x => new { x.ChiNhanh_Id, x.HangHoa_Id, x.Ma_HangHoa, x.Ten_HangHoa, x.DonViTinh_Id, x.Ten_DonViTinh, x.KhoHang_Id, x.Ten_KhoHang, x.QuyCach })
                          .Select(s => new ViewBaoCaoNhapXuatTon
                          {
                             ChiNhanh_Id = s.Key.ChiNhanh_Id,
@@ -602,12 +604,12 @@ namespace WIN_PROJECT.Services
                              GiaBan = s.Max(p => p.GiaBan),
                              GiaVon = s.Max(p => p.GiaVon),
                              GiaMua = s.Max(p => p.GiaMua),
-                             TonDau = s.Sum(p => p.TonCuoiNgay),
+                             TonDau = s.Where(p => p.ThoiGian < tuNgay).Sum(p => p.TonCuoiNgay),
                              Nhap = 0,
                              Xuat = 0,
-                             TonCuoi = 0
+                             TonCuoi = s.Sum(p => p.TonCuoiNgay)
 
-                         }).Where(v => v.TonDau != 0).Where(v => v.HangHoa_Id == hanghoa_Id && v.KhoHang_Id == khohang_Id).ToList();
+                         }).Where(v => v.TonDau != 0 || v.TonCuoi != 0).Where(v => v.HangHoa_Id == hanghoa_Id && v.KhoHang_Id == khohang_Id).ToList();
 
             foreach (var item in result)
             {

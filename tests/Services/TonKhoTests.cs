@@ -63,5 +63,20 @@ namespace WIN_PROJECT.Tests.Services
             var bc = Assert.Single(ServiceAssert.Ok(new TonKhoService().GetBaoCaoTonKho(new List<int> { 1 }, tu, den, kho.Id, 0)).ObjectValue, x => x.HangHoa_Id == h.Id);
             Assert.Equal(new[] { 10m, 10m, 3m, 17m }, new[] { bc.SoLuongTonDau, bc.SoLuongNhap, bc.SoLuongXuat, bc.SoLuongTonCuoi });
         }
+
+        // The in/out report of one item and warehouse: an item first received in the period has its line, opening at 0.
+        [Fact]
+        public void InOutReport_AnItemWithNoStockBeforeThePeriod_HasItsLine()
+        {
+            var h = new HangHoa { Ma = "HH" + So(), Ten = "Giấy " + So(), IsTinhTonKho = true, HienThi = true, NguoiTao_Id = 1, NguoiSua_Id = 1 };
+            ServiceAssert.Ok(new HangHoaService().InsertHangHoa(h));
+            var kho = new KhoHang { Ten = "Kho " + So(), ChiNhanh_Id = 1 };
+            ServiceAssert.Ok(new LookupService().InsertKhoHang(kho));
+            DateTime tu = new DateTime(2031, 3, 10), den = new DateTime(2031, 3, 20);
+            NhapKho(h, kho.Id, tu.AddDays(2), 4, 1, 40);
+
+            var line = Assert.Single(new TonKhoService().GetNhapXuatTon(tu, den, h.Id, kho.Id));
+            Assert.Equal(new decimal?[] { 0, 4, 0, 4 }, new[] { line.TonDau, line.Nhap, line.Xuat, line.TonCuoi });
+        }
     }
 }
