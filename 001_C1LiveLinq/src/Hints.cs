@@ -112,9 +112,9 @@ namespace C1.LiveLinq
 		internal static IndexingHint ReadHint(ref Expression key)
 		{
 			var originalKey = key;
-			var methodCall = key as MethodCallExpression;
 
 			var encapsulation = new TypeConversionEncapsulation(ref key);
+			var methodCall = key as MethodCallExpression;
 			try
 			{
 				// NotIndexed cannot wrap a forcing hint; that combination throws.

@@ -117,6 +117,15 @@ namespace WIN_PROJECT.Tests.LiveLinq
             Assert.Equal(2, elements.Indexes.Count);
         }
 
+        // The library's own NotIndexed mark is read through the conversions around it, which stay on the key.
+        [Fact]
+        public void ReadHint_FindsNotIndexedInsideAConversion()
+        {
+            Expression key = Expression.Convert(Lambda.From((Person p) => p.Age.NotIndexed()).Body, typeof(object));
+            Assert.Equal(IndexingHint.NotIndexed, Hints.ReadHint(ref key));
+            Assert.Equal("Age", ((MemberExpression)((UnaryExpression)key).Operand).Member.Name);
+        }
+
         [Fact]
         public void Prepare_GivesAHintTheDefaultActionOfTheMomentTheQueryIsMade()
         {
