@@ -4,6 +4,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using C1.LiveLinq;
 using C1.LiveLinq.Expressions;
+using C1.LiveLinq.Optimization;
 using Xunit;
 
 namespace WIN_PROJECT.Tests.LiveLinq
@@ -66,6 +67,16 @@ namespace WIN_PROJECT.Tests.LiveLinq
             keys[F((Person p) => p.City)] = "city";
             Assert.Equal("city", keys[F((Person q) => q.City)]);
             Assert.False(keys.ContainsKey(F((Person q) => q.Name)));
+        }
+
+        [Fact]
+        public void GreaterAndLess_IncludeTheBoundOnlyWhenAsked()
+        {
+            var x = Expression.Parameter(typeof(int), "x");
+            var bound = Expression.Constant(5);
+            Func<BinaryExpression, bool> atBound = e => Expression.Lambda<Func<int, bool>>(e, x).Compile()(5);
+            Assert.Equal(new[] { true, false, true, false }, new[] { ExpressionTools.Greater(x, bound, true), ExpressionTools.Greater(x, bound, false),
+                ExpressionTools.Less(x, bound, true), ExpressionTools.Less(x, bound, false) }.Select(atBound));
         }
     }
 }

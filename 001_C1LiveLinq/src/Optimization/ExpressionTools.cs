@@ -54,18 +54,18 @@ namespace C1.LiveLinq.Optimization
         {
             if (including)
             {
-                return Expression.GreaterThan(left, right);
+                return Expression.GreaterThanOrEqual(left, right);
             }
-            return Expression.GreaterThanOrEqual(left, right);
+            return Expression.GreaterThan(left, right);
         }
 
         public static BinaryExpression Less(Expression left, Expression right, bool including)
         {
             if (including)
             {
-                return Expression.LessThan(left, right);
+                return Expression.LessThanOrEqual(left, right);
             }
-            return Expression.LessThanOrEqual(left, right);
+            return Expression.LessThan(left, right);
         }
 
         public static Expression Prepare(this Expression expression)
