@@ -207,8 +207,8 @@ namespace WIN_PROJECT.Services
                     // are stored together or not at all.
                     int result = _db.SaveChanges();
                     // Delivery payments are updated only after the save succeeds and through a
-                    // separate service. If one of those calls fails, the voucher stays saved but
-                    // Exception is still reported.
+                    // separate service, which catches its own errors: the voucher is reported saved
+                    // whatever those calls return.
                     if (result > 0)
                     {
                         response.StatusCode = ServiceResponseStatusCode.Success;
