@@ -34,15 +34,21 @@ namespace WIN_PROJECT.Tests.Services
             ServiceAssert.Ok(new XuatKhoService().InsertXuatKho(xk, new List<XuatKhoChiTiet> { ct }));
         }
 
-        // Opening = lines before the first day; in and out = lines from the first day's midnight to the last day's
-        // end; a receipt line's quantity counts times its factor HeSo.
-        [Fact]
-        public void StockFunctionAndReport_SplitOpeningInAndOutAtTheDayBoundaries()
+        static (HangHoa, KhoHang) ItemAndWarehouse()
         {
             var h = new HangHoa { Ma = "HH" + So(), Ten = "Giấy " + So(), IsTinhTonKho = true, HienThi = true, NguoiTao_Id = 1, NguoiSua_Id = 1 };
             ServiceAssert.Ok(new HangHoaService().InsertHangHoa(h));
             var kho = new KhoHang { Ten = "Kho " + So(), ChiNhanh_Id = 1 };
             ServiceAssert.Ok(new LookupService().InsertKhoHang(kho));
+            return (h, kho);
+        }
+
+        // Opening = lines before the first day; in and out = lines from the first day's midnight to the last day's
+        // end; a receipt line's quantity counts times its factor HeSo.
+        [Fact]
+        public void StockFunctionAndReport_SplitOpeningInAndOutAtTheDayBoundaries()
+        {
+            var (h, kho) = ItemAndWarehouse();
             DateTime tu = new DateTime(2031, 3, 10), den = new DateTime(2031, 3, 20);
 
             NhapKho(h, kho.Id, tu.AddMinutes(-1), 10, 1, 100);       // opening
@@ -68,10 +74,7 @@ namespace WIN_PROJECT.Tests.Services
         [Fact]
         public void InOutReport_AnItemWithNoStockBeforeThePeriod_HasItsLine()
         {
-            var h = new HangHoa { Ma = "HH" + So(), Ten = "Giấy " + So(), IsTinhTonKho = true, HienThi = true, NguoiTao_Id = 1, NguoiSua_Id = 1 };
-            ServiceAssert.Ok(new HangHoaService().InsertHangHoa(h));
-            var kho = new KhoHang { Ten = "Kho " + So(), ChiNhanh_Id = 1 };
-            ServiceAssert.Ok(new LookupService().InsertKhoHang(kho));
+            var (h, kho) = ItemAndWarehouse();
             DateTime tu = new DateTime(2031, 3, 10), den = new DateTime(2031, 3, 20);
             NhapKho(h, kho.Id, tu.AddDays(2), 4, 1, 40);
 
